@@ -1,0 +1,9 @@
+namespace BarCoder
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class UnitConverter
+    {
+    }
+}

@@ -1,0 +1,291 @@
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using FarPoint.Win.Spread;
+using Jalrelin.Extension;
+using Jalrelin.Resources;
+using FarPoint.Win.Spread.CellType;
+using System.Reflection.Emit;
+using Microsoft.Win32;
+using TabStripControlLibrary;
+using MagicLibrary;
+using BelneTo.PropSheet;
+using BelneTo.MainClasses;
+using BelneTo.Objects;
+using BelneTo.Utilities;
+using BelneTo.Parsing;
+using BelneTo.Helper;
+using BelneTo.Dialogs;
+using BelneTo.Controls;
+using BelneTo.Documents;
+
+namespace BelneTo
+{
+    partial class MainFrame : Form, IMessageFilter
+    {
+        #region "  이동   "
+        public void menuEditUndo_Click(object sender, EventArgs e)
+        {
+            // Pending input in the property sheet must be settled before the document state
+            // changes; otherwise the command stops here and does nothing else.
+            if (!PropSheet.ItiPrpRect.m_bInputSettle)
+            {
+                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
+                return;
+            }
+            else
+            {
+                if (View.ObjectCount > 0)
+                {
+                    // When a table is the current selection, the command goes to the table's own
+                    // dialog and the document undo never runs.
+                    if (View.SelctedObject is ItiRectSet)//테이블
+                    {
+                        ItiRectSet SelectedObj = (ItiRectSet)View.SelctedObject;
+                        View.RectSetDlgFunction(sender, SelectedObj);
+                        return;
+                    }
+                }
+
+                if (TextEditor.Visible)
+                {
+                    TextEditor.Enabled = false;
+                    TextEditor.Visible = false;
+                }
+                if (ForcedEdit_LabelTable != null)
+                {
+                    ForcedEdit_LabelTable.State = ItiLabelTable.ItiLabelTableState.NORMAL;
+                }
+                // The text editor is hidden and a forced-edit label table is put back to normal
+                // before undo replaces the objects they were editing.
+                if (View.Undo())
+                {
+                    // After a successful undo, every group has its outline drawn and every table
+                    // in the document is reselected, not only the ones that were selected before.
+                    foreach (ItiDrawObject drawObj in Document.m_listObjects)
+                    {
+                        if (drawObj is ItiGroup)
+                            ((ItiGroup)drawObj).m_bDrawOutLine = true;
+                        else if (drawObj is ItiRectSet)
+                        {
+                            View.SelctedObjectAll.Add(drawObj);
+                            drawObj.SetSelection = true;
+                        }
+                    }
+
+                    Workspace.Invalidate();
+                }
+                // The object list is refreshed even when Undo returns false.
+                RefreshObjectRectList();
+            }
+
+            // The property panel is kept while one of these creation modes is active and cleared
+            // in every other mode.
+            if (View.m_itiCreateOption != ItiEnumCreateOption.createText &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createRectSet &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createChecker &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createShap &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createImage &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createTableLinker &&
+                 View.m_itiCreateOption != ItiEnumCreateOption.createLabelTable &&
+                 View.m_itiCreateOption != ItiEnumCreateOption.createQrcode && View.m_itiCreateOption != ItiEnumCreateOption.createBarcode
+                 )
+                ClearProperty();
+            
+            UpdateToolStrip();
+            Workspace.Focus();
+        }
+
+        public void menuEditRedo_Click(object sender, EventArgs e)
+        {
+            if (!PropSheet.ItiPrpRect.m_bInputSettle)
+            {
+                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
+                return;
+            }
+            else
+            {
+                if (View.ObjectCount > 0)
+                {
+                    if (View.SelctedObject is ItiRectSet)//테이블
+                    {
+                        ItiRectSet SelectedObj = (ItiRectSet)View.SelctedObject;
+                        View.RectSetDlgFunction(sender, SelectedObj);
+                        return;
+                    }
+                }
+
+                if (TextEditor.Visible)
+                {
+                    TextEditor.Enabled = false;
+                    TextEditor.Visible = false;
+                }
+                if (ForcedEdit_LabelTable != null)
+                {
+                    ForcedEdit_LabelTable.State = ItiLabelTable.ItiLabelTableState.NORMAL;
+                }
+                // Mirrors undo: after a successful redo, groups get their outline and every table
+                // in the document is reselected.
+                if (View.Redo())
+                {
+                    foreach (ItiDrawObject drawObj in Document.m_listObjects)
+                    {
+                        if (drawObj is ItiGroup)
+                        {
+                            ((ItiGroup)drawObj).m_bDrawOutLine = true;
+
+                        }
+                        else if (drawObj is ItiRectSet)
+                        {
+                            View.SelctedObjectAll.Add(drawObj);
+                            drawObj.SetSelection = true;
+                        }
+                    }
+                    Workspace.Invalidate();
+                }
+                RefreshObjectRectList();
+            }
+
+            // Same rule as undo: the property panel is cleared only outside these creation modes.
+            if (View.m_itiCreateOption != ItiEnumCreateOption.createText &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createRectSet &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createChecker &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createShap &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createImage &&
+                View.m_itiCreateOption != ItiEnumCreateOption.createTableLinker &&
+                 View.m_itiCreateOption != ItiEnumCreateOption.createLabelTable &&
+                 View.m_itiCreateOption != ItiEnumCreateOption.createQrcode && View.m_itiCreateOption != ItiEnumCreateOption.createBarcode
+                 )
+                ClearProperty();
+
+            
+            UpdateToolStrip();
+            Workspace.Focus();
+        }
+
+        #endregion
+
+        #region "  복제   "
+        private void menuEditCut_Click(object sender, EventArgs e)
+        {
+            // Reset before the input check, so it is cleared even when the cut is refused.
+            copy_state = false;
+            if (!PropSheet.ItiPrpRect.m_bInputSettle)
+            {
+                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
+                return;
+            }
+
+            if (View.ObjectCount > 0)
+            {
+                if (View.SelctedObject is ItiRectSet)//테이블
+                {
+                    ItiRectSet SelectedObj = (ItiRectSet)View.SelctedObject;
+                    View.RectSetDlgFunction(sender, SelectedObj);
+                    return;
+                }
+            }
+
+            if (TextEditor.Visible)
+            {
+                TextEditor.Visible = false; TextEditor.Enabled = false;
+                Workspace.Focus();
+            }
+
+            // Checked again after the text editor is closed; with no objects there is nothing to
+            // cut.
+            if (View.ObjectCount < 1) return;
+
+            List<ItiDrawObject> DrawObject = new List<ItiDrawObject>();
+            ItiLabelTable labelObject = null;
+            foreach (ItiDrawObject drawObject in View.SelctedObjectAll)
+            {
+                // A group member is replaced by its parent group, added only once however many of
+                // its members are selected, so the whole group is cut.
+                if (drawObject.m_bIsGroupMember && drawObject.m_itiGroupParent != null)
+                {
+                    if (DrawObject.IndexOf(drawObject.m_itiGroupParent) < 0)
+                    {
+                        drawObject.m_itiGroupParent.CuttenObject = true;
+                        DrawObject.Add(drawObject.m_itiGroupParent);
+                    }
+                }
+                else if (drawObject is ItiLabelTable)
+                {
+                    // Label tables are kept out of the clipboard. They are deselected and taken
+                    // out of the selection so the delete below leaves them in place.
+                    drawObject.SetSelection = false;
+                    labelObject = (ItiLabelTable)drawObject;
+                }
+                else
+                {
+                    drawObject.CuttenObject = true;
+                    DrawObject.Add(drawObject);
+                }
+            }
+            View.SelctedObjectAll.Remove(labelObject);
+            ItiClipboard.SetData(DrawObject);
+            DrawObject.Clear();
+            DrawObject = null;
+
+            // The clipboard is filled before the delete runs, so the cut objects are still
+            // available for paste.
+            menuEditDelete_Click(sender, e);
+        }
+
+        private void menuEditCopy_Click(object sender, EventArgs e)
+        {
+            // Both flags are reset before the input check, so they are cleared even when the copy
+            // is refused.
+            copy_flag = false;
+            copy_state = false;
+
+            if (!PropSheet.ItiPrpRect.m_bInputSettle)
+            {
+                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
+                return;
+            }
+
+            if (View.ObjectCount > 0)
+            {
+                if (View.SelctedObject is ItiRectSet)//테이블
+                {
+                    ItiRectSet SelectedObj = (ItiRectSet)View.SelctedObject;
+                    View.RectSetDlgFunction(sender, SelectedObj);
+                    return;
+                }
+            }
+
+            if (TextEditor.Visible)
+            {
+                TextEditor.Visible = false; TextEditor.Enabled = false;
+                Workspace.Focus();
+            }
+
+            if (View.ObjectCount < 1) return;
+
+            List<ItiDrawObject> DrawObject = new List<ItiDrawObject>();
+            foreach (ItiDrawObject drawObject in View.SelctedObjectAll)
+            {
+                // As in cut, a selected group member contributes its parent group once. Unlike
+                // cut, label tables are copied, and nothing is marked as cut.
+                if (drawObject.m_bIsGroupMember && drawObject.m_itiGroupParent != null)
+                {
+                    if (DrawObject.IndexOf(drawObject.m_itiGroupParent) < 0) DrawObject.Add(drawObject.m_itiGroupParent);
+                }
+                else
+                {
+                    DrawObject.Add(drawObject);
+                }
+            }
+            // Remembers which document the clipboard content came from.
+            m_nIdentificationOfDocumentinClipboad = Document.m_nIdentificationOfDocument;
+            ItiClipboard.SetData(DrawObject);
+            DrawObject.Clear();
+            DrawObject = null;
+
+            UpdateToolStrip();
+        }
+        #endregion
+    }
+}

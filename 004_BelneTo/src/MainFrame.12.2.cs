@@ -1,0 +1,799 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Media;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.Schema;
+using Crownwood.Magic.Common;
+using Crownwood.Magic.Controls;
+using Crownwood.Magic.Docking;
+using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.CellType;
+using FarPoint.Win.Spread.Model;
+using FarPoint.Win.Spread.Keyboard;
+using Itipro.dialogs;
+using BelneTo.PropSheet;
+using BelneTo.PropSheet.Commons;
+using BelneTo.MainClasses;
+using BelneTo.Objects;
+using BelneTo.Extension;
+using BelneTo.Extension.ItiCollapsePanel;
+using BelneTo.Properties;
+using BelneTo.Extension.Itipro6Linker;
+using BelneTo.Extension.Itipro4Linker;
+using BelneTo.Extension.Itipro5Linker;
+using BelneTo.Extension.Itipro7Linker;
+using BelneTo.Extension.Itipro8Linker;
+using BelneTo.Extension.Itipro9Linker;
+
+namespace BelneTo
+{
+    partial class MainFrame : System.Windows.Forms.Form, IMessageFilter
+    {
+        #region "メニュー オブジェクトの順序のイベント宣言"
+
+        private void menuObjectOrderFront_Click(System.Object sender, System.EventArgs e)
+        {
+            // オブジェクトの順序ークリックによって発生するイベント
+            Object_Order_Front(false, 1, true);
+
+            //一覧画面の表示を更新
+            if (form_view_objects != null)
+            {
+                form_view_objects.Restore();
+            }
+        }
+        private void menuObjectOrderBack_Click(System.Object sender, System.EventArgs e)
+        {
+            // オブジェクトの順序ークリックによって発生するイベント
+            Object_Order_Back(false, 1, true);
+            if (form_view_objects != null)
+            {
+                form_view_objects.Restore();
+            }
+        }
+
+        public void ObjectOrderTop()
+        {
+            // オブジェクトの順序-最前面へ
+
+            ItiGroup itiGroup;
+
+            foreach (ItiDrawObject itiobj in View.SelctedObjectAll)
+            {
+                if (itiobj.m_bIsGroupMember && itiobj.m_itiGroupParent != null)
+                {
+                    itiGroup = itiobj.m_itiGroupParent as ItiGroup;
+                    itiGroup.m_listGroupObject.Remove(itiobj);
+                    itiGroup.m_listGroupObject.Add(itiobj);
+                }
+                else
+                {
+                    Document.m_listObjects.Remove(itiobj);
+                    Document.m_listObjects.Add(itiobj);
+                }
+            }
+
+            // ドキュメントを変更状態にする
+            ItiApp.MainFrame._iti6document.IsModified = true;
+
+            //リストを更新
+            UpdateToolStrip();
+            ShowProperty();
+			
+            Workspace.Invalidate();
+            //一覧画面の表示を更新
+            if (form_view_objects != null)
+            {
+                form_view_objects.Restore();
+            }
+        }
+
+        public void ObjectOrderBack()
+        {
+            // オブジェクトの順序-最背面へ
+            ItiGroup itiGroup;
+            foreach (ItiDrawObject itiobj in View.SelctedObjectAll)
+            {
+                if (!(itiobj is ItiRectSet))
+                {
+                    if (itiobj.m_itiGroupParent != null && itiobj.m_bIsGroupMember)
+                    {
+                        itiGroup = itiobj.m_itiGroupParent as ItiGroup;
+                        itiGroup.m_listGroupObject.Remove(itiobj);
+                        itiGroup.m_listGroupObject.Insert(0, itiobj);
+                    }
+                    else
+                    {
+                        Document.m_listObjects.Remove(itiobj);
+                        Document.m_listObjects.Insert(0, itiobj);
+                    }
+                }
+            }
+
+
+            // ドキュメントを変更状態にする
+            ItiApp.MainFrame._iti6document.IsModified = true;
+
+            //リストを更新
+            UpdateToolStrip();
+            ShowProperty();
+
+            Workspace.Invalidate();
+
+            //一覧画面の表示を更新
+            if (form_view_objects != null)
+            {
+                form_view_objects.Restore();
+            }
+        }
+        /// <summary>
+        /// オブジェクトの順序改訂。オブジェクト一覧の順序に従う
+        /// orderType：1=名称昇順、2=名称降順、3=背景位置左上順、4=背景位置右下順  
+        /// </summary>
+        /// <param name="orderType"></param>
+        public void Object_Order_Index(int orderType)
+        {
+            try
+            {
+                //部分undoステップ記録
+                ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
+
+                // プログレスバーの表示開始
+                UpdateSizingProgress(1);
+
+                ItiDrawObject[] itiDrawObj_array = ((ItiDrawObject[])Document.m_listObjects.ToArray());
+                ItiGroup itiGroup;
+                ItiDrawObject tmp;
+                int nStepI;
+
+                //並び
+                for (int i = 0; i < itiDrawObj_array.Length - 1; i++)
+                {
+                    //キャンセルされていたら、終了
+                    if (getCancelDialgoResult())
+                    {
+                        break;
+                    }
+
+                    for (int j = i + 1; j < itiDrawObj_array.Length; j++)
+                    {
+                        //キャンセルされていたら、終了
+                        if (getCancelDialgoResult())
+                        {
+                            break;
+                        }
+
+                        
+                        int intcomp=string.Compare(itiDrawObj_array[i].Name.GetAlphaNumericOrderToken(), itiDrawObj_array[j].Name.GetAlphaNumericOrderToken());
+                        switch (orderType)
+                        {
+                            case 1:
+                                //名称昇順
+                                if (intcomp >= 0) continue;
+                                tmp = itiDrawObj_array[i];
+                                itiDrawObj_array[i] = itiDrawObj_array[j];
+                                itiDrawObj_array[j] = tmp;
+                                break;
+                            case 2:
+                                //名称降順
+                                if (intcomp <= 0) continue;
+                                tmp = itiDrawObj_array[i];
+                                itiDrawObj_array[i] = itiDrawObj_array[j];
+                                itiDrawObj_array[j] = tmp;
+                                break;
+                            case 3:
+                                //位置順 左上優先
+                                if (itiDrawObj_array[i].Region.X >= itiDrawObj_array[j].Region.X) continue;
+                                tmp = itiDrawObj_array[i];
+                                itiDrawObj_array[i] = itiDrawObj_array[j];
+                                itiDrawObj_array[j] = tmp;
+                                break;
+                            case 4:
+                                //位置逆順 右下優先
+                                if (itiDrawObj_array[i].Region.X + itiDrawObj_array[i].Region.Width <= itiDrawObj_array[j].Region.X + itiDrawObj_array[j].Region.Width) continue;
+                                tmp = itiDrawObj_array[i];
+                                itiDrawObj_array[i] = itiDrawObj_array[j];
+                                itiDrawObj_array[j] = tmp;
+                                break;
+                        }
+                    }
+
+                }
+                if (orderType > 2)
+                {
+                    for (int i = 0; i < itiDrawObj_array.Length - 1; i++)
+                    {
+                        //キャンセルされていたら、終了
+                        if (getCancelDialgoResult())
+                        {
+                            break;
+                        }
+
+                        for (int j = i + 1; j < itiDrawObj_array.Length; j++)
+                        {
+                            //キャンセルされていたら、終了
+                            if (getCancelDialgoResult())
+                            {
+                                break;
+                            }
+
+                            switch (orderType)
+                            {
+                                case 3:
+                                    //位置順 左上優先
+                                    if (itiDrawObj_array[i].Region.Y >= itiDrawObj_array[j].Region.Y) continue;
+                                    tmp = itiDrawObj_array[i];
+                                    itiDrawObj_array[i] = itiDrawObj_array[j];
+                                    itiDrawObj_array[j] = tmp;
+                                    break;
+                                case 4:
+                                    //位置逆順 右下優先
+                                    if (itiDrawObj_array[i].Region.Y + itiDrawObj_array[i].Region.Height <= itiDrawObj_array[j].Region.Y + itiDrawObj_array[j].Region.Height) continue;
+                                    tmp = itiDrawObj_array[i];
+                                    itiDrawObj_array[i] = itiDrawObj_array[j];
+                                    itiDrawObj_array[j] = tmp;
+                                    break;
+                            }
+                        }
+
+                    }
+                }
+
+                for (int i = 0; i < itiDrawObj_array.Length; i++)
+                {
+                    //キャンセルされていたら、終了
+                    if (getCancelDialgoResult())
+                    {
+                        break;
+                    }
+                    if (itiDrawObj_array[i] is ItiGroup)
+                    {
+                        //グループ内も意を配して
+                        (itiDrawObj_array[i] as ItiGroup).OrderObject(orderType);
+                    }
+                }
+
+                //ドキュメントのオブジェクトリストの内容を変更
+                UpdateSizingProgress(50);
+               
+                int nMustProcessNo = Convert.ToInt32(itiDrawObj_array.Length / 10);
+                nStepI = 50;
+                int k = 0;
+                for (int i = 0; i < itiDrawObj_array.Length - 1; i++)
+                {
+                    ++k;
+                    //キャンセルされていたら、終了
+                    if (getCancelDialgoResult())
+                    {
+                        break;
+                    }
+                    if (k > nMustProcessNo)
+                    {
+                        k = 0;
+                        nStepI += 5;
+                        UpdateSizingProgress(nStepI);
+                    }
+                    if (itiDrawObj_array[i].m_bIsGroupMember && itiDrawObj_array[i].m_itiGroupParent != null)
+                    {
+                        itiGroup = ((ItiDrawObject)itiDrawObj_array[i]).m_itiGroupParent as ItiGroup;
+                        int j = i;
+                        itiGroup.m_listGroupObject.Remove(itiDrawObj_array[i]);
+                        itiGroup.m_listGroupObject.Insert(j, itiDrawObj_array[i]);
+                    }
+                    else
+                    {
+                        Document.m_listObjects.Remove(itiDrawObj_array[i]);
+                        Document.m_listObjects.Insert(i, itiDrawObj_array[i]);
+                    }
+                }
+
+                // ドキュメントを変更状態にする
+                ItiApp.MainFrame._iti6document.IsModified = true;
+
+                //リストを更新
+                UpdateToolStrip();
+                ShowProperty();
+				
+                Workspace.Invalidate();
+            }
+            catch (Exception ex)
+            {
+                ItiApp.WriteBJYLogFile(ex.ToString());
+            }
+            // プログレスバーの表示終了
+            UpdateSizingProgress(101);
+        }
+
+        internal void UpdateSizingProgress(Int32 nPercent)
+        {
+            //動作時スプレッドを操作中の時は出さない
+            if (ItiApp.IsTempSpread) return;
+
+            // プログレスバー表示を更新
+            Application.DoEvents();
+
+            // 終了チェック
+            if ((nPercent < 0) || (100 < nPercent))
+            {
+                if (m_ProgSortingData != null)
+                {
+                    m_ProgSortingData.Close();
+                    m_ProgSortingData = null;
+                }
+                return;
+            }
+
+            // プログレスバーダイアログを生成
+            if (m_ProgSortingData == null)
+            {
+                m_ProgSortingData = new ItiProgSortingData();
+                m_ProgSortingData.Show();
+                m_ProgSortingData.SetProgressRange(0, 100);
+            }
+
+            // 進捗表示
+            m_ProgSortingData.Text = "オブジェクトリストの並べ替え中...";
+            m_ProgSortingData.SetProgressPos(nPercent);
+        }
+
+        internal bool getCancelDialgoResult()
+        {
+            if (ItiApp.IsTempSpread) return false;
+
+            if (m_ProgSortingData == null)
+            {
+                //None Cancel
+                return false;
+            }
+            if (m_ProgSortingData.cancelChk == 0)
+            {
+                //None Cancel
+                return false;
+            }
+            else
+            {
+                //to cancel
+                return true;
+            }
+        }
+
+        #endregion
+
+        #region "ファイル操作"
+
+        private bool OpenFile(string strFileName, List<int> tab2open = null)
+        {
+            if (NewMode == 0)
+            {
+                if (Document != null && _iti6document.IsModified)
+                {
+                    switch (MessageBox.Show(BelneTo.Properties.Resources.NotifyFileSave, Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation))
+                    {
+                        case DialogResult.No:
+                            break;
+                        case DialogResult.Yes:
+                            // ファイル保存
+                            menuFileSave_Click(this, null);
+                            break;
+                        case DialogResult.Cancel:
+                            m_bCancel = true;
+                            return false;
+                    }
+                }
+            }
+            
+            // ドキュメントが既に開かれている場合は、タブをすべて閉じておく
+
+            if (tabControl.TabPages.Count > 0)
+            {
+                if (!procRemoveTab(true, 0))
+                    return false;
+                m_bkMaxSize = null; m_nMaxBitmapSize = 0;               
+            }
+
+            BinaryFormatter formatter = new BinaryFormatter();
+            FileStream fs = null;
+
+            ItiApp.RetrieveFileFormat(strFileName);
+            if (ItiApp.TPVersion < ItiVersion.TPX)
+            {
+                MessageBox.Show(BelneTo.Properties.Resources.NotifyOldVersionFile, Application.ProductName);
+            }
+            if (ItiApp.TPVersion < ItiVersion.TP4)
+            {
+                ItiApp.TPVersion = ItiVersion.TPX;
+
+
+                procNewTab(true, false, false);
+                Document.OpenItipro3File(strFileName);
+                _iti6document.m_strFileName = (tab2open != null ? "無題" : strFileName);
+                _iti6document.IsModified = true;
+                DockPropertyAndObjList();
+                ItiApp.MainFrame.ShowProperty();
+
+
+                ResizeBackScreen(Workspace, new EventArgs());
+            }
+            else
+            {
+                try
+                {
+                    // Itipro4ファイルであればアルバム化ファイルへの変換を実行
+                    if (ItiApp.TPVersion == ItiVersion.TP4)
+                    {
+                        string s = BelneTo.Extension.Itipro4Linker.Itipro4Linker.Convert(strFileName);
+                        // かならずREADで読み込みを行う
+                        try
+                        {
+                            fs = new FileStream(s, FileMode.Open);
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex is UnauthorizedAccessException)
+                            {
+                                fs = new FileStream(s, FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                        }
+                    }
+                    // Itipro５ファイルであればアルバム化ファイルへの変換を実行
+                    else if (ItiApp.TPVersion == ItiVersion.TP5)
+                    {
+                        string s = BelneTo.Extension.Itipro5Linker.Itipro5Linker.Convert(strFileName);
+                        // かならずREADで読み込みを行う
+                        try
+                        {
+                            fs = new FileStream(s, FileMode.Open);
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex is UnauthorizedAccessException)
+                            {
+                                fs = new FileStream(s, FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                        }
+                    }
+                    else if (ItiApp.TPVersion == ItiVersion.TP6)
+                    {
+                        // Itipro６ファイルであればアルバム化ファイルへの変換を実行
+                        string s = BelneTo.Extension.Itipro6Linker.Itipro6Linker.Convert(strFileName);
+                        // かならずREADで読み込みを行う
+                        try
+                        {
+                            fs = new FileStream(s, FileMode.Open);
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex is UnauthorizedAccessException)
+                            {
+                                fs = new FileStream(s, FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                        }
+                    }
+                    else if (ItiApp.TPVersion == ItiVersion.TP7)
+                    {
+                        // Itipro７ファイルであればアルバム化ファイルへの変換を実行
+                        string s = BelneTo.Extension.Itipro7Linker.Itipro7Linker.Convert(strFileName);
+                        // かならずREADで読み込みを行う
+                        try
+                        {
+                            fs = new FileStream(s, FileMode.Open);
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex is UnauthorizedAccessException)
+                            {
+                                fs = new FileStream(s, FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                        }
+                    }
+                    else if (ItiApp.TPVersion == ItiVersion.TP8)
+                    {
+                        // Itipro８ファイルであればアルバム化ファイルへの変換を実行
+                        string s = BelneTo.Extension.Itipro8Linker.Itipro8Linker.Convert(strFileName);
+                        // かならずREADで読み込みを行う
+                        try
+                        {
+                            fs = new FileStream(s, FileMode.Open);
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex is UnauthorizedAccessException)
+                            {
+                                fs = new FileStream(s, FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                        }
+                    }
+                    else if (ItiApp.TPVersion == ItiVersion.TP9)
+                    {
+                        // Itipro９ファイルであればアルバム化ファイルへの変換を実行
+                        string s = BelneTo.Extension.Itipro9Linker.Itipro9Linker.Convert(strFileName);
+                        // かならずREADで読み込みを行う
+                        try
+                        {
+                            fs = new FileStream(s, FileMode.Open);
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex is UnauthorizedAccessException)
+                            {
+                                fs = new FileStream(s, FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                        }
+                    }
+                    else
+                    {
+                        // TPX形式ファイルなら
+                        // かならずREADで読み込みを行う
+                        try
+                        {
+                            fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
+                            //open処理ヘッダのチェック
+                            FileOpenHeader(ref fs);
+
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex is UnauthorizedAccessException)
+                            {
+                                fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                        }
+                        ItiApp.TPVersion = ItiVersion.TPX;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    ItiApp.WriteBJYLogFile(ex.ToString());
+                    MessageBox.Show(string.Format(BelneTo.Properties.Resources.FileOpenAccessDenied, strFileName), Application.ProductName);
+                }
+
+                Iti6Document iti6doc = null;
+                if (fs != null)
+                {
+                    iti6doc = (Iti6Document)new Iti6Document();
+                    try
+                    {
+                        if (ItiApp.TPVersion == ItiVersion.TP4 || ItiApp.TPVersion == ItiVersion.TP5)
+                        {
+                            iti6doc.CurrentPage = 0;
+                            iti6doc.TabDocument = (ItiDocument)formatter.Deserialize(fs);
+                        }
+                        else
+                        {
+                            iti6doc = (Iti6Document)formatter.Deserialize(fs);
+                        }
+
+                    }
+
+                    catch (Exception)
+                    {
+                        MessageBox.Show(string.Format(BelneTo.Properties.Resources.FileNoFile, strFileName), Application.ProductName);
+                        iti6doc = null;
+                    }
+                    fs.Close();
+                }
+
+                if (iti6doc == null)
+                {
+                    _iti6document = new Iti6Document();
+                    _lstitiobject_viewer = new List<ItiObjectView>();
+                    menuFileNew_Click(this, new EventArgs());
+                    return false;
+                }
+
+                ItiApp.TPVersion = ItiVersion.TPX;
+
+
+                _iti6document.m_strFileName = (tab2open != null ? "無題" : strFileName);
+
+
+                if (tab2open == null)
+                {
+                    for (int i = 0; i < iti6doc.DocumentCount; i++)
+                    {
+                        procNewTab(true, false, false);
+                    }
+                }
+                else
+                {
+                    for (int i = 0; i < tab2open.Count; i++)
+                    {
+                        procNewTab(true, false, false);
+                    }
+                }
+                
+                // 読み込んだIt6枚葉ドキュメントを本タブにTPXドキュメント群としてセットする
+                _iti6document.OpenData(iti6doc, tab2open, 0);
+                if (iti6doc.TabDocument != null)
+                {
+                    iti6doc.TabDocument.IsSelectObjectModeForFormulaEdit = false;
+                }
+
+                for (int i = 0; i < _iti6document.DocumentCount; i++)
+                {
+                    ItiApp.IsTabAddNewing = true;
+                    tabControl.SelectedIndex = i;
+                    ItiApp.IsTabAddNewing = false;
+                    if (tab2open == null)
+                    {
+                        doTableRefresh(true);
+                    }
+                }
+              
+                ItiApp.IsUserInteractive = true;
+                RefreshFile(strFileName);                
+                ItiApp.IsUserInteractive = false;
+
+
+                //プリント 設定 印刷エリア表示 初期化
+                //印刷エリアフラグ 初期化
+                if (View != null)
+                {
+                    View.bIsGot_print_area_info = false;
+                }
+
+                printDocument.PrinterSettings.PrinterName = Document.m_strPrinterName;
+                // 用紙の大きさ
+                printDocument.DefaultPageSettings.PaperSize = Document.m_PaperSize;
+                // 用紙のカセット位置
+                printDocument.DefaultPageSettings.PaperSource = Document.m_PaperSource;
+                // 用紙の向きタイプ
+                printDocument.DefaultPageSettings.Landscape = (Document.m_bPrintPortrait ? false : true);
+
+                if (Path.GetExtension(strFileName) != ".tpx" || tab2open != null)
+                    _iti6document.IsModified = true;
+                else
+                    _iti6document.IsModified = false;
+            }
+
+            if (Document != null)
+                ShowRuler(Document.m_bIsRulerOn);
+
+            tabControl.SelectedIndex = 0;
+
+            if (SpreadMain.Parent is SplitterPanel == false)
+            {
+                // 表の表示が残されたままだったらそれを閉じておく
+                (SpreadMain.Parent as Form).Close();
+            }
+            // 読み込んだそれぞれのタブの表ダイアログの表示を元に戻す
+            int nBaseIndex = tabControl.SelectedIndex;
+            for (int i = 0; i < tabControl.TabPages.Count; i++)
+            {
+                tabControl.SelectedIndex = i;
+                CurrentPage = i;
+
+                ContainerAll.SplitterDistance = ItiApp.MainFrame._iti6document.TabDocument.VIEWSTATE_TableSplitterDistance;
+                ContainerAll.Panel2Collapsed = (ItiApp.MainFrame._iti6document.TabDocument.VIEWSTATE_TableOpened == 1 ? true : false); // 表の表示状態を保存
+            }
+            // 選択タブを１タブ目に戻しておく
+            tabControl.SelectedIndex = nBaseIndex;
+            CurrentPage = nBaseIndex;
+
+            ItiRegistry.AutoValue.TableDialogShowed = ItiApp.MainFrame._iti6document.VIEWSTATE_TableDialogShowed;
+            ItiRegistry.AutoValue.TableDialogPosition = ItiApp.MainFrame._iti6document.VIEWSTATE_TableDialogPosition;
+            if (ItiRegistry.AutoValue.TableDialogShowed == 1)	// 表データフラグが1の場合、ダイアログ表示を行う
+            {
+                if (SpreadMain.Parent is Panel)
+                {
+                    ItiTblDlgFrame tableDlg = new ItiTblDlgFrame(SpreadMain.Parent as Panel);
+                    tableDlg.Controls.Clear();
+                    tableDlg.Text = "表データ";
+                    tableDlg.Controls.Add(SpreadMain);
+                    SpreadMain.Dock = DockStyle.Fill;
+                    tableDlg.Controls.Add(ToolTable);
+                    ToolTable.Items.Remove(ToolTableDock);
+
+                    tableDlg.Size = ItiRegistry.AutoValue.TableDialogPosition.Size;
+                    tableDlg.BackColor = Color.FromArgb(0x96, 0x96, 0x96);
+
+                    ContainerAll.Panel2Collapsed = true;
+
+                    tableDlg.TopMost = ItiRegistry.AutoValue.ShowAtTop;
+                    tableDlg.Show(this);
+
+                    if (startupdlg != null && startupdlg.Visible)
+                    {
+                        startupdlg.BringToFront();
+                    }
+
+                    m_bIsTablePanelDocked = true;
+                    restoreToolStripTooltip();
+                }
+            }
+
+            ResizeBackScreen(null, null);
+
+            // 拡大・縮小率を更新
+            ToolComboBoxZoom.cmbBox.Text = Convert.ToString(Convert.ToInt32(ItiApp.MainFrame.Document.m_fZoom * 100)) + "%";
+
+            // 補正値拡大・縮小率を更新
+            IsLoading = true;
+            ToolBackgroundTrackerBar.BarControl.Value = Convert.ToInt32(ItiApp.MainFrame.Document.m_fZoom*100);
+            IsLoading = false;
+
+            UpdateTitleBar();
+            UpdateRecentFileList(strFileName);
+
+            ItiRegistry.AutoValue.ObjectListDialogShowed = ItiApp.MainFrame._iti6document.VIEWSTATE_ObjectListDialogShowed;
+            ItiRegistry.AutoValue.ObjectListDialogPosition = ItiApp.MainFrame._iti6document.VIEWSTATE_ObjectListDialogPosition;
+            m_prpObjListCollapsePanel.PanelState = (ItiApp.MainFrame._iti6document.VIEWSTATE_ObjectListExpanded == 1 ? PanelState.CollapsedUp : PanelState.Expanded);
+            ShowObjectListDialog();
+
+            //スペース付替情報ダイアログから
+            ItiRegistry.AutoValue.FixSubDialogShowed = ItiApp.MainFrame._iti6document.VIEWSTATE_FixSubDialogShowed;
+            ItiRegistry.AutoValue.FixSubDialogPosition = ItiApp.MainFrame._iti6document.VIEWSTATE_FixSubDialogPosition;
+            m_prpFixSubCollapsePanel.PanelState = (ItiApp.MainFrame._iti6document.VIEWSTATE_FixSubExpanded == 1 ? PanelState.CollapsedUp : PanelState.Expanded);
+            ShowFixSubDialog();
+
+
+            ItiRegistry.AutoValue.PropertyDialogShowed = ItiApp.MainFrame._iti6document.VIEWSTATE_PropertyDialogShowed;
+            ItiRegistry.AutoValue.PropertyDialogPosition = ItiApp.MainFrame._iti6document.VIEWSTATE_PropertyDialogPosition;
+            m_prpPanelCollapsePanel.PanelState = (ItiApp.MainFrame._iti6document.VIEWSTATE_PropertyExpanded == 1 ? PanelState.CollapsedUp : PanelState.Expanded);
+            ShowPropertyWnd();
+
+            // 高さ幅位置は変更前に戻す
+            // ウィンドウ位置
+            Location = ItiApp.MainFrame._iti6document.VIEWSTATE_MainWindowPosition.Location;
+            Size = ItiApp.MainFrame._iti6document.VIEWSTATE_MainWindowPosition.Size;
+            WindowState = (ItiApp.MainFrame._iti6document.VIEWSTATE_MainWindowMaximized == 1 ? FormWindowState.Maximized : FormWindowState.Normal);
+            // ステータスバー
+            ItiRegistry.AutoValue.IsStatusBar = (ItiApp.MainFrame._iti6document.VIEWSTATE_StatusBar == 1 ? true : false);
+            menuViewStatusBar.Checked = itiStatusBar.Visible = ItiRegistry.AutoValue.IsStatusBar;
+            // 左ツール
+            splitContainerView.Panel1Collapsed = (ItiApp.MainFrame._iti6document.VIEWSTATE_LeftToolBar == 1 ? true : false);
+
+            // 一覧のスクロールバーの幅を変えたが、それへの対策
+            if (!splitContainerView.Panel1Collapsed)
+            {
+                if(m_prpObjListCollapsePanel.panelContent.Controls.Count > 0)
+                form_view_objects.RefreshGhostVScrollBar();
+            }
+
+            // 表示状態によって表示/非表示を変える項目を更新
+            UpdateToolStrip();
+            return true;
+        }
+
+        #endregion
+    }
+}

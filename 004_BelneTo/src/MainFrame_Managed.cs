@@ -1,0 +1,1004 @@
+using MagicLibrary;
+using System.Collections.Generic;
+using System;
+using FarPoint.Win.Spread.CellType;
+using FarPoint.Win.Spread.Model;
+using FarPoint.Win.Spread;
+using FarPoint.Win.MultiColumnComboBox;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+using System.ComponentModel;
+using System.Linq;
+using System.Xml.Linq;
+using BelneTo;
+using CustomFramework;
+using BelneTo.PropSheet.Commons;
+using QRCoder;
+
+
+namespace BelneTo
+{
+	partial class MainFrame : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter
+	{
+        /// <summary>
+        /// Sets which column menu items are enabled each time the menu opens. Column 0 holds the
+        /// per-row check boxes, so a sheet with fewer than 2 columns has no data column and only
+        /// Add is offered.
+        /// </summary>
+        private void contextTableColumn_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (SpreadMain.ActiveSheet.ColumnCount < 2)
+            {
+                contextColumnAdd.Enabled = true;
+                contextColumnSortUp.Enabled = false;
+                contextColumnSortDown.Enabled = false;
+                contextColumnInsert.Enabled = false;
+                contextColumnCopy.Enabled = false;
+                contextColumnClear.Enabled = false;
+                contextColumnDelete.Enabled = false;
+                contextColumnCut.Enabled = false;
+                contextColumnUndo.Enabled = false;
+                contextColumnRedo.Enabled = false;
+                contextColumnPaste.Enabled = false;
+                // Labels go back to their bare text so an action name from an earlier opening is
+                // not left showing.
+                contextColumnUndo.Text = "元に戻す(&U)";
+                contextColumnRedo.Text = "繰り返す(&R)";
+            }
+            else
+            {
+                CellRange oItemSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+                DataObject oClipData = (DataObject)Clipboard.GetDataObject();
+                // Paste is offered for a Spread cell range on the clipboard or, failing that, for
+                // any non-empty text.
+                bool bIsPaste = oClipData.GetDataPresent(typeof(FarPoint.Win.Spread.CellInfoRange));
+                if (bIsPaste == false)
+                {
+                    string strData = Clipboard.GetText();
+                    if ((strData.Length != 0))
+                        bIsPaste = true;
+                }
+
+
+                contextColumnUndo.Enabled = Document.m_itiTable.CanUndo();
+                contextColumnRedo.Enabled = Document.m_itiTable.CanRedo();
+                // When an undo or redo step exists, its action name is appended to the label after
+                // " -".
+                contextColumnUndo.Text = contextColumnUndo.Enabled ? "元に戻す(&U) -" + Document.m_itiTable.GetUndoActionName() : "元に戻す(&U)";
+                contextColumnRedo.Text = contextColumnRedo.Enabled ? "繰り返す(&R) -" + Document.m_itiTable.GetRedoActionName() : "繰り返す(&R)";
+                contextColumnPaste.Enabled = bIsPaste;
+                contextColumnInsert.Enabled = true;
+                contextColumnCopy.Enabled = true;
+                contextColumnClear.Enabled = true;
+                // Delete stays off unless at least two columns would remain. Example: with 5
+                // columns, selecting 3 leaves 2 and allows Delete; selecting 4 leaves 1 and does
+                // not.
+                if ((SpreadMain.ActiveSheet.ColumnCount == 2) || (SpreadMain.ActiveSheet.ColumnCount - oItemSelRange.ColumnCount < 2))
+                    contextColumnDelete.Enabled = false;
+                else
+                    contextColumnDelete.Enabled = true;
+                contextColumnCut.Enabled = true;
+                contextColumnSortUp.Enabled = true;
+                contextColumnSortDown.Enabled = true;
+            }
+
+
+            // Runs after both branches, so a table linked to external data has every editing item
+            // off, including Paste and undo, whatever was set above.
+            if (Document.m_itiTable.m_bTableDataLinked)
+            {
+                contextColumnUndo.Enabled = false;
+                contextColumnRedo.Enabled = false;
+                contextColumnInsert.Enabled = false;
+                contextColumnDelete.Enabled = false;
+                contextColumnAdd.Enabled = false;
+                contextColumnSortUp.Enabled = false;
+                contextColumnSortDown.Enabled = false;
+                contextColumnCopy.Enabled = false;
+                contextColumnPaste.Enabled = false;
+                contextColumnCut.Enabled = false;
+                contextColumnClear.Enabled = false;
+            }
+
+            // The page-group item applies only to a stored data column; index 0 is the check-box
+            // column and a negative index means none is stored.
+            if (nColumnIdx < 1)
+            {
+                contextColumnPageGroup.Enabled = false;
+                contextColumnPageGroup.Checked = false;
+            }
+            else
+            {
+                contextColumnPageGroup.Enabled = true;
+                contextColumnPageGroup.Checked = Document.m_itiTable.IsSelectPageGroupColumn(nColumnIdx);
+            }
+        }
+
+        /// <summary>
+        /// Inserts blank columns before the selection and logs the step for undo. Column 0 is never
+        /// part of the range: a selection starting there is moved to begin at column 1, and a
+        /// selection of column 0 alone does nothing.
+        /// </summary>
+        private void contextColumnInsert_Click(object sender, System.EventArgs e)
+        {
+            CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+            int nColumnIdx = 0;
+            int nColumnCnt = 0;
+
+
+            // With no selection, one column is inserted at the column stored when the menu was
+            // opened.
+            if (oSelRange == null)
+            {
+                nColumnIdx = this.nColumnIdx;
+                nColumnCnt = 1;
+            }
+            else if (oSelRange.Column == -1 || oSelRange.ColumnCount == -1)
+            {
+                // A -1 column or count means whole rows are selected, so as many columns are
+                // inserted as data columns exist. Example: 5 columns give 4 new ones at index 1.
+                nColumnIdx = 1;
+                nColumnCnt = SpreadMain.ActiveSheet.ColumnCount - 1;
+            }
+            else
+            {
+                // Only the check-box column is selected: the selection is cleared and the sheet is
+                // left unchanged.
+                if (oSelRange.Column == 0 && oSelRange.ColumnCount == 1)
+                {
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    return;
+                }
+                else if (oSelRange.Column == 0 && oSelRange.ColumnCount > 1)
+                {
+                    // Column 0 is dropped from the range. Example: columns 0 to 3 selected (count
+                    // 4) insert 3 columns at index 1.
+                    nColumnIdx = 1;
+                    nColumnCnt = oSelRange.ColumnCount - 1;
+                }
+                else
+                {
+                    nColumnIdx = oSelRange.Column;
+                    nColumnCnt = oSelRange.ColumnCount;
+                }
+            }
+
+            // Nothing is ever inserted before the check-box column.
+            if (nColumnIdx == 0) return;
+
+            CellRange tmpCR = new CellRange(-1, nColumnIdx, -1, nColumnCnt);
+            // Logged before the sheet changes; each structural edit in this file records its range
+            // ahead of the change.
+            Document.m_itiTable.AddAction(tmpCR, ItiUnRedoAction.InsertColumns);
+
+            SheetView spreadSheet = Document.m_itiTable.m_sheet;
+            // With a multi-row column header, the header is switched off around the change and
+            // restored after it; delete and clear use the same bracket.
+            if (spreadSheet.ColumnHeaderRowCount > 1)
+            {
+                Document.m_itiTable.SetHeader(false);
+                SpreadMain.ActiveSheet.Columns.Add(nColumnIdx, nColumnCnt);
+                CustomCellType tmpCelltype = null;
+                // Each new cell gets its own CustomCellType instance with format "N".
+                for (int k = nColumnIdx; k < nColumnIdx + nColumnCnt; k++)
+                {
+                    for (int x = 0; x < SpreadMain.ActiveSheet.Rows.Count; x++)
+                    {
+                        tmpCelltype = new CustomCellType();
+                        tmpCelltype.FormatString = "N";
+                        SpreadMain.ActiveSheet.Cells[x, k].CellType = tmpCelltype;
+                    }
+                }
+                Document.m_itiTable.SetHeader(true);
+            }
+            else
+            {
+                SpreadMain.ActiveSheet.Columns.Add(nColumnIdx, nColumnCnt);
+
+                CustomCellType l_tmpCelltype = null;
+                for (int k = nColumnIdx; k < nColumnIdx + nColumnCnt; k++)
+                {
+                    for (int x = 0; x < SpreadMain.ActiveSheet.Rows.Count; x++)
+                    {
+                        l_tmpCelltype = new CustomCellType();
+                        l_tmpCelltype.FormatString = "N";
+                        SpreadMain.ActiveSheet.Cells[x, k].CellType = l_tmpCelltype;
+                    }
+                }
+            }
+
+
+
+            CustomCellType tmpCelltype0 = null;
+            for (int x = 0; x < SpreadMain.ActiveSheet.Rows.Count; x++)
+            {
+                for (int k = 0; k < nColumnCnt; k++)
+                {
+                    tmpCelltype0 = new CustomCellType();
+                    tmpCelltype0.FormatString = "N";
+                    SpreadMain.ActiveSheet.Cells[x, nColumnIdx + k].CellType = tmpCelltype0;
+                }
+            }
+
+            ColumnInsert_TableLink(nColumnIdx, nColumnCnt);
+
+            SpreadMain.Focus();
+            SpreadMain.ActiveSheet.ClearSelection();
+        }
+
+        /// <summary>
+        /// Removes the selected data columns and logs the step for undo. Nothing runs unless a data
+        /// column (index 1 or more) is stored. The range rules match insert: whole rows mean all
+        /// data columns, a range starting at 0 loses its first column, and column 0 alone does
+        /// nothing.
+        /// </summary>
+        private void contextColumnDelete_Click(object sender, System.EventArgs e)
+        {
+            if (nColumnIdx >= 1)
+            {
+                CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+                int nColumnIdx = 0;
+                int nColumnCnt = 0;
+
+
+                if (oSelRange == null)
+                {
+                    nColumnIdx = this.nColumnIdx;
+                    nColumnCnt = 1;
+                }
+                else if (oSelRange.Column == -1 || oSelRange.ColumnCount == -1)
+                {
+                    nColumnIdx = 1;
+                    nColumnCnt = SpreadMain.ActiveSheet.ColumnCount - 1;
+                }
+                else
+                {
+                    if (oSelRange.Column == 0 && oSelRange.ColumnCount == 1)
+                    {
+                        SpreadMain.ActiveSheet.ClearSelection();
+                        return;
+                    }
+                    else if (oSelRange.Column == 0 && oSelRange.ColumnCount > 1)
+                    {
+                        nColumnIdx = 1;
+                        nColumnCnt = oSelRange.ColumnCount - 1;
+                    }
+                    else
+                    {
+                        nColumnIdx = oSelRange.Column;
+                        nColumnCnt = oSelRange.ColumnCount;
+                    }
+                }
+
+                SheetView spreadSheet = Document.m_itiTable.m_sheet;
+
+                CellRange tmpCR = new CellRange(-1, nColumnIdx, -1, nColumnCnt);
+                Document.m_itiTable.AddAction(tmpCR, ItiUnRedoAction.DeleteColumns);
+
+                // When a table or label object exists, the user is told first, and the column
+                // count is kept as it was (see below).
+                if (isTableOrLabelObjectExist(false) != null)
+                    MessageBox.Show(BelneTo.Properties.Resources.ConfirmAddColumn, Application.ProductName, MessageBoxButtons.OK);
+
+                if (spreadSheet.ColumnHeaderRowCount > 1)
+                {
+                    Document.m_itiTable.SetHeader(false);
+                    SpreadMain.ActiveSheet.Columns.Remove(nColumnIdx, nColumnCnt);
+                    Document.m_itiTable.SetHeader(true);
+                }
+                else
+                    SpreadMain.ActiveSheet.Columns.Remove(nColumnIdx, nColumnCnt);
+
+                SpreadMain.ActiveSheet.ClearSelection();
+
+                // Removed columns are replaced by as many new ones at the end, so the total stays
+                // the same. Example: 6 columns, 2 removed leave 4, then 2 appended give 6. Without
+                // such an object, the removal goes to ColumnDelete_TableLink instead.
+                if (isTableOrLabelObjectExist(false) != null)
+                {
+                    Document.m_itiTable.SheetView.AddColumns(Document.m_itiTable.SheetView.Columns.Count, nColumnCnt);
+                }
+                else
+                {
+                    ColumnDelete_TableLink(nColumnIdx, nColumnCnt);
+                }
+
+                this.RefreshObjects(false);
+                UpdateToolStrip();
+                SpreadMain.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Copies the first selection to the clipboard. Nothing is copied if any selection touches
+        /// column 0.
+        /// </summary>
+        private void contextColumnCopy_Click(object sender, System.EventArgs e)
+        {
+            bool bIsColumnNumber = false;
+            CellRange[] arrSel = SpreadMain.ActiveSheet.GetSelections();
+            foreach (CellRange itemCR in arrSel)
+            {
+                // True when a range starts at column 0, or starts at -1 with a count of 1 or more.
+                // Example: a whole-row selection (-1, -1) sums to -2 and is not caught; column 0
+                // with count 1 sums to 1 and is.
+                if (itemCR.Column <= 0 && (0 <= (itemCR.Column + itemCR.ColumnCount)))
+                {
+                    bIsColumnNumber = true;
+                    break;
+                }
+            }
+
+            if (bIsColumnNumber == true)
+                return;
+            SheetView spreadSheet = Document.m_itiTable.m_sheet;
+            if (arrSel.Length < 1) return;
+
+
+            int idxRow = arrSel[0].Row;
+            int idxColumn = arrSel[0].Column;
+            int nRowCount = arrSel[0].RowCount;
+            int nColumnCount = arrSel[0].ColumnCount;
+            // A count of -1 means the whole axis and is widened to the full sheet, so a whole-row
+            // selection copies column 0 as well.
+            if (nRowCount == -1)
+            {
+                idxRow = 0;
+                nRowCount = SpreadMain.ActiveSheet.Rows.Count;
+            }
+
+            if (nColumnCount == -1)
+            {
+                idxColumn = 0;
+                nColumnCount = SpreadMain.ActiveSheet.Columns.Count;
+            }
+
+            SpreadMain.ActiveSheet.ClipboardCopy(new CellRange(idxRow, idxColumn, nRowCount, nColumnCount));
+        }
+
+        /// <summary>
+        /// Pastes either plain text or a Spread cell range at the active cell or selection, and
+        /// logs the pasted area for undo.
+        /// </summary>
+        private void contextColumnPaste_Click(object sender, System.EventArgs e)
+        {
+            DataObject oClipData = (DataObject)Clipboard.GetDataObject();
+            CellInfoRange oPastedData = (CellInfoRange)oClipData.GetData(typeof(FarPoint.Win.Spread.CellInfoRange));
+            if (oPastedData == null)
+            {
+                string strData = Clipboard.GetText();
+                int len_temp = strData.Length;
+                string[] delimiters = new string[]{"\r\n"};
+                // Rows are split on CRLF. Text ending in CRLF yields one empty trailing element,
+                // which the count leaves out. Example: "a\tb\r\nc\td\r\n" splits into 3 elements,
+                // giving 2 rows.
+                string[] RowArray = strData.Split(delimiters, StringSplitOptions.None);
+                string[] ColumnArray;
+
+                int nRowIndex = SpreadMain.ActiveSheet.ActiveRowIndex;
+                int nColumnIndex = SpreadMain.ActiveSheet.ActiveColumnIndex;
+                int nRowCount = RowArray.Length - 1;
+                int nColumnCount = 0;
+
+                // The column count comes from the first row only; the loop always stops after one
+                // pass.
+                foreach (string strRow in RowArray)
+                {
+                    delimiters[0] = "\t";
+                    ColumnArray = strRow.Split(delimiters, StringSplitOptions.None);
+                    nColumnCount = ColumnArray.Length;
+                    break;
+                }
+
+                // The undo range is sized before any value is written, starting at the active
+                // cell.
+                CellRange tmpCR = new CellRange(nRowIndex, nColumnIndex, nRowCount, nColumnCount);
+
+                foreach (string strRow in RowArray)
+                {
+                    delimiters[0] = "\t";
+                    ColumnArray = strRow.Split(delimiters, StringSplitOptions.None);
+                    // Each row starts again at the active column.
+                    nColumnIndex = SpreadMain.ActiveSheet.ActiveColumnIndex;
+                    // Values outside the sheet or in column 0 are skipped; the sheet is not grown
+                    // to fit the text.
+                    if (0 <= nRowIndex && nRowIndex < SpreadMain.ActiveSheet.Rows.Count)
+                    {
+                        foreach (string strValue in ColumnArray)
+                        {
+                            if (0 < nColumnIndex && nColumnIndex < SpreadMain.ActiveSheet.Columns.Count)
+                                SpreadMain.ActiveSheet.SetValue(nRowIndex, nColumnIndex, strValue);
+                            nColumnIndex++;
+                        }
+                    }
+                    nRowIndex++;
+                }
+
+                Document.m_itiTable.AddAction(tmpCR);
+                if (Document.BackgroundImage != null)
+                    ItiApp.MainFrame._iti6document.IsModified = true;
+                ShowProperty();
+                this.SpreadMain.Focus();
+            }
+            else
+            {
+                // The undo range uses the active cell and the size of the clipboard block, not the
+                // selection.
+                CellRange tmpCR = new CellRange(SpreadMain.ActiveSheet.ActiveRowIndex, SpreadMain.ActiveSheet.ActiveColumnIndex, oPastedData.RowCount, oPastedData.ColumnCount);
+                CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+
+
+                // Same column-0 test as in copy: a selection touching the check-box column is not
+                // pasted into and nothing is logged.
+                if (oSelRange.Column <= 0 && (0 <= (oSelRange.ColumnCount + oSelRange.Column)))
+                    return;
+
+                Document.m_itiTable.AddAction(tmpCR);
+
+                SheetView spreadSheet = Document.m_itiTable.m_sheet;
+
+                int nRowIndex = oSelRange.Row;
+                int nColumnIndex = oSelRange.Column;
+                int nRowCount = oSelRange.RowCount;
+                int nColumnCount = oSelRange.ColumnCount;
+                // Counts of -1 are widened to the whole sheet, so a full-row or full-column
+                // selection becomes the paste target.
+                if (nRowCount == -1)
+                {
+                    nRowIndex = 0;
+                    nRowCount = SpreadMain.ActiveSheet.Rows.Count;
+                }
+
+                if (nColumnCount == -1)
+                {
+                    nColumnIndex = 0;
+                    nColumnCount = SpreadMain.ActiveSheet.Columns.Count;
+                }
+
+                SpreadMain.ActiveSheet.ClipboardPaste(ClipboardPasteOptions.All, Clipboard.GetDataObject(), new CellRange(nRowIndex, nColumnIndex, nRowCount, nColumnCount));
+                if (Document.BackgroundImage != null)
+                    ItiApp.MainFrame._iti6document.IsModified = true;
+                ShowProperty();
+                this.SpreadMain.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Clears the values in the selected cells, logged for undo first. Needs a stored data
+        /// column index. The selection is narrowed before Delete is sent, so column 0 is not part
+        /// of it.
+        /// </summary>
+        private void contextColumnClear_Click(object sender, System.EventArgs e)
+        {
+            if (nColumnIdx >= 1)
+            {
+                CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+                if (oSelRange == null)
+                    return;
+
+                Document.m_itiTable.AddAction(oSelRange);
+                // Whole rows selected: the same rows are reselected over columns 1 to the last
+                // column.
+                if (oSelRange.Column == -1 || oSelRange.ColumnCount == -1)
+                {
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, SpreadMain.ActiveSheet.ColumnCount - 1);
+                }
+                else
+                {
+                    if (oSelRange.Column == 0 && oSelRange.ColumnCount == 1)
+                    {
+                        SpreadMain.ActiveSheet.ClearSelection();
+                        return;
+                    }
+                    else if (oSelRange.Column == 0 && oSelRange.ColumnCount > 1)
+                    {
+                        SpreadMain.ActiveSheet.ClearSelection();
+                        SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, oSelRange.ColumnCount - 1);
+                    }
+                }
+
+                SheetView spreadSheet = Document.m_itiTable.m_sheet;
+                if (spreadSheet.ColumnHeaderRowCount > 1)
+                {
+                    Document.m_itiTable.SetHeader(false);
+                    // The clear goes through the table's Delete-key handling and acts on the
+                    // selection set above.
+                    Document.m_itiTable.KeyDown(new System.Windows.Forms.KeyEventArgs(Keys.Delete));
+                    Document.m_itiTable.SetHeader(true);
+                }
+                else
+                    Document.m_itiTable.KeyDown(new System.Windows.Forms.KeyEventArgs(Keys.Delete));
+                if (Document.BackgroundImage != null)
+                    ItiApp.MainFrame._iti6document.IsModified = true;
+                ItiApp.MainFrame.UpdateToolStrip();
+            }
+        }
+
+        /// <summary>
+        /// Copies the selection to the clipboard, then clears it through the Delete-key path.
+        /// Refused outright when any selection touches column 0, by the same test as copy.
+        /// </summary>
+        private void contextColumnCut_Click(object sender, System.EventArgs e)
+        {
+            bool bIsColumnNumber = false;
+            CellRange[] arrSel = SpreadMain.ActiveSheet.GetSelections();
+            foreach (CellRange itemCR in arrSel)
+            {
+                if (itemCR.Column <= 0 && (0 <= (itemCR.Column + itemCR.ColumnCount)))
+                {
+                    bIsColumnNumber = true;
+                    break;
+                }
+            }
+
+            if (bIsColumnNumber == true)
+                return;
+
+            CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+            if (oSelRange == null)
+                return;
+
+            Document.m_itiTable.AddAction(oSelRange);
+            // A whole-row selection passes the test above and is narrowed here to columns 1
+            // onward; the range copied below is still widened from the original values and
+            // includes column 0.
+            if (oSelRange.Column == -1 || oSelRange.ColumnCount == -1)
+            {
+                SpreadMain.ActiveSheet.ClearSelection();
+                SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, SpreadMain.ActiveSheet.ColumnCount - 1);
+            }
+            else
+            {
+                if (oSelRange.Column == 0 && oSelRange.ColumnCount == 1)
+                {
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    return;
+                }
+                else if (oSelRange.Column == 0 && oSelRange.ColumnCount > 1)
+                {
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, oSelRange.ColumnCount - 1);
+                }
+            }
+
+            SheetView spreadSheet = Document.m_itiTable.m_sheet;
+            int nRowIndex = oSelRange.Row;
+            int nColumnIndex = oSelRange.Column;
+            int nRowCount = oSelRange.RowCount;
+            int nColumnCount = oSelRange.ColumnCount;
+            if (nRowCount == -1)
+            {
+                nRowIndex = 0;
+                nRowCount = SpreadMain.ActiveSheet.Rows.Count;
+            }
+
+            if (nColumnCount == -1)
+            {
+                nColumnIndex = 0;
+                nColumnCount = SpreadMain.ActiveSheet.Columns.Count;
+            }
+            SpreadMain.ActiveSheet.ClipboardCopy(new CellRange(nRowIndex, nColumnIndex, nRowCount, nColumnCount));
+            // Sent after the copy, so the clipboard holds the values as they were before clearing.
+            Document.m_itiTable.KeyDown(new System.Windows.Forms.KeyEventArgs(Keys.Delete));
+            if (Document.BackgroundImage != null)
+                ItiApp.MainFrame._iti6document.IsModified = true;
+            ItiApp.MainFrame.UpdateToolStrip();
+        }
+
+        /// <summary>
+        /// Sets the row menu items each time the menu opens. Paste is offered for Spread row data
+        /// or any non-empty text; a linked table gets every editing item switched off.
+        /// </summary>
+        private void contextTableRow_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+            DataObject oClipData = (DataObject)Clipboard.GetDataObject();
+            // Looks for row clip data, whereas the column and cell menus look for a cell range.
+            bool bIsPaste = oClipData.GetDataPresent(typeof(FarPoint.Win.Spread.RowClipInfoRange));
+            if (bIsPaste == false)
+            {
+                string strData = Clipboard.GetText();
+                if ((strData.Length != 0))
+                    bIsPaste = true;
+            }
+
+            contextRowUndo.Enabled = Document.m_itiTable.CanUndo();
+            contextRowRedo.Enabled = Document.m_itiTable.CanRedo();
+            contextRowUndo.Text = contextRowUndo.Enabled ? "元に戻す(&U) -" + Document.m_itiTable.GetUndoActionName() : "元に戻す(&U)";
+            contextRowRedo.Text = contextRowRedo.Enabled ? "繰り返す(&R) -" + Document.m_itiTable.GetRedoActionName() : "繰り返す(&R)";
+            contextRowPaste.Enabled = bIsPaste;
+            // Delete stays off when only one row exists or the selection covers every row.
+            // Example: 8 rows with 8 selected would leave 0.
+            if ((SpreadMain.ActiveSheet.RowCount == 1) || (SpreadMain.ActiveSheet.RowCount - oSelRange.RowCount < 1))
+                contextRowDelete.Enabled = false;
+            else
+                contextRowDelete.Enabled = true;
+
+            if (Document.m_itiTable.m_bTableDataLinked)
+            {
+                contextRowUndo.Enabled = false;
+                contextRowRedo.Enabled = false;
+                contextRowInsert.Enabled = false;
+                contextRowDelete.Enabled = false;
+                contextRowAdd.Enabled = false;
+                contextRowCopy.Enabled = false;
+                contextRowPaste.Enabled = false;
+                contextRowCut.Enabled = false;
+                contextRowClear.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Appends rows at the end of the sheet and logs them for undo. The selection only decides
+        /// how many rows; new rows are never placed in the middle. Stops with a message at 9999
+        /// rows.
+        /// </summary>
+        public void contextRowAdd_Click(object sender, System.EventArgs e)
+        {
+            CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+
+
+            int nRowIdx = 0;
+            int nRowCnt = 0;
+            if (oSelRange == null)
+            {
+                nRowIdx = this.nRowIdx;
+                nRowCnt = 1;
+            }
+            else if (oSelRange.Row == -1 || oSelRange.RowCount == -1)
+            {
+                nRowIdx = 0;
+                nRowCnt = SpreadMain.ActiveSheet.ColumnCount;
+            }
+            else
+            {
+                nRowIdx = oSelRange.Row;
+                nRowCnt = oSelRange.RowCount;
+            }
+
+            // Checked against the count before adding. In command-line mode the message is shown
+            // without an owner window.
+            if (SpreadMain.ActiveSheet.RowCount >= 9999)
+            {
+                CustomMessage oMsg = new CustomMessage("表示可能な行数の最大値に達しています。\r\nこれ以上は行を挿入できません。", Application.ProductName, "閉じる");
+                if (ItiApp.IsProcessCommandLine == false)
+                    oMsg.ShowDialog(ItiApp.MainFrame);
+                else
+                    oMsg.ShowDialog();
+            }
+            else
+            {
+                // The undo range starts at the old row count, which is the index of the first new
+                // row.
+                CellRange tmpCR = new CellRange(SpreadMain.ActiveSheet.RowCount, -1, nRowCnt, -1);
+                Document.m_itiTable.AddAction(tmpCR, ItiUnRedoAction.AddRows);
+
+                SpreadMain.ActiveSheet.RowCount += nRowCnt;
+                int nAddedRowIdx = SpreadMain.ActiveSheet.RowCount;
+                CustomCellType tmpCelltype = null;
+
+                // Walks the new rows from last to first. Example: 10 rows plus 3 gives 13, and
+                // rows 12, 11 and 10 are set up.
+                for (int i = nAddedRowIdx - 1; i >= nAddedRowIdx - nRowCnt; i--)
+                {
+                    // Data columns start at 1; column 0 is set up next as a check box.
+                    for (int j = 1; j < SpreadMain.ActiveSheet.Columns.Count; j++)
+                    {
+                        tmpCelltype = new CustomCellType();
+                        tmpCelltype.FormatString = "N";
+                        SpreadMain.ActiveSheet.Cells[i, j].CellType = tmpCelltype;
+                    }
+                }
+                // One check-box cell type instance is shared by all new rows, and each new row
+                // starts checked.
+                CustomCheckCellType tmpCheckCell = new CustomCheckCellType();
+                for (int i = nAddedRowIdx - 1; i >= nAddedRowIdx - nRowCnt; i--)
+                {
+                    SpreadMain.ActiveSheet.Cells[i, 0].CellType = tmpCheckCell;
+                    SpreadMain.ActiveSheet.SetValue(i, 0, true);
+                }
+
+                SpreadMain.ActiveSheet.ClearSelection();
+                if (Document.BackgroundImage != null)
+                    ItiApp.MainFrame._iti6document.IsModified = true;
+                RefreshObjects(false);
+                ShowProperty();
+
+                UpdateToolStrip();
+                SpreadMain.Focus();
+                // Resetting the stored column index turns off the column handlers guarded by
+                // nColumnIdx >= 1 until it is set again.
+                nColumnIdx = -1;
+            }
+        }
+
+        /// <summary>
+        /// Inserts rows before the selection, or before the stored row when nothing is selected,
+        /// with the same 9999-row cap and cell setup as Add.
+        /// </summary>
+        private void contextRowInsert_Click(object sender, System.EventArgs e)
+        {
+            if (nRowIdx >= 0)
+            {
+                CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+
+                int nRowIdx = 0;
+                int nRowCnt = 0;
+                if (oSelRange == null)
+                {
+                    nRowIdx = this.nRowIdx;
+                    nRowCnt = 1;
+                }
+                else if (oSelRange.Row == -1 || oSelRange.RowCount == -1)
+                {
+                    nRowIdx = 0;
+                    nRowCnt = SpreadMain.ActiveSheet.ColumnCount;
+                }
+                else
+                {
+                    nRowIdx = oSelRange.Row;
+                    nRowCnt = oSelRange.RowCount;
+                }
+
+                if (SpreadMain.ActiveSheet.RowCount >= 9999)
+                {
+                    CustomMessage oMsg = new CustomMessage("表示可能な行数の最大値に達しています。\r\nこれ以上は行を挿入できません。", Application.ProductName, "閉じる");
+                    if (ItiApp.IsProcessCommandLine == false)
+                        oMsg.ShowDialog(ItiApp.MainFrame);
+                    else
+                        oMsg.ShowDialog();
+                }
+                else
+                {
+                    CellRange tmpCR = new CellRange(nRowIdx, -1, nRowCnt, -1);
+                    Document.m_itiTable.AddAction(tmpCR, ItiUnRedoAction.InsertRows);
+                    // Existing rows from nRowIdx move down by nRowCnt; the cell types below are
+                    // set on the new rows only.
+                    SpreadMain.ActiveSheet.Rows.Add(nRowIdx, nRowCnt);
+                    CustomCellType tmpCelltype = null;
+
+                    for (int i = 0; i < nRowCnt; i++)
+                    {
+                        for (int j = 1; j < SpreadMain.ActiveSheet.Columns.Count; j++)
+                        {
+                            tmpCelltype = new CustomCellType();
+                            tmpCelltype.FormatString = "N";
+                            SpreadMain.ActiveSheet.Cells[i + nRowIdx, j].CellType = tmpCelltype;
+                        }
+                    }
+                    CustomCheckCellType tmpCheckCell = new CustomCheckCellType();
+                    for (int i = nRowIdx; i < (nRowIdx + nRowCnt); i++)
+                    {
+                        SpreadMain.ActiveSheet.Cells[i, 0].CellType = tmpCheckCell;
+                        SpreadMain.ActiveSheet.SetValue(i, 0, true);
+                    }
+
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    if (Document.BackgroundImage != null)
+                        ItiApp.MainFrame._iti6document.IsModified = true;
+                    RefreshObjects(false);
+                    ShowProperty();
+
+                    UpdateToolStrip();
+                    SpreadMain.Focus();
+                    nColumnIdx = -1;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Removes rows. Whole rows selected over a row range remove that range; any other
+        /// selection removes only the stored row. Afterwards the stored row index is -1, which
+        /// turns off the row handlers guarded by nRowIdx &gt;= 0.
+        /// </summary>
+        private void contextRowDelete_Click(object sender, System.EventArgs e)
+        {
+            if (nRowIdx >= 0)
+            {
+                CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+                // True only for whole-row selections: the column side is -1 while the row side is
+                // a real range.
+                if ((oSelRange.Column == -1 && oSelRange.ColumnCount == -1) && (oSelRange.Row != -1 && oSelRange.RowCount != -1))
+                {
+                    CellRange delCR = new CellRange(oSelRange.Row, -1, oSelRange.RowCount, -1);
+                    Document.m_itiTable.AddAction(delCR, ItiUnRedoAction.DeleteRows);
+                    SpreadMain.ActiveSheet.Rows.Remove(oSelRange.Row, oSelRange.RowCount);
+                    SpreadMain.ActiveSheet.ClearSelection();
+                }
+                else
+                {
+                    CellRange delCR = new CellRange(nRowIdx, -1, 1, -1);
+                    Document.m_itiTable.AddAction(delCR, ItiUnRedoAction.DeleteRows);
+                    SpreadMain.ActiveSheet.Rows.Remove(nRowIdx, 1);
+                    SpreadMain.ActiveSheet.ClearSelection();
+                }
+                if (Document.BackgroundImage != null)
+                    ItiApp.MainFrame._iti6document.IsModified = true;
+                ItiApp.MainFrame.UpdateToolStrip();
+                ItiApp.MainFrame.RefreshObjects(false);
+                ShowProperty();
+                SpreadMain.Focus();
+                nRowIdx = -1;
+            }
+        }
+
+        /// <summary>
+        /// Clears values in the selected rows, logged for undo first; column 0 is dropped from the
+        /// selection in the same way as in the column Clear.
+        /// </summary>
+        private void contextRowClear_Click(object sender, System.EventArgs e)
+        {
+            if (nRowIdx >= 0)
+            {
+                CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+
+                if (oSelRange == null)
+                    return;
+
+                Document.m_itiTable.AddAction(oSelRange);
+                if (oSelRange.Column == -1 || oSelRange.ColumnCount == -1)
+                {
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, SpreadMain.ActiveSheet.ColumnCount - 1);
+                }
+                else
+                {
+                    if (oSelRange.Column == 0 && oSelRange.ColumnCount == 1)
+                    {
+                        SpreadMain.ActiveSheet.ClearSelection();
+                        return;
+                    }
+                    else if (oSelRange.Column == 0 && oSelRange.ColumnCount > 1)
+                    {
+                        SpreadMain.ActiveSheet.ClearSelection();
+                        SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, oSelRange.ColumnCount - 1);
+                    }
+                }
+
+                Document.m_itiTable.KeyDown(new System.Windows.Forms.KeyEventArgs(Keys.Delete));
+                this.RefreshObjects(false);
+                SpreadMain.Focus();
+                if (Document.BackgroundImage != null)
+                    ItiApp.MainFrame._iti6document.IsModified = true;
+                ItiApp.MainFrame.UpdateToolStrip();
+            }
+        }
+
+        /// <summary>
+        /// Copies the selection, then clears its data cells. Unlike the column cut, there is no
+        /// column-0 test up front.
+        /// </summary>
+        private void contextRowCut_Click(object sender, System.EventArgs e)
+        {
+            CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+            if (oSelRange == null)
+                return;
+
+            Document.m_itiTable.AddAction(oSelRange);
+            // Copies the selection as picked, before column 0 is dropped from it below; only the
+            // clear uses the narrowed selection.
+            SpreadMain.ActiveSheet.ClipboardCopy();
+            if (oSelRange.Column == -1 || oSelRange.ColumnCount == -1)
+            {
+                SpreadMain.ActiveSheet.ClearSelection();
+                SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, SpreadMain.ActiveSheet.ColumnCount - 1);
+            }
+            else
+            {
+                if (oSelRange.Column == 0 && oSelRange.ColumnCount == 1)
+                {
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    return;
+                }
+                else if (oSelRange.Column == 0 && oSelRange.ColumnCount > 1)
+                {
+                    SpreadMain.ActiveSheet.ClearSelection();
+                    SpreadMain.ActiveSheet.AddSelection(oSelRange.Row, 1, oSelRange.RowCount, oSelRange.ColumnCount - 1);
+                }
+            }
+            Document.m_itiTable.KeyDown(new System.Windows.Forms.KeyEventArgs(Keys.Delete));
+            this.RefreshObjects(false);
+            SpreadMain.Focus();
+            if (Document.BackgroundImage != null)
+                ItiApp.MainFrame._iti6document.IsModified = true;
+            ItiApp.MainFrame.UpdateToolStrip();
+        }
+
+        /// <summary>
+        /// Sets the cell menu items; on a sheet with fewer than 2 columns the menu is not shown at
+        /// all.
+        /// </summary>
+        private void contextTableCell_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (SpreadMain.ActiveSheet.ColumnCount < 2)
+            {
+                e.Cancel = true;
+            }
+            else
+            {
+                CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
+                DataObject oClipData = (DataObject)Clipboard.GetDataObject();
+                bool bIsPaste = oClipData.GetDataPresent(typeof(FarPoint.Win.Spread.CellInfoRange));
+                if (bIsPaste == false)
+                {
+                    string strData = Clipboard.GetText();
+                    if ((strData.Length != 0))
+                        bIsPaste = true;
+                }
+                contextCellUndo.Enabled = Document.m_itiTable.CanUndo();
+                contextCellRedo.Enabled = Document.m_itiTable.CanRedo();
+                contextCellUndo.Text = contextCellUndo.Enabled ? "元に戻す(&U) -" + Document.m_itiTable.GetUndoActionName() : "元に戻す(&U)";
+                contextCellRedo.Text = contextCellRedo.Enabled ? "繰り返す(&R) -" + Document.m_itiTable.GetRedoActionName() : "繰り返す(&R)";
+                contextCellPaste.Enabled = bIsPaste;
+                // A selection starting at the check-box column gets no copy, paste, cut or clear.
+                if (oSelRange.Column == 0)
+                {
+                    contextCellCopy.Enabled = false;
+                    contextCellPaste.Enabled = false;
+                    contextCellCut.Enabled = false;
+                    contextCellClear.Enabled = false;
+                }
+                else
+                {
+                    contextCellCopy.Enabled = true;
+                    contextCellCut.Enabled = true;
+                    contextCellClear.Enabled = true;
+                }
+
+                if (Document.m_itiTable.m_bTableDataLinked)
+                {
+                    contextCellUndo.Enabled = false;
+                    contextCellRedo.Enabled = false;
+                    contextCellCopy.Enabled = false;
+                    contextCellPaste.Enabled = false;
+                    contextCellCut.Enabled = false;
+                    contextCellClear.Enabled = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the first selection, refused when any selection touches column 0.
+        /// </summary>
+        private void contextCellCopy_Click(object sender, System.EventArgs e)
+        {
+            Boolean bIsColumnSelect = false;
+            CellRange[] arrSel = SpreadMain.ActiveSheet.GetSelections();
+            foreach (CellRange itemCR in arrSel)
+                if (itemCR.Column <= 0 && (0 <= (itemCR.Column + itemCR.ColumnCount)))
+                {
+                    bIsColumnSelect = true;
+                    break;
+                }
+
+            if (bIsColumnSelect == true)
+                return;
+            if (arrSel.Length < 1) return;
+
+            int idxRow = arrSel[0].Row;
+            int idxColumn = arrSel[0].Column;
+            int nRowCount = arrSel[0].RowCount;
+            int nColumnCount = arrSel[0].ColumnCount;
+            if (nRowCount == -1)
+            {
+                idxRow = 0;
+                nRowCount = SpreadMain.ActiveSheet.Rows.Count;
+            }
+
+            // A whole-row selection copies columns 1 to the end, unlike the column menu's copy,
+            // which starts at 0 and includes the check-box column.
+            if (nColumnCount == -1)
+            {
+                idxColumn = 1;
+                nColumnCount = SpreadMain.ActiveSheet.Columns.Count - 1;
+            }
+
+            SpreadMain.ActiveSheet.ClipboardCopy(new CellRange(idxRow, idxColumn, nRowCount, nColumnCount));
+            RefreshObjects(false);
+            SpreadMain.Focus();
+        }
+
+
+    }
+}

@@ -1,0 +1,1001 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using CalendarWin;
+using BelneTo.Objects;
+using Jalrelin;
+
+namespace BelneTo.Objects
+{
+    [Serializable]
+    class ItiRect : ItiDrawObject
+    {
+        #region ItiDrawObject メンバ
+
+        /// <summary>
+        /// Builds a copy in m_pCloneDocument when one is set, otherwise in this box's own document.
+        /// m_pCloneDocument is a one-shot target and is cleared after use. Index, Name and ID are
+        /// copied only when the app flags or m_bPreserveID ask for it, so by default the copy gets
+        /// new ones.
+        /// </summary>
+        public override object Clone()
+        {
+            ItiRect itirectNew = null;
+            if (m_pCloneDocument == null)
+            {
+                itirectNew = new ItiRect(m_pDocument);
+            }
+            else
+            {
+                itirectNew = new ItiRect(m_pCloneDocument);
+            }
+            if (ItiApp.bNoIncreaseIndex)
+            {
+                itirectNew.Index = this.Index;
+            }
+            if (ItiApp.bDuplicateName)
+            {
+                itirectNew.Name = Name;
+            }
+            // The copy target is cleared here so that later clones go back to the owning document.
+            m_pCloneDocument = null;
+
+            // m_bPreserveID applies to this one clone only; it is reset further down.
+            if (m_bPreserveID)
+            {
+                itirectNew.ID = this.ID;
+            }
+            itirectNew.SetPreview = this.SetPreview;
+            itirectNew.m_bCopying = this.m_bCopying;
+            itirectNew.SetLockRate = this.SetLockRate;
+            itirectNew.SetLockRegion = this.SetLockRegion;
+            itirectNew._fcurl = _fcurl;
+            itirectNew._ptfcenter = _ptfcenter;
+            itirectNew._szfsize = _szfsize;
+            itirectNew._Position = _Position;
+            itirectNew.fObjectHW = fObjectHW;
+            // Selection is not carried over for boxes in a label table.
+            if (!IsInLabelTable)
+                itirectNew.SetSelection = SetSelection;
+            itirectNew.m_enumCurrencyIdx = m_enumCurrencyIdx;
+            itirectNew.m_enumNumPoint = m_enumNumPoint;
+            itirectNew.m_enumRound = m_enumRound;
+            itirectNew.m_bUseComma = m_bUseComma;
+            itirectNew._bautofontsize = FontAutoSize;
+            itirectNew._defaultfontsizeautolimit = _defaultfontsizeautolimit;
+            itirectNew._defaultfontsizeautomin = _defaultfontsizeautomin;
+            itirectNew._defaultfontsizeautomax = _defaultfontsizeautomax;
+            // The font, color and clip lists are refilled through Clear and AddRange, so the copy
+            // keeps its own list objects and does not share them with the source.
+            itirectNew.m_listFontStyle.Clear();
+            itirectNew.m_listFontStyle.AddRange(m_listFontStyle);
+            itirectNew._defaultfont = _defaultfont;
+            itirectNew._defaultfontstyle = _defaultfontstyle;
+            itirectNew._defaultfontname = _defaultfontname;
+            itirectNew._defaultfontsize = _defaultfontsize;
+            itirectNew.m_listFontSize.Clear();
+            itirectNew.m_listFontSize.AddRange(m_listFontSize);
+
+            itirectNew.m_listFontBound.Clear();
+            itirectNew.m_listFontBound.AddRange(m_listFontBound);
+
+            itirectNew.m_listFontName.Clear();
+            itirectNew.m_listFontName.AddRange(m_listFontName);
+
+            itirectNew.m_listFontColor.Clear();
+            itirectNew.m_listFontColor.AddRange(m_listFontColor);
+
+            itirectNew.colorDefault = colorDefault;
+            itirectNew.m_rtlistClips.Clear();
+            itirectNew.m_rtlistClips.AddRange(m_rtlistClips);
+            itirectNew.m_rtlistFixClips.Clear();
+            itirectNew.m_rtlistFixClips.AddRange(m_rtlistFixClips);
+            itirectNew.m_TableCellLabel = m_TableCellLabel;
+            itirectNew.m_bHideZero = m_bHideZero;
+            itirectNew._datetimeformat = _datetimeformat;
+            itirectNew._datetimeformatstyle = _datetimeformatstyle;
+            itirectNew._defaultdateformat = _defaultdateformat;
+            itirectNew._defaultdateformatstate = _defaultdateformatstate;
+            itirectNew._defaultshiftdatetime = _defaultshiftdatetime;
+            itirectNew._defaultshiftdatetimestate = _defaultshiftdatetimestate;
+            itirectNew._bSPDateFormat = _bSPDateFormat;
+            itirectNew._strSPDateFormatBefore = _strSPDateFormatBefore;
+            itirectNew._strSPDateFormatAfter = _strSPDateFormatAfter;
+            itirectNew.m_strNumerical = m_strNumerical;
+            itirectNew._format = TextFormat;
+            // Margin7 is given a new RectangleF built from the source's edges.
+            itirectNew.Margin7 = new RectangleF(Margin7.Left, Margin7.Top, Margin7.Width, Margin7.Height);
+            itirectNew._usertext = _usertext;
+            itirectNew._text = _text;
+            itirectNew.m_rtTxtBound = m_rtTxtBound;
+            itirectNew.m_nColumns = m_nColumns;
+            itirectNew.m_nRows = m_nRows;
+            itirectNew._enumHorzontal = AlignTextHorizon;
+            itirectNew._enumVertical = AlignTextVertical;
+            itirectNew._linespace = LineSpace;
+            itirectNew._chardis = CharDistance;
+            itirectNew._bnowrap = NoWrap;
+            itirectNew._tablefieldindex = _tablefieldindex;
+            itirectNew._tablerowindex = _tablerowindex;
+            itirectNew._is_printed = _is_printed;
+            itirectNew.m_bNoBackInPrint = m_bNoBackInPrint;
+            itirectNew.IsNoBackColor = IsNoBackColor;
+            itirectNew._formula = _formula;
+            itirectNew._formulaText = _formulaText;
+            itirectNew.m_nTransparent = m_nTransparent;
+            itirectNew._bvertical = Vertical;
+            itirectNew._is_trimmed = _is_trimmed;
+            itirectNew._convert_half_full = _convert_half_full;
+            itirectNew._bIsLabelRect = _bIsLabelRect;
+            itirectNew._fixCharNum = _fixCharNum;
+            itirectNew._numOfRows = _numOfRows;
+            itirectNew._numPerRows = _numPerRows;
+            itirectNew._typographyUseState = _typographyUseState;
+            itirectNew._hideText = _hideText;
+            itirectNew._useHideChar = _useHideChar;
+            // IsCloning is true only while the prefix and suffix fields are assigned. Keep these
+            // assignments between the two IsCloning lines.
+            itirectNew.IsCloning = true;
+            itirectNew._usePreSuffix = _usePreSuffix;
+            itirectNew._prefixText = _prefixText;
+            itirectNew._suffixText = _suffixText;
+            itirectNew.IsCloning = false;
+            itirectNew._bIsGeneralize = this.IsGeneralizedFontSize;
+            // The copy gets a hide array of the same length, but every entry is set to true, not
+            // copied from the source.
+            if (m_hideTextArray.Length > 0)
+            {
+                itirectNew.m_hideTextArray = new bool[m_hideTextArray.Length];
+                for (int i = 0; i < m_hideTextArray.Length; i++)
+                {
+                    itirectNew.m_hideTextArray[i] = true;
+                }
+            }
+            m_bPreserveID = false;
+            if (NoLinkData) { itirectNew.NoLinkData = NoLinkData; }
+
+            // Preview boxes are not refreshed, and no box is refreshed while ItiApp.DontRefresh is
+            // set. EndResize always runs last.
+            if (!itirectNew.m_bIsPreviewRect && !ItiApp.DontRefresh)
+            {
+                itirectNew.Refresh();
+            }
+
+            itirectNew.EndResize();
+            return itirectNew;
+        }
+
+        /// <summary>
+        /// Nothing is drawn while this box is open in the text editor, while it is being copied,
+        /// or, in print, when it has no linked data. On screen it draws a tinted, rotated frame and
+        /// then the text through DrawWrite. After that come the field labels and, for boxes that
+        /// are not printed, a red cross. In print only the text is drawn, plus an optional white
+        /// background.
+        /// </summary>
+        public override void Draw(Object sender, Graphics graphics, bool bprint, bool bPDF)
+        {
+            if (m_pDocument == null) { return; }
+            if (ItiApp.MainFrame != null)
+            {
+                if (ItiApp.MainFrame.TextEditor.m_itiRect == this)
+                {
+                    return;
+                }
+            }
+
+            if (SetCopying) return;
+            if (NoLinkData)
+            {
+                if (bprint)
+                { return; }
+            }
+            if (!ItiApp.IsProcessCommandLine)
+            {
+                if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
+                {
+                    ItiRect rect = ItiApp.MainFrame.TextEditor.m_itiRect;
+                    if (rect == this) { return; }
+                }
+            }
+
+            // Boxes that are moving, being created, or whose group is being dragged are drawn with
+            // alpha 200 so the form shows through.
+            int nTransAlpha = 255;
+            if (!(rtOldRegion.Location.IsEmpty && rtOldRegion.Size.IsEmpty) && SetSelection)
+            {
+                nTransAlpha = 200;
+            }
+            else if (m_itiGroupParent != null &&
+                (!m_itiGroupParent.OldRegion.Location.IsEmpty || !rtOldRegion.Size.IsEmpty) &&
+                m_itiGroupParent.SetSelection)
+            {
+                nTransAlpha = 200;
+            }
+            else if (m_bIsCellAndMoving)
+            {
+                nTransAlpha = 200;
+            }
+            else if (m_bIsCreating)
+            {
+                nTransAlpha = 200;
+            }
+
+            bool bno_background = true;
+            Color color = new Color();
+            // Scale from document units to device units. In point mode this is dpi / 72 * zoom;
+            // for example, 96 dpi at zoom 1 gives about 1.333. In pixel mode it is the zoom alone.
+            SizeF screenResolution = new SizeF(1, 1);
+            if (!ItiDocument.DisplaySystemPixelUnit)
+            {
+                graphics.PageUnit = GraphicsUnit.Point;
+                if (ItiApp.MainFrame != null && ItiApp.MainFrame.Document != null)
+                {
+                    screenResolution = new SizeF(ItiApp.ScreenResolution.X / 72 * ItiApp.MainFrame.Document.m_fZoom, ItiApp.ScreenResolution.Y / 72 * ItiApp.MainFrame.Document.m_fZoom);
+                }
+            }
+            else
+            {
+                graphics.PageUnit = GraphicsUnit.Pixel;
+                if (ItiApp.MainFrame != null && ItiApp.MainFrame.Document != null)
+                {
+                    screenResolution = new SizeF(ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.Document.m_fZoom);
+                }
+            }
+            // Screen rectangle of the box. The box is stored by center and size, so the top-left
+            // corner is the center minus half the size.
+            Rectangle rectangle = new Rectangle(Convert.ToInt32((_ptfcenter.X - _szfsize.Width / 2) * screenResolution.Width),
+                Convert.ToInt32((_ptfcenter.Y - _szfsize.Height / 2) * screenResolution.Height),
+                Convert.ToInt32(_szfsize.Width * screenResolution.Width),
+                Convert.ToInt32(_szfsize.Height * screenResolution.Height));
+            System.Drawing.Drawing2D.GraphicsContainer gContainer = null;
+            if (bprint)
+            {
+                if (!_is_printed)
+                {
+                    return;
+                }
+                if (!ItiApp.IsProcessCommandLine)
+                {
+                    // In print with the scanned background turned on, a box set to "no back in
+                    // print" paints white over the scan under its text.
+                    if (m_bNoBackInPrint && ItiApp.MainFrame.Document.m_bPrintBackImage)
+                    {
+                        graphics.FillRectangle(Brushes.White, new RectangleF(
+                        _ptfcenter.X - _szfsize.Width / 2, _ptfcenter.Y - _szfsize.Height / 2,
+                        _szfsize.Width, _szfsize.Height));
+                    }
+                }
+                else
+                {
+                    if (m_bNoBackInPrint && ItiApp.itiDoc.TabDocument.m_bPrintBackImage) { graphics.FillRectangle(Brushes.White, new RectangleF(
+                    _ptfcenter.X - _szfsize.Width / 2, _ptfcenter.Y - _szfsize.Height / 2,
+                    _szfsize.Width, _szfsize.Height)); }
+                }
+            }
+            else
+            {
+                if (!IsInLabelTable)
+                {
+                    if (SetSelection)
+                    {
+                        color = ItiTxtColor[2];
+                    }
+                    else
+                    {
+                        // A box is tinted as overflowing when its measured text is larger than the
+                        // box, or, in fixed-character mode, when m_bIsOverflow is set. Overflow
+                        // color is used only when there is text; otherwise the normal tint is
+                        // used.
+                        if ((!IsFixCharNum && (m_rtTxtBound.Width > _szfsize.Width || m_rtTxtBound.Height > _szfsize.Height)) ||
+                            (IsFixCharNum && m_bIsOverflow))
+                        {
+                            if (_text.Length != 0)
+                            {
+                                color = ItiTxtColor[0];
+                            }
+                            else
+                            {
+                                if (NoLinkData) { color = ItiTxtColor[5]; }
+                                else { color = ItiTxtColor[1]; }
+                            }
+                        }
+                        else
+                        {
+                            if (NoLinkData) { color = ItiTxtColor[5]; }
+                            else { color = ItiTxtColor[1]; }
+                        }
+                    }
+                }
+                else
+                {
+                    if (SetSelection)
+                    {
+                        color = ItiTxtColor[2];
+                    }
+                    else
+                    {
+                        if ((!IsFixCharNum && (m_rtTxtBound.Width > _szfsize.Width || m_rtTxtBound.Height > _szfsize.Height)) ||
+                            (IsFixCharNum && m_bIsOverflow))
+                        {
+                            if (_text.Length != 0)
+                            {
+                                color = ItiTxtColor[0];
+                            }
+                            else
+                            {
+                                if (NoLinkData) { color = ItiTxtColor[5]; }
+                                else { color = ItiTxtColor[3]; }
+                            }
+                        }
+                        else
+                        {
+                            if (NoLinkData) { color = ItiTxtColor[5]; }
+                            else { color = ItiTxtColor[3]; }
+                        }
+                    }
+                }
+                // Alpha is the smaller of the move alpha and (100 - m_nTransparent)% of 255. For
+                // example, with 20 transparency the alpha is 204, and moving lowers it to 200.
+                Brush brushTran = new SolidBrush(Color.FromArgb((byte)Math.Min(nTransAlpha, ((byte)((((double)(100 - m_nTransparent)) / 100) * 255))), color.R, color.G, color.B));
+                Pen penForeg = new Pen(Color.FromArgb((byte)Math.Min(nTransAlpha, ((byte)((((double)(100 - m_nTransparent)) / 100) * 255))), 147, 147, 147));
+                if (SetLockRegion)
+                {
+                    penForeg = new Pen(Color.FromArgb(nTransAlpha, 255, 0, 0));
+                }
+                else
+                {
+                    penForeg = new Pen(Color.FromArgb(nTransAlpha, EdgeColor.R, EdgeColor.G, EdgeColor.B));
+                }
+
+                gContainer = graphics.BeginContainer();
+                // Smoothing is used only for angles that are not right angles; boxes at multiples
+                // of 90 degrees keep crisp edges.
+                if ((_fcurl % 90) != 0) { graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality; }
+                graphics.ResetTransform();
+                // The rotation is around the box center. It is skipped for the box currently being
+                // edited, which is drawn upright.
+                if (ItiApp.IsProcessCommandLine ||
+                    (ItiApp.MainFrame.TextEditor.State != EDITOR_STATE.EDITING || this != ItiApp.MainFrame.TextEditor.m_itiRect))
+                {
+                    graphics.TranslateTransform(_ptfcenter.X, _ptfcenter.Y);
+                    graphics.RotateTransform(_fcurl);
+                    graphics.TranslateTransform(-_ptfcenter.X, -_ptfcenter.Y);
+                }
+                // Divides out the zoom and moves to the middle of the background image, so the
+                // frame lines up with the scan. The zoom is put back after the frame is drawn, so
+                // DrawWrite sees the same scale as before.
+                if (!ItiDocument.DisplaySystemPixelUnit)
+                    graphics.ScaleTransform(1 / ItiApp.MainFrame.Document.m_fZoom, 1 / ItiApp.MainFrame.Document.m_fZoom);
+                else
+                    graphics.ScaleTransform(1 / ItiApp.MainFrame.Document.m_fZoom, 1 / ItiApp.MainFrame.Document.m_fZoom);
+                graphics.TranslateTransform(
+                    ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
+                    ItiApp.MainFrame.Document.BackgroundImage.Height / 2,
+                    System.Drawing.Drawing2D.MatrixOrder.Append);
+
+                // During a one-click create, only a red outline is drawn. The container is closed
+                // before the early return.
+                if (m_bIsCreating && Is1ClickCreating)
+                {
+                    graphics.DrawRectangle(new Pen(Color.FromArgb(nTransAlpha, 255, 0, 0)), rectangle);
+                    graphics.EndContainer(gContainer);
+
+                    return;
+                }
+                else
+                {
+                    if (!IsNoBackColor) { graphics.FillRectangle(brushTran, rectangle); }
+
+                    graphics.DrawRectangle(penForeg, rectangle);
+                }
+
+                if (!ItiDocument.DisplaySystemPixelUnit)
+                {
+                    graphics.ScaleTransform(ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.Document.m_fZoom);
+                }
+                else
+                {
+                    graphics.ScaleTransform(ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.Document.m_fZoom);
+                }
+            }
+
+            DrawWrite(sender, graphics, bprint, bPDF);
+            if (!bprint)
+            {
+                if (bno_background)
+                {
+                    if (!ItiDocument.DisplaySystemPixelUnit)
+                    {
+                        graphics.ScaleTransform(1 / ItiApp.MainFrame.Document.m_fZoom, 1 / ItiApp.MainFrame.Document.m_fZoom);
+                    }
+                    else
+                    {
+                        graphics.ScaleTransform(1 / ItiApp.MainFrame.Document.m_fZoom, 1 / ItiApp.MainFrame.Document.m_fZoom);
+                    }
+                    if (m_pDocument.m_bShowField)
+                    {
+                        if (m_TableCellLabel == null || m_TableCellLabel == "")
+                        {
+                            string strName = null, strLabel = null;
+                            strName = Name;
+                            // The column label is taken from the linked sheet column, then from
+                            // the header cell if the label is empty. If the lookup fails, a column
+                            // letter is used instead: index 1 gives "A", index 2 gives "B".
+                            if (GetTableSheet() != null && _tablefieldindex > 0)
+                            {
+                                try
+                                {
+                                    strLabel = GetTableSheet().Columns.Get(_tablefieldindex).Label;
+                                    if (strLabel.Length < 1)
+                                    {
+                                        strLabel = (string)GetTableSheet().ColumnHeader.Cells.Get(0, _tablefieldindex).Value;
+                                    }
+                                }
+                                catch (Exception e)
+                                {
+                                    strLabel = e.Message;
+                                    strLabel = new string((char)((int)'A' + _tablefieldindex - 1), 1);
+                                }
+                                strLabel = " " + strLabel + " ";
+                            }
+                            else
+                            {
+                                strLabel = "";
+                            }
+                            Font fontLabel = new Font("Meiryo UI", 9);
+                            Brush brushLabel = new SolidBrush(Color.FromArgb(nTransAlpha, 0, 0, 255));
+                            StringFormat StringFormLabel = new StringFormat();
+                            StringFormLabel.FormatFlags = StringFormatFlags.NoClip;
+                            Size size = new Size(32767, 32767);
+                            Pen penLabel = new Pen(Color.FromArgb(nTransAlpha, 147, 147, 147));
+                            if (!SetLockRegion)
+                            {
+                                penLabel = new Pen(Color.FromArgb(nTransAlpha, 147, 147, 147));
+                            }
+                            else
+                            {
+                                penLabel = new Pen(Color.FromArgb(nTransAlpha, 255, 0, 0));
+                            }
+
+                            PointF position = new PointF(rectangle.X, rectangle.Y);
+                            SizeF sizeText = graphics.MeasureString(strLabel, fontLabel, size);
+                            RectangleF rtLabelDraw = new RectangleF(position.X, position.Y, sizeText.Width+6, sizeText.Height+2);
+                            // A label is shown only when it takes less than half of the box's
+                            // width and height, so it does not cover small boxes.
+                            if (2 * sizeText.Width < _szfsize.Width * screenResolution.Width && 2 * sizeText.Height < _szfsize.Height * screenResolution.Height)
+                            {
+                                graphics.DrawString(strLabel, fontLabel, brushLabel, new PointF(position.X + 3, position.Y + 2), StringFormLabel);
+                                if (strLabel != null && strLabel != "") { graphics.DrawRectangle(penLabel, rtLabelDraw.Left, rtLabelDraw.Top, rtLabelDraw.Width, rtLabelDraw.Height); }
+                            }
+
+                            sizeText = graphics.MeasureString(strName, fontLabel, size);
+                            // The field name is placed at the top right corner of the box, and the
+                            // column label at the top left.
+                            position = new PointF(rectangle.Right - sizeText.Width , rectangle.Top);
+                            rtLabelDraw = new RectangleF(position.X - 3, position.Y, sizeText.Width + 3, sizeText.Height + 2);
+                            if (2 * sizeText.Width < _szfsize.Width * screenResolution.Width && 2 * sizeText.Height < _szfsize.Height * screenResolution.Height)
+                            {
+                                graphics.DrawString(strName, fontLabel, brushLabel, new PointF(position.X, position.Y + 2), StringFormLabel);
+                                graphics.DrawRectangle(penLabel, rtLabelDraw.Left, rtLabelDraw.Top, rtLabelDraw.Width, rtLabelDraw.Height);
+                            }
+                        }
+                        else
+                        {
+                            Font fontLabel = new Font("Meiryo UI", 9);
+                            Brush brushLabel = new SolidBrush(Color.FromArgb(nTransAlpha, 0, 0, 255));
+                            StringFormat StringFormLabel = new StringFormat();
+                            StringFormLabel.FormatFlags = StringFormatFlags.NoClip;
+                            Size size = new Size(32767, 32767);
+                            Pen penLabel = new Pen(Color.FromArgb(nTransAlpha, 147, 147, 147));
+                            if (!SetLockRegion)
+                            {
+                                penLabel = new Pen(Color.FromArgb(nTransAlpha, 147, 147, 147));
+                            }
+                            else
+                            {
+                                penLabel = new Pen(Color.FromArgb(nTransAlpha, 255, 0, 0));
+                            }
+
+                            SizeF sizeText = graphics.MeasureString(m_TableCellLabel, fontLabel, size);
+                            PointF position = new PointF(rectangle.Right - sizeText.Width, rectangle.Top);
+                            RectangleF rtLabelDraw = new RectangleF(position.X - 3, position.Y, sizeText.Width + 3, sizeText.Height + 2);
+                            if (2 * sizeText.Width < _szfsize.Width * screenResolution.Width && 2 * sizeText.Height < _szfsize.Height * screenResolution.Height)
+                            {
+                                graphics.DrawString(m_TableCellLabel, fontLabel, brushLabel, new PointF(position.X, position.Y + 2), StringFormLabel);
+                                graphics.DrawRectangle(penLabel, rtLabelDraw.Left, rtLabelDraw.Top, rtLabelDraw.Width, rtLabelDraw.Height);
+                            }
+                        }
+                    }
+
+                    // Boxes that are not printed get a red cross on screen.
+                    if (!_is_printed)
+                    {
+                        graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+                        graphics.DrawLine(new Pen(Color.FromArgb(nTransAlpha, 255, 0, 0)), rectangle.Left, rectangle.Top, rectangle.Right, rectangle.Bottom);
+                        graphics.DrawLine(new Pen(Color.FromArgb(nTransAlpha, 255, 0, 0)), rectangle.Right, rectangle.Top, rectangle.Left, rectangle.Bottom);
+                    }
+
+                    // The container opened for the frame is closed only here, on the screen path.
+                    graphics.EndContainer(gContainer);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Two boxes count as equal when they are the same type with the same region, text format
+        /// and text mode. Text and fonts are not compared.
+        /// </summary>
+        public override bool IsEquals(ItiDrawObject itiObj)
+        {
+            if (itiObj.GetType() != this.GetType())
+            {
+                return false;
+            }
+            ItiRect itiMeter = (ItiRect)itiObj;
+            if (itiMeter.Region != this.Region)
+            {
+                return false;
+            }
+            if (itiMeter.TextFormat != this.TextFormat)
+            {
+                return false;
+            }
+            if (itiMeter.TextMode != this.TextMode)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Tints by index: 0 overflow, 1 normal, 2 selected, 3 label-table cell, 5 no linked data.
+        /// </summary>
+        [NonSerialized]
+        public static Color[] ItiTxtColor = { Color.FromArgb(255, 192, 192), Color.FromArgb(255, 192, 255, 192), 
+            Color.FromArgb(255, 192, 192, 255), Color.FromArgb(255, 254, 228, 190),Color.FromArgb(255, 192, 255, 255), Color.FromArgb(255, 240, 240, 240)};
+
+        [NonSerialized]
+        public static List<string> ListDateTimeFormat = new List<string>();
+
+        [NonSerialized]
+        public static string SpecialYear = "";
+        public static string SpecialYearShort = "";
+
+        #endregion
+
+        #region プロパティ
+        public override bool SetSelection
+        {
+            get { return base.SetSelection; }
+            // Clearing the selection also ends text input mode.
+            set
+            {
+                base.SetSelection = value;
+                if (!value)
+                {
+                    m_bInputTextStatus = false;
+                }
+            }           
+        }
+        #endregion
+
+        #region メンバ関数
+
+        internal void ResetText()
+        {
+            this.PrefixText = "";
+            this.SuffixText = "";
+            _text = "";
+            _formula = "";
+            m_strNumerical = "";
+            TextFormat = "";
+        }
+        /// <summary>
+        /// Tells whether a character index falls inside the visible rows×columns window. With top
+        /// vertical alignment the first NumOfRows lines are shown; with bottom alignment, the last
+        /// ones. With right alignment the window counts back from the end of the last line.
+        /// </summary>
+        bool IsVisibleIndex(int nIndex)
+        {
+            int nCount = GetLineCount();
+            int nTopMargin = 0;
+            int nBottomMargin = NumOfRows - 1;
+            switch (_enumVertical)
+            {
+                case ItiTextAlignment.left:
+                    nTopMargin = 0;
+                    nBottomMargin = NumOfRows - 1;
+                    break;
+                case ItiTextAlignment.right:
+                    nBottomMargin = nCount - 1;
+                    nTopMargin = nCount - NumOfRows;
+                    break;
+            }
+            int nRow = 0, nColumn = 0, nFind = 0, nCurColumn = 0, nCellCurColumn = 0;
+            for (int i = 0; i < _text.Length; i++)
+            {
+                // A line break comes at a newline, or, when wrapping is on, after NumPerRows
+                // characters. A wrapped character starts the new line at column 1.
+                if ((!_bnowrap && nCellCurColumn >= NumPerRows) || _text[i] == '\n')
+                {
+                    ++nCurColumn;
+                    if (nFind == 1)
+                        break;
+                    nCellCurColumn = 0;
+                    if (_text[i] != '\n') { nCellCurColumn = 1; }
+                }
+                else
+                {
+                    ++nCellCurColumn;
+                }
+                if (i == nIndex)
+                {
+                    nRow = nCurColumn;
+                    nColumn = nCellCurColumn;
+                    nFind = 1;
+                }
+            }
+
+            var nLeftMargin = 0;
+            var nRightMargin = NumPerRows;
+            switch (_enumHorzontal)
+            {
+                case ItiTextAlignment.right:
+                    nLeftMargin = nCellCurColumn - NumPerRows + 1;
+                    nRightMargin = nCellCurColumn;
+                    break;
+            }
+
+            if (nRow < nTopMargin || nRow > nBottomMargin || nColumn > nRightMargin || nColumn < nLeftMargin)
+            { return false; }
+            return true;
+        }
+        /// <summary>
+        /// In fixed-character mode, cuts the text after the NumOfRows × NumPerRows grid is full.
+        /// Cutting clears the formula and numeric value and rebuilds the format string. For
+        /// example, with 2 rows of 3, "abcdefg" becomes "abcdef".
+        /// </summary>
+        internal void ValidateText()
+        {
+            if (!IsFixCharNum)
+            {
+                return;
+            }
+            if (IsValidText(_text))
+            {
+                return;
+            }
+            int i = 0, nCountRow = 0, k = 0;
+            while (i < _text.Length)
+            {
+                if (_text[i] == '\n')
+                {
+                    // A newline as the last character counts toward the current row and does not
+                    // start a new one.
+                    if (i != _text.Length - 1)
+                    {
+                        k = 0;
+                        nCountRow++;
+                    }
+                    else
+                    {
+                        k++;
+                    }
+                }
+                else
+                {
+                    k++;
+                }
+                if (k >= NumPerRows)
+                {
+                    // A full row starts a new row only if a newline does not come straight after
+                    // it, so "abc\n" with 3 per row uses one row, not two.
+                    if (i != _text.Length - 1 && _text[i + 1] != '\n')
+                    {
+                        nCountRow++; k = 0;
+                    }
+                }
+                ++i;
+                if (nCountRow >= NumOfRows)
+                {
+                    break;
+                }
+            }
+            if (i != _text.Length)
+            {
+                _text = _text.Substring(0, i);
+                _formula = "";
+                m_strNumerical = "";
+                TextFormat = MakingFormatString();
+            }
+        }
+        /// <summary>
+        /// Counts lines, breaking at newlines and, in fixed-character mode with wrapping, at
+        /// NumPerRows. It sets m_bIsOverflow when there are too many lines, or a line longer than
+        /// NumPerRows when wrapping is off. It never clears the flag.
+        /// </summary>
+        int GetLineCount()
+        {
+            int nLines = 0;
+            if (_text.Length > 0) { nLines = 0; }
+            int nBegin = 0, i = 0, j = 0;
+            while (nBegin < GetValidLength(_text))
+            {
+                for (i = nBegin; i < GetValidLength(_text) && (IsFixCharNum ? (_bnowrap ? true : (!_bnowrap && j < NumPerRows)) : true) && _text.Substring(i, 1) != "\n"; ++i)
+                {
+                    // Characters whose hide flag is false do not count toward the line width.
+                    if (m_hideTextArray.Length == 0 || m_hideTextArray[i])
+                        ++j;
+                }
+                ++nLines;
+                if (i < _text.Length && _text.Substring(i, 1) == "\n")
+                {
+                    ++i;
+                }
+                if (j > NumPerRows)
+                {
+                    m_bIsOverflow = true;
+                }
+                j = 0;
+                nBegin = i;
+            }
+            // A closing newline adds an empty last line, except when the text also starts with a
+            // newline.
+            if (_text.Length > 1)
+            {
+                if (_text.Substring(_text.Length - 1, 1) == "\n" && _text[0] != '\n')
+                {
+                    ++nLines;
+                }
+            }
+            if (nLines > NumOfRows)
+            {
+                m_bIsOverflow = true;
+            }
+            return nLines;
+        }
+
+        private bool IsValidText(string text)
+        {
+            return true;
+        }
+        private int GetValidLength(string text)
+        {
+            return _text.Length;
+        }
+        #endregion
+
+        #region CaptureRect
+
+        /// <summary>
+        /// Grows a box outward from the click (or from the midpoint of a short drag) until each
+        /// side meets a line on the scanned form. Each step moves every unfinished side one pixel
+        /// outward. A side stops when the column or row of pixels just beyond it holds at least 3
+        /// pixels whose R, G or B value is 240 or below. The result is in bitmap pixels.
+        /// </summary>
+        public static RectangleF GetOneClickRect(PointF startPos, PointF endPos, Bitmap background, SizeF szPaper)
+        {
+            var nLeft = new Point();
+            var nRight = new Point();
+            int nBitmapWidth = background.Width;
+            int nBitmapHeight = background.Height;
+
+            //横，縦の大きさが用紙の大きさを超えない様にする
+            if (nBitmapWidth > szPaper.Width) { nBitmapWidth = (int)szPaper.Width; }
+            if (nBitmapHeight > szPaper.Height) { nBitmapHeight = (int)szPaper.Height; }
+
+            //開始位置と終了位置
+            if (startPos == endPos)
+            {
+                nLeft.X = (int)startPos.X;
+                nLeft.Y = (int)startPos.Y;
+                nRight.X = (int)endPos.X;
+                nRight.Y = (int)endPos.Y;
+            }
+            else
+            {
+                nLeft.X = (int)(startPos.X + endPos.X) / 2;
+                nLeft.Y = (int)(startPos.Y + endPos.Y) / 2;
+                nRight.X = (int)(startPos.X + endPos.X) / 2;
+                nRight.Y = (int)(startPos.Y + endPos.Y) / 2;
+            }
+
+            //クリックされた座標が図面の範囲外の場合（左上が下限値）
+            if (startPos.X < 0 || startPos.Y < 0 || endPos.X > nBitmapWidth || endPos.Y > nBitmapHeight)
+            {
+                return new System.Drawing.RectangleF(nLeft.X, nLeft.Y, nRight.X - nLeft.X, nRight.Y - nLeft.Y);
+            }
+
+            int nCount = 0;
+            int nIndex;
+
+            int flagLeft = 0;
+            int flagRight = 0;
+            int flagTop = 0;
+            int flagButtom = 0;
+
+            Color nCopiedColorTemp;
+            Color nCopiedColorTemp2;
+            Color nCopiedColorTemp3;
+            Color nCopiedColorTemp4;
+
+            // Any exception, such as GetPixel reaching outside the bitmap, ends the search with
+            // whatever box has been grown so far. It is not reported as an error.
+            try
+            {
+                do
+                {
+                    //出力エリア左端座標が原点に達したか、1ドットID表面積を超えたら左側は探索済
+                    if (nLeft.X <= 0 || Math.Abs(nRight.X - nLeft.X) > background.HorizontalResolution * 7.88)
+                    {
+                        flagLeft = 1;
+                    }
+                    else
+                    {
+                        nCount = 0;
+                        if (flagLeft == 0)
+                        {
+                            // Only the rows between the top and bottom edges are sampled, so a
+                            // line that crosses at a corner is not counted for this side.
+                            nIndex = nRight.Y - flagButtom - nLeft.Y + flagTop;
+
+                            //縦の長さ
+                            for (int i = flagTop; i < nIndex; i++)
+                            {
+                                nCopiedColorTemp = background.GetPixel(nLeft.X - 1, nLeft.Y + i);
+                                if (nCopiedColorTemp.R <= 240 || nCopiedColorTemp.G <= 240 || nCopiedColorTemp.B <= 240)
+                                {
+                                    nCount++;
+                                }
+                            }
+                        }
+
+                        // A side that has found its line still moves one more pixel, onto the line
+                        // itself. After that, flag > 0 stops it from moving again.
+                        if (nCount >= 3)
+                        {
+                            flagLeft++;
+                            nLeft.X -= 1;
+                        }
+                        else
+                        {
+                            if (flagLeft == 0)
+                            {
+                                nLeft.X -= 1;
+                            }
+                        }
+                    }
+
+                    //出力エリア右端座標が用紙Xサイズに達したか、1ドットID表面積を超えたら右側は探索済
+                    if (nRight.X >= nBitmapWidth - 1 || Math.Abs(nRight.X - nLeft.X) > background.HorizontalResolution * 7.88)
+                    {
+                        flagRight = 1;
+                    }
+                    else
+                    {
+                        nCount = 0;
+                        if (flagRight == 0)
+                        {
+                            nIndex = nRight.Y - flagButtom - nLeft.Y + flagTop;
+                            //縦の長さ
+                            for (int i = flagTop; i < nIndex; i++)
+                            {
+                                nCopiedColorTemp2 = background.GetPixel(nRight.X + 1, nLeft.Y + i);
+                                if (nCopiedColorTemp2.R <= 240 || nCopiedColorTemp2.G <= 240 || nCopiedColorTemp2.B <= 240)
+                                {
+                                    nCount++;
+                                }
+                            }
+                        }
+
+                        if (nCount >= 3)
+                        {
+                            flagRight++;
+                            nRight.X += 1;
+                        }
+                        else
+                        {
+                            if (flagRight == 0)
+                            {
+                                nRight.X += 1;
+                            }
+                        }
+                    }
+
+                    //出力エリア上端座標が原点に達したか、1ドットZ表面積を超えたら上側は探索済
+                    if (nLeft.Y <= 0 || Math.Abs(nRight.Y - nLeft.Y) > background.HorizontalResolution * 1.97)
+                    {
+                        flagTop = 1;
+                    }
+                    else
+                    {
+                        nCount = 0;
+                        if (flagTop == 0)
+                        {
+                            nIndex = nRight.X - flagRight - nLeft.X + flagLeft;
+                            //横の長さ
+                            for (int i = flagLeft; i < nIndex; i++)
+                            {
+                                nCopiedColorTemp3 = background.GetPixel(nLeft.X + i, nLeft.Y - 1);
+                                if (nCopiedColorTemp3.R <= 240 || nCopiedColorTemp3.G <= 240 || nCopiedColorTemp3.B <= 240)
+                                {
+                                    nCount++;
+                                }
+                            }
+                        }
+
+                        if (nCount >= 3)
+                        {
+                            flagTop++;
+                            nLeft.Y -= 1;
+                        }
+                        else
+                        {
+                            if (flagTop == 0)
+                            {
+                                nLeft.Y -= 1;
+                            }
+                        }
+                    }
+
+                    //出力エリア下端座標が用紙Yサイズに達したか、1ドットZ表面積を超えたら下側は探索済
+                    if (nRight.Y >= nBitmapHeight - 1 || Math.Abs(nRight.Y - nLeft.Y) > background.HorizontalResolution * 1.97)
+                    {
+                        flagButtom = 1;
+                    }
+                    else
+                    {
+                        nCount = 0;
+                        if (flagButtom == 0)
+                        {
+                            nIndex = nRight.X - flagRight - nLeft.X + flagLeft;
+                            //横の長さ
+                            for (int i = flagLeft; i < nIndex; i++)
+                            {
+                                nCopiedColorTemp4 = background.GetPixel(nLeft.X + i, nRight.Y + 1);
+                                if (nCopiedColorTemp4.R <= 240 || nCopiedColorTemp4.G <= 240 || nCopiedColorTemp4.B <= 240)
+                                {
+                                    nCount++;
+                                }
+                            }
+                        }
+
+                        if (nCount >= 3)
+                        {
+                            flagButtom++;
+                            nRight.Y += 1;
+                        }
+                        else
+                        {
+                            if (flagButtom == 0)
+                            {
+                                nRight.Y += 1;
+                            }
+                        }
+                    }
+
+                } while (flagLeft < 1 || flagTop < 1 || flagRight < 1 || flagButtom < 1);
+            }
+            catch (Exception)
+            {
+            }
+            var r = new System.Drawing.RectangleF(nLeft.X, nLeft.Y, nRight.X - nLeft.X, nRight.Y - nLeft.Y);
+            // For a drag, the found box is clipped to the dragged rectangle, so a line further out
+            // than the drag cannot widen the result. A drag of 5 px or less on both axes counts as
+            // a click and is not clipped.
+            if (startPos == endPos) { return r; }
+            float px = startPos.X > endPos.X ? endPos.X : startPos.X;
+            float py = startPos.Y > endPos.Y ? endPos.Y : startPos.Y;
+            float width = Math.Abs(endPos.X - startPos.X);
+            float height = Math.Abs(endPos.Y - startPos.Y);
+            float nLmt = 5f;
+            if (width <= nLmt && height <= nLmt) { return r; }
+            // If the drag and the found box do not overlap, Intersect leaves an empty rectangle.
+            r.Intersect(new RectangleF(px, py, width, height));
+
+            return r;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,965 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Itipro.exception;
+
+namespace BelneTo.Objects
+{
+    partial class ItiRect : ItiDrawObject
+    {
+        #region 半角フルサイズ変換の変数と関数
+        /// <summary>
+        /// 和暦日付フォーマット（独自定義）
+        /// 特殊和暦文字の設定
+        /// </summary>
+        /// <param name="strDateTimeFormat">今日の日付のフォーマットを渡す。</param>
+        public void SetDateFormatString(string strDateTimeFormat)
+        {
+            // Always formats today's date rather than a stored value, and the result replaces
+            // TextFormat. ja-JP uses the Gregorian calendar by default, so yyyy gives the Western
+            // year.
+            DateTime dtNow = System.DateTime.Now;
+            System.Globalization.DateTimeFormatInfo jpDate =
+                System.Globalization.CultureInfo.GetCultureInfo("ja-JP").DateTimeFormat;
+            // The year, day and weekday tests ignore case.
+            if (strDateTimeFormat.ToLower() == "yyyy"
+                || strDateTimeFormat.ToLower() == "yy"
+                || strDateTimeFormat.ToLower() == "y")
+            {
+                //西暦文字
+                this.TextFormat = dtNow.ToString(strDateTimeFormat, jpDate);
+            }
+            else if (strDateTimeFormat.ToLower() == "ee")
+            {
+                //特殊和暦追加対応する。
+                if (SpecialYear.Length == 3)
+                {
+                    // SpecialYear must be at least two characters long, or Substring throws. With
+                    // exactly three characters, the third is used as literal text.
+                    this.TextFormat = SpecialYear.Substring(2, SpecialYear.Length - 2);
+                }
+                else
+                {
+                    // With any other length, the tail from index 2 is used as a .NET format string
+                    // on today's date.
+                    this.TextFormat = dtNow.ToString(SpecialYear.Substring(2, SpecialYear.Length - 2), jpDate);
+                }
+            }
+            else if (strDateTimeFormat == "mm")
+            {   //月数値
+                // This test is case-sensitive, unlike the others, so "MM" falls through to the
+                // general branch. In .NET custom formats "mm" is minutes.
+                this.TextFormat = dtNow.ToString(strDateTimeFormat, jpDate);
+            }
+            else if (strDateTimeFormat.ToLower() == "dd")
+            {
+                //日数値
+                this.TextFormat = dtNow.ToString(strDateTimeFormat, jpDate);
+            }
+            else if (strDateTimeFormat.ToLower() == "ddd")
+            {
+                //曜日
+                this.TextFormat = dtNow.ToString(strDateTimeFormat, jpDate);
+            }
+            else
+            {
+                // gg is removed before formatting. eeee is replaced before eee, and eee before ee,
+                // so shorter tokens do not eat parts of longer ones.
+                string strFormat = strDateTimeFormat.Replace("gg", "");//平成切替日など和暦について文字揃え
+                strFormat = strFormat.Replace("eeee", SpecialYear);//特別年号は「平成もうすぐ」のように４文字
+                strFormat = strFormat.Replace("eee", SpecialYearShort);//特別年号の簡略表示は「平もう」のように２文字
+
+                //和暦数値年号
+                if (SpecialYear.Length == 3)
+                    strFormat = strFormat.Replace("ee", SpecialYear.Substring(2,SpecialYear.Length - 2));
+                else
+                    strFormat = strFormat.Replace("ee", dtNow.ToString(SpecialYear.Substring(2, SpecialYear.Length - 2), jpDate));
+                // The assembled string, including the inserted SpecialYear text, is then read as a
+                // .NET format string, so any format letters in it are expanded.
+                this.TextFormat = dtNow.ToString(strFormat, jpDate);
+            }
+        }
+
+        /// <summary>
+        /// 和暦日付フォーマット（独自定義）
+        /// 日付設定値と日付フォーマットから、半角フルサイズ変換を行った文字列を取得する。
+        /// </summary>
+        /// <param name="dtInput">設定日付</param>
+        /// <param name="strDateTimeFormat">設定文字列フォーマット</param>
+        /// <returns>フォーマットに合わせた変換文字列</returns>
+        public string getDateFormatString(DateTime dtInput, string strDateTimeFormat)
+        {
+            System.Globalization.DateTimeFormatInfo enDate =
+                System.Globalization.CultureInfo.GetCultureInfo("en-US").DateTimeFormat;
+            System.Globalization.DateTimeFormatInfo jpDate =
+                System.Globalization.CultureInfo.GetCultureInfo("ja-JP").DateTimeFormat;
+
+
+            // Backslash escapes become ‡ so that getPatternPos can recognise escaped tokens.
+            string strRet = strDateTimeFormat.Replace("\\", "‡");
+
+            // A doubled backslash stands for a literal backslash. It is restored before any token
+            // is replaced, so it does not escape the character after it.
+            if (getPatternPos(strRet, "‡‡") > -1)
+                strRet = insertPattern(strRet, "‡‡", "\\");
+
+            // Era ranges are tested oldest first. Each branch fills only the longest era token
+            // present (ggg, else gg, else g) and one year form (ee, else e), replacing every
+            // occurrence of the chosen form. Before 1868 only the era name is filled in, and e and
+            // ee stay in the text.
+            if (dtInput.Year < 1868)
+            {
+                if (getPatternPos(strRet, "ggg") > -1)
+                    strRet = insertPattern(strRet, "ggg", "明治");
+                else if (getPatternPos(strRet, "gg") > -1)
+                    strRet = insertPattern(strRet, "gg", "明");
+                else if (getPatternPos(strRet, "g") > -1)
+                    strRet = insertPattern(strRet, "g", "M");
+            }
+            else if (dtInput.Year < 1912 || (dtInput.Year == 1912 && dtInput.Month < 7)
+                    || (dtInput.Year == 1912 && dtInput.Month == 7 && dtInput.Day < 30))
+            {
+                //明治の年の処理
+                if (getPatternPos(strRet, "ggg") > -1)
+                    strRet = insertPattern(strRet, "ggg", "明治");
+                else if (getPatternPos(strRet, "gg") > -1)
+                    strRet = insertPattern(strRet, "gg", "明");
+                else if (getPatternPos(strRet, "g") > -1)
+                    strRet = insertPattern(strRet, "g", "M");
+
+                // Meiji runs through 1912-07-29, and its year is Year - 1868 + 1, so 1912 gives
+                // 45. "{0:D}" has no width, so ee and e both give unpadded digits.
+                if (getPatternPos(strRet, "ee") > -1)
+                    strRet = insertPattern(strRet, "ee", string.Format("{0:D}", dtInput.Year - 1868 + 1));
+                else if (getPatternPos(strRet, "e") > -1)
+                    strRet = insertPattern(strRet, "e", string.Format("{0}", dtInput.Year - 1868 + 1));
+            }
+            else if (dtInput.Year < 1926 || (dtInput.Year == 1926 && dtInput.Month < 12)
+                    || (dtInput.Year == 1926 && dtInput.Month == 12 && dtInput.Day < 25))
+            {
+                //大正切替日対応
+                if (getPatternPos(strRet, "ggg") > -1)
+                    strRet = insertPattern(strRet, "ggg", "大正");
+                else if (getPatternPos(strRet, "gg") > -1)
+                    strRet = insertPattern(strRet, "gg", "大");
+                else if (getPatternPos(strRet, "g") > -1)
+                    strRet = insertPattern(strRet, "g", "T");
+
+                // Taisho runs from 1912-07-30 through 1926-12-24. 1912 gives year 1 and 1926 gives
+                // 15.
+                if (getPatternPos(strRet, "ee") > -1)
+                    strRet = insertPattern(strRet, "ee", string.Format("{0:D}", dtInput.Year - 1912 + 1));
+                else if (getPatternPos(strRet, "e") > -1)
+                    strRet = insertPattern(strRet, "e", string.Format("{0}", dtInput.Year - 1912 + 1));
+            }
+            else if (dtInput.Year < 1989 || (dtInput.Year == 1989 && dtInput.Month == 1 && dtInput.Day < 8))
+            {
+                //昭和切替日対応
+                if (getPatternPos(strRet, "ggg") > -1)
+                    strRet = insertPattern(strRet, "ggg", "昭和");
+                else if (getPatternPos(strRet, "gg") > -1)
+                    strRet = insertPattern(strRet, "gg", "昭");
+                else if (getPatternPos(strRet, "g") > -1)
+                    strRet = insertPattern(strRet, "g", "S");
+
+                // Showa runs from 1926-12-25 through 1989-01-07. 1926-12-25 is year 1 and
+                // 1989-01-07 is year 64.
+                if (getPatternPos(strRet, "ee") > -1)
+                    strRet = insertPattern(strRet, "ee", string.Format("{0:D}", dtInput.Year - 1926 + 1));
+                else if (getPatternPos(strRet, "e") > -1)
+                    strRet = insertPattern(strRet, "e", string.Format("{0}", dtInput.Year - 1926 + 1));
+            }
+            else if (dtInput.Year < 2019 || (dtInput.Year == 2019 && dtInput.Month < 5))
+            {
+                //平成切替日対応
+                if (getPatternPos(strRet, "ggg") > -1)
+                    strRet = insertPattern(strRet, "ggg", "平成");
+                else if (getPatternPos(strRet, "gg") > -1)
+                    strRet = insertPattern(strRet, "gg", "平");
+                else if (getPatternPos(strRet, "g") > -1)
+                    strRet = insertPattern(strRet, "g", "H");
+
+                // Heisei runs from 1989-01-08 through 2019-04-30, so 2019-04-30 is year 31.
+                if (getPatternPos(strRet, "ee") > -1)
+                    strRet = insertPattern(strRet, "ee", string.Format("{0:D}", dtInput.Year - 1989 + 1));
+                else if (getPatternPos(strRet, "e") > -1)
+                    strRet = insertPattern(strRet, "e", string.Format("{0}", dtInput.Year - 1989 + 1));
+            }
+            else
+            {
+                //令和
+                if (getPatternPos(strRet, "ggg") > -1)
+                    strRet = insertPattern(strRet, "ggg", "令和");
+                else if (getPatternPos(strRet, "gg") > -1)
+                    strRet = insertPattern(strRet, "gg", "令");
+
+                else if (getPatternPos(strRet, "g") > -1)
+                    strRet = insertPattern(strRet, "g", "R");
+
+                // Reiwa starts 2019-05-01. 2019 is year 1 and 2024 is year 6.
+                if (getPatternPos(strRet, "ee") > -1)
+                    strRet = insertPattern(strRet, "ee", string.Format("{0:D}", dtInput.Year - 2019 + 1));
+                else if (getPatternPos(strRet, "e") > -1)
+                    strRet = insertPattern(strRet, "e", string.Format("{0}", dtInput.Year - 2019 + 1));
+            }
+
+            // yyyy is replaced before yy so that a four-letter token is not consumed as two yy
+            // tokens. For 2005, yyyy gives "2005" and yy gives "05" from Year % 100. A lone y is
+            // not a token here.
+            if (getPatternPos(strRet, "yyyy") > -1)
+                strRet = insertPattern(strRet, "yyyy", string.Format("{0:D4}", dtInput.Year));
+
+            if (getPatternPos(strRet, "yy") > -1)
+                strRet = insertPattern(strRet, "yy", string.Format("{0:D2}", dtInput.Year % 100));
+
+
+            // mm is replaced before m for the same reason. After both passes, mmmm has become two
+            // padded months and mmm a padded month followed by an unpadded one.
+            if (getPatternPos(strRet, "mm") > -1)
+                strRet = insertPattern(strRet, "mm", string.Format("{0:D2}", dtInput.Month));
+            if (getPatternPos(strRet, "m") > -1)
+                strRet = insertPattern(strRet, "m", string.Format("{0}", dtInput.Month));
+
+            // These are the digit runs the numeric passes leave behind. For March, mm is "033"
+            // (from mmm) and mmmm is "0303", which become "Mar" and "March".
+            string mm = string.Format("{0:D2}", dtInput.Month) + string.Format("{0}", dtInput.Month);
+            string mmmm = string.Format("{0:D2}", dtInput.Month) + string.Format("{0:D2}", dtInput.Month);
+
+            //月の文字変換月
+            if (getPatternPos(strRet, mmmm) > -1 && strDateTimeFormat.IndexOf("mmmm") > -1)
+                strRet = insertPattern(strRet, mmmm, dtInput.ToString("MMMM", enDate));
+            else if (getPatternPos(strRet, mm) > -1 && strDateTimeFormat.IndexOf("mmm") > -1)
+                strRet = insertPattern(strRet, mm, dtInput.ToString("MMM", enDate));
+            
+            // oooo gives the unpadded month followed by 月, e.g. "3月".
+            if (getPatternPos(strRet, "oooo") > -1)
+                strRet = insertPattern(strRet, "oooo", string.Format("{0}月", dtInput.Month));
+                
+            if (getPatternPos(strRet, "dd") > -1)
+                strRet = insertPattern(strRet, "dd", string.Format("{0:D2}", dtInput.Day));
+
+            if (getPatternPos(strRet, "d") > -1)
+                strRet = insertPattern(strRet, "d", string.Format("{0}", dtInput.Day));
+
+           
+            // Day digit runs are built the same way as the month ones. For the 5th, ddd leaves
+            // "055" and dddd leaves "0505".
+            string dd = string.Format("{0:D2}", dtInput.Day) + string.Format("{0}", dtInput.Day);
+            string dddd = string.Format("{0:D2}", dtInput.Day) + string.Format("{0:D2}", dtInput.Day);
+
+            // As with months, English day names go in only after every d token is gone. Names such
+            // as Wednesday contain a d.
+            if (getPatternPos(strRet, dddd) > -1 && strDateTimeFormat.IndexOf("dddd") > -1)
+                strRet = insertPattern(strRet, dddd, dtInput.ToString("dddd", enDate));
+            else if (getPatternPos(strRet, dd) > -1 && strDateTimeFormat.IndexOf("ddd") > -1)
+                strRet = insertPattern(strRet, dd, dtInput.ToString("ddd", enDate));                     
+
+            // aaaa and aaa give the Japanese weekday from ja-JP, full or short. They run after the
+            // English names, none of which holds three a's in a row.
+            if (getPatternPos(strRet, "aaaa") > -1)
+                strRet = insertPattern(strRet, "aaaa", dtInput.ToString("dddd", jpDate));
+            else if (getPatternPos(strRet, "aaa") > -1)
+                strRet = insertPattern(strRet, "aaa", dtInput.ToString("ddd", jpDate));
+            
+
+            // Single escape marks are removed only after every token has been handled, which
+            // leaves the escaped characters as literal text.
+            return strRet.Replace("‡", "");
+        }
+
+        /// <summary>
+        /// srcのなかでstrPatternの文字位置を返す。
+        /// 
+        /// 当該処理の中で、"‡‡"+strPatternであった場合、"‡"はエスケープ文字で、"‡" + strPatternに解釈されるため、
+        /// src.IndexOf(d)で正しく取得できないため、当該古数を作成した。
+        /// </summary>
+        /// <param name="strSrc">入出力文字値</param>
+        /// <param name="strPattern">入力文字パターン。mm, dd, eeeなど全部対応</param>
+        /// <returns></returns>
+        public int getPatternPos(string strSrc, string strPattern)
+        {
+            // Only the first occurrence is examined. If the escape mark ‡ comes before it, the
+            // escape covers only the pattern's first character. The match then moves one place
+            // right if the pattern repeats there. Otherwise -1 is returned, even when an unescaped
+            // copy appears later. Example: in "‡dd", pattern "d" gives 2 and pattern "dd" gives
+            // -1.
+            if (strSrc.IndexOf(strPattern) > 0)
+            {
+                if (strSrc.Substring(strSrc.IndexOf(strPattern) - 1,1) == "‡")
+                {
+                    if (strSrc.Length > strSrc.IndexOf(strPattern) + strPattern.Length &&
+                        strSrc.Substring(strSrc.IndexOf(strPattern) + 1, strPattern.Length) == strPattern)
+                        return strSrc.IndexOf(strPattern) + 1;
+                    else
+                        return -1;
+                }
+                else
+                    return strSrc.IndexOf(strPattern);
+            }
+            // Reached when there is no match (-1) or a match at index 0, which cannot have an
+            // escape mark before it.
+            return strSrc.IndexOf(strPattern);
+        }
+
+
+        /// <summary>
+        /// srcの中から、patternの部分にvalueを入れて戻す
+        /// 
+        /// </summary>
+        /// <param name="strSrc">入出力の文字値</param>
+        /// <param name="strPattern">入力文字情報。mm, dd, eeeの数値パターンはすべて対応</param>
+        /// <param name="strValue">入力値。strPatternに挿入する。</param>
+        /// <returns></returns>
+        public string insertPattern(string strSrc, string strPattern, string strValue)
+        {
+            // An empty source is returned unchanged without any lookup.
+            if (strSrc.Length == 0)
+                return strSrc;
+
+            string strWork = strSrc;
+            // Precondition: the pattern must be found. Callers test getPatternPos > -1 first,
+            // because -1 makes Substring throw ArgumentOutOfRangeException.
+            strWork = strSrc.Substring(0, getPatternPos(strSrc, strPattern)) + strValue +
+                           strSrc.Substring(getPatternPos(strSrc, strPattern) + strPattern.Length);
+
+            // Recurses until no unescaped match remains, so every occurrence is replaced. strValue
+            // must not contain strPattern, or the recursion never ends.
+            if (getPatternPos(strWork, strPattern) > -1)
+                return insertPattern(strWork, strPattern, strValue);
+            else
+                return strWork;
+        }
+
+        #endregion
+
+        #region オブジェクトプロパティ
+        public bool Trim
+        {
+            get { return this._is_trimmed; }
+            set
+            {
+                this._is_trimmed = value;
+                this.Refresh();
+            }
+        }
+        /// <summary>
+        /// Only stores the flag, with no relayout. It is read by the fontSize setter.
+        /// </summary>
+        public bool IsGeneralizedFontSize
+        {
+            get { return this._bIsGeneralize; }
+            set
+            {
+                this._bIsGeneralize = value;
+            }
+        }
+        //----------------------------------
+        public bool NoWrap
+        {
+            get { return this._bnowrap; }
+            set
+            {
+                this._bnowrap = value;
+                // Turning no-wrap on also turns typography off. Turning it off leaves typography
+                // as it was.
+                if (value) _typographyUseState = false;
+                if (!this._bautofontsize)
+                {
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        // Builds one font per character index, and consecutive characters with the
+                        // same size, name and style share one instance. The per-character lists
+                        // must hold at least _text.Length entries, although only Count > 0 is
+                        // checked. An "@" before the face name selects the vertical form of the
+                        // font in GDI.
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+                    }
+                   
+                    // The region is confirmed before arranging, using the stored per-character
+                    // sizes.
+                    this.ConfirmRegion();
+                    this.ArrangeText();
+                    if (this.m_listTempFont != null)
+                    {
+                        // These handles live only for the ArrangeText call. A shared instance
+                        // appears several times in the list, so hFont is zeroed after DeleteObject
+                        // and its later entries skip the delete.
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;             
+                }
+                else
+                {
+                    // Auto size works with a single size, so every character takes the first
+                    // character's size before AutoSizingFont runs.
+                    for (int i = 1; i < this.m_listFontSize.Count; i++)
+                        this.m_listFontSize[i] = this.m_listFontSize[0];
+
+                    AutoSizingFont();
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+                    }
+                    this.ArrangeText();
+                    if (this.m_listTempFont != null)
+                    {
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;
+                }
+            }
+        }
+
+        public bool FontAutoSize
+        {
+            get { return this._bautofontsize; }
+            set
+            {
+                // Assigning the current value does nothing.
+                if (this._bautofontsize != value)
+                {
+                    this._bautofontsize = value;
+                    if (this._bautofontsize)
+                    {
+
+                        // Switching auto size on discards mixed per-character sizes.
+                        for (int i = 1; i < this.m_listFontSize.Count; i++)
+                            this.m_listFontSize[i] = this.m_listFontSize[0];
+
+                        AutoSizingFont();
+                        this.m_listTempFont = null;
+                        if (this.m_listFontSize.Count > 0)
+                        {
+                            this.m_listTempFont = new List<ItiFont>();
+                            for (int i = 0; i < this._text.Length; i++)
+                            {                                
+                                if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                    && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                    && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                    this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                                else
+                                    this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                            }
+                        }
+                        this.ArrangeText();
+                        if (this.m_listTempFont != null)
+                        {
+                            foreach (ItiFont ift in this.m_listTempFont)
+                            {
+                                if (ift.hFont != System.IntPtr.Zero)
+                                {
+                                    Win32.GDI.DeleteObject(ift.hFont);
+                                    ift.hFont = System.IntPtr.Zero;
+                                }
+                            }
+                            this.m_listTempFont.Clear();
+                        }
+                        m_listTempFont = null;
+                    }
+                    else
+                    {
+                        this.m_listTempFont = null;
+                        if (this.m_listFontSize.Count > 0)
+                        {
+                            this.m_listTempFont = new List<ItiFont>();
+                            for (int i = 0; i < this._text.Length; i++)
+                            {                                
+                                if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                    && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                    && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                    this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                                else
+                                    this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                            }
+                        }
+                        // In this branch _bautofontsize is false, so measuring, region and
+                        // arrangement always run.
+                        if(!this._bautofontsize)
+                        {
+                        this.MeasureFontSize();
+                        this.ConfirmRegion();
+                        this.ArrangeText();
+                        }
+                        if (this.m_listTempFont != null)
+                        {
+                            foreach (ItiFont ift in this.m_listTempFont)
+                            {
+                                if (ift.hFont != System.IntPtr.Zero)
+                                {
+                                    Win32.GDI.DeleteObject(ift.hFont);
+                                    ift.hFont = System.IntPtr.Zero;
+                                }
+                            }
+                            this.m_listTempFont.Clear();
+                        }
+                        m_listTempFont = null;                        
+                    }
+                }
+            }
+        }
+
+        public bool Vertical
+        {
+            get { return this._bvertical; }
+            set
+            {
+                // The flag decides the "@" prefix, so the per-character fonts are rebuilt after it
+                // changes.
+                this._bvertical = value;
+                if (this._bautofontsize)
+                {
+                    this.AutoSizingFont();
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+                    }
+                    this.ArrangeText();
+                    if (this.m_listTempFont != null)
+                    {
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;
+                }
+                else
+                {
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+
+                    }
+                    if(!this._bautofontsize)
+                    {
+                        this.MeasureFontSize();
+                        this.ConfirmRegion();
+                        this.ArrangeText();
+                    }
+                    if (this.m_listTempFont != null)
+                    {
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;
+                }
+            }
+        }
+
+        public CONVERT_HALF2FULL NumericConvertState
+        {
+            get { return (CONVERT_HALF2FULL)this._convert_half_full; }
+            set { this._convert_half_full = (int)value; this.Refresh(); }
+        }
+
+        public FontStyle fontStyle
+        {
+            get
+            {
+                // With no per-character styles, the default style is reported.
+                if (this.m_listFontStyle.Count < 1)
+                    return _defaultfontstyle;
+                else
+                    return this.m_listFontStyle[0];
+            }
+            set
+            {
+                // Overwrites every character's style, so mixed styles are lost.
+                if (this.m_listFontStyle.Count > 0)
+                {
+                    for (int i = 0; i < this.m_listFontStyle.Count; i++)
+                        this.m_listFontStyle[i] = value;
+                }
+                this._defaultfontstyle = value;
+                if (_defaultfont != null)
+                {
+                    // The old default handle is deleted before a new font replaces it.
+                    if (_defaultfont.hFont != System.IntPtr.Zero)
+                    {
+                        Win32.GDI.DeleteObject(_defaultfont.hFont);
+                        _defaultfont.hFont = System.IntPtr.Zero;
+                    }
+                    this._defaultfont = null;
+                }
+                this._defaultfont = ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this._defaultfontname, Convert.ToInt32(this._defaultfontsize), value);
+                this._format = this.MakingFormatString();
+                if(this._bautofontsize)
+                {
+                    this.AutoSizingFont();
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+                    }
+                    this.ArrangeText();
+                    if (this.m_listTempFont != null)
+                    {
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;
+                }
+                else
+                {
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+                    }
+                    if(!this._bautofontsize)
+                    {
+                        this.MeasureFontSize();
+                        this.ConfirmRegion();
+                        this.ArrangeText();
+                    }
+                    if (this.m_listTempFont != null)
+                    {
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;                    
+                }
+            }
+        }
+
+        public Color fontColor
+        {
+            get
+            {
+                if (this.m_listFontColor.Count < 1)
+                    return this.colorDefault;
+                else
+                    return this.m_listFontColor[0];
+            }
+            set
+            {
+                // Overwrites every character's colour. Only the format string is rebuilt, with no
+                // re-layout.
+                if (this.m_listFontColor.Count > 0)
+                {
+                    for (int i = 0; i < this.m_listFontColor.Count; i++)
+                        this.m_listFontColor[i] = value;
+                }
+                this.colorDefault = value;
+                this._format = this.MakingFormatString();
+            }
+        }
+
+        /// <summary>
+        /// editor用
+        /// </summary>
+        public float fontSize
+        {
+            get
+            {
+                if (this.m_listFontSize.Count < 1)
+                    return this._defaultfontsize;
+                else
+                    return this.m_listFontSize[0];
+            }
+            set
+            {
+                try
+                {
+                    if (DefaultFontSizeAutoLimit)
+                    {
+                        // With the auto limit on, any size below 10 is replaced by
+                        // DefaultFontSizeMax, and sizes of 10 and above are kept.
+                        if (value < 10)
+                            this._defaultfontsize = DefaultFontSizeMax;
+                        else
+                            this._defaultfontsize = value;
+                    }
+                    else
+                    {
+                        this._defaultfontsize = value;
+                    }
+                    if (_defaultfont != null)
+                    {
+                        if (_defaultfont.hFont != System.IntPtr.Zero)
+                        {
+                            Win32.GDI.DeleteObject(_defaultfont.hFont);
+                            _defaultfont.hFont = System.IntPtr.Zero;
+                        }
+                        this._defaultfont = null;
+                    }
+                    // Convert.ToInt32 rounds the float to the nearest even integer at .5, so 10.5
+                    // gives 10 and 11.5 gives 12.
+                    this._defaultfont = ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this._defaultfontname, Convert.ToInt32(this._defaultfontsize), this._defaultfontstyle);
+                }
+                catch (Exception e)
+                {
+                    // On failure the error is logged and the setter returns before the
+                    // per-character sizes, format or layout change.
+                    ItiApp.WriteBJYLogFile(e.ToString());
+                    return;
+                }
+                // Every character takes the new default size.
+                if (this.m_listFontSize.Count > 0)
+                {
+                    for (int i = 0; i < this.m_listFontSize.Count; i++)
+                        this.m_listFontSize[i] = this._defaultfontsize;
+                }
+                this._format = this.MakingFormatString();
+                // With IsGeneralizedFontSize set, auto size is skipped here, and the given size is
+                // measured and laid out as it is.
+                if (this._bautofontsize && !this._bIsGeneralize)
+                {
+                    this.AutoSizingFont();
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+                    }
+                    this.ArrangeText();
+                    if (this.m_listTempFont != null)
+                    {
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;
+                }
+                else
+                {
+                    this.m_listTempFont = null;
+                    if (this.m_listFontSize.Count > 0)
+                    {
+                        this.m_listTempFont = new List<ItiFont>();
+                        for (int i = 0; i < this._text.Length; i++)
+                        {                            
+                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
+                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
+                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
+                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
+                            else
+                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
+                        }
+                    }
+                    if (!this._bautofontsize || this._bIsGeneralize)
+                    {
+                        this.MeasureFontSize();
+                        this.ConfirmRegion();
+                        this.ArrangeText();
+                    }
+                    if (this.m_listTempFont != null)
+                    {
+                        foreach (ItiFont ift in this.m_listTempFont)
+                        {
+                            if (ift.hFont != System.IntPtr.Zero)
+                            {
+                                Win32.GDI.DeleteObject(ift.hFont);
+                                ift.hFont = System.IntPtr.Zero;
+                            }
+                        }
+                        this.m_listTempFont.Clear();
+                    }
+                    m_listTempFont = null;
+                }
+            }
+        }
+        public int[] IsSameFontFormat()
+        {
+            // [0] name, [1] size and [2] colour are 1 if all characters agree, else -1. [3]-[6]
+            // are bold, italic, underline and strikeout: 1 if all set, 0 if all clear, -1 if
+            // mixed. [7] is always 0.
+            int[] isSame = new int[8];
+            isSame[0] = 1;
+            isSame[1] = 1;
+            isSame[2] = 1;
+
+            if (this.m_listFontStyle.Count > 0)
+            {
+                if ((this.m_listFontStyle[0] & FontStyle.Bold) == FontStyle.Bold)
+                    isSame[3] = 1;
+                else
+                    isSame[3] = 0;
+
+                if ((this.m_listFontStyle[0] & FontStyle.Italic) == FontStyle.Italic)
+                    isSame[4] = 1;
+                else
+                    isSame[4] = 0;
+
+                if ((this.m_listFontStyle[0] & FontStyle.Underline) == FontStyle.Underline)
+                    isSame[5] = 1;
+                else
+                    isSame[5] = 0;
+
+                if ((this.m_listFontStyle[0] & FontStyle.Strikeout) == FontStyle.Strikeout)
+                    isSame[6] = 1;
+                else
+                    isSame[6] = 0;
+            }
+            else
+            {
+                // With no per-character styles, the flags come from the registry default style.
+                // Name, size and colour stay 1 when there are zero or one characters.
+                if ((ItiRegistry.Default.FontStyle & FontStyle.Bold) == FontStyle.Bold)
+                    isSame[3] = 1;
+                else
+                    isSame[3] = 0;
+
+                if ((ItiRegistry.Default.FontStyle & FontStyle.Italic) == FontStyle.Italic)
+                    isSame[4] = 1;
+                else
+                    isSame[4] = 0;
+
+                if ((ItiRegistry.Default.FontStyle & FontStyle.Underline) == FontStyle.Underline)
+                    isSame[5] = 1;
+                else
+                    isSame[5] = 0;
+
+                if ((ItiRegistry.Default.FontStyle & FontStyle.Strikeout) == FontStyle.Strikeout)
+                    isSame[6] = 1;
+                else
+                    isSame[6] = 0;
+            }
+            // Once a flag becomes -1 it stays -1. The loop runs over the name list, so the size,
+            // colour and style lists must be at least as long.
+            for (int i = 1; i < this.m_listFontName.Count; i++)
+            {
+                if (isSame[0] == 1 && this.m_listFontName[i - 1] != this.m_listFontName[i])
+                    isSame[0] = -1;
+                if (isSame[1] == 1 && this.m_listFontSize[i - 1] != this.m_listFontSize[i])
+                    isSame[1] = -1;
+                if (isSame[2] == 1 && this.m_listFontColor[i - 1] != this.m_listFontColor[i])
+                    isSame[2] = -1;
+
+                if ((this.m_listFontStyle[i] & FontStyle.Bold) == FontStyle.Bold)
+                    isSame[3] = (isSame[3] == 1 ? 1 : -1);
+                else
+                    isSame[3] = (isSame[3] == 0 ? 0 : -1);
+                if ((this.m_listFontStyle[i] & FontStyle.Italic) == FontStyle.Italic)
+                    isSame[4] = (isSame[4] == 1 ? 1 : -1);
+                else
+                    isSame[4] = (isSame[4] == 0 ? 0 : -1);
+                if ((this.m_listFontStyle[i] & FontStyle.Underline) == FontStyle.Underline)
+                    isSame[5] = (isSame[5] == 1 ? 1 : -1);
+                else
+                    isSame[5] = (isSame[5] == 0 ? 0 : -1);
+                if ((this.m_listFontStyle[i] & FontStyle.Strikeout) == FontStyle.Strikeout)
+                    isSame[6] = (isSame[6] == 1 ? 1 : -1);
+                else
+                    isSame[6] = (isSame[6] == 0 ? 0 : -1);
+            }
+            return isSame;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+using BelneTo.Plus;
+namespace BelneTo.PropSheet.Commons
+{
+    public partial class OcrTemplateDataMsg : Form
+    {
+        /// <summary>
+        /// Topmost notice shown while data is processed; it has no close box.
+        /// </summary>
+        public OcrTemplateDataMsg()
+        {
+            InitializeComponent();
+        }
+    }
+}
