@@ -100,31 +100,10 @@ public enum ItiEqualSize
     First,
     Last
 }
-/// <summary>
-/// NONE is 4, between the corners (0 to 3) and the sides (5 to 8). Inserting a member shifts every
-/// value after it.
-/// </summary>
-public enum ItiGridSnapDirection
-{
-    LeftTop,
-    RightTop,
-    LeftBottom,
-    RightBottom,
-    NONE
-    ,
-    Left,
-    Top,
-    Right,
-    Bottom
-}
 
-public enum ItiPlatform
-{
-    NONE,
-    WEB,
-    APP,
-    APPSEC
-}
+/// <summary>
+/// Reason the program was started or the document was closed.
+/// </summary>
 enum ItiStartUpReqire
 {
     FileOpen,
@@ -175,35 +154,6 @@ public enum ItiVersion
 
 }
 #region Undo Redo
-/// <summary>
-/// None is -1, so InsertColumns takes 0 and the others count up from there.
-/// </summary>
-public enum ItiUnRedoAction
-{
-    None = -1,
-    InsertColumns,
-    AddColumns,
-    DeleteColumns,
-    InsertRows,
-    AddRows,
-    DeleteRows,
-    ChangeCells,
-    ChangeCellSizes,
-    ChangeHeaderName
-}
-/// <summary>
-/// As a struct it is copied by value, but copies still share the same Changes list and DataObject,
-/// because both are reference types.
-/// </summary>
-[Serializable]
-struct ItiUnRedoInstance
-{
-    public string ActionName;
-    public ItiUnRedoAction Action;
-    public CellRange Range;
-    public System.Windows.Forms.DataObject ClipBoardData;
-    public List<int> Changes;
-}
 #endregion Undo Redo
  /// <summary>
  /// Numbering starts at 1, so the default value 0 matches no named mode.

@@ -739,15 +739,6 @@ namespace BelneTo
             return true;
         }
 
-        public static PointF ConvertToUnitPoint(Point ptPhysical)
-		{
-            PointF currentPos = Point.Empty;
-			// Pixels become points, 1/72 inch, at the screen resolution, and are then divided by
-			// the zoom. For example, 96 px at 96 dpi and zoom 2 gives 72·96/96/2 = 36.
-			currentPos.X = (72.0f * Convert.ToSingle(ptPhysical.X) / ItiApp.ScreenResolution.X) / ItiApp.MainFrame.Document.m_fZoom;
-			currentPos.Y = (72.0f * Convert.ToSingle(ptPhysical.Y) / ItiApp.ScreenResolution.Y) / ItiApp.MainFrame.Document.m_fZoom;
-			return currentPos;
-		}
 
         
         #endregion

@@ -488,55 +488,6 @@ namespace BelneTo
         }
         #endregion
         #region 按键事件
-        public void On_LinkDragDrop(int col = 1, int row = 0)
-        {
-            // The column is clamped to at least 1 and the row to at least 0 before binding.
-            if (col < 1) col = 1;
-            if (row < 0) row = 0;
-
-            // The undo snapshot is taken before any change, so a single undo reverts the whole
-            // drop.
-            ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
-            // When objects are selected, they are rebound to the dropped cell and no new field is
-            // added. Only ItiRect, ItiQRCode and ItiCheck objects are changed; others are skipped.
-            if (ObjectCount > 0)
-            {
-                for (int i = 0; i < ObjectCount; i++)
-                {
-                    ItiDrawObject tempDrawObj = _selected_objects[i];
-                    if (tempDrawObj != null && tempDrawObj is ItiRect)
-                    {
-                        ((ItiRect)tempDrawObj).TableRowIndex = row;
-                        ((ItiRect)tempDrawObj).TableFieldIndex = col;
-                        ItiApp.MainFrame._iti6document.IsModified = true;
-                    }
-                    else if (tempDrawObj != null && tempDrawObj is ItiQRCode)
-                    {
-                        ((ItiQRCode)tempDrawObj).TableRowIndex = row;
-                        ((ItiQRCode)tempDrawObj).TableFieldIndex = col;
-                        tempDrawObj.Refresh();
-                        ItiApp.MainFrame._iti6document.IsModified = true;
-                    }
-                    else if(tempDrawObj != null && tempDrawObj is ItiCheck)
-                    {
-                        ((ItiCheck)tempDrawObj).TableRowIndex = row;
-                        ((ItiCheck)tempDrawObj).TableFieldIndex = col;
-                        tempDrawObj.Refresh();
-                        ItiApp.MainFrame._iti6document.IsModified = true;
-                    }
-                }
-            }
-            else
-            {
-                // When nothing is selected, the drop creates a new field bound to the cell.
-                DragDropInsertObject(col, row);
-            }
-
-
-            ItiApp.MainFrame.RefreshObjectRectList();
-            ItiApp.MainFrame.RefreshProperty();
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
 
         private void DragDropInsertObject(int col = 1, int row = 0)
         {

@@ -79,24 +79,6 @@ namespace BelneTo
             ItiApp.MainFrame.UpdateToolStrip();
         }
 
-        private void DragDropInsertObject(int col = 1, int row = 0)
-        {
-            ItiRect itiRect = new ItiRect(this.Document);
-            itiRect.Region = this._preview1ClickObject.Region;
-            itiRect.TableRowIndex = row;
-            itiRect.TableFieldIndex = col;
-            this.Document.m_listObjects.Add(itiRect);
-            this._selected_objects.Add(itiRect);
-            itiRect.SetSelection = true;
-            // If a label table is being edited and the cell step returns false, the left-button
-            // point is reset to (-1, -1) and the workspace is not invalidated.
-            if (ItiApp.MainFrame.ForcedEdit_LabelTable != null && ItiApp.MainFrame.ForcedEdit_LabelTable.State == ItiLabelTable.ItiLabelTableState.EDITING && !this.ProcessRectObjInCellEditing())
-            {
-                this.m_ptLBtnDown = new PointF(-1f, -1f);
-                return;
-            }
-            ItiApp.MainFrame.Workspace.Invalidate();
-        }
 
         public void On_RButtonDown(object sender, MouseEventArgs e)
         {

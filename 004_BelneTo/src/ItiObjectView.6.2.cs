@@ -13,12 +13,9 @@ using QRCoder;
 
 using BelneTo.Properties;
 
-using Jalrelin.DialogUI;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.MainClasses;
-using BelneTo.Objects.DataSource;
-using BelneTo.Objects.TableLink;
 
 namespace BelneTo
 {
@@ -26,70 +23,6 @@ namespace BelneTo
     {
         #region Functions
 
-        /// <summary>
-        /// New object handler in forced edit item. Process new objects in label.
-        /// </summary>
-        public bool ProcessRectObjInCellEditing()
-        {
-            ItiLabelTable labTemp = ItiApp.MainFrame.ForcedEdit_LabelTable;
-            float hMarg = labTemp.m_hMargin;
-            float vMarg = labTemp.m_vMargin;
-
-            // Cell size is the table size minus the margins between cells, divided by the cell
-            // count. For example, width 100 with 3 columns and a 5 margin gives (100 - 2*5) / 3 =
-            // 30, so column index 2 starts at Left + (30 + 5) * 2 = Left + 70.
-            float newwidth = (labTemp.Size.Width - hMarg * (labTemp.m_nNumColumns - 1)) / labTemp.m_nNumColumns;
-            float newheith = (labTemp.Size.Height - vMarg * (labTemp.m_nNumRows - 1)) / labTemp.m_nNumRows;
-            RectangleF newRegion = new RectangleF(labTemp.Region.Left + (newwidth + hMarg) * labTemp.ForcedColIdx, labTemp.Region.Top + (newheith + vMarg) * labTemp.ForcedRowIdx, newwidth, newheith);
-
-            // A new object that does not touch the cell being edited is removed again and
-            // deselected, and false tells the caller to abandon the creation.
-            if (!newRegion.IntersectsWith(_selected_objects[0].Region))
-            {
-                Document.m_listObjects.Remove(_selected_objects[0]);
-                ClearSelectObjectList(ItiApp.MainFrame.Workspace, true);
-                ItiApp.MainFrame.ClearProperty();
-                ItiApp.MainFrame.Workspace.Invalidate();
-                return false;
-            }
-            // Otherwise the object is clipped to the cell, so part of it can never stick out into
-            // a neighbouring cell or a margin.
-            newRegion.Intersect(_selected_objects[0].Region);
-            if (newRegion != _selected_objects[0].Region)
-            {
-                _selected_objects[0].Region = newRegion;
-            }
-
-            // Each kind goes into its own list on the table. GetObjectOnPoint searches only these
-            // lists while a cell is being edited. A table link is not added to any list.
-            if (_selected_objects[0] is ItiRect)
-            {
-                (_selected_objects[0] as ItiRect).IsInLabelTable = true;
-                ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellRects.Add(_selected_objects[0] as ItiRect);
-            }
-            else if (_selected_objects[0] is ItiCheck)
-            {
-                (_selected_objects[0] as ItiCheck).IsInLabelTable = true;
-                ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellChecks.Add(_selected_objects[0] as ItiCheck);
-            }
-            else if (_selected_objects[0] is ItiImage)
-            {
-                (_selected_objects[0] as ItiImage).IsInLabelTable = true;
-                ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellImages.Add(_selected_objects[0] as ItiImage);
-            }
-            else if (_selected_objects[0] is ItiShape)
-            {
-                (_selected_objects[0] as ItiShape).IsInLabelTable = true;
-                ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellShapes.Add(_selected_objects[0] as ItiShape);
-            }
-            else if (_selected_objects[0] is ItiQRCode)
-            {
-                (_selected_objects[0] as ItiQRCode).IsInLabelTable = true;
-                ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellQrcode.Add(_selected_objects[0] as ItiQRCode);
-            }
-
-            return true;
-        }
 
         /// <summary>
         /// Defining how the mouse double click on Process_Mouse as well as New
@@ -420,88 +353,6 @@ namespace BelneTo
             }
         }
 
-        /// <summary>
-        /// Returns true when the object overlaps rtLastSelect. The XOR of two regions equals their
-        /// union only when the two do not intersect. Rotatable objects are tested by their rotated
-        /// outline, and other objects by their region clamped to at least 1 x 1.
-        /// </summary>
-        bool ContainObjectWithinRegion(ItiDrawObject itiObj)
-        {
-            Region rgnObj = null;
-            Region rgnLast = null;
-            GraphicsPath grpPath = null;
-            if (itiObj.CanRotate)
-            {
-                GetItiRotatePath(itiObj, ref grpPath);
-
-                Matrix matrixOtgThis = new Matrix();
-                matrixOtgThis.Translate(itiObj.Center.X, itiObj.Center.Y, MatrixOrder.Append);
-                grpPath.Transform(matrixOtgThis);
-                rgnObj = new Region(grpPath);
-                rgnLast = new Region(grpPath);
-            }
-            else
-            {
-                RectangleF rtObj = itiObj.Region;
-                RectangleF rt = new RectangleF(rtObj.Location, new SizeF(itiObj.Region.Size.Width < 1 ? 1 : itiObj.Region.Size.Width, itiObj.Region.Size.Height < 1 ? 1 : itiObj.Region.Size.Height));
-                rgnObj = new Region(rt);
-                rgnLast = new Region(rt);
-            }
-
-            if (itiObj is ItiShape)
-            {
-                bool bOtherPartVisible = true;
-                bool bBorderVisible = false;
-                ItiShape itiShape = itiObj as ItiShape;
-                // An unfilled shape that is not a line is first tested against its outline only. A
-                // border touching a corner of rtLastSelect counts as a hit. If all corners lie
-                // inside the shape but off the border, the result is a miss. In any other case it
-                // falls through to the region test.
-                if (itiShape.m_shape != ItiKindShape.line && !itiShape.m_bFilled)
-                {
-                    itiShape.GetItiShapePen(false);
-                    // The first corner is moved left by half the pen width, so a border drawn
-                    // exactly on that edge is still caught.
-                    PointF[] pts = {new PointF(rtLastSelect.Left - itiShape.m_fPenWidth / 2 , rtLastSelect.Top)
-                                   ,new PointF(rtLastSelect.Left                         , rtLastSelect.Bottom)
-                                   ,new PointF(rtLastSelect.Right                        , rtLastSelect.Bottom)
-                                   ,new PointF(rtLastSelect.Right                        , rtLastSelect.Top)};
-                    foreach (PointF pt in pts)
-                    {
-                        if (grpPath.IsOutlineVisible(pt, itiShape.GetItiShapePen(false)))
-                        {
-                            bBorderVisible = true;
-                            break;
-                        }
-                        else
-                        {
-                            bOtherPartVisible = (bOtherPartVisible && grpPath.IsVisible(pt));
-                        }
-                    }
-                    if (bBorderVisible)
-                    {
-                        return true;
-                    }
-                    else if (bOtherPartVisible)
-                    {
-                        return false;
-                    }
-                }
-            }
-
-            // The region comparison below needs both the union and the XOR of the same two
-            // regions.
-            rgnLast.Union(rtLastSelect);
-            rgnObj.Xor(rtLastSelect);
-            if (!rgnObj.Equals(rgnLast, ItiApp.MainFrame.Workspace.CreateGraphics()))
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
-        }
 
         /// <summary>
         /// create the GetPath of the graphic Object which can rotate

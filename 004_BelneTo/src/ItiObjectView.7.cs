@@ -15,9 +15,6 @@ using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.Properties;
-using BelneTo.Provider;
-using BelneTo.Scanner;
-using BelneTo.XmlSave;
 
 namespace BelneTo
 {
@@ -74,89 +71,14 @@ namespace BelneTo
         #endregion
         #region CreateObject
 
-        private void ClearSmallSizeObject(object sender, ItiEnumCreateOption createType, int scaleValue = 1)
-        {
-            // The limit grows with scaleValue. At 2, an object under 18 in either width or height
-            // is removed. enumprecreate is set either way.
-            if (_selected_objects[0].Region.Width < 9 * scaleValue || _selected_objects[0].Region.Height < 9 * scaleValue)
-            {
-                Document.m_listObjects.Remove(_selected_objects[0]);
-                ClearSelectObjectList(sender, true);
-                ItiApp.MainFrame.ClearProperty();
-                ItiApp.MainFrame.Workspace.Refresh();
-                m_itiCreateOption = ItiEnumCreateOption.select;
-            }
-            enumprecreate = createType;
-
-        }
 
         #region input image object
 
-        public void ReadCaptureFile(ItiInputImageType iType)
-        {
-            // The main window is minimized so it is out of the way of the region capture, and it
-            // is maximized again afterwards.
-            ItiApp.MainFrame.WindowState = FormWindowState.Minimized;
 
-            // When new objects should not go on top, the object is moved back before it is filled.
-            if (!ItiRegistry.AutoValue.CreateObjTopOrder)
-                ItiApp.MainFrame.ObjectOrderBack();
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            // The size is remembered as LastObjectSize.
-            ItiRegistry.AutoValue.LastObjectSize = _selected_objects[0].Region.Size;
-            _selected_objects[0].m_bIsCreating = false;
-
-            // A newly inserted object starts flagged NoImage. Replacing an image leaves the flag
-            // as it is.
-            if (iType == ItiInputImageType.INPUT_IMAGE)
-            {
-                ((_selected_objects[0] as ItiImage)).NoImage = true;
-            }
-            _selected_objects[0].Invalidate();
-
-            IntPtr hBmp = GetSnapType(eSnapType.CT_REGION);
-
-            // A zero handle means nothing was captured.
-            if (hBmp != new IntPtr(0))
-            {
-                Bitmap bmp = Image.FromHbitmap(hBmp);
-                if (bmp == null)
-                {
-                    return;
-                }
-              
-                if (iType == ItiInputImageType.CHANGE_IMAGE)
-                {
-                    ItiUndoRedoAction.Add(_document, 0, int.MaxValue);
-                }
-                else if (iType == ItiInputImageType.INPUT_IMAGE)
-                {
-                    ;
-                }
-
-               ItiImage tmpBitmap = (ItiImage)_selected_objects[0];
-                tmpBitmap.Image = bmp;
-            }
-            else
-            {
-                if (iType != ItiInputImageType.CAPTURESNAP)
-                {
-                    ItiApp.MainFrame.WindowState = FormWindowState.Maximized;
-                    ItiInputImage input_Image = new ItiInputImage(iType);
-                    input_Image.StartPosition = FormStartPosition.CenterScreen;
-                    ItiApp.MainFrame.bDisable_dragdrop = true;
-                    // Drag and drop stays disabled only while this modal dialog is open.
-                    input_Image.ShowDialog(ItiApp.MainFrame);
-                    ItiApp.MainFrame.bDisable_dragdrop = false;
-                }
-                return;
-            }
-            ItiApp.MainFrame.WindowState = FormWindowState.Maximized;
-            ItiApp.MainFrame.ShowProperty();
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
-
+        /// <summary>
+        /// Leaves creation mode and marks the object as "no image" only when it has no picture yet,
+        /// so an existing picture stays shown.
+        /// </summary>
         public void ReadImageCancel(ItiInputImageType iType)
         {
             if (iType == ItiInputImageType.INPUT_IMAGE)
@@ -172,6 +94,10 @@ namespace BelneTo
             _selected_objects[0].Invalidate();
         }
 
+        /// <summary>
+        /// "画像ファイルを開く"
+        /// </summary>
+        /// <param name="iType"></param>
         public void ReadImageFile(ItiInputImageType iType)
         {
             if (!ItiRegistry.AutoValue.CreateObjTopOrder)
@@ -390,25 +316,6 @@ namespace BelneTo
             ItiApp.MainFrame.UpdateToolStrip();
         }
 
-        public bool ReadScanner(ItiInputImageType iType)
-        {
-            if (!ItiRegistry.AutoValue.CreateObjTopOrder)
-                ItiApp.MainFrame.ObjectOrderBack();
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiRegistry.AutoValue.LastObjectSize = _selected_objects[0].Region.Size;
-            _selected_objects[0].m_bIsCreating = false;
-
-
-            if (iType == ItiInputImageType.INPUT_IMAGE)
-            {
-                ((_selected_objects[0] as ItiImage)).NoImage = true;
-            }
-            _selected_objects[0].Invalidate();
-
-            // The result of this method is the result of the scanner read.
-            return ItiApp.MainFrame.ReadScannerImage(iType);
-        }
         #endregion
 
         #endregion

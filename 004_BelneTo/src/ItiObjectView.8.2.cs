@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using BelneTo.Objects;
 using System.Windows.Forms;
-using BelneTo.Options;
 using BelneTo.MainClasses;
 using System.Linq;
 

@@ -11,6 +11,12 @@ namespace BelneTo
 {
 	internal partial class ItiObjectView : IDisposable
 	{
+		/// <summary>
+		/// Completes the gesture begun on mouse down: a selection box, a move, resize or Ctrl-copy of
+		/// selected items, or the creation of a new item in the current create mode. Every path that
+		/// reaches the end of the switch resets the press point to (-1,-1) and clears the resize and
+		/// guide state, but the early returns skip that reset.
+		/// </summary>
 		public void On_LButtonUp(object sender, MouseEventArgs e)
 		{
 			// Only a release that ends a press started on the page is handled. The flag is cleared

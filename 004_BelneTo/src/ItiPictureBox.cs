@@ -3,6 +3,10 @@ using System.Windows.Forms;
 
 namespace BelneTo
 {
+    /// <summary>
+    /// Clone copies layout and appearance but not Image, and shares the cursor and every event
+    /// handler with the original.
+    /// </summary>
     internal class ItiPictureBox : PictureBox, ICloneable
     {
         #region ICloneable 멤버

@@ -1,5 +1,4 @@
 using System;
-using BelneTo.Api;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using Itipro.extension;

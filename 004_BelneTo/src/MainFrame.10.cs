@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using FarPoint.Win.Spread;
-using Jalrelin.Extension;
-using Jalrelin.Resources;
 using FarPoint.Win.Spread.CellType;
 using System.Reflection.Emit;
 using Microsoft.Win32;
@@ -12,12 +10,7 @@ using MagicLibrary;
 using BelneTo.PropSheet;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
-using BelneTo.Utilities;
-using BelneTo.Parsing;
-using BelneTo.Helper;
 using BelneTo.Dialogs;
-using BelneTo.Controls;
-using BelneTo.Documents;
 
 namespace BelneTo
 {
@@ -166,126 +159,7 @@ namespace BelneTo
         #endregion
 
         #region "  복제   "
-        private void menuEditCut_Click(object sender, EventArgs e)
-        {
-            // Reset before the input check, so it is cleared even when the cut is refused.
-            copy_state = false;
-            if (!PropSheet.ItiPrpRect.m_bInputSettle)
-            {
-                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
 
-            if (View.ObjectCount > 0)
-            {
-                if (View.SelctedObject is ItiRectSet)//테이블
-                {
-                    ItiRectSet SelectedObj = (ItiRectSet)View.SelctedObject;
-                    View.RectSetDlgFunction(sender, SelectedObj);
-                    return;
-                }
-            }
-
-            if (TextEditor.Visible)
-            {
-                TextEditor.Visible = false; TextEditor.Enabled = false;
-                Workspace.Focus();
-            }
-
-            // Checked again after the text editor is closed; with no objects there is nothing to
-            // cut.
-            if (View.ObjectCount < 1) return;
-
-            List<ItiDrawObject> DrawObject = new List<ItiDrawObject>();
-            ItiLabelTable labelObject = null;
-            foreach (ItiDrawObject drawObject in View.SelctedObjectAll)
-            {
-                // A group member is replaced by its parent group, added only once however many of
-                // its members are selected, so the whole group is cut.
-                if (drawObject.m_bIsGroupMember && drawObject.m_itiGroupParent != null)
-                {
-                    if (DrawObject.IndexOf(drawObject.m_itiGroupParent) < 0)
-                    {
-                        drawObject.m_itiGroupParent.CuttenObject = true;
-                        DrawObject.Add(drawObject.m_itiGroupParent);
-                    }
-                }
-                else if (drawObject is ItiLabelTable)
-                {
-                    // Label tables are kept out of the clipboard. They are deselected and taken
-                    // out of the selection so the delete below leaves them in place.
-                    drawObject.SetSelection = false;
-                    labelObject = (ItiLabelTable)drawObject;
-                }
-                else
-                {
-                    drawObject.CuttenObject = true;
-                    DrawObject.Add(drawObject);
-                }
-            }
-            View.SelctedObjectAll.Remove(labelObject);
-            ItiClipboard.SetData(DrawObject);
-            DrawObject.Clear();
-            DrawObject = null;
-
-            // The clipboard is filled before the delete runs, so the cut objects are still
-            // available for paste.
-            menuEditDelete_Click(sender, e);
-        }
-
-        private void menuEditCopy_Click(object sender, EventArgs e)
-        {
-            // Both flags are reset before the input check, so they are cleared even when the copy
-            // is refused.
-            copy_flag = false;
-            copy_state = false;
-
-            if (!PropSheet.ItiPrpRect.m_bInputSettle)
-            {
-                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-
-            if (View.ObjectCount > 0)
-            {
-                if (View.SelctedObject is ItiRectSet)//테이블
-                {
-                    ItiRectSet SelectedObj = (ItiRectSet)View.SelctedObject;
-                    View.RectSetDlgFunction(sender, SelectedObj);
-                    return;
-                }
-            }
-
-            if (TextEditor.Visible)
-            {
-                TextEditor.Visible = false; TextEditor.Enabled = false;
-                Workspace.Focus();
-            }
-
-            if (View.ObjectCount < 1) return;
-
-            List<ItiDrawObject> DrawObject = new List<ItiDrawObject>();
-            foreach (ItiDrawObject drawObject in View.SelctedObjectAll)
-            {
-                // As in cut, a selected group member contributes its parent group once. Unlike
-                // cut, label tables are copied, and nothing is marked as cut.
-                if (drawObject.m_bIsGroupMember && drawObject.m_itiGroupParent != null)
-                {
-                    if (DrawObject.IndexOf(drawObject.m_itiGroupParent) < 0) DrawObject.Add(drawObject.m_itiGroupParent);
-                }
-                else
-                {
-                    DrawObject.Add(drawObject);
-                }
-            }
-            // Remembers which document the clipboard content came from.
-            m_nIdentificationOfDocumentinClipboad = Document.m_nIdentificationOfDocument;
-            ItiClipboard.SetData(DrawObject);
-            DrawObject.Clear();
-            DrawObject = null;
-
-            UpdateToolStrip();
-        }
         #endregion
     }
 }

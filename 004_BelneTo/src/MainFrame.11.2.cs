@@ -7,15 +7,9 @@ using BelneTo.Properties;
 using BelneTo.PropSheet;
 using ItiFont;
 using MagicLibrary;
-using Itipro.Dialogs;
-using BelneTo.Export;
-using BelneTo.ImportExport;
 using BelneTo.Objects;
-using Itipro.Extension;
 using System.Security.Cryptography;
-using BelneTo.EpolHTML;
 using BelneTo.MainClasses;
-using BelneTo.PropSheet.Geometry;
 
 using System.IO.Compression;
 using QRCoder;
@@ -29,33 +23,8 @@ namespace BelneTo
     {
         #region event
 
-        private void menuSettingDefaultProperty_Click(object sender, System.EventArgs e)
-        {
-            // The unit is kept from before the dialog, so the rulers are repainted only when the
-            // dialog changed it.
-            ItiUnit iti_unit = _iti6document.m_enumUnit;
 
-            SetDefaultProperty dlg = new SetDefaultProperty();
-            dlg.ShowDialog(this);
-
-            if (iti_unit != _iti6document.m_enumUnit)
-            {
-                HorizontalRuler.Invalidate();
-                VerticalRuler.Invalidate();
-            }
-            Workspace.Invalidate();
-      
-            // Changing the defaults marks the document modified only when a background image is
-            // loaded.
-            if (Document.BackgroundImage != null)
-            {
-                ItiApp.MainFrame._iti6document.IsModified = true;
-            }
-
-            ShowProperty();
-            UpdateToolStrip();
-        }
-
+        // 背景画像外のオブジェクトを削除
         private void menuObjectDeleteOutdoor_Click(object sender, EventArgs e)
         {
             if (Document == null || Document.BackgroundImage == null)
@@ -154,165 +123,12 @@ namespace BelneTo
             Workspace.Invalidate();
         }
 
-        //  #08-006 2014/01/31
-        private void menuObjectSemiauto_Click(object sender, EventArgs e)
-        {
-            // This flag blocks a second semi-automatic dialog while one is open, for example on a
-            // repeated click. It is reset only after ShowDialog returns.
-            if (bFlagSemiAuto)
-            {
-                return;
-            }
-            bFlagSemiAuto = true;
-            ConfirmAIObject tmpdlg = new ConfirmAIObject();
-            tmpdlg.ShowDialog();
-            bFlagSemiAuto = false;
-        }
-
-        public void menuObjectMarksheetRead_Click(object sender, EventArgs e)
-        {
-            if (Document == null)
-                return;
-
-            string error_message = "";
-            // CheckIfTwainOK returns 1 when reading from the scanner failed and -1 when there is
-            // no scanner. Any other non-zero code returns without a message. Only 0 goes on to
-            // scanning.
-            int rc = CheckIfTwainOK(ref error_message);
-            if (1 == rc)
-            {
-                MessageBox.Show("スキャナからの読み取りができませんでした。スキャナの接続を確認してください。", Application.ProductName);
-
-                this.Enabled = true;
-                return;
-            }
-            if (-1 == rc)
-            {
-                MessageBox.Show(BelneTo.Properties.Resources.ScanerNoneMessage,
-                    BelneTo.Properties.Resources.ConfirmActionTitle,
-                    MessageBoxButtons.OK);
-
-                this.Enabled = true;
-                return;
-            }
-            if (0 != rc)
-                return;
-
-            // Print adjustment is switched off before reading, so the image is taken in as a mark
-            // sheet.
-            Document.m_bIsAdjustingPrint = false;
-            ReadFromTwain(ItiInputImageType.INPUT_MARKSHEET);
-        }
 
 
-        public void menuObjectMarksheetPrint_Click(object sender, EventArgs e)
-        {
-            // Printing is refused while objects are being picked for a formula, so the edit is
-            // finished first.
-            if (Document != null && Document.IsSelectObjectModeForFormulaEdit)
-            {
-                MessageBox.Show(Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-            if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count < 1)
-            {
-                MessageBox.Show(Resources.NoPrinter, Application.ProductName);
-                return;
-            }
 
-            if (Document != null && Document.BackgroundImage != null)
-            {
-                string file_name = _iti6document.m_strFileName;
-                if (file_name != Resources.NoTitle)
-                {
-                    // Only the part after the last backslash is used as the print job name. When
-                    // there is no backslash, LastIndexOf gives -1 and the whole name is kept.
-                    file_name = file_name.Substring(file_name.LastIndexOf(@"\") + 1,
-                        file_name.Length - file_name.LastIndexOf(@"\") - 1);
-                    printDocument.DocumentName = file_name;
-                }
-                System.Windows.Forms.PrintDialog PrintDialog1 = new System.Windows.Forms.PrintDialog();
-                PrintDialog1.Document = printDocument;
-                PrintDialog1.UseEXDialog = true;
-
-                Document.bIsPreview = false;
-
-                // The printer name, paper size and orientation are saved here and put back after
-                // printing, so choices made in the print dialog last for this job only.
-                bool bIsPortrait = Document.m_bPrintPortrait;
-                string strPrinterName = Document.m_strPrinterName;
-                System.Drawing.Printing.PaperSize paperSize = Document.m_PaperSize;
-
-
-                DialogResult dlgMsg = PrintDialog1.ShowDialog();
-
-                if (dlgMsg == DialogResult.OK)
-                {
-                    Document.m_strPrinterName = PrintDialog1.PrinterSettings.PrinterName;
-                    Document.m_bPrintMarkSheet = true;
-
-                    // FromPage counts from 1 and nNowPage counts from 0.
-                    nNowPage = PrintDialog1.PrinterSettings.FromPage - 1;
-                    
-                    try
-                    {
-                        // An error while printing is logged and the frame is activated again, and
-                        // the settings below are still restored.
-                        printDocument.Print();
-                    }
-                    catch (Exception ex)
-                    {
-                        Activate();
-                        ItiApp.WriteBJYLogFile(ex.ToString());
-                    }
-
-                    // The mark sheet flag is cleared after the job whether printing worked or
-                    // failed.
-                    Document.m_bPrintMarkSheet = false;
-                    this.ControlPrintSetting();
-
-                    Document.m_strPrinterName = strPrinterName;
-                    Document.m_PaperSize = paperSize;
-                    Document.m_bPrintPortrait = bIsPortrait;
-                }
-            }
-        }
         #region objectmenu
 
-        private void menuObjectManager_Click(object sender, System.EventArgs e)
-        {
-            // This flips the stored setting between 0 and 1. Any value other than 1 counts as
-            // hidden and becomes 1.
-            if (ItiRegistry.AutoValue.ObjectListDialogShowed == 1)
-            {
-                ItiRegistry.AutoValue.ObjectListDialogShowed = 0;
-            }
-            else
-            {
-                ItiRegistry.AutoValue.ObjectListDialogShowed = 1;
-            }
 
-            ShowObjectListDialog();
-
-            UpdateToolStrip();
-        }
-
-        private void menuRectObjectManager_Click(object sender, System.EventArgs e)
-        {
-            // The window is created on first use and released when it is hidden, so each Show
-            // opens a new instance.
-            if (form_view_text_object == null)
-            {
-                form_view_text_object = new DlgViewRectObject();
-                form_view_text_object.Show(this);
-            }
-            else
-            {
-                form_view_text_object.Hide();
-                form_view_text_object = null;
-            }
-            UpdateToolStrip();
-        }
 
         
         /// <summary>
@@ -476,71 +292,7 @@ namespace BelneTo
             return obj_order_change;
         }
 
-        private void menuObjectAlignTop_Click(object sender, EventArgs e)
-        {
-            if (View.ObjectCount < 2)
-                return;
 
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
-
-            // Every align command lines objects up against GetStandRegion of the whole selection.
-            // Locked objects keep their place but still count toward that region.
-            RectangleF standRegion = ItiDrawObject.GetStandRegion(View.SelctedObjectAll);
-            foreach (ItiDrawObject iti_object in View.SelctedObjectAll)
-            {
-                if (iti_object.SetLockRegion)
-                    continue;
-
-                iti_object.Region = new RectangleF(new PointF(iti_object.Region.Left, standRegion.Top), iti_object.Region.Size);
-
-                // Moving a member changes its group's bounds. m_bChildResize is set while the
-                // group region is recomputed, and it is cleared again afterwards.
-                if (iti_object.m_itiGroupParent != null && iti_object.m_bIsGroupMember)
-                {
-                    ItiGroup group = (ItiGroup)iti_object.m_itiGroupParent;
-                    group.m_bChildResize = true;
-                    group.Region = View.CalcGroupRegion(group.m_listGroupObject);
-                    group.m_bChildResize = false;
-                }
-            }
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-        }
-
-        private void menuObjectAlignBottom_Click(object sender, EventArgs e)
-        {
-            if (View.ObjectCount < 2)
-                return;
-
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
-            RectangleF standRegion = ItiDrawObject.GetStandRegion(View.SelctedObjectAll);
-            foreach (ItiDrawObject iti_object in View.SelctedObjectAll)
-            {
-                if (iti_object.SetLockRegion)
-                    continue;
-
-                iti_object.Region = new RectangleF(new PointF(iti_object.Region.Left, standRegion.Bottom - iti_object.Region.Height),
-                                                    iti_object.Region.Size);
-
-                if (iti_object.m_itiGroupParent != null && iti_object.m_bIsGroupMember)
-                {
-                    ItiGroup group = (ItiGroup)iti_object.m_itiGroupParent;
-                    group.m_bChildResize = true;
-                    group.Region = View.CalcGroupRegion(group.m_listGroupObject);
-                    group.m_bChildResize = false;
-                }
-            }
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-        }
 
         private void menuObjectAlignLeft_Click(object sender, EventArgs e)
         {
@@ -574,37 +326,6 @@ namespace BelneTo
             Workspace.Focus();
         }
 
-        private void menuObjectAlignRight_Click(object sender, EventArgs e)
-        {
-            if (View.ObjectCount < 2)
-                return;
-
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
-           
-            RectangleF standRegion = ItiDrawObject.GetStandRegion(View.SelctedObjectAll);
-            foreach (ItiDrawObject iti_object in View.SelctedObjectAll)
-            {
-                if (iti_object.SetLockRegion)
-                    continue;
-
-                iti_object.Region = new RectangleF(new PointF(standRegion.Right - iti_object.Region.Width, iti_object.Region.Top),
-                                                    iti_object.Region.Size);
-
-                if (iti_object.m_itiGroupParent != null && iti_object.m_bIsGroupMember)
-                {
-                    ItiGroup group = (ItiGroup)iti_object.m_itiGroupParent;
-                    group.m_bChildResize = true;
-                    group.Region = View.CalcGroupRegion(group.m_listGroupObject);
-                    group.m_bChildResize = false;
-                }
-            }
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-        }
 
         private void menuObjectAlignCenter_Click(object sender, EventArgs e)
         {
@@ -641,160 +362,13 @@ namespace BelneTo
         }
        
 
-        private void menuObjectAlignMiddle_Click(object sender, EventArgs e)
-        {
-            if (View.ObjectCount < 2)
-                return;
 
 
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
- 
-            RectangleF standRegion = ItiDrawObject.GetStandRegion(View.SelctedObjectAll);
-            foreach (ItiDrawObject iti_object in View.SelctedObjectAll)
-            {
-                if (iti_object.SetLockRegion)
-                    continue;
 
-                // Centres each object horizontally on the reference region in the same way.
-                iti_object.Region = new RectangleF(new PointF(standRegion.Left + standRegion.Width / 2 - iti_object.Region.Width / 2, iti_object.Region.Top),
-                                                    iti_object.Region.Size);
-
-                if (iti_object.m_itiGroupParent != null && iti_object.m_bIsGroupMember)
-                {
-                    ItiGroup group = (ItiGroup)iti_object.m_itiGroupParent;
-                    group.m_bChildResize = true;
-                    group.Region = View.CalcGroupRegion(group.m_listGroupObject);
-                    group.m_bChildResize = false;
-                }
-            }
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-        }
-
-        private void menuObjectAlignEqualizeVertSpace_Click(object sender, EventArgs e)
-        {
-            // At least three objects are needed, since with only two there is nothing between the
-            // ends to space out.
-            if (View.ObjectCount < 3)
-            {
-                Workspace.Focus();
-                return;
-            }
-
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
-
-            ItiDrawObject[] objects = View.SelctedObjectAll.ToArray();
-            ItiDrawObject tmpObj;
-            // Sorts a copy of the selection by vertical centre. The selection list itself keeps
-            // its order.
-            for (int i = 0; i < objects.Length - 1; i++)
-            {
-                for (int j = i + 1; j < objects.Length; j++)
-                {
-                    if (objects[i].Region.Top + objects[i].Region.Height / 2 > objects[j].Region.Top + objects[j].Region.Height / 2)
-                    {
-                        tmpObj = objects[i];
-                        objects[i] = objects[j];
-                        objects[j] = tmpObj;
-                    }
-                }
-            }
-
-            float s = objects[0].Region.Top + objects[0].Region.Height / 2;
-            float end = objects[objects.Length - 1].Region.Top + objects[objects.Length - 1].Region.Height / 2;
-            // The first and last objects stay fixed and the ones between get evenly spaced
-            // centres. Example: centres at 0 and 90 with 4 objects give a step of 30, so the
-            // middle centres go to 30 and 60. A locked object keeps its place but still takes up
-            // its slot.
-            float step = (end - s) / (objects.Length - 1);
-
-            for (int i = 1; i < objects.Length - 1; i++)
-            {
-                if (!objects[i].SetLockRegion)
-                {
-                    objects[i].Region = new RectangleF(new PointF(objects[i].Region.Left, s + i * step - objects[i].Region.Height / 2), objects[i].Region.Size);
-
-                    if (objects[i].m_itiGroupParent != null && objects[i].m_bIsGroupMember)
-                    {
-                        ItiGroup group = (ItiGroup)objects[i].m_itiGroupParent;
-                        group.m_bChildResize = true;
-                        group.Region = View.CalcGroupRegion(group.m_listGroupObject);
-                        group.m_bChildResize = false;
-                    }
-                }
-            }
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-        }
-
-        private void menuObjectAlignEqualizeHorzSpace_Click(object sender, EventArgs e)
-        {
-            if (View.ObjectCount < 3)
-            {
-                Workspace.Focus();
-                return;
-            }
-            // Any error during horizontal spacing is logged and not shown to the user.
-            try
-            {
-                BelneTo.MainClasses.ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
-
-                ItiDrawObject[] objects = View.SelctedObjectAll.ToArray();
-                ItiDrawObject tmpObj;
-                for (int i = 0; i < objects.Length - 1; i++)
-                {
-                    for (int j = i + 1; j < objects.Length; j++)
-                    {
-                        if (objects[i].Region.Left + objects[i].Region.Width / 2 > objects[j].Region.Left + objects[j].Region.Width / 2)
-                        {
-                            tmpObj = objects[i];
-                            objects[i] = objects[j];
-                            objects[j] = tmpObj;
-                        }
-                    }
-                }
-
-                float s = objects[0].Region.Left + objects[0].Region.Width / 2;
-                float end = objects[objects.Length - 1].Region.Left + objects[objects.Length - 1].Region.Width / 2;
-                // Same even spacing as the vertical version, done on horizontal centres.
-                float step = (end - s) / (objects.Length - 1);
-
-                for (int i = 1; i < objects.Length - 1; i++)
-                {
-                    if (!objects[i].SetLockRegion)
-                    {
-                        objects[i].Region = new RectangleF(new PointF(s + i * step - objects[i].Region.Width / 2, objects[i].Region.Top), objects[i].Region.Size);
-
-                        if (objects[i].m_itiGroupParent != null && objects[i].m_bIsGroupMember)
-                        {
-                            ItiGroup group = (ItiGroup)objects[i].m_itiGroupParent;
-                            group.m_bChildResize = true;
-                            group.Region = View.CalcGroupRegion(group.m_listGroupObject);
-                            group.m_bChildResize = false;
-                        }
-                    }
-                }
-
-                ItiApp.MainFrame._iti6document.IsModified = true;
-                UpdateToolStrip();
-                Workspace.Invalidate();
-                RefreshProperty();
-                Workspace.Focus();
-            }
-            catch (Exception ex)
-            {
-                ItiApp.WriteBJYLogFile(ex.ToString());
-            }
-        }
-
+        /// <summary>
+        /// The height comes from GetStandSize and each width stays unchanged. Locked objects are
+        /// skipped.
+        /// </summary>
         private void menuObjectAlignEqualizeHeight_Click(object sender, EventArgs e)
         {
             if (View.ObjectCount < 2)

@@ -29,12 +29,6 @@ using BelneTo.Objects;
 using BelneTo.Extension;
 using BelneTo.Extension.ItiCollapsePanel;
 using BelneTo.Properties;
-using BelneTo.Extension.Itipro6Linker;
-using BelneTo.Extension.Itipro4Linker;
-using BelneTo.Extension.Itipro5Linker;
-using BelneTo.Extension.Itipro7Linker;
-using BelneTo.Extension.Itipro8Linker;
-using BelneTo.Extension.Itipro9Linker;
 
 namespace BelneTo
 {
@@ -63,6 +57,10 @@ namespace BelneTo
             }
         }
 
+        /// <summary>
+        /// Accepts any number of selected objects and adds no undo entry. Each object is moved to
+        /// the end in selection order, so their order among themselves is kept.
+        /// </summary>
         public void ObjectOrderTop()
         {
             // オブジェクトの順序-最前面へ
@@ -99,6 +97,10 @@ namespace BelneTo
             }
         }
 
+        /// <summary>
+        /// Inserting each object at index 0 reverses the selected objects among themselves: with A
+        /// then B selected, B ends up behind A. ItiRectSet objects are never moved.
+        /// </summary>
         public void ObjectOrderBack()
         {
             // オブジェクトの順序-最背面へ
@@ -137,216 +139,12 @@ namespace BelneTo
                 form_view_objects.Restore();
             }
         }
+
+
         /// <summary>
-        /// オブジェクトの順序改訂。オブジェクト一覧の順序に従う
-        /// orderType：1=名称昇順、2=名称降順、3=背景位置左上順、4=背景位置右下順  
+        /// Returns true once the progress window's cancel flag is nonzero. With no window open it
+        /// is always false.
         /// </summary>
-        /// <param name="orderType"></param>
-        public void Object_Order_Index(int orderType)
-        {
-            try
-            {
-                //部分undoステップ記録
-                ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
-
-                // プログレスバーの表示開始
-                UpdateSizingProgress(1);
-
-                ItiDrawObject[] itiDrawObj_array = ((ItiDrawObject[])Document.m_listObjects.ToArray());
-                ItiGroup itiGroup;
-                ItiDrawObject tmp;
-                int nStepI;
-
-                //並び
-                for (int i = 0; i < itiDrawObj_array.Length - 1; i++)
-                {
-                    //キャンセルされていたら、終了
-                    if (getCancelDialgoResult())
-                    {
-                        break;
-                    }
-
-                    for (int j = i + 1; j < itiDrawObj_array.Length; j++)
-                    {
-                        //キャンセルされていたら、終了
-                        if (getCancelDialgoResult())
-                        {
-                            break;
-                        }
-
-                        
-                        int intcomp=string.Compare(itiDrawObj_array[i].Name.GetAlphaNumericOrderToken(), itiDrawObj_array[j].Name.GetAlphaNumericOrderToken());
-                        switch (orderType)
-                        {
-                            case 1:
-                                //名称昇順
-                                if (intcomp >= 0) continue;
-                                tmp = itiDrawObj_array[i];
-                                itiDrawObj_array[i] = itiDrawObj_array[j];
-                                itiDrawObj_array[j] = tmp;
-                                break;
-                            case 2:
-                                //名称降順
-                                if (intcomp <= 0) continue;
-                                tmp = itiDrawObj_array[i];
-                                itiDrawObj_array[i] = itiDrawObj_array[j];
-                                itiDrawObj_array[j] = tmp;
-                                break;
-                            case 3:
-                                //位置順 左上優先
-                                if (itiDrawObj_array[i].Region.X >= itiDrawObj_array[j].Region.X) continue;
-                                tmp = itiDrawObj_array[i];
-                                itiDrawObj_array[i] = itiDrawObj_array[j];
-                                itiDrawObj_array[j] = tmp;
-                                break;
-                            case 4:
-                                //位置逆順 右下優先
-                                if (itiDrawObj_array[i].Region.X + itiDrawObj_array[i].Region.Width <= itiDrawObj_array[j].Region.X + itiDrawObj_array[j].Region.Width) continue;
-                                tmp = itiDrawObj_array[i];
-                                itiDrawObj_array[i] = itiDrawObj_array[j];
-                                itiDrawObj_array[j] = tmp;
-                                break;
-                        }
-                    }
-
-                }
-                if (orderType > 2)
-                {
-                    for (int i = 0; i < itiDrawObj_array.Length - 1; i++)
-                    {
-                        //キャンセルされていたら、終了
-                        if (getCancelDialgoResult())
-                        {
-                            break;
-                        }
-
-                        for (int j = i + 1; j < itiDrawObj_array.Length; j++)
-                        {
-                            //キャンセルされていたら、終了
-                            if (getCancelDialgoResult())
-                            {
-                                break;
-                            }
-
-                            switch (orderType)
-                            {
-                                case 3:
-                                    //位置順 左上優先
-                                    if (itiDrawObj_array[i].Region.Y >= itiDrawObj_array[j].Region.Y) continue;
-                                    tmp = itiDrawObj_array[i];
-                                    itiDrawObj_array[i] = itiDrawObj_array[j];
-                                    itiDrawObj_array[j] = tmp;
-                                    break;
-                                case 4:
-                                    //位置逆順 右下優先
-                                    if (itiDrawObj_array[i].Region.Y + itiDrawObj_array[i].Region.Height <= itiDrawObj_array[j].Region.Y + itiDrawObj_array[j].Region.Height) continue;
-                                    tmp = itiDrawObj_array[i];
-                                    itiDrawObj_array[i] = itiDrawObj_array[j];
-                                    itiDrawObj_array[j] = tmp;
-                                    break;
-                            }
-                        }
-
-                    }
-                }
-
-                for (int i = 0; i < itiDrawObj_array.Length; i++)
-                {
-                    //キャンセルされていたら、終了
-                    if (getCancelDialgoResult())
-                    {
-                        break;
-                    }
-                    if (itiDrawObj_array[i] is ItiGroup)
-                    {
-                        //グループ内も意を配して
-                        (itiDrawObj_array[i] as ItiGroup).OrderObject(orderType);
-                    }
-                }
-
-                //ドキュメントのオブジェクトリストの内容を変更
-                UpdateSizingProgress(50);
-               
-                int nMustProcessNo = Convert.ToInt32(itiDrawObj_array.Length / 10);
-                nStepI = 50;
-                int k = 0;
-                for (int i = 0; i < itiDrawObj_array.Length - 1; i++)
-                {
-                    ++k;
-                    //キャンセルされていたら、終了
-                    if (getCancelDialgoResult())
-                    {
-                        break;
-                    }
-                    if (k > nMustProcessNo)
-                    {
-                        k = 0;
-                        nStepI += 5;
-                        UpdateSizingProgress(nStepI);
-                    }
-                    if (itiDrawObj_array[i].m_bIsGroupMember && itiDrawObj_array[i].m_itiGroupParent != null)
-                    {
-                        itiGroup = ((ItiDrawObject)itiDrawObj_array[i]).m_itiGroupParent as ItiGroup;
-                        int j = i;
-                        itiGroup.m_listGroupObject.Remove(itiDrawObj_array[i]);
-                        itiGroup.m_listGroupObject.Insert(j, itiDrawObj_array[i]);
-                    }
-                    else
-                    {
-                        Document.m_listObjects.Remove(itiDrawObj_array[i]);
-                        Document.m_listObjects.Insert(i, itiDrawObj_array[i]);
-                    }
-                }
-
-                // ドキュメントを変更状態にする
-                ItiApp.MainFrame._iti6document.IsModified = true;
-
-                //リストを更新
-                UpdateToolStrip();
-                ShowProperty();
-				
-                Workspace.Invalidate();
-            }
-            catch (Exception ex)
-            {
-                ItiApp.WriteBJYLogFile(ex.ToString());
-            }
-            // プログレスバーの表示終了
-            UpdateSizingProgress(101);
-        }
-
-        internal void UpdateSizingProgress(Int32 nPercent)
-        {
-            //動作時スプレッドを操作中の時は出さない
-            if (ItiApp.IsTempSpread) return;
-
-            // プログレスバー表示を更新
-            Application.DoEvents();
-
-            // 終了チェック
-            if ((nPercent < 0) || (100 < nPercent))
-            {
-                if (m_ProgSortingData != null)
-                {
-                    m_ProgSortingData.Close();
-                    m_ProgSortingData = null;
-                }
-                return;
-            }
-
-            // プログレスバーダイアログを生成
-            if (m_ProgSortingData == null)
-            {
-                m_ProgSortingData = new ItiProgSortingData();
-                m_ProgSortingData.Show();
-                m_ProgSortingData.SetProgressRange(0, 100);
-            }
-
-            // 進捗表示
-            m_ProgSortingData.Text = "オブジェクトリストの並べ替え中...";
-            m_ProgSortingData.SetProgressPos(nPercent);
-        }
-
         internal bool getCancelDialgoResult()
         {
             if (ItiApp.IsTempSpread) return false;

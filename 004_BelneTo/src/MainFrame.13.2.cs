@@ -16,15 +16,8 @@ using FarPoint.Win.Spread.Model;
 using BelneTo.MainClasses;
 using BelneTo.PropSheet;
 using BelneTo.Objects;
-using BelneTo.PropSheet.Table;
-using BelneTo.PropSheet.Objects.Menu;
-using BelneTo.PropSheet.Objects;
-using BelneTo.PropSheet.FixSub;
 using BelneTo.Properties;
 using BelneTo.Win32;
-using BelneTo.PropSheet.Editor;
-using BelneTo.PropSheet.Utils;
-using BelneTo.PropSheet.LabelTable;
 using BelneTo.PropSheet.Commons;
 using Crownwood.Magic.Controls;
 using QRCoder;
@@ -474,199 +467,6 @@ namespace BelneTo
             target.Write(buf, 0, buf.Length);
         }
         #endregion
-        public void FileSave(String strFileName, bool bAutoSave = false)
-        {
-            if (!bAutoSave)
-            {
-                if (ItiRegistry.Default.SaveNoReplace &&
-                    File.Exists(strFileName))
-                {
-                    MessageBox.Show(BelneTo.Properties.Resources.CanNotSaveReplace,
-                        Application.ProductName);
-                    return;
-                }
-                _iti6document.m_strFileName = strFileName;
-            }
-            BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = null;
-            try
-            {
-                file = new FileStream(strFileName, FileMode.Create);
-                if (_iti6document != null)
-                {
-                    this.FileSaveHeader(file);
-                    this._iti6document.SetEditState(this);
-                    lock (ItiApp.IsImageSerialize)
-                    {
-                        formatter.Serialize(file, _iti6document);
-                    }
-                }
-            }
-            catch (System.IO.FileNotFoundException e)
-            {
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                File.Delete(strFileName);
-                GC.Collect();
-                ItiApp.WriteBJYLogFile(e.ToString());
-                return;
-            }
-            catch (System.UnauthorizedAccessException)
-            {
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                GC.Collect();
-                if (bAutoSave == false)
-                {
-                    string message = "権限がありません。\n" +
-                                        "パス'" + strFileName + "'へのアクセスが拒否されました。」";
-                    MessageBox.Show(message, System.Windows.Forms.Application.ProductName,
-                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
-                return;
-            }
-            catch (System.OutOfMemoryException e)
-            {
-                if (bAutoSave == false)
-                {
-                    MessageBox.Show(e.Message);
-                }
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                GC.Collect();
-                File.Delete(strFileName);
-                if (bAutoSave == false)
-                {
-                    MessageBox.Show("背景画像のサイズが大きいため保存できません。\r\n解像度の値を小さく設定した上で再度お試しください。\r\n※メニューバーの「背景画像」→「解像度(DPI)設定」にて変更できます。",
-                                    System.Windows.Forms.Application.ProductName,
-                                    MessageBoxButtons.OK,
-                                    MessageBoxIcon.Asterisk);
-                }
-                return;
-            }
-            catch (System.SystemException)
-            {
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                GC.Collect();
-                File.Delete(strFileName);
-                if (bAutoSave == false)
-                {
-                    string message = "ファイル保存の時エラーが発生しました。";
-                    MessageBox.Show(message,
-                        System.Windows.Forms.Application.ProductName,
-                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
-                return;
-            }
-            if (file != null)
-            {
-                formatter = null;
-                file.Close();
-                file = null;
-            }
-            if (bAutoSave == false)
-            {
-                _iti6document.IsModified = false;
-                UpdateRecentFileList(strFileName);
-                UpdateTitleBar();
-            }
-        }
-        public void TemplateSave(String strFileName)
-        {
-            BinaryFormatter formatter = new BinaryFormatter();
-            FileStream file = null;
-            try
-            {
-                file = new FileStream(strFileName, FileMode.Create);
-                if (null != _iti6document)
-                {
-                    this.FileSaveHeader(file);
-                    _iti6document.SetEditState(this);
-                    formatter.Serialize(file, _iti6document);
-                }
-            }
-            catch (System.IO.FileNotFoundException e)
-            {
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                GC.Collect();
-                ItiApp.WriteBJYLogFile(e.ToString());
-                return;
-            }
-            catch (System.UnauthorizedAccessException e)
-            {
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                GC.Collect();
-                string message = "権限がありません。\n" +
-                                    e.Message;
-                MessageBox.Show(message, System.Windows.Forms.Application.ProductName,
-                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
-            catch (System.OutOfMemoryException e)
-            {
-                MessageBox.Show(e.Message);
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                GC.Collect();
-                MessageBox.Show("背景画像のサイズが大きいため保存できません。\r\n解像度の値を小さく設定した上で再度お試しください。\r\n※メニューバーの「背景画像」→「解像度(DPI)設定」にて変更できます。",
-                                System.Windows.Forms.Application.ProductName,
-                                MessageBoxButtons.OK,
-                                MessageBoxIcon.Asterisk);
-                return;
-            }
-            catch (System.SystemException)
-            {
-                if (file != null)
-                {
-                    formatter = null;
-                    file.Close();
-                    file = null;
-                }
-                GC.Collect();
-                string message = "テンプレート保存の時エラーが発生しました。";
-                MessageBox.Show(message,
-                    System.Windows.Forms.Application.ProductName,
-                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
-            if (file != null)
-            {
-                formatter = null;
-                file.Close();
-                file = null;
-            }
-        }
         public void UpdateRecentFileList(String strFileName)
         {
             StringCollection list = ItiRegistry.AutoValue.RecentFileList;
@@ -728,12 +528,6 @@ namespace BelneTo
                     }
                 }
             }
-        }
-        public void CreateDocument()
-        {
-            Document = new ItiDocument();
-            View = new ItiObjectView(Document);
-            Document.IsSelectObjectModeForFormulaEdit = false;
         }
         private bool CloseDocument()
         {

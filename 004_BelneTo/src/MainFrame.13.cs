@@ -851,60 +851,6 @@ namespace BelneTo
         }
 
         
-        public void UpdateRecentFileList(string strFileName)
-        {
-            StringCollection sc = ItiRegistry.AutoValue.RecentFileList;
-            if (strFileName != "")
-            {
-                if (strFileName.IndexOf("\\") == -1)
-                    return;
-                if (sc.IndexOf(strFileName) != -1)
-                {
-                    sc.RemoveAt(sc.IndexOf(strFileName));
-                    sc.Add(strFileName);
-                }
-                else
-                {
-                    sc.Add(strFileName);
-
-                    while (sc.Count > 8) sc.RemoveAt(0);
-                }
-                ItiRegistry.AutoValue.RecentFileList = sc;
-                UpdateRecentFileList("");
-            }
-            else
-            {
-                if (sc == null) return;
-                if (sc.Count < 0) return;
-
-                //文件->最近使用的文件 menu
-                int nBegin = menuFile.DropDownItems.IndexOf(toolStripSeparatorBeforeRecent) + 1;
-                int nEnd = menuFile.DropDownItems.IndexOf(toolStripSeparatorAfterRecent) - nBegin;
-                //menu を削除する
-                for (int i = 0; i < nEnd; i++)
-                    menuFile.DropDownItems.RemoveAt(nBegin);
-
-                for (int i = 0; i < sc.Count; i++)
-                {
-                    if (sc[i] != "" && sc[i].IndexOf("\\") != -1)
-                    {
-                        for (int j = i + 1; j < sc.Count; j++)
-                        {
-                            if (sc[i] == sc[j])
-                                sc.RemoveAt(j);
-                        }
-
-                        var tsmi = new ToolStripMenuItem();
-                        tsmi.Name = "File" + (sc.Count - i).ToString();
-                        tsmi.Size = menuFileNew.Size;
-                        tsmi.Text = sc[i];
-                        tsmi.Click += new EventHandler(menuFileMRU_Click);
-
-                        menuFile.DropDownItems.Insert(nBegin, tsmi);
-                    }
-                }
-            }
-        }
 
         /// <summary>
         /// 新しいドキュメントと表示を作成する

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win;
-using BelneTo.Drawing;
 using System.Drawing.Drawing2D;
 using TabStripControlLibrary.Components;
 using BelneTo.Objects;
@@ -15,7 +14,6 @@ using Itipro.@extension;
 using BelneTo.PropSheet.Commons;
 using FarPoint.Win.Spread.CellType;
 using Itipro.dialogs;
-using BelneTo.ItiRescourceRegister;
 using Jalrelin.resources;
 using BelneTo.MainClasses;
 using System.Drawing.Imaging;
@@ -339,80 +337,8 @@ namespace BelneTo
             UpdateToolStrip();
         }
 
-        private void panelOriginRuler_MouseUp(object sender, MouseEventArgs e)
-        {
-            if (e.Button != System.Windows.Forms.MouseButtons.Left)
-                return;
-
-            System.Drawing.Point pt = e.Location;
-            pt = Workspace.PointToClient(OriginRuler.PointToScreen(pt));
-            // Adds the scroll offsets so the point is in unscrolled workspace pixels. Dividing by
-            // the zoom then gives document units.
-            pt.X += HScrollObject.Value;
-            pt.Y += VScrollObject.Value;
 
 
-            Workspace.Invalidate();
-            Workspace.Update();
-            this.Cursor = Cursors.Default;
-
-            // Releases left of or above the workspace are ignored. The origin is never set to a
-            // negative position.
-            if (pt.X < 0 || pt.Y < 0)
-                return;
-             
-            // WinForms raises MouseUp after MouseDoubleClick. The flag set by the double-click
-            // handler makes this one MouseUp skip, so it does not overwrite the centred offset.
-            if (m_bDblClk)
-                m_bDblClk = false;
-            else
-            {
-                if (Document.BackgroundImage != null) 
-                    Document.m_ptViewOffset = new System.Drawing.PointF(pt.X/ Document.m_fZoom, pt.Y / Document.m_fZoom);
-            }
-
-             
-        }
-
-        private void panelOriginRuler_MouseDown(object sender, MouseEventArgs e)
-        {
-            if (e.Button == System.Windows.Forms.MouseButtons.Left
-                && Document.m_bIsRulerOn)
-            {
-                cursorPre = this.Cursor;
-                this.Cursor = Cursors.Cross;
-            }
-        }
-
-        private void panelOriginRuler_MouseMove(object sender, MouseEventArgs e)
-        {
-            if (e.Button != System.Windows.Forms.MouseButtons.Left)
-                return;
-
-            System.Drawing.Point pt = e.Location;
-            pt = Workspace.PointToClient(OriginRuler.PointToScreen(pt));
-            var rt = Workspace.RectangleToClient(Workspace.Parent.RectangleToScreen(Workspace.Parent.ClientRectangle));
-
-
-            Workspace.Invalidate();
-            Workspace.Update();
-
-            Pen pen = new Pen(Color.Black);
-            pen.DashStyle = DashStyle.Dot;
-            Graphics g = Workspace.CreateGraphics();
-            g.DrawLine(pen, rt.X, pt.Y, Workspace.Width, pt.Y);
-            g.DrawLine(pen, pt.X, rt.Y, pt.X, Workspace.Height);
-            g.Dispose();
-            g = null;
-            DrawRulerCaret(((Control)Workspace).Parent.PointToClient(OriginRuler.PointToScreen(e.Location)));
-
-            pt = OriginRuler.PointToScreen(e.Location);
-            rt = Workspace.Parent.RectangleToScreen(((Control)Workspace).Parent.ClientRectangle);
-            if (rt.Contains(pt))
-                this.Cursor = Cursors.Cross;
-            else
-                this.Cursor = Cursors.Default;
-        }
         #endregion
 
 
@@ -439,69 +365,6 @@ namespace BelneTo
         #endregion
 
 
-        private void readyToPreviewPanel(ItiEnumCreateOption enumOption)
-        {
-            if (ItiApp.IsPreviewObjectPanel)
-                View.ClearSelectObjectList(null, true);
-            // A preview object is created only when nothing is selected, which is why the
-            // selection may be cleared first.
-            if (View.ObjectCount < 1)
-            {
-                // bDuplicateName is switched off while the preview object is constructed and
-                // restored afterwards. It must be restored before leaving this block.
-                bool bOldDuplicate = ItiApp.bDuplicateName;
-                ItiApp.bDuplicateName = false;
-                BelneTo.Objects.ItiDrawObject previewObject = null;
-
-                if (enumOption == ItiEnumCreateOption.createText)
-                    previewObject = new BelneTo.Objects.ItiRect(Document);
-                else if (enumOption == ItiEnumCreateOption.createImage)
-                    previewObject = new BelneTo.Objects.ItiImage(Document);
-                else if (enumOption == ItiEnumCreateOption.createQrcode)
-                    previewObject = new BelneTo.Objects.ItiQRCode(Document);
-                else if (enumOption == ItiEnumCreateOption.createBarcode)
-                    previewObject = new BelneTo.Objects.ItiBarCode(Document);
-                else if(enumOption == ItiEnumCreateOption.createShap)
-                {
-                    previewObject = new BelneTo.Objects.ItiShape(Document);
-                    BelneTo.Objects.ItiShape s = previewObject as BelneTo.Objects.ItiShape;
-                    s.m_shape = (BelneTo.Objects.ItiKindShape)ItiRegistry.AutoValue.ItiShapeNType;
-                    s.m_nNumberOfBorn = ItiRegistry.AutoValue.ItiShapeNumOfBorn;
-                    s.m_nRoundedSize = ItiRegistry.AutoValue.ItiShapeRoundedSize;
-                    s.Curl = 0;
-                    s.m_bEdged = ItiRegistry.AutoValue.ItiShapeIsEdged;
-                    s.m_colorPen = ItiRegistry.AutoValue.ItiShapePenColor;
-                    s.m_fPenWidth = ItiRegistry.AutoValue.ItiShapeFPenWidth;
-                    s.m_bDashLine = ItiRegistry.AutoValue.ItiShapeIsDashLine;
-                    s.m_fDash1 = ItiRegistry.AutoValue.ItiShapeFDash1;
-                    s.m_fDash2 = ItiRegistry.AutoValue.ItiShapeFDash2;
-                    s.m_bFilled = ItiRegistry.AutoValue.ItiShapeIsFilled;
-                    s.m_colorBrush = ItiRegistry.AutoValue.ItiShapeBrushColor;
-                    s.m_nFillPattern = ItiRegistry.AutoValue.ItiShapeNFillPattern;
-                    s.m_nLineStyleBegin = ItiRegistry.AutoValue.ItiShapeLineStyleBegin;
-                    s.m_nLineStyleEnd = ItiRegistry.AutoValue.ItiShapeLineStyleEnd;
-                    s.m_fSizeBeginPt = ItiRegistry.AutoValue.ItiShapeSizeBeginPt;
-                    s.m_fSizeEndPt = ItiRegistry.AutoValue.ItiShapeSizeEndPt;
-                    // The shape preview gets a 1 x 1 region at (-100, -100), so it starts outside
-                    // the page.
-                    s.Region = new RectangleF(new PointF(-100, -100), new SizeF(1, 1));
-                }
-                else
-                    previewObject = new BelneTo.Objects.ItiCheck(Document);
-                ItiApp.bDuplicateName = bOldDuplicate;
-
-                ItiApp.IsPreviewObjectPanel = true;
-                ItiApp.IsRectObject = enumOption == ItiEnumCreateOption.createText ? true : false;
-                
-                View.SelctedObjectAll.Add(previewObject);
-
-                previewObject.SetPreview = true;
-
-                ShowProperty();
-
-                previewObject = null;
-            }
-        }
 
         public void toolStripObjectFieldInfo_Click(object sender, EventArgs e)
         {
@@ -601,81 +464,6 @@ namespace BelneTo
             UpdateToolStrip();
             Workspace.Invalidate();
             Workspace.Focus();
-        }
-        public void toolStipItemClicked(object sender, int nIndex)
-        {
-            // Shifts the toolbar index by one so that 0 means text. Case 0 is reached only when -1
-            // is passed in.
-            ++nIndex; // toolStripObjectSelectObject == 0 offset
-
-            View.ClearSelectObjectList(sender, true);
-            // Cases 6 and 7, the table linker and label table, are refused while continuous mode
-            // is on. The selection is still cleared before the message.
-            if (Document.m_bIsContinueModeOn && (nIndex == 6 || nIndex == 7))
-            {
-                System.Windows.Forms.MessageBox.Show("連続帳票モードの有効時は、表オブジェクト \nおよびラベルオブジェクトは作成できません。");
-            }
-            else
-            {
-                switch (nIndex)
-                {
-                    case 0:
-                        View.m_itiCreateOption = ItiEnumCreateOption.select;
-                        bIsHoldView = false;
-                        ItiApp.IsPreviewObjectPanel = false;
-                        ItiApp.g_nOpLog = -1;
-                        break;
-                    case 1:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createText;
-                        readyToPreviewPanel(ItiEnumCreateOption.createText);
-                        break;
-                    case 2:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createRectSet;
-                        ItiApp.IsPreviewObjectPanel = false;
-                        break;
-                    case 3:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createChecker;
-                        readyToPreviewPanel(ItiEnumCreateOption.createChecker);
-                        break;
-                    case 4:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createShap;
-                        readyToPreviewPanel(ItiEnumCreateOption.createShap);
-                        break;
-                    case 5:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createImage;
-                        readyToPreviewPanel(ItiEnumCreateOption.createImage);
-                        break;
-                    case 6:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createTableLinker;
-                        ItiApp.IsPreviewObjectPanel = false;
-                        break;
-                    case 7:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createLabelTable;
-                        ItiApp.IsPreviewObjectPanel = false;
-                        break;
-                    case 8:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createQrcode;
-                        readyToPreviewPanel(ItiEnumCreateOption.createQrcode);
-                        break;
-                    case 9:
-                        View.m_itiCreateOption = ItiEnumCreateOption.createBarcode;
-                        readyToPreviewPanel(ItiEnumCreateOption.createBarcode);
-                        break;
-                    case 10:
-                        menuObjectNewRecogRegion_Click(sender, new EventArgs());
-                        break;
-                    default:
-                        // Unknown indices return after the selection has been cleared, without
-                        // refreshing the property sheet or the toolbar.
-                        return;
-                }
-
-                Document.IsSelectObjectModeForFormulaEdit = false;
-
-                ShowProperty();
-                UpdateToolStrip();
-                Workspace.Invalidate();
-            }
         }
 
 

@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BelneTo.Lib;
 using BelneTo.Objects;
 using BelneTo.Properties;
-using BelneTo.tab;
 using MagicLibrary;
 using System.Xml.Linq;
 using Application = System.Windows.Forms.Application;
@@ -33,17 +31,12 @@ using Size = System.Drawing.Size;
 using System.Drawing.Printing;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
-using BelneTo.dialogs;
 using FarPoint.Win.Spread.Model;
 using Jalrelin.resources;
 using Itipro.extension;
 using System.Security;
 using System.Security.Cryptography;
-using BelneTo.dialogs.UI;
-using BelneTo.dialogs.ClassicUI;
 using FarPoint.Excel;
-using BelneTo.dialogs.Sharing;
-using BelneTo.tab.ui;
 
 namespace BelneTo
 {

@@ -6,15 +6,11 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using BelneTo.Dialogs;
-using BelneTo.DXF;
 using BelneTo.Extension;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.Properties;
 using BelneTo.PropSheet.Commons;
-using BelneTo.PropSheet.Common;
-using BelneTo.PropSheet.Draws;
-using BelneTo.Specials;
 using MagicLibrary;
 using MozBar;
 using System;
@@ -97,32 +93,6 @@ namespace BelneTo
             ItiApp.SetOpLogs(ItiEnumOpLog.M_object_alignment);
         }
 
-        private void menuObjectAlignLeft_Click(object sender, EventArgs e) // オブジェクト位置合わせ：左
-        {
-            if (View.ObjectCount < 2) return;
-            ItiUndoRedoAction.Add(Document);
-            RectangleF rcStandObject = ItiDrawObject.GetStandRegion(View.SelctedObjectAll);
-            foreach (ItiDrawObject obj in View.SelctedObjectAll)
-            {
-                if (!obj.SetLockRegion)
-                {
-                    obj.Region = new RectangleF(new PointF(rcStandObject.Left, obj.Region.Top), obj.Region.Size);
-                    if (obj.m_itiGroupParent != null && obj.m_bIsGroupMember)
-                    {
-                        ItiGroup itiG = (ItiGroup)obj.m_itiGroupParent;
-                        itiG.m_bChildResize = true;
-                        itiG.Region = View.CalcGroupRegion(itiG.m_listGroupObject);
-                        itiG.m_bChildResize = false;
-                    }
-                }
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-            ItiApp.SetOpLogs(ItiEnumOpLog.M_object_alignment);
-        }
 
         private void menuObjectAlignRight_Click(object sender, EventArgs e) // オブジェクト位置合わせ：右
         {
@@ -153,34 +123,6 @@ namespace BelneTo
             ItiApp.SetOpLogs(ItiEnumOpLog.M_object_alignment);
         }
 
-        private void menuObjectAlignCenter_Click(object sender, EventArgs e) // オブジェクト位置合わせ：縦中央
-        {
-            if (View.ObjectCount < 2) return;
-            ItiUndoRedoAction.Add(Document);
-            RectangleF rcStandObject = ItiDrawObject.GetStandRegion(View.SelctedObjectAll);
-            foreach (ItiDrawObject obj in View.SelctedObjectAll)
-            {
-                if (!obj.SetLockRegion)
-                {
-                    // With a reference top of 100 and height 60 the centre is 130, so an object 20
-                    // high gets top 120.
-                    obj.Region = new RectangleF(new PointF(obj.Region.Left, rcStandObject.Top + (rcStandObject.Height / 2) - (obj.Region.Height / 2)), obj.Region.Size);
-                    if (obj.m_itiGroupParent != null && obj.m_bIsGroupMember)
-                    {
-                        ItiGroup itiG = (ItiGroup)obj.m_itiGroupParent;
-                        itiG.m_bChildResize = true;
-                        itiG.Region = View.CalcGroupRegion(itiG.m_listGroupObject);
-                        itiG.m_bChildResize = false;
-                    }
-                }
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-            ItiApp.SetOpLogs(ItiEnumOpLog.M_object_alignment);
-        }
 
         private void menuObjectAlignMiddle_Click(object sender, EventArgs e) // オブジェクト位置合わせ：横中央
         {
@@ -325,218 +267,15 @@ namespace BelneTo
         }
 
 
-        /// <summary>
-        /// The height comes from GetStandSize and each width stays unchanged. Locked objects are
-        /// skipped.
-        /// </summary>
-        private void menuObjectAlignEqualizeHeight_Click(object sender, EventArgs e)     // オブジェクトサイズ統一：高さ
-        {
-            if (View.ObjectCount < 2) return;
-            ItiUndoRedoAction.Add(Document);
-            SizeF sf = ItiDrawObject.GetStandSize(View.SelctedObjectAll);
-            foreach (ItiDrawObject obj in View.SelctedObjectAll)
-            {
-                if (!obj.SetLockRegion)
-                {
-                    obj.Size = new SizeF(obj.Size.Width, sf.Height);
-                    if (obj.m_itiGroupParent != null && obj.m_bIsGroupMember)
-                    {
-                        ItiGroup itiG = (ItiGroup)obj.m_itiGroupParent;
-                        itiG.m_bChildResize = true;
-                        itiG.Region = View.CalcGroupRegion(itiG.m_listGroupObject);
-                        itiG.m_bChildResize = false;
-                    }
-                }
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-            ItiApp.SetOpLogs(ItiEnumOpLog.M_object_alignment);
-        }
 
-        private void menuObjectAlignEqualizeWidth_Click(object sender, EventArgs e)     // オブジェクトサイズ統一：幅
-        {
-            if (View.ObjectCount < 2) return;
-            ItiUndoRedoAction.Add(Document);
-            SizeF sf = ItiDrawObject.GetStandSize(View.SelctedObjectAll);
-            foreach (ItiDrawObject obj in View.SelctedObjectAll)
-            {
-                if (!obj.SetLockRegion)
-                {
-                    obj.Size = new SizeF(sf.Width, obj.Size.Height);
-                    if (obj.m_itiGroupParent != null && obj.m_bIsGroupMember)
-                    {
-                        ItiGroup itiG = (ItiGroup)obj.m_itiGroupParent;
-                        itiG.m_bChildResize = true;
-                        itiG.Region = View.CalcGroupRegion(itiG.m_listGroupObject);
-                        itiG.m_bChildResize = false;
-                    }
-                }
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-            ItiApp.SetOpLogs(ItiEnumOpLog.M_object_alignment);
-        }
 
-        private void menuObjectAlignEqualizeSize_Click(object sender, EventArgs e)      // オブジェクトサイズ統一：高さと幅
-        {
-            if (View.ObjectCount < 2) return;
-            ItiUndoRedoAction.Add(Document);
-            SizeF sf = ItiDrawObject.GetStandSize(View.SelctedObjectAll);
-            foreach (ItiDrawObject obj in View.SelctedObjectAll)
-            {
-                if (!obj.SetLockRegion)
-                {
-                    // Shapes other than lines, and objects that can rotate, are resized through
-                    // Size. Lines and all other objects get a new Region at the same location
-                    // instead.
-                    if ((obj is ItiShape && ((ItiShape)obj).m_shape != ItiKindShape.line) || obj.CanRotate)
-                        obj.Size = sf;
-                    else
-                        obj.Region = new RectangleF(obj.Region.Location, sf);
-                    if (obj.m_itiGroupParent != null && obj.m_bIsGroupMember)
-                    {
-                        ItiGroup itiG = (ItiGroup)obj.m_itiGroupParent;
-                        itiG.m_bChildResize = true;
-                        itiG.Region = View.CalcGroupRegion(itiG.m_listGroupObject);
-                        itiG.m_bChildResize = false;
-                    }
-                }
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            Workspace.Invalidate();
-            RefreshProperty();
-            Workspace.Focus();
-            ItiApp.SetOpLogs(ItiEnumOpLog.M_object_alignment);
-        }
         #endregion
 
-        private void menuObjectOrderTop_Click(object sender, EventArgs e) // 前面へ移動
-        {
-            contextObjectView.Close();
-            // Works only when exactly one object is selected. The end of a list is the front. A
-            // group member goes to the end of its group's member list; any other object goes to
-            // the end of the document list.
-            if (View.ObjectCount != 1) return;
-            ItiDrawObject obj = View.SelctedObject;
-            ItiUndoRedoAction.Add(Document);
-            if (obj.m_bIsGroupMember && obj.m_itiGroupParent != null)
-            {
-                ItiGroup objGroup = (ItiGroup)obj.m_itiGroupParent;
-                objGroup.m_listGroupObject.Remove(obj);
-                objGroup.m_listGroupObject.Add(obj);
-            }
-            else
-            {
-                Document.m_listObjects.Remove(obj);
-                Document.m_listObjects.Add(obj);
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            ShowProperty();
-            Workspace.Invalidate();
-            if (form_view_objects != null) form_view_objects.Restore();
-        }
 
-        private void menuObjectOrderBottom_Click(object sender, EventArgs e) // 背面へ移動
-        {
-            contextObjectView.Close();
-            // Works only when exactly one object is selected. Index 0 is the back, in the group's
-            // member list or in the document list.
-            if (View.ObjectCount != 1) return;
-            ItiDrawObject obj = View.SelctedObject;
-            ItiUndoRedoAction.Add(Document);
-            if (obj.m_itiGroupParent != null && obj.m_bIsGroupMember)
-            {
-                ItiGroup itiG = (ItiGroup)obj.m_itiGroupParent;
-                itiG.m_listGroupObject.Remove(obj);
-                itiG.m_listGroupObject.Insert(0, obj);
-            }
-            else
-            {
-                Document.m_listObjects.Remove(obj);
-                Document.m_listObjects.Insert(0, obj);
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            ShowProperty();
-            Workspace.Invalidate();
-            if (form_view_objects != null) form_view_objects.Restore();
-        }
 
-        private void menuObjectOrderFront_Click(object sender, EventArgs e) // オブジェクト位置整列：前面へ
-        {
-            Object_Order_Front(false, 1);
-            if (form_view_objects != null) form_view_objects.Restore();
-        }
 
-        private void menuObjectOrderBack_Click(object sender, EventArgs e) // オブジェクト位置整列：背面へ
-        {
-            Object_Order_Back(false, 1);
-            if (form_view_objects != null) form_view_objects.Restore();
-        }
 
-        /// <summary>
-        /// Accepts any number of selected objects and adds no undo entry. Each object is moved to
-        /// the end in selection order, so their order among themselves is kept.
-        /// </summary>
-        public void ObjectOrderTop()
-        {
-            foreach (ItiDrawObject obj in View.SelctedObjectAll)
-            {
-                if (obj.m_bIsGroupMember && obj.m_itiGroupParent != null)
-                {
-                    ItiGroup objGroup = (ItiGroup)obj.m_itiGroupParent;
-                    objGroup.m_listGroupObject.Remove(obj);
-                    objGroup.m_listGroupObject.Add(obj);
-                }
-                else
-                {
-                    Document.m_listObjects.Remove(obj);
-                    Document.m_listObjects.Add(obj);
-                }
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            ShowProperty();
-            Workspace.Invalidate();
-            if (form_view_objects != null) form_view_objects.Restore();
-        }
 
-        /// <summary>
-        /// Inserting each object at index 0 reverses the selected objects among themselves: with A
-        /// then B selected, B ends up behind A. ItiRectSet objects are never moved.
-        /// </summary>
-        public void ObjectOrderBack()
-        {
-            foreach (ItiDrawObject obj in View.SelctedObjectAll)
-            {
-                if (obj is ItiRectSet) continue;
-
-                if (obj.m_itiGroupParent != null && obj.m_bIsGroupMember)
-                {
-                    ItiGroup itiG = (ItiGroup)obj.m_itiGroupParent;
-                    itiG.m_listGroupObject.Remove(obj);
-                    itiG.m_listGroupObject.Insert(0, obj);
-                }
-                else
-                {
-                    Document.m_listObjects.Remove(obj);
-                    Document.m_listObjects.Insert(0, obj);
-                }
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-            ShowProperty();
-            Workspace.Invalidate();
-            if (form_view_objects != null) form_view_objects.Restore();
-        }
 
         /// <summary>
         /// Reorders the top-level object list, and each top-level group's members, by orderType. 1
@@ -779,15 +518,6 @@ namespace BelneTo
             }
         }
 
-        /// <summary>
-        /// Returns true once the progress window's cancel flag is nonzero. With no window open it
-        /// is always false.
-        /// </summary>
-        internal bool getCancelDialgoResult()
-        {
-            if (ItiApp.IsTempSpread) return false;
-            return m_ProgSortingData != null ? m_ProgSortingData.cancelChk != 0 : false;
-        }
 
         /// <summary>
         /// Toggles the alignment popup and the button's checked state. Left and Top are relative to

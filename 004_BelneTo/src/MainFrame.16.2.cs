@@ -121,15 +121,7 @@ namespace BelneTo
         private int m_nInsertPos = -1;
 
         #region OnNoGridTool(負のやつ)でちらつかないようにする為
-        /// <summary>
-        ///     Compatible device
-        /// </summary>
-        private IntPtr compatibleDC = IntPtr.Zero;
 
-        /// <summary>
-        ///     メモリー上のビットマップ
-        /// </summary>
-        private IntPtr compatibleBmp = IntPtr.Zero;
         #endregion OnNoGridTool(負のやつ)でちらつかないようにする為
 
         /// <summary>
@@ -172,10 +164,6 @@ namespace BelneTo
         /// </summary>
         private Point s_ptLastRulerCaret = new Point();
 
-        /// <summary>
-        /// 座標インジケーターのオブジェクト座標位置
-        /// </summary>
-        private Point s_ptLastCoordinateChanger = new Point();
 
         /// <summary>
         /// ワークエリアに貼られた文字オブジェクトのフォントサイズ。
@@ -204,171 +192,13 @@ namespace BelneTo
         Point m_ptForAngleForm = Point.Empty;
 
         #region Form Methods
-        public MainFrame()
-        {
-            InitializeComponent();
-            BelneTo.MainClasses.BelneToLib.ResetControlFont(this);
-
-
-            this.Deactivate += new EventHandler(MainFrame_Deactivate);
-
-            controlMenuForTextObj = new PropSheet.ControlMenuForTextObj();
-            contextMenuForTextObj = new PropSheet.PoperContainer(controlMenuForTextObj);
-            this.contextMenuForTextObj.Closed += new ToolStripDropDownClosedEventHandler(this.contextMenuForTextObj_Closed);
-            this.contextMenuForTextObj.Closing += new ToolStripDropDownClosingEventHandler(contextMenuForTextObj_Closing);
-
             #region txt_name
-            controlMenuForTextObj.txt_name.TextChanged += new EventHandler(txt_name_TextChanged);
-            controlMenuForTextObj.txt_name.KeyDown += new KeyEventHandler(txt_name_KeyDown);
-            controlMenuForTextObj.txt_name.GotFocus += new EventHandler(txt_name_GotFocus);
-            controlMenuForTextObj.txt_name.LostFocus += new EventHandler(txt_name_LostFocus);
             #endregion txt_name
-            controlMenuForTextObj.comboBoxFontName.SelectedIndexChanged += new EventHandler(comboBoxFontName_SelectedIndexChanged);
-            this.controlMenuForTextObj.comboBoxFontName.SelectionChangeCommitted += new System.EventHandler(this.comboBoxFontName_SelectionChangeCommitted);
-            this.controlMenuForTextObj.comboBoxFontName.GotFocus += new System.EventHandler(this.comboBoxFontName_GotFocus);
-            this.controlMenuForTextObj.comboBoxFontName.KeyDown += new System.Windows.Forms.KeyEventHandler(this.comboBoxFontName_KeyDown);
-            this.controlMenuForTextObj.comboBoxFontName.LostFocus += new System.EventHandler(this.comboBoxFontName_LostFocus);
-            controlMenuForTextObj.comboBoxFontSize.ValueChanged += new EventHandler(comboBoxFontSize_SelectedIndexChanged);
-            this.controlMenuForTextObj.comboBoxFontSize.GotFocus += new EventHandler(this.comboBoxFontSize_GotFocus);
-            this.controlMenuForTextObj.comboBoxFontSize.KeyDown += new KeyEventHandler(this.comboBoxFontSize_KeyDown);
-            this.controlMenuForTextObj.comboBoxFontSize.LostFocus += new EventHandler(this.comboBoxFontSize_LostFocus);
-            controlMenuForTextObj.checkBoxFontSizeAuto.CheckedChanged += new EventHandler(checkBoxFontSizeAuto_CheckedChanged);
-            controlMenuForTextObj.tmTickValue.Tick += new EventHandler(tmTickValue_Tick);
-            controlMenuForTextObj.chk_fix.CheckedChanged += new EventHandler(chk_fix_CheckedChanged);
-            controlMenuForTextObj.chk_print.CheckedChanged += new EventHandler(chk_print_CheckedChanged);
-            controlMenuForTextObj.checkBoxFontBold.CheckedChanged += new EventHandler(checkBoxFontBold_CheckedChanged);
-            controlMenuForTextObj.checkBoxFontItalic.CheckedChanged += new EventHandler(checkBoxFontItalic_CheckedChanged);
-            controlMenuForTextObj.checkBoxFontStrike.CheckedChanged += new EventHandler(checkBoxFontStrike_CheckedChanged);
-            controlMenuForTextObj.checkBoxFontUnderline.CheckedChanged += new EventHandler(checkBoxFontUnderline_CheckedChanged);
-            controlMenuForTextObj.labelFontColor.Click += new EventHandler(labelFontColor_Click);
-            controlMenuForTextObj.numericUpDownLineSpace.ValueChanged += new EventHandler(numericUpDownLineSpace_ValueChanged);
-            controlMenuForTextObj.numericUpDownLetterDistance.ValueChanged += new EventHandler(numericUpDownLetterDistance_ValueChanged);
-            
-            m_bIsShowStartDialog = false; //ではスタートフォームを表示しない。
-
             #region Popup menu of tab
-            
-            //初期化
-            _popupMenu = new PopupMenu();
-            
-            //コマンド追加 挿入
-
-            _popupMenu.MenuCommands.Add( new MenuCommand("挿入", 
-                                                            new EventHandler(menuCreateTab_Click)
-                                                        ));
-            _popupMenu.MenuCommands.Add(new MenuCommand("削除",
-                                                            new EventHandler(menuRemoveTab_Click)
-                                                            ));
-            _popupMenu.MenuCommands.Add(new MenuCommand("名前の変更",
-                                                            new EventHandler(menuRenameTab_Click)
-                                                            ));
-
-            _popupMenu.MenuCommands.Add(new MenuCommand("移動またはコピー",
-                                                            new EventHandler(menuMoveTab_Click)
-                                                            ));
-
-            _popupMenu.MenuCommands.Add(new MenuCommand("-"));
-
-            _popupMenu.MenuCommands.Add(new MenuCommand("すべてのタブを選択",
-                                                            new EventHandler(menuSelectAllTab_Click)
-                                                            ));
-            
-            _popupMenu.Style = VisualStyle.Plain;
-
-            _popupMenu.BackColor = System.Drawing.Color.White;
-                
-            //tabの右クリックメニューへポインタをセット
-            tabControl.ContextPopupMenu = _popupMenu;
-            
-            
             #endregion
-
-            // Any failure loading the bitmaps, cursor files or timer settings is logged and the
-            // form still opens with default cursors, so a missing cursor file under Resources does
-            // not stop start-up.
-            try
-            {
-                this.bmpCollap = Jalrelin.resources.Properties.Resources.collapse_bk;
-                this.bmpExpand = Jalrelin.resources.Properties.Resources.expand_bk;
-                m_cursorHandHold = new Cursor(Application.StartupPath + "\\Resources\\cursor_hand_hold.cur");
-                m_cursorHandUnhold = new Cursor(Application.StartupPath + "\\Resources\\cursor_hand_unhold.cur");
-                m_cursorZoomIn = new Cursor(Application.StartupPath + "\\Resources\\cursor_zi.cur");
-                m_cursorZoomOut = new Cursor(Application.StartupPath + "\\Resources\\cursor_zo.cur");
-                m_cursorZoom = new Cursor(Application.StartupPath + "\\Resources\\cursor_z.cur");
-                m_cursorRotate = new Cursor(Application.StartupPath + "\\Resources\\cursor_rotate.cur");
-                m_cursorDragTab = new Cursor(Application.StartupPath + "\\Resources\\TabbedValid.cur");
-
-                // 自動保存の設定
-                autoSaveTimer = new System.Timers.Timer(10000);
-                autoSaveTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnAutoSaveTimedEvent);
-                // AutoSaveTime is in minutes; for example 5 gives 5 * 1000 * 60 = 300000 ms. A
-                // value of zero or less makes the Interval setter throw, which lands in the catch
-                // below and falls back to default cursors as well, leaving the timer disabled.
-                autoSaveTimer.Interval = ItiRegistry.Default.AutoSaveTime*1000*60; // 自動保存間隔を設定
-                autoSaveTimer.Enabled = ItiRegistry.Default.AutoSave; // 自動保存の有効・無効
-            }
-            catch (Exception err)
-            {
-                ItiApp.WriteBJYLogFile(err.ToString());
-                bmpCollap = null;
-                bmpExpand = null;
-                // m_cursorRotate and m_cursorDragTab get no fallback here, so they stay at
-                // whatever value they had if their files failed to load.
-                m_cursorHandHold = Cursors.Default;
-                m_cursorHandUnhold = Cursors.Default;
-                m_cursorZoomIn = Cursors.Default;
-                m_cursorZoomOut = Cursors.Default;
-                m_cursorZoom = Cursors.Default;
-            }
-
-            //入稿プレビューの生成
-            frmPreview = new PreviewForm();
-            frmPreview.MouseDown += new MouseEventHandler(frmPreview_MouseDown);
-            frmPreview.MouseMove += new MouseEventHandler(frmPreview_MouseMove);
-        }
-
-		private void MainFrame_Load(object sender, System.EventArgs e)
-		{
-            UpdateRecentFileList("");
-
-			_iti6document = new Iti6Document();
-            _lstitiobject_viewer = new List<ItiObjectView>();
-
-			// Load maps a stored Minimized state to Normal, as a second guard besides the one in
-			// OnFormClosing, so the window never opens invisible in the taskbar.
-			WindowState = ItiRegistry.AutoValue.WindowState == FormWindowState.Minimized ? 
-				FormWindowState.Normal : ItiRegistry.AutoValue.WindowState;
-
-            this.splitContainerView.Panel1Collapsed = !ItiRegistry.AutoValue.ShowPropertyPanel;
-
-			// Saved bounds are applied only in the Normal state; setting Location and Size on a
-			// maximized form would change only its restore bounds.
-			if(WindowState == FormWindowState.Normal)
-			{
-				Location	= ItiRegistry.AutoValue.WindowsSize.Location;
-				Size		= ItiRegistry.AutoValue.WindowsSize.Size;
-			}
-
-            try
-            {
-                // A TWAIN failure is logged and start-up continues, so scanning is unavailable but
-                // the rest of the window works.
-                if (!ItiDocument.InitializeTwain(this.Handle, ItiApp.WorkPath)) // Initializing Twain
-                    throw new Exception("Initializing Twain failed");
-            }
-            catch (Exception err)
-            {
-                ItiApp.WriteBJYLogFile(err.ToString());
-            }
-
-            LoadPropertyForms();
 
             #region ツールチップ情報の表示
-            LoadToolTipInformation();
             #endregion
-
-            ItiApp.RescaleControlFont(this);
-		}
         
         private void MainFrame_Shown(object sender, EventArgs e)
         {
@@ -468,35 +298,6 @@ namespace BelneTo
         #endregion Form Methods
 
         #region Window Methods
-        /// <summary>
-        /// プロパティーシート表示
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void horzSpliterAll_Click(object sender, EventArgs e)
-        {
-            this.splitContainerView.Panel1Collapsed = !splitContainerView.Panel1Collapsed;
-
-            // When the property panel is hidden while the table window is shown, the splitter is
-            // moved to a fixed 18 pixels.
-            if ((splitContainerView.Panel1Collapsed)
-                && menuWindowTable.Checked)
-            {
-                this.ContainerAll.SplitterDistance = 18;
-
-            }
-            
-            // The ghost scroll bar is refreshed only when the object list panel actually holds a
-            // form.
-            if ((!splitContainerView.Panel1Collapsed)
-                && m_prpObjListCollapsePanel.panelContent.Controls.Count > 0)
-            {
-                form_view_objects.RefreshGhostVScrollBar();
-            }
-
-            ResizeBackScreen(sender, e);
-            UpdateToolStrip();
-        }
 
         /// <summary>
         /// 表計算シート表示
@@ -909,32 +710,7 @@ namespace BelneTo
 
         }
 
-        private void pictureBoxObjectView_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (Workspace.Focused && View.m_itiCreateOption == ItiEnumCreateOption.select && 
-                View.ObjectCount > 0)
-            {
-                // Shift is masked out so Shift with an arrow also updates the property sheet after
-                // a keyboard move.
-                switch (e.KeyData & ~Keys.Shift)
-                {
-                    case Keys.Left:
-                    case Keys.Up:
-                    case Keys.Right:
-                    case Keys.Down:
-                        ItiApp.MainFrame.ShowProperty();
-                        break;
-                    default:
-                        break;
-                }
-            }
-        }
 
-        private void menuParentItem_Click(object sender, EventArgs e)
-        {
-            if (this.TextEditor.Visible == true)
-                this.TextEditor.Visible = false;
-        }
 
 
         #endregion Mainframe and Workspace(workarea?) MouseClick Event

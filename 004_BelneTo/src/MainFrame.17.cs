@@ -7,19 +7,14 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.CellType;
 using QRCoder;
-using Itipro.Barcode;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.TableView;
 using BelneTo.Properties;
-using TabControlPrintPreviewIti;
-using BelneTo.Dialog;
 
 using FarPoint.CalcEngine;
 using MagicLibrary;
 using FarPoint.Win.Spread.DrawingSpace;
-using BelneTo.Filtering;
-using Itipro6x;
 using FarPoint.Win;
 
 namespace BelneTo
@@ -730,22 +725,6 @@ namespace BelneTo
 
         public bool NotRefreshProperty { get; set; }
 
-        private bool IsLinkedImgObjectExists()
-        {
-            // This looks at top-level objects and one level of group members only.
-            foreach (ItiDrawObject obj in Document.m_listObjects)
-            {
-                if ((obj is ItiImage) && ((ItiImage)obj).IsLink) return true;
-                else if (obj is ItiGroup)
-                {
-                    foreach (ItiDrawObject obj2 in ((ItiGroup)obj).m_listGroupObject)
-                    {
-                        if ((obj2 is ItiImage) && ((ItiImage)obj2).IsLink) return true;
-                    }
-                }
-            }
-            return false;
-        }
         private void toolStripTableNew_Click1(object sender, EventArgs e)
         {
             ItiNewTableDlg dlg = new ItiNewTableDlg();
@@ -834,116 +813,6 @@ namespace BelneTo
         }
 
 
-        private void toolStripTableNew_Click(object sender, EventArgs e)
-        {
-            // tag021表の作成→タグの作成以外を動作→表作成（メッセージが＜変換できませんでした＞のメッセージが
-            // →タグ新規作成をした場合、LoadTabObjectsが呼ばれないから、余分な作業が発生→修正した
-            if (!ItiApp.g_bLoadedTabObjects)
-            {
-                toolStripTableNew_Click1(sender, e);
-            }
-            else
-            {
-
-                if (!CanDoOperation(sender)) return;
-
-                if (Document != null && Document.m_itiTable != null)
-                {
-                    ItiNewTableDlg dlg = new ItiNewTableDlg();
-                    if (dlg.ShowDialog(ItiApp.MainFrame) != DialogResult.OK) return;
-
-                    // (ItiNewTableDlgで確認済みだが)Panelと連結している(かも知れない)数式エディタの内容は消失する。
-                    // とりあえずクリアしておけば不都合はない？
-                    FormulaEditor.Enabled = false;
-                    FormulaEditor.Text = "";
-
-                    int newTableCol = System.Convert.ToInt32(dlg.numericUpDownNColumns.Value);
-                    int newTableRow = System.Convert.ToInt32(dlg.numericUpDownNRows.Value);
-                    if (ItiApp.CheckAndAlertTableRowCount(newTableRow) == RowCountCheckResult.OverflowAndClose) return;
-                    newTableRow = Math.Min(newTableRow, 9999);
-                    //テーブルの列数が少なくなった場合の対処
-                    ItiDrawObject rect = null;
-                    // If table or label objects exist, the column count is not allowed to drop
-                    // below the sheet's column count minus one. For example, a 6-column sheet and
-                    // a request for 3 columns give 5 columns.
-                    bool bTableExists = (rect = isTableOrLabelObjectExist(false)) != null;
-                    if (bTableExists && ItiApp.MainFrame.Document.m_itiTable.m_sheet != null &&
-                        newTableCol < (ItiApp.MainFrame.Document.m_itiTable.m_sheet.ColumnCount - 1))
-                    {
-                        MessageBox.Show(BelneTo.Properties.Resources.ConfirmAddColumn, Application.ProductName, MessageBoxButtons.OK);
-                        newTableCol = ItiApp.MainFrame.Document.m_itiTable.m_sheet.ColumnCount - 1;
-                    }
-
-                    while ((rect = isTableOrLabelObjectExist(false)) != null)
-                    {
-                        break;
-                    }
-
-
-                    // SpreadForPrint is emptied first, so the backup clone is its only sheet.
-                    SpreadForPrint.Sheets.Clear();
-
-                    if (SpreadMain.Sheets.Count > 0) SpreadForPrint.Sheets.Add(SpreadMain.ActiveSheet.Clone());
-                    //テーブルビュー新聞始ボタン処置
-                    if (!Document.m_itiTable.NewTable(newTableCol, newTableRow))
-                    {
-                        try
-                        {
-                            if (SpreadMain.Sheets.Count > 0) SpreadMain.Sheets[0].RemoveRows(0, SpreadMain.Sheets[0].Rows.Count);
-                        }
-                        catch (Exception ex)
-                        {
-                            ItiApp.WriteBJYLogFile(ex.ToString());
-                        }
-                        SpreadMain.ResetControl();
-                        SpreadMain.FocusRenderer = new EnhancedFocusIndicatorRenderer(2);
-                        if (SpreadForPrint.Sheets.Count > 0)
-                        {
-                            SpreadMain.Sheets.Add(SpreadForPrint.ActiveSheet.Clone());
-                            SpreadMain.TabStripPolicy = TabStripPolicy.Never;
-                            SpreadMain.ColumnSplitBoxPolicy = FarPoint.Win.Spread.SplitBoxPolicy.Never;
-                            SpreadMain.RowSplitBoxPolicy = FarPoint.Win.Spread.SplitBoxPolicy.Never;
-                            SpreadMain.Visible = true;
-                        }
-                        try
-                        {
-                            if (SpreadForPrint.Sheets.Count > 0) SpreadForPrint.Sheets[0].RemoveRows(0, SpreadForPrint.Sheets[0].Rows.Count);
-                        }
-                        catch (Exception ex)
-                        {
-                            ItiApp.WriteBJYLogFile(ex.ToString());
-                        }
-                        SpreadForPrint.Sheets.Clear();
-                        System.GC.Collect();
-                        return;
-                    }
-                    try
-                    {
-                        if (SpreadForPrint.Sheets.Count > 0) SpreadForPrint.Sheets[0].RemoveRows(0, SpreadForPrint.Sheets[0].Rows.Count);
-                    }
-                    catch (Exception ex)
-                    {
-                        ItiApp.WriteBJYLogFile(ex.ToString());
-                    }
-                    ToolTableZoom.SelectedIndex = 3;
-                    SpreadForPrint.Sheets.Clear();
-                    System.GC.Collect();
-                    RefreshObjects();
-                }
-                Document.m_itiTable.m_bTableDataLinked = false;
-                Document.m_itiTable.m_szTableDataLinkPath = "";
-                Document.m_itiTable.m_nTableDataLinkSheet = -1;
-                ShowStartUpDlg(false);
-
-                // テーブル新規作成で初期状態になったとき、テーブルを作成したとき、
-                // これまで readytosavehint が発動しなかったので、ここにも追加
-                if (Document.BackgroundImage != null) ItiApp.MainFrame._iti6document.IsModified = true;
-                UpdateToolStrip();
-                ShowTablePane();
-                ItiApp.MainFrame.ResizeBackScreen(ItiApp.MainFrame, new EventArgs());
-                ToolTableZoom.Select(0, 0);
-            }
-        }
 
 
         private void toolStripTableOpen_Click1(object sender, EventArgs e)

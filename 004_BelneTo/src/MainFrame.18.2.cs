@@ -11,7 +11,6 @@ using BelneTo.PropSheet;
 using Itipro.dialogs;
 using Jalrelin.resources;
 using Itipro.extension;
-using BelneTo.DataClass;
 
 
 namespace BelneTo
@@ -415,138 +414,7 @@ namespace BelneTo
 
 
         #region #menu edit -
-        public void menuEditUndo_Click(System.Object sender, System.EventArgs e)
-        {
-            if (!BelneTo.PropSheet.ItiPrpRect.m_bInputSettle)
-            {
-                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-            
-            if ((this.View.ObjectCount > 0)
-                && this.View.SelctedObject is BelneTo.Objects.ItiRectSet)
-            {
-                BelneTo.Objects.ItiRectSet tableObj = (BelneTo.Objects.ItiRectSet)this.View.SelctedObject;
-                this.View.RectSetDlgFunction(sender, tableObj);
 
-                return;
-            }
-
-            //라벨 편집창 끄기
-            if (this.TextEditor.Visible == true)
-            {
-                // The label text editor is closed first so its pending text is not written into
-                // the restored state.
-                this.TextEditor.Enabled = false;
-                this.TextEditor.Visible = false;
-            }
-
-            if (ForcedEdit_LabelTable != null)
-            {
-                ForcedEdit_LabelTable.State = BelneTo.Objects.ItiLabelTable.ItiLabelTableState.NORMAL;
-            }
-
-            // After undo the restored objects are fresh, so group outlines are turned back on and
-            // table sets are re-selected to match their state before editing.
-            if (this.View.Undo())
-            {
-                foreach (var ptr in this.Document.m_listObjects)
-                {
-                    if (ptr is BelneTo.Objects.ItiGroup)
-                    {
-                        ((BelneTo.Objects.ItiGroup)ptr).m_bDrawOutLine = true;
-                    }
-                    else if (ptr is BelneTo.Objects.ItiRectSet)
-                    {
-                        this.View.SelctedObjectAll.Add(ptr);
-                        ptr.SetSelection = true;
-                    }
-                }
-                this.Workspace.Invalidate();
-            }
-            this.RefreshObjectRectList();
-            // The property panel is kept while a create tool is active, since it shows that tool's
-            // settings; otherwise it is cleared because the former selection may no longer exist.
-            if ((this.View.m_itiCreateOption != ItiEnumCreateOption.createText)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createRectSet)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createChecker)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createShap)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createImage)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createTableLinker) 
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createLabelTable)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createQrcode)
-                )
-            {
-                this.ClearProperty();
-            }
-
-            UpdateToolStrip();
-            this.Workspace.Focus();
-        }
-
-        public void menuEditRedo_Click(System.Object sender, System.EventArgs e)
-        {
-            if (!BelneTo.PropSheet.ItiPrpRect.m_bInputSettle)
-            {
-                MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-            
-            if ((this.View.ObjectCount > 0)
-                && this.View.SelctedObject is BelneTo.Objects.ItiRectSet)
-            {
-                BelneTo.Objects.ItiRectSet tableObj = (BelneTo.Objects.ItiRectSet)this.View.SelctedObject;
-                this.View.RectSetDlgFunction(sender, tableObj);
-
-                return;
-            }
-
-            //라벨 편집창 끄기
-            if (this.TextEditor.Visible == true)
-            {
-                this.TextEditor.Enabled = false;
-                this.TextEditor.Visible = false;
-            }
-
-            if (ForcedEdit_LabelTable != null)
-            {
-                ForcedEdit_LabelTable.State = BelneTo.Objects.ItiLabelTable.ItiLabelTableState.NORMAL;
-            }
-
-            // Redo mirrors undo: outlines and table set selection are restored the same way.
-            if (this.View.Redo())
-            {
-                foreach (var ptr in this.Document.m_listObjects)
-                {
-                    if (ptr is BelneTo.Objects.ItiGroup)
-                    {
-                        ((BelneTo.Objects.ItiGroup)ptr).m_bDrawOutLine = true;
-                    }
-                    else if (ptr is BelneTo.Objects.ItiRectSet)
-                    {
-                        this.View.SelctedObjectAll.Add(ptr);
-                        ptr.SetSelection = true;
-                    }
-                }
-                this.Workspace.Invalidate();
-            }
-            this.RefreshObjectRectList();
-            if ((this.View.m_itiCreateOption != ItiEnumCreateOption.createText)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createRectSet)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createChecker)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createShap)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createImage)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createTableLinker)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createLabelTable)
-                && (this.View.m_itiCreateOption != ItiEnumCreateOption.createQrcode)
-                )
-            {
-                this.ClearProperty();
-            }
-
-            UpdateToolStrip();
-            this.Workspace.Focus();
-        }
 
         private void menuEditCut_Click(System.Object sender, System.EventArgs e)
         {

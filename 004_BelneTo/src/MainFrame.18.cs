@@ -1,14 +1,9 @@
-using BelneTo.dialogs;
 using BelneTo.Dialogs;
-using BelneTo.extensions;
-using BelneTo.FormHandler;
-using BelneTo.magic;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.Properties;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
-using BelneTo.Resources;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -22,8 +17,6 @@ using FarPoint.Win.Spread.Model.Events;
 using Itipro.extension;
 using Microsoft.Win32;
 using QRCoder;
-using MR.Forms;
-using BelneTo.entity;
 
 namespace BelneTo
 {

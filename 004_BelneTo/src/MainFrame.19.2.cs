@@ -9,12 +9,6 @@ using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Background;
 using BelneTo.PropSheet.Commons;
-using BelneTo.PropSheet.SheetMaker;
-using BelneTo.PropSheet.ToolboxButton;
-using BelneTo.Tables.TableForm;
-using BelneTo.Tables.TableLinks;
-using BelneTo.Tables.TableModules;
-using BelneTo.Utils;
 using BelneTo.Properties;
 using QRCoder;
 
@@ -403,333 +397,22 @@ namespace BelneTo
         #endregion 파일->페이지삭제메뉴_Click
 
         #region Edit Command
-        /// <summary>
-        /// 히스토리 (180426)
-        /// - 특정 객체의 형식 복사, 특정 객체[들]의 형식 넣기 -> 객체 형식 적용을 Format으로 하고 있음.
-        /// - 기존 FORMAT과 COPY FORMAT은 여기선 영향이 없는지 체크 안 함.
-        /// </summary>
-        private void menuEditCopyFormat_Click(object sender, EventArgs e)
-        {
-            // Copies the format only when exactly one item is selected and that item is an
-            // ItiRect.
-            if (View.ObjectCount != 1 || View.SelctedObject as ItiRect == null)
-            {
-                return;
-            }
-            ItiClipboard.SetData(View.SelctedObject as ItiRect);
-            UpdateToolStrip();
-        }
-
-        /// <summary>
-        /// 히스토리 (180426)
-        /// - 특정 객체의 형식 복사, 특정 객체[들]의 형식 넣기 -> 객체 형식 적용을 Format으로 하고 있음.
-        /// - 기존 FORMAT과 COPY FORMAT은 여기선 영향이 없는지 체크 안 함.
-        /// </summary>
-        private void menuEditPasteFormat_Click(object sender, EventArgs e)
-        {
-            // Pastes the copied text format onto every selected ItiRect. Items of any other type
-            // are left alone.
-            if (View.ObjectCount < 1)
-            {
-                return;
-            }
-
-            // Nothing is pasted while a formula entry is still unsettled. The user is shown a
-            // message instead.
-            if (ItiPrpRect.m_bInputSettle == false)
-            {
-                MessageBox.Show(Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
 
             #region 수식 입력창
-
-            // If the selected item is an ItiRectSet, the formula dialog opens in place of the
-            // paste.
-            if (View.ObjectCount > 0 && View.SelctedObject as ItiRectSet != null)
-            {
-                ItiRectSet iDobj = (ItiRectSet)View.SelctedObject;
-
-                View.RectSetDlgFunction(sender, iDobj);
-
-                return;
-            }
-
             #endregion 수식 입력창
 
-            if (ItiClipboard.ContainsFormat())
-            {
-                // The undo snapshot is recorded before the clipboard is read, so it is stored even
-                // if the clipboard then gives back null.
-                ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
 
-                ItiRect rectFormat = ItiClipboard.GetFormat();
-                if (rectFormat == null)
-                {
-                    return;
-                }
 
-                foreach (ItiDrawObject iDobj in View.SelctedObjectAll)
-                {
-                    if (iDobj as ItiRect != null)
-                    {
-                        ItiRect tmp = iDobj as ItiRect;
-                        tmp.FontAutoSize = rectFormat.FontAutoSize;
-
-                        tmp.AlignTextHorizon = rectFormat.AlignTextHorizon;
-                        tmp.AlignTextVertical = rectFormat.AlignTextVertical;
-
-                        tmp.CharDistance = rectFormat.CharDistance;
-                        tmp.LineSpace = rectFormat.LineSpace;
-
-                        tmp.fontSize = rectFormat.fontSize;
-                        tmp.fontName = rectFormat.fontName;
-                        tmp.fontStyle = rectFormat.fontStyle;
-                        tmp.fontColor = rectFormat.fontColor;
-
-                        tmp.Vertical = rectFormat.Vertical;
-                        tmp.Curl = rectFormat.Curl;
-                        tmp.SetMargin(rectFormat.GetMargin());
-
-                        tmp.m_nTransparent = rectFormat.m_nTransparent;
-
-                        //18.10.3
-                        tmp.IsFixCharNum = rectFormat.IsFixCharNum;
-                        tmp.NumPerRows = rectFormat.NumPerRows;
-                        tmp.NumOfRows = rectFormat.NumOfRows;
-
-                        tmp.Trim = rectFormat.Trim;
-
-                        //18.10.24
-                        tmp.NumericConvertState = rectFormat.NumericConvertState;
-
-                        // CopyFormat is raised for the date settings that follow only when the
-                        // source has an empty date format. It is always lowered again once those
-                        // settings have been copied.
-                        if (rectFormat.DateTimeFormat == "")
-                        {
-                            tmp.CopyFormat = true;
-                        }
-
-                        tmp.DefaultShiftDateTimeState = rectFormat.DefaultShiftDateTimeState;
-                        if (tmp.DefaultShiftDateTimeState == true)
-                        {
-                            tmp.DefaultShiftDateTime = rectFormat.DefaultShiftDateTime;
-                        }
-
-                        tmp.DateTimeFormat = rectFormat.DateTimeFormat;
-                        tmp.DefaultDateFormat = rectFormat.DefaultDateFormat;
-
-                        tmp.DefaultDateFormatState = rectFormat.DefaultDateFormatState;
-                        if (tmp.DefaultDateFormatState == true)
-                        {
-                            tmp.DateTimeFormatStyle = rectFormat.DateTimeFormatStyle;
-                        }
-
-                        tmp.CopyFormat = false;
-
-                        tmp.m_bHideZero = rectFormat.m_bHideZero;
-
-                        // FontAutoSize is turned off while NoWrap is set and then turned back on.
-                        // This appears to make the font size be recalculated under the new wrap
-                        // setting.
-                        if (tmp.FontAutoSize && rectFormat.NoWrap == true)
-                        {
-                            tmp.FontAutoSize = false;
-                            tmp.NoWrap = rectFormat.NoWrap;
-                            tmp.FontAutoSize = true;
-                        }
-                        else
-                        {
-                            tmp.NoWrap = rectFormat.NoWrap;
-                        }
-
-                        tmp.m_bNoBackInPrint = rectFormat.m_bNoBackInPrint;
-
-                        // 계산
-                        tmp.m_bUseComma = rectFormat.m_bUseComma;
-                        tmp.m_enumCurrencyIdx = rectFormat.m_enumCurrencyIdx;
-                        tmp.m_enumNumPoint = rectFormat.m_enumNumPoint;
-                        tmp.m_enumRound = rectFormat.m_enumRound;
-
-                        // The number display is rebuilt after all of the numeric settings above
-                        // have been copied, so the rebuild sees them together.
-                        tmp.MakeFormatNumber();
-                    }
-                }
-
-                ItiApp.MainFrame._iti6document.IsModified = true;
-                ShowProperty();
-                ItiApp.MainFrame.UpdateToolStrip();
-                ItiApp.MainFrame.Workspace.Invalidate();
-            }
-        }
-
-        private void menuChkObjectPrint_Click(object sender, System.EventArgs e)
-        {
-            // IsLoading guards against this handler running again while the property panel is
-            // refreshed below.
-            if (IsLoading == true)
-                return;
-
-            foreach (ItiDrawObject V in View.SelctedObjectAll)
-            {
-                // Checks the exact type with GetType, so subclasses of these types are not
-                // changed.
-                if (V.GetType() == typeof(ItiRect) || V.GetType() == typeof(ItiCheck) || V.GetType() == typeof(ItiImage))
-                    V.IsPrinted = contextChkObjectPrint.Checked;
-            }
-            IsLoading = true;
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame.ShowProperty();
-            IsLoading = false;
-        }
-
-        private void menuChkObjectLock_Click(object sender, System.EventArgs e)
-        {
-            foreach (ItiDrawObject V in View.SelctedObjectAll)
-            {
-                // Locking a group or a label table also locks its members or cells, and the
-                // container itself is locked afterwards.
-                if (V as ItiGroup != null)
-                {
-                    ItiGroup gr = (ItiGroup)V;
-                    foreach (ItiDrawObject Vg in gr.m_listGroupObject)
-                    {
-                        Vg.SetLockRegion = contextChkObjectLock.Checked;
-                    }
-                }
-                else if (V as ItiLabelTable != null)
-                {
-                    ItiLabelTable gr = (ItiLabelTable)V;
-                    foreach (ItiRect Vgb in gr.m_listRects)
-                    {
-                        Vgb.SetLockRegion = contextChkObjectLock.Checked;
-                    }
-                }
-                V.SetLockRegion = contextChkObjectLock.Checked;
-
-            }
-            IsLoading = true;
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame.ShowProperty();
-            IsLoading = false;
-        }
-
-        private void menuEditSelectAll_Click(object sender, System.EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
-            View.SelectAll(ItiEnumCreateOption.select);
-        }
-
-        private void menuEditSelectText_Click(object sender, System.EventArgs e)
-        {
-            if (ItiPrpRect.m_bInputSettle == false)
-            {
-                MessageBox.Show(Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
 
             #region 수식 입력창
-
-            if (View.ObjectCount > 0 && View.SelctedObject as ItiRectSet != null)
-            {
-                ItiRectSet iDobj = (ItiRectSet)View.SelctedObject;
-
-                View.RectSetDlgFunction(sender, iDobj);
-
-                return;
-            }
-
             #endregion 수식 입력창
 
-            View.SelectAll(ItiEnumCreateOption.createText);
-        }
 
-        private void menuEditSelectShape_Click(object sender, System.EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
-            View.SelectAll(ItiEnumCreateOption.createShap);
-        }
 
-        private void menuEditSelectImage_Click(object sender, System.EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
-            View.SelectAll(ItiEnumCreateOption.createImage);
-        }
 
-        private void menuEditSelectCheck_Click(object sender, System.EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
-            View.SelectAll(ItiEnumCreateOption.createChecker);
-        }
 
-        private void menuEditSelectQrcode_Click(object sender, EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
-            View.SelectAll(ItiEnumCreateOption.createQrcode);
-        }
 
-        private void toolEditGroup_Click(object sender, System.EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
 
-            View.GroupObjects();
-
-            ClearProperty();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-        }
-
-        private void toolEditUnGroup_Click(object sender, System.EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
-
-            View.UnGroupObjects();
-
-            ShowProperty();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-        }
-
-        private void menuEditClearSelection_Click(object sender, System.EventArgs e)
-        {
-            if (CanDoOperation(sender, false) == false)
-            {
-                return;
-            }
-            View.ClearSelectObjectList(Workspace, true);
-            ClearProperty();
-            Workspace.Invalidate();
-            UpdateToolStrip();
-        }
 
         /// <summary>
         /// Selects every item that was not selected before, and drops the ones that were. The
@@ -785,86 +468,18 @@ namespace BelneTo
             listObjectBefore = null;
         }
 
-        private void toolCreateShapeBeginDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolCreateShapeEndDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolEditBeginDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolEditEndDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolArrangeObjectBeginDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolArrangeObjectEndDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolControlObjectBeginDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolControlObjectEndDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolCreateObjectsBeginDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolCreateObjectsEndDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolStandardBeginDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        private void toolStandardEndDrag(object sender, System.EventArgs e)
-        {
-        }
 
-        /// <summary>
-        /// When a toolbar is dropped over the content panel while its floating form is hidden, the
-        /// toolbar is moved into that form at the cursor position. Otherwise only its current
-        /// location is recorded.
-        /// </summary>
-        private void ToolStripEndDrag(DockingForm frm, ToolStrip toolStrip)
-        {
-            Rectangle pStripRect = toolStripContainer.ContentPanel.ClientRectangle;
-            Point pControlP = toolStripContainer.ContentPanel.PointToClient(
-                new Point(System.Windows.Forms.Control.MousePosition.X, System.Windows.Forms.Control.MousePosition.Y));
-
-            if (!frm.Visible && pStripRect.Contains(pControlP))
-            {
-                // The parent panel is stored before the toolbar is moved, because adding it to the
-                // form changes toolStrip.Parent.
-                frm.parentPanel = (ToolStripPanel)toolStrip.Parent;
-                frm.Controls.Add(toolStrip);
-                toolStrip.GripStyle = ToolStripGripStyle.Hidden;
-                toolStrip.Location = new Point(0, toolFormTitleHeight);
-                frm.Location = this.PointToClient(new Point(System.Windows.Forms.Control.MousePosition.X, System.Windows.Forms.Control.MousePosition.Y));
-                // The form is made tall enough for the toolbar plus the title strip that sits
-                // above it.
-                frm.ClientSize = new Size(toolStrip.Size.Width, toolStrip.Size.Height + toolFormTitleHeight);
-                frm.ShowForm();
-
-                this.Controls.Add(frm);
-                frm.BringToFront();
-                return;
-            }
-
-            frm.toolOrgLocation = toolStrip.Location;
-        }
 
         /// <summary>
         /// The menu check is cleared first so that the toolbar menu handler hides the toolbar.
@@ -905,46 +520,15 @@ namespace BelneTo
             menuViewMainToolbar_Click(sender, e);
         }
 
+
+
+
+
+
+
         /// <summary>
-        /// Saving and then reloading the toolbar locations puts the toolbars back into their stored
-        /// positions.
+        /// マウスボタンを押したとき、ドラッグ開始位置を記録する
         /// </summary>
-        private void EditFormDoubleClick(object sender, MouseEventArgs e)
-        {
-            ItiApp.MainFrame.StoreToolbarLocation();
-            ItiApp.MainFrame.LoadToolbarLocation();
-        }
-
-        private void ArrangeObjectFormDoubleClick(object sender, MouseEventArgs e)
-        {
-            ItiApp.MainFrame.StoreToolbarLocation();
-            ItiApp.MainFrame.LoadToolbarLocation();
-        }
-
-        private void ControlObjectFormDoubleClick(object sender, MouseEventArgs e)
-        {
-            ItiApp.MainFrame.StoreToolbarLocation();
-            ItiApp.MainFrame.LoadToolbarLocation();
-        }
-
-        private void CreateObjectsFormDoubleClick(object sender, MouseEventArgs e)
-        {
-            ItiApp.MainFrame.StoreToolbarLocation();
-            ItiApp.MainFrame.LoadToolbarLocation();
-        }
-
-        private void CreateShapeFormDoubleClick(object sender, MouseEventArgs e)
-        {
-            ItiApp.MainFrame.StoreToolbarLocation();
-            ItiApp.MainFrame.LoadToolbarLocation();
-        }
-
-        private void StandardFormDoubleClick(object sender, EventArgs e)
-        {
-            ItiApp.MainFrame.StoreToolbarLocation();
-            ItiApp.MainFrame.LoadToolbarLocation();
-        }
-
         public void FormMouse_Down(object sender, MouseEventArgs e)
         {
             DockingForm form = (DockingForm)sender;
@@ -953,46 +537,12 @@ namespace BelneTo
             form.ptInFormStart = new Point(e.X, e.Y);
         }
 
-        public void FormMouse_Move(object sender, MouseEventArgs e)
-        {
-            if (e.Button != MouseButtons.Left)
-            {
-                return;
-            }
 
-            DockingForm form = (DockingForm)sender;
 
-            // The form's new location is the cursor position in this window's client coordinates,
-            // minus the offset where it was grabbed.
-            Point pP = this.PointToClient(System.Windows.Forms.Cursor.Position);
-            pP.Offset(-form.ptInFormStart.X, -form.ptInFormStart.Y);
 
-            form.Location = pP;
-        }
 
-        public void formStandardMouseUp(object sender, MouseEventArgs e)
-        {
-        }
 
-        public void formEditMouseUp(object sender, MouseEventArgs e)
-        {
-        }
 
-        public void formCreateObjectsMouseUp(object sender, MouseEventArgs e)
-        {
-        }
-
-        public void formCreateShapeMouseUp(object sender, MouseEventArgs e)
-        {
-        }
-
-        public void formArrangeObjectMouseUp(object sender, MouseEventArgs e)
-        {
-        }
-
-        public void formControlObjectMouseUp(object sender, MouseEventArgs e)
-        {
-        }
 
         #endregion Edit Command
     }

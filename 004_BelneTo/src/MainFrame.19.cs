@@ -1,10 +1,6 @@
 using BelneTo.Dialogs;
-using BelneTo.Extensions;
 using BelneTo.Objects;
 using BelneTo.Properties;
-using BelneTo.Resources;
-using BelneTo.TableDll;
-using BelneTo.Utilities;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using System;
@@ -17,20 +13,23 @@ using System.Windows.Forms;
 using MagicLibrary;
 using BelneTo.PropSheet.Commons;
 using BelneTo.PropSheet;
-using TabControlEx;
 using FarPoint.Win.Spread.CellType;
 using System.Xml.Linq;
 using NTwain.Data;
 using NTwain;
 using QRCoder;
 using BarCoder;
-using BarCoder.QrCode;
 using Exception = System.Exception;
 
 namespace BelneTo
 {
     internal partial class MainFrame : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter
     {
+        /// <summary>
+        /// 「表編集」表のセルマウスアップイベント
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         private void fpSpread_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // A Shift+left release while batch check-marking is active ends the drag and refreshes
@@ -374,205 +373,9 @@ namespace BelneTo
         }
         #endregion =====
 
-        void fpSpread_KeyDown(object sender, KeyEventArgs e)
-        {
-            IsLoading = true;
 
-            if (Document == null || Document.m_itiTable == null)
-                return;
 
-            if (1 > SpreadMain.Sheets.Count) return;
 
-            if (Document.m_itiTable.m_bTableDataLinked)
-                return;
-
-            CellRange selection = null;
-            selection = SpreadMain.ActiveSheet.GetSelection(0);
-            // The table sees every key before the Ctrl shortcuts below.
-            Document.m_itiTable.KeyDown(e);
-            if (e.Control)
-            {
-                // Control and Shift are masked off, so Ctrl+Z and Ctrl+Shift+Z both reach Keys.Z;
-                // with Alt held no case matches.
-                switch (e.KeyData & ~Keys.Control & ~Keys.Shift)
-                {
-                    case Keys.Z:
-                        if (e.Shift == true)
-                        {
-                            Document.m_itiTable.Redo();
-                            if (Document.BackgroundImage != null)
-                                ItiApp.MainFrame._iti6document.IsModified = true;
-                        }
-                        else
-                        {
-                            Document.m_itiTable.Undo();
-                            if (Document.BackgroundImage != null)
-                                ItiApp.MainFrame._iti6document.IsModified = true;
-                        }
-                        RefreshObjects(false);
-                        e.Handled = true;
-                        // This keeps the spread from running its own handling of the same key
-                        // after ours.
-                        e.SuppressKeyPress = true;
-                        bIsTablePanelFocused = true;
-                        break;
-                    case Keys.V:
-                        contextCellPaste_Click(sender, e);
-                        e.Handled = true;
-                        e.SuppressKeyPress = true;
-                        break;
-                    case Keys.X:
-                        contextCellCut_Click(sender, e);
-                        e.Handled = true;
-                        e.SuppressKeyPress = true;
-                        break;
-                    case Keys.C:
-                        contextCellCopy_Click(sender, e);
-                        e.Handled = true;
-                        e.SuppressKeyPress = true;
-                        break;
-
-                    case Keys.W:
-                        break;
-                    case Keys.Y:
-                        break;
-                }
-            }
-
-            IsLoading = false;
-        }
-
-        void fpSpread_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
-        {
-            if (1 > SpreadMain.Sheets.Count) return;
-
-            if (Document.m_itiTable.m_bTableDataLinked)
-                return;
-
-            // KeyData must equal Delete alone; Shift+Delete and similar combinations do not clear.
-            if (e.KeyData == Keys.Delete)
-            {
-                contextCellClear_Click(sender, e);
-            }
-        }
-
-        void fpSheetFormula_CellChanged(object sender, FarPoint.Win.Spread.SheetViewEventArgs e)
-        {
-            // Negative indices denote whole-row or whole-column events, which are ignored.
-            if (0 > e.Row || 0 > e.Column) return;
-
-            if (ItiApp.MainFrame == null)
-                return;
-
-            if (Document == null)
-                return;
-
-            // Command-line runs have no main window sheet and use the application's own formula
-            // sheet.
-            SheetView SheetForFormula = !ItiApp.IsProcessCommandLine ? ItiApp.MainFrame.SheetForFormula : ItiApp.fpSheetForFormula;
-            if (SheetForFormula == null)
-                return;
-
-            string calText = "";
-            double dTmp = 0;
-            string strTmp = "";
-            for (int i = e.Row; i < e.Row + e.RowCount; i++)
-            {
-                for (int j = e.Column; j < e.Column + e.ColumnCount; j++)
-                {
-                    ItiRect itiRect = Document.GetCellRect(i, j);
-                    if (null != itiRect)
-                    {
-                        calText = Convert.ToString(SheetForFormula.GetValue(i, j));
-
-                        switch (itiRect.TextMode)
-                        {
-                            case ItiRectTextMode.Formula:
-                                {
-                                    strTmp = Convert.ToString(SheetForFormula.GetFormula(i, j));
-
-                                    // Only formulas without '&' text joining get the small-number
-                                    // rewrite.
-                                    if (strTmp.IndexOf("&") < 0)
-                                    {
-                                        // A value that is not a string leaves dTmp at 0, so
-                                        // nothing is rewritten.
-                                        double.TryParse(SheetForFormula.GetValue(i, j) as string, out dTmp);
-                                        // Values with 0 < |d| <= 1e-4 are rewritten without an
-                                        // exponent. Adding the sign moves the digits behind a
-                                        // leading 1, round-trip formatting prints them, and that 1
-                                        // is then replaced by 0. Example: 0.00005 gives 1.00005
-                                        // and then "0.00005", and -0.00005 gives "-1.00005" and
-                                        // then "-0.00005".
-                                        if (dTmp != 0 && Math.Abs(dTmp) <= Math.Pow(10, -4))
-                                        {
-                                            dTmp += 1 * Math.Abs(dTmp) / dTmp;
-                                            calText = dTmp.ToString("r");
-                                            calText = (dTmp > 0) ? "0" + calText.Substring(1) : calText[0] + "0" + calText.Substring(2);
-                                        }
-                                    }
-                                    calText = calText.Replace("^ú^", "\"");
-                                    itiRect.m_strNumerical = calText;
-
-                                    // Text that starts with '#' and ends with '!' or '?' is a
-                                    // spreadsheet error value. It is cleared only when the cell
-                                    // has no formula or formulas are being set.
-                                    if (0 < calText.Length && '#' == calText[0] && ('!' == calText[calText.Length - 1] || '?' == calText[calText.Length - 1]))
-                                    {
-                                        if ("" == strTmp || ItiApp.IsFormulaSetting)
-                                        {
-                                            itiRect.m_strNumerical = "";
-                                            itiRect.TextFormat = itiRect.UnifiedTextFormat(itiRect.m_strNumerical);
-                                            itiRect.Invalidate();
-                                        }
-                                    }
-                                    else
-                                    {
-                                        // An empty formatted result throws, and nothing in this
-                                        // handler catches it.
-                                        if (ItiRect.RemoveFormatNumber(ref itiRect.m_strNumerical, ItiApp.IsNumeric(itiRect.m_strNumerical, true)))
-                                        {
-                                            if ("" == itiRect.MakeFormatNumber())
-                                                throw new Exception();
-                                        }
-                                        else//숫자로 변환 실패한 경우
-                                        {
-                                            // A result that is not numeric shows as 0. A formula
-                                            // that concatenates with '&' past its first character
-                                            // keeps its text instead.
-                                            itiRect.m_strNumerical = "0";
-
-                                            if (strTmp.IndexOf("&") > 0)
-                                                itiRect.m_strNumerical = calText + "@@@";//For skip check
-                                            if ("" == itiRect.MakeFormatNumber())
-                                                throw new Exception();
-                                        }
-                                    }
-                                }
-                                break;
-                        }
-                    }
-                }
-            }
-        }
-
-        void fpSpread_Change(object sender, ChangeEventArgs e)
-        {
-            // Field view is offered only for a single sheet that holds data.
-            if (SpreadMain.Sheets.Count != 1 || SpreadMain.ActiveSheet.GetLastNonEmptyRow(NonEmptyItemFlag.Data) < 0 || Document == null || Document.m_itiTable == null)
-            {
-                menuTableViewField.Enabled = false;
-            }
-            else
-            {
-                menuTableViewField.Enabled = true;
-                menuTableViewField.Checked = Document.m_itiTable.m_bSetHeader;
-
-                if (Document.BackgroundImage != null)
-                    ItiApp.MainFrame._iti6document.IsModified = true;
-                UpdateToolStrip();
-            }
-        }
 
         void fpSpread_EditStarting(object sender, EditModeStartingEventArgs e)
         {

@@ -513,102 +513,20 @@ internal partial class MainFrame : Form, IMessageFilter
         bIsSawChangeWH = false;
     }
 
-    private void fpSpread_RowHeightChanging(object sender, RowHeightChangingEventArgs e)
-    {
-        // This shares bIsSawChangeWH with column resizing, so one row drag records one undo
-        // action.
-        if (bIsSawChangeWH)
-            return;
-
-        bIsSawChangeWH = true;
-        Document.m_itiTable.AddAction(e);
-    }
 
     private void fpSpread_RowHeightChanged(object sender, RowHeightChangedEventArgs e)
     {
         bIsSawChangeWH = false;
     }
 
-    private void fpSpread_UserZooming(object sender, ZoomEventArgs e)
-    {
-        // NewZoomFactor is a fraction, so 1.25 shows as "125%" and sets the tracker bar to 125.
-        ToolTableZoom.Text = Convert.ToInt32(e.NewZoomFactor * 100).ToString() + "%";
-        ToolTableTrackerBar.Value = System.Convert.ToInt32(e.NewZoomFactor * 100);
-    }
 
-    public void fpSpread_ZoomingByPinch(object sender, MouseEventArgs e, float zoomValue)
-    {
-        if (SpreadMain.ActiveSheet == null)
-            return;
-        ToolTableTrackerBar.InValue = (int)(zoomValue * 100);
-    }
 
-    private void fpSpread_MouseWheel(object sender, MouseEventArgs e)
-    {
-        if (SpreadMain.ActiveSheet == null)
-            return;
-        // Only Ctrl on its own zooms; Ctrl combined with another modifier does nothing here.
-        if (ModifierKeys == Keys.Control)
-        {
-            Rectangle SpreadRect = new Rectangle(0, 0, SpreadMain.Width, SpreadMain.Height);
 
-            // e.Location is relative to the grid. A point outside the grid is tested in screen
-            // coordinates against the workspace, which then takes focus instead of zooming.
-            if (SpreadRect.Contains(e.Location))
-            {
-                if (e.Delta > 0)
-                    ToolTableZoomIn_Click(sender, e);
-                else
-                    ToolTableZoomOut_Click(sender, e);
-            }
-            else
-            {
-                Point scrPoint = SpreadMain.PointToScreen(e.Location);
-                Point BgOrigin = Workspace.PointToScreen(new Point(0, 0));
-                Rectangle BgRect = new Rectangle(BgOrigin.X, BgOrigin.Y, Workspace.Width, Workspace.Height);
 
-                if (BgRect.Contains(scrPoint))
-                    Workspace.Focus();
-            }
-        }
-    }
 
-    private void menuTableMovingDirectionDown_Click(object sender, EventArgs e)
-    {
-        if (Document == null || Document.m_itiTable == null)
-            return;
-        Document.m_itiTable.m_enterAction = ItiTableEnterAction.down;
-        UpdateToolStrip();
-        ItiApp.SetOpLogs(ItiEnumOpLog.M_direction_of_movement_of_cells_after_input);
-    }
 
-    private void menuTableMovingDirectionRight_Click(object sender, EventArgs e)
-    {
-        if (Document == null || Document.m_itiTable == null)
-            return;
-        Document.m_itiTable.m_enterAction = ItiTableEnterAction.right;
-        UpdateToolStrip();
-        ItiApp.SetOpLogs(ItiEnumOpLog.M_direction_of_movement_of_cells_after_input);
-    }
 
-    private void menuTableMovingDirectionUp_Click(object sender, EventArgs e)
-    {
-        if (Document == null || Document.m_itiTable == null)
-            return;
-        Document.m_itiTable.m_enterAction = ItiTableEnterAction.up;
-        UpdateToolStrip();
-        ItiApp.SetOpLogs(ItiEnumOpLog.M_direction_of_movement_of_cells_after_input);
-    }
-
-    private void menuTableMovingDirectionLeft_Click(object sender, EventArgs e)
-    {
-        if (Document == null || Document.m_itiTable == null)
-            return;
-        Document.m_itiTable.m_enterAction = ItiTableEnterAction.left;
-        UpdateToolStrip();
-        ItiApp.SetOpLogs(ItiEnumOpLog.M_direction_of_movement_of_cells_after_input);
-    }
-
+    // 표 보기항목
     private void menuTableViewField_Click(object sender, EventArgs e)
     {
         if (Document == null || Document.m_itiTable == null)
@@ -791,63 +709,5 @@ internal partial class MainFrame : Form, IMessageFilter
         Workspace.Invalidate(cliRgn);
     }
 
-    private void menuTableZoomIn_Click(object sender, EventArgs e)
-    {
-        if (Document == null)
-            return;
 
-        if (SpreadMain.Sheets.Count != 1) return;
-
-        for (int idx = 0; idx < ItiTableView.m_nlistZoomTable.Length; idx++)
-        {
-            // This picks the first step above the current percentage; with steps in ascending
-            // order that is the next larger one. For example, steps 50, 100 and 150 at 100% give
-            // 150. When no step is larger, the previous index is kept, and the clamp below only
-            // keeps it inside the array.
-            if (ItiTableView.m_nlistZoomTable[idx] > System.Convert.ToInt32(SpreadMain.ActiveSheet.ZoomFactor * 100))
-            {
-                ItiTableView.m_nIdxZoomTable = idx;
-                break;
-            }
-        }
-
-        ItiTableView.m_nIdxZoomTable = Math.Max(0, Math.Min(ItiTableView.m_nIdxZoomTable, ItiTableView.m_nlistZoomTable.Length - 1));
-        float fZoom = System.Convert.ToSingle(ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable]);
-        SpreadMain.ActiveSheet.ZoomFactor = fZoom / 100.0f;
-        ToolTableZoom.Text = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable].ToString() + "%";
-        ToolTableTrackerBar.Value = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable];
-        // The document is marked modified only when it has a background image.
-        if (Document.BackgroundImage != null)
-            ItiApp.MainFrame._iti6document.IsModified = true;
-        UpdateToolStrip();
-        ItiApp.SetOpLogs(ItiEnumOpLog.M_enlarged_table_data);
-    }
-
-    private void menuTableZoomOut_Click(object sender, EventArgs e)
-    {
-        if (Document == null)
-            return;
-
-        if (SpreadMain.Sheets.Count != 1) return;
-
-        // This mirrors zoom in by taking the last step below the current percentage. For example,
-        // steps 50, 100 and 150 at 100% give 50.
-        for (int idx = ItiTableView.m_nlistZoomTable.Length - 1; idx >= 0; idx--)
-        {
-            if (ItiTableView.m_nlistZoomTable[idx] < System.Convert.ToInt32(SpreadMain.ActiveSheet.ZoomFactor * 100))
-            {
-                ItiTableView.m_nIdxZoomTable = idx;
-                break;
-            }
-        }
-        ItiTableView.m_nIdxZoomTable = Math.Max(0, Math.Min(ItiTableView.m_nIdxZoomTable, ItiTableView.m_nlistZoomTable.Length - 1));
-        float fZoom = System.Convert.ToSingle(ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable]);
-        SpreadMain.ActiveSheet.ZoomFactor = fZoom / 100.0f;
-        ToolTableZoom.Text = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable].ToString() + "%";
-        ToolTableTrackerBar.Value = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable];
-        if (Document.BackgroundImage != null)
-            ItiApp.MainFrame._iti6document.IsModified = true;
-        UpdateToolStrip();
-        ItiApp.SetOpLogs(ItiEnumOpLog.M_table_data_thumbnail);
-    }
 }

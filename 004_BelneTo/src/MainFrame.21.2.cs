@@ -1,18 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BelneTo.ApplicationClasses;
-using BelneTo.BasisClass;
-using BelneTo.ImportDataClass;
-using BelneTo.BlockClasses;
-using BelneTo.BomClasses;
-using BelneTo.Constant;
-using BelneTo.DataAndDrawLinkClass;
-using BelneTo.DataSource;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
-using BelneTo.Utility;
 using BelneTo;
 
 namespace BelneTo
@@ -467,78 +458,9 @@ namespace BelneTo
         }
         #endregion
 
-        private void ToolBackgroundOverflowButton_Click(object sender, EventArgs e)
-        {
-        }
 
-        /// <summary>
-        /// Below a width of 590 the zoom buttons grow to 38 pixels and the track bar is removed; at
-        /// 590 or more they shrink to 28 pixels and the track bar is added.
-        /// </summary>
-        private void ToolBackground_SizeChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-                return;
-            if (ToolBackground.Width >= 590)
-            {
-                ToolBackgroundZoomIn.ribbonButton.ImageOffset = 6;
-                ToolBackgroundZoomIn.Size = new System.Drawing.Size(28, 28);
-                ToolBackgroundZoomOut.ribbonButton.ImageOffset = 6;
-                ToolBackgroundZoomOut.Size = new System.Drawing.Size(28, 28);
-                ToolBackgroundZoomPanel.ToolBackgroundTrackerBarAdd();
-            }
-            else
-            {
-                ToolBackgroundZoomIn.ribbonButton.ImageOffset = 12;
-                ToolBackgroundZoomIn.Size = new System.Drawing.Size(38, 38);
-                ToolBackgroundZoomOut.ribbonButton.ImageOffset = 12;
-                ToolBackgroundZoomOut.Size = new System.Drawing.Size(38, 38);
-                ToolBackgroundZoomPanel.ToolBackgroundTrackerBarRemove();
-            }
-            // Widening the strip by 1 pixel raises SizeChanged again. IsLoading stops that nested
-            // call from running this handler a second time.
-            IsLoading = true;
-            ToolBackground.Size = new System.Drawing.Size(ToolBackground.Size.Width + 1, ToolBackground.Size.Height);
-            IsLoading = false;
-        }
 
-        /// <summary>
-        /// Same layout rule as the background strip, but with a width threshold of 360 for the
-        /// table strip.
-        /// </summary>
-        private void ToolTable_SizeChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-                return;
-            if (ToolTable.Width >= 360)
-            {
-                ToolTableZoomIn.ribbonButton.ImageOffset = 6;
-                ToolTableZoomIn.Size = new System.Drawing.Size(28, 28);
-                ToolTableZoomOut.ribbonButton.ImageOffset = 6;
-                ToolTableZoomOut.Size = new System.Drawing.Size(28, 28);
-                ToolTableZoomPanel.ToolTableTrackerBarAdd();
-            }
-            else
-            {
-                ToolTableZoomIn.ribbonButton.ImageOffset = 12;
-                ToolTableZoomIn.Size = new System.Drawing.Size(38, 38);
-                ToolTableZoomOut.ribbonButton.ImageOffset = 12;
-                ToolTableZoomOut.Size = new System.Drawing.Size(38, 38);
-                ToolTableZoomPanel.ToolTableTrackerBarRemove();
-            }
 
-            IsLoading = true;
-            ToolTable.Size = new System.Drawing.Size(ToolTable.Size.Width + 1, ToolTable.Size.Height);
-            IsLoading = false;
-        }
-
-        private struct TBarLocation
-        {
-            public int nIndex;
-            public System.Drawing.Point pt;
-            public bool bSeperated;
-            public ToolStripLocation alignLocation;
-        }
 
         private enum ToolStripLocation
         {

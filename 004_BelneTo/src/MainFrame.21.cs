@@ -11,11 +11,11 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using BelneTo.Objects;
 using BelneTo.MainClasses;
-using Itipro.extension.Tables;
 using BarCoder;
 
 partial class MainFrame { 
 
+	// 표 초기화
 	private void menuTableInit_Click(object sender, EventArgs e) {
 	    //표 연결 기능 검사
         if (CanDoOperation(sender, false) == false)
@@ -89,14 +89,9 @@ partial class MainFrame {
 		ItiApp.SetOpLogs(ItiEnumOpLog.M_initializing_table_data);
     }
 
-	private void menuTableLink_Click(object sender, EventArgs e) {
-		toolStripTableLink_Click(sender, e);
-	}
 
-	private void menuTableLinkUpdate_Click(object sender, EventArgs e) {
-		toolStripTableRefresh_Click(sender, e);
-	}
 
+	// 테두리 보기
 	private void menuTableUseSeperator_Click(object sender, EventArgs e) {
 		// Ending cell editing first commits any pending edit before the separator format is
 		// applied.
@@ -232,6 +227,10 @@ partial class MainFrame {
 		this.Refresh();
     }
 
+	/// <summary>
+	/// Redraws every text box in formula mode, including those one level inside groups. Only
+	/// the union of their clip regions is invalidated.
+	/// </summary>
 	public void FormulaRefresh() {
 		Region oldRegion = new Region();
 		// Only formula-mode rects, at top level or one level into a group, are refreshed.

@@ -132,189 +132,7 @@ namespace BelneTo
         public RibbonMenuCheckBox ribbonAlign;
         private RibbonMenuButton ribbonTableZoomAll;
         private RibbonMenuButton ribbonTableZoomNormal;
-        /// <summary>
-        /// The toolStrip and Tool properties below return ribbon controls under these names, each
-        /// exactly as the field holds it.
-        /// </summary>
-        public RibbonMenuCheckBox toolStripObjectFieldInfo
-        {
-            get
-            {
-                return this.ribbonFieldInfo;
-            }
-        }
-        public RibbonMenuCheckBox toolStripObjectSelectObject
-        {
-            get
-            {
-                return this.ribbonSelectObject;
-            }
-        }
-        public RibbonMenuButton toolStripEditUndo
-        {
-            get
-            {
-                return this.ribbonEditUndo;
-            }
-        }
-        public RibbonMenuButton toolStripEditRedo
-        {
-            get
-            {
-                return this.ribbonEditRedo;
-            }
-        }
-        public RibbonMenuButton toolStripEditDelete
-        {
-            get
-            {
-                return this.ribbonEditDelete;
-            }
-        }
-        public RibbonMenuButton toolStripEditPaste
-        {
-            get
-            {
-                return this.ribbonEditPaste;
-            }
-        }
-        public RibbonMenuButton toolStripEditCut
-        {
-            get
-            {
-                return this.ribbonEditCut;
-            }
-        }
-        public RibbonMenuButton toolStripEditCopy
-        {
-            get
-            {
-                return this.ribbonEditCopy;
-            }
-        }
 
-        public ComboBox ToolComboBoxZoom
-        {
-            get
-            {
-                return this.toolRibbonComboBoxZoom;
-            }
-        }
-        public ItiTrackBar ToolBackgroundTrackerBar
-        {
-            get
-            {
-                return this.toolRibbonTrackerBarZoom;
-            }
-        }
-        public RibbonMenuButton ToolBackgroundZoomIn
-        {
-            get
-            {
-                return this.ribbonZoomIn;
-            }
-        }
-        public RibbonMenuButton ToolBackgroundZoomOut
-        {
-            get
-            {
-                return this.ribbonZoomOut;
-            }
-        }
-        public RibbonMenuButton ToolTableRefresh
-        {
-            get
-            {
-                return this.ribbonRefresh;
-            }
-        }
-        public RibbonMenuButton ToolTableLink
-        {
-            get
-            {
-                return this.ribbonLink;
-            }
-        }
-        public RibbonMenuButton ToolBackgroundZoomNormal
-        {
-            get
-            {
-                return this.zoom_Normal;
-            }
-        }
-        public RibbonMenuButton ToolBackgroundZoomAll
-        {
-            get
-            {
-                return this.zoom_All;
-            }
-        }
-        public RibbonMenuButton ToolBackgroundRotateCW
-        {
-            get
-            {
-                return this.ribbonRotate;
-            }
-        }
-        public RibbonMenuCheckBox ToolViewRuler
-        {
-            get
-            {
-                return this.ribbonRuler;
-            }
-        }
-        public RibbonMenuCheckBox ToolViewGrid
-        {
-            get
-            {
-                return this.ribbonGrid;
-            }
-        }
-        public RibbonMenuButton ToolTableSave
-        {
-            get
-            {
-                return this.ribbonTableSave;
-            }
-        }
-        public RibbonMenuButton ToolTableSize
-        {
-            get
-            {
-                return this.ribbonTableSize;
-            }
-        }
-        public ComboBox ToolTableZoom
-        {
-            get
-            {
-                return this.ribbonTableZoom;
-            }
-        }
-        public ItiTrackBar ToolTableTrackerBar
-        {
-            get
-            {
-                return this.ribbonZoomTrackBar;
-            }
-        }
-        public RibbonMenuButton ToolTableZoomOut
-        {
-            get
-            {
-                return this.ribbonTableZoomOut;
-            }
-        }
-        public RibbonMenuButton ToolTableZoomIn
-        {
-            get
-            {
-                return this.ribbonTableZoomIn;
-            }
-        }
-        public BelneTo.MainClasses.Background Workspace { get; set; }
-        public CustomSplitConatiner ContainerAll { get; set; }
-        public ItiFpSpread SpreadMain { get; set; }
         public LabelEx tabLeftBack;
         public LabelEx tabLeftPrint;
         public LabelEx tabLeftEdit;
@@ -328,14 +146,12 @@ namespace BelneTo
         private LabelEx lblPrintOffset;
         private LabelEx lblPrintSet;
         public ItiPrpDlgFrame form_property;
-        private FindString finddlg;
 
         private bool _UpdateToolStripIsRunning;
 
         public DlgViewRectObject form_view_text_object;
 
         public bool bIsHoldView { get; set; }
-        public ItiDocument Document { get; set; }
 
         /// <summary>
         /// Puts menus, ribbon buttons and side tabs into the idle state. Editing, printing, object

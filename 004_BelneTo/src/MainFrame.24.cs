@@ -9,21 +9,15 @@ using System.Security.Permissions;
 using System.Security.AccessControl;
 using Microsoft.Win32;
 
-using BelneTo.TableBinding;
 using BelneTo.Objects;
 using BelneTo.MainClasses;
-using BelneTo.NetworkClasses;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
 
 using Itipro.extension;
-using Iti_Security;
-using AppProtect;
-using BelneTo.MainClasses.OCR;
 using MagicLibrary;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;
-using BelneTo.Dialogs.EscapeFormulaAdjust;
 
 namespace BelneTo
 {

@@ -1,6 +1,5 @@
 namespace BelneTo
 {
-    using Its.Commons.File;
     using BelneTo.MainClasses;
     using BelneTo.Objects;
     using BelneTo.PropSheet;
@@ -629,6 +628,10 @@ namespace BelneTo
         }
         #endregion
         #region リサイズ
+        /// <summary>
+        ///   (-) コンテナサイズ変更イベントハンドラー
+        /// <para>     コンテナのサイズの変更に応じてオブジェクトビューのサイズを修正します。</para>
+        /// </summary>
         public void ResizeSplitContainer(object sender, EventArgs e)
         {
             if (this.Document == null)

@@ -19,13 +19,10 @@ using BelneTo.Extension;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
-using BelneTo.PropSheet.Common;
 using BelneTo.PropSheet.Commons;
 using Itipro.dialogs;
 using Itipro.extension;
-using BelneTo.Tables;
 using NTwain.Data;
-using BelneTo.PropSheet.ColorPicker;
 using NTwain;
 using TypeConverter = BelneTo.MainClasses.TypeConverter;
 
@@ -244,18 +241,16 @@ namespace BelneTo
         #region メンバー
         //表、QRプロパティから入力を示すためのオブジェクト
         private bool bIsUserMouseClick = false;
-        private float fPrevFontSize = 1f;
-        private float fIncrement = 0f;
         #endregion
 
         #region User Interface Tools
         private bool bFlagSemiAuto = false;
         #endregion
 
-        public ItiPrpDlgFrame form_property = null; // プロパティボックス
+// プロパティボックス
 
-        public string m_tempQRCodeText = "";    // ToolStripPanel切替え時、QRCodeのプロパティ情報を一時的に保存する変数
-        public List<InterfaceObjectProperty> m_listPortrateProperties = new List<InterfaceObjectProperty>(); //  tabControl切替え時、プロパティ情報を一時的に保存する変数
+// ToolStripPanel切替え時、QRCodeのプロパティ情報を一時的に保存する変数
+//  tabControl切替え時、プロパティ情報を一時的に保存する変数
         public ItiPrpShape m_prpShape = null;
         public ItiPrpRect m_prpRect = null;
         public ItiPrpImage m_prpImage = null;
@@ -263,18 +258,10 @@ namespace BelneTo
         public ItiPrpQRCode m_prpQRCode = null;
         public ItiPrpBarCode m_prpBarCode = null;
         public bool bPrintFromPreview = false;
-        public TabMoveCopy dlgTabProc = new TabMoveCopy();
 
         // 一時的にパラメーターを保存する変数
         private int _nNewMode = 0;
-        /// <summary>
-        /// -1 means no tab position is pending.
-        /// </summary>
-        private int m_nRenameTabPos = -1;
-        private int m_nInsertPos = -1;
         private int m_nPageCount = 0;
-        // ＩｔｉＢｏｘのリスト
-        private List<ItiEditBox> lstm_itiInBox = null;
 
         #region 数式の入力
         //数式を入力できるただ一つの入力ボックス
@@ -287,21 +274,11 @@ namespace BelneTo
         public bool m_bCotainerTableSizeSetting = false;
         // Table表示画面のSPLITCONTAINERのリスト
         public List<SplitContainer> lstsplitContainerTable = null;
-        //PrintImageForBitmap画像表示用
-        nint compatibleDC = System.IntPtr.Zero;
-        /// <summary>
-        /// Both handles start at zero, meaning none has been created yet.
-        /// </summary>
-        nint compatibleBmp = System.IntPtr.Zero;
-        private bool bRefreshWorkspace = true;//初期起動時判定フラグ CPV4
-        // ＢＡＣＫＧＲＯＵＮＤのリスト
-        private List<Background> lstpicturebox = null;
+//初期起動時判定フラグ CPV4
         // ＨＯＲＩＺＯＮＴＡＬ ＲＵＬＥＲのリスト
         private List<ItiPictureBox> lstpanelHRuler = null;
         // ＨＯＲＩＺＯＮＴＡＬ ＳＣＲＯＬＬ ＢＡＲのリスト
         private List<ItiHScrollBar> lsthscrollObjectView = null;
-        // 画面分割コントロールのリスト（左ビュー、右ビュー）
-        public List<CustomSplitConatiner> lstsplitContainerAll = null;
         private List<CollapsibleSplitter> lsthorzSpliter = null;
         // TableLayoutPanel のリスト（水平ルーラー＋ビュー用）
         private List<ItiTableLayoutPanel> lsttableLayoutPane = null;
@@ -311,18 +288,12 @@ namespace BelneTo
         private List<ItiFpSpread> lstfpTempSpread = null;
         // ItiFpSpread のリスト（数式用）
         private List<ItiFpSpread> lstfpSpreadForFormula = null;
-        // サイズ・位置保存による最大化・標準状態を切替え
-        private Size m_szForAngleForm = Size.Empty;
-        private Point m_ptForAngleForm = Point.Empty;
 
         //Noticeダイアログ
         public StartNotice noticeDlg = null;
         //pngなどの画像で使用する横と縦のピクセル最大値を保持する
         int m_nMaxBitmapSize = 0;
-        public Background      m_bkMaxSize   = null;
         public ItiObjectView   m_viewMaxSize = null;
-        // 文字列入力ダイアログ
-        private FindString finddlg = null;
 
         #region バックアップルーチン
 
@@ -330,9 +301,6 @@ namespace BelneTo
         public int m_nUndoRedoCounter = 0;
 
         private bool m_bCancel = false;
-        private string m_strAutoSaveFileName = "";
-        //極端に移動量の小さい移動を防ぐためのバッファ
-        private Point s_ptLastRulerCaret = new Point();
         //リサイズハンドルによるリサイズを制御するためのバッファ　2008/4/23
         //一番最初にリサイズした座標を記憶しておく。同じ座標ならリサイズしない
         private Point s_ptLastCoordinateChanger = new Point();
@@ -351,17 +319,10 @@ namespace BelneTo
         public bool _bIsHoldView = false;
         private bool IsLoading = false;
         private bool bIsApplyedEditorChange = false;
-        public bool bOnlyContents = true;
         private bool bIsColumnWidthChanged = false;
         private bool bIsSawChangeWH = false; // 2015/10/09    クリップボードの貼り付け直後にtable列幅の変化を禁止する
-        /// <summary>
-        /// -1 means no row or column is selected.
-        /// </summary>
-        public int nRowIdx = -1;
-        public int nColumnIdx = -1;
         public int nActiveRowIdx = 0;
         private bool bIsDownColumnHeader = false;//列ヘッダ上でマウスボタンが押された場合true 2008/3/26
-        private string dragcolText = "";
         private bool bDragDropProcessed = false;
         private bool bDragDropFromTable = false;
         private bool bDragDrop1clickEffect = false;//1日分のDrag&dropを処理してからDragEnterを処理する場合にtrue
@@ -369,12 +330,8 @@ namespace BelneTo
         public DragEventArgs ee = null;
 
         #region Drag&Dropの画像修正
-        private Point ptLBtnDown = new Point();
-        private PointF ptRBtnDown = new Point();
-        private Point ptLastPicLocation = new Point();
         #endregion
 
-        private System.Drawing.Point m_ptButtonPos = Point.Empty;
         private bool m_bDblClk = false;   //  マウスのダブルクリックフラグ
 
         #region ItiproLinker.DLLの用途
@@ -385,13 +342,12 @@ namespace BelneTo
         #endregion
 
         private bool bRenzokuScanner = false;
-        public string strScanImageForAutoPrintAdjust = "";
         public ItiInputImageType iInputImageType = ItiInputImageType.INPUT_NONE;
         private ScanSettingDlg scanSettingDlg = new ScanSettingDlg();
 
         private ItiProgSortingData m_ProgSortingData = null;       // プログレスバー
 
-        private int nNowPage = -1;            //プレビュー追加変数
+//プレビュー追加変数
 
         //ITIPROｘ画面プレトンリンストの　ページ参照インデックス
 
@@ -400,12 +356,7 @@ namespace BelneTo
         private bool bIsTablePreview = false;      //表のプレビューの場合はtrue CPV4.2
         private List<int> m_lstPrintPage = null;           //印刷したいページのリスト
 
-        //表のプレビューのページ数 CPV4
-        public int m_nPrintTablePages = 1;
 
-        //PrinterPreviewのWindow表示に使用 CPV4.2
-        public Point m_ptPrinterOffsetWindow = Point.Empty;
-        public Size m_szPrinterOffsetWindow = Size.Empty;
 
         private PageSetupDialog mPageSetupDialog = new PageSetupDialog();
         private PrintDialog mPrintDialog = new PrintDialog();
@@ -435,20 +386,16 @@ namespace BelneTo
         public int[] userCustomColors = null;//操作状態を常に保持しておく配列
         // ***** Ocr追加情報(フラグ類) *****
         public List<OcrModifyData> listOcrModifyData = null; 
-        //  Table 選択行インデックス格納用
-        public int iPrpTableLinkRowIndex = -1;
         //外からの参照用プロパティ
         public bool bIsPropertyPanelFocused = false;
         public bool bIsTablePanelFocused = false;
 
         #region Mixtの一括移動用
-        private List<ItiObjectView> _lstitiobject_viewer = null;//プロパティパネルを隠す際に一時的に保存しておくリストの保存先
-        private PointF psGuid = new PointF(0.0f, 0.0f);
+//プロパティパネルを隠す際に一時的に保存しておくリストの保存先
         #endregion
         #region ItiroX2009 設定関係
         public BelneTo.PropSheet.Commons.ItiObjectList form_view_objects = null;
         public BelneTo.PropSheet.Commons.ItiFixSubTab form_view_fixsub = null;
-        public BelneTo.PropSheet.Commons.DlgViewRectObject form_view_text_object = null;
         public BelneTo.PropSheet.ItiPrpRect wnd_favourite = null;
         #endregion
         //ItiObjectViewの列幅、列高を保存するリスト　CPV4.5
@@ -483,7 +430,7 @@ namespace BelneTo
 
         private System.ComponentModel.IContainer components = null;
 
-        public int m_nRDownCol = -1;       // Mixt 一括移動
+// Mixt 一括移動
 
         private BelneTo.MainClasses.MainFrame.MainFrameReadScanner dlg_scan = null;
 
@@ -494,13 +441,10 @@ namespace BelneTo
 
         private int m_nVerLength = 0, m_nHorLength = 0;
 
-        private bool _UpdateToolStripIsRunning = false;
-        public bool m_bIsShowStartDialog = true;
         public bool m_bIsTablePanelDocked = false;
         public bool bTemplateOpen = false;
         public bool bHoldRotater = false;
         private bool bClicked = false;
-        private int deltaX = 0;
         private int deltaY = 0;
 
         private ToolStripControlHost tsch1 = null;
@@ -595,7 +539,6 @@ namespace BelneTo
 
         #region ビューの状態保存変数
 
-        private int toolFormTitleHeight = 20;
 
         #endregion
     }

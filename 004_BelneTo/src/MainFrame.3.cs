@@ -1,27 +1,17 @@
 using BarCoder;
-using BarCoder.Code128;
 using Crownwood.Magic.Controls;
 using FarPoint.Win.Spread;
 using Itipro.@communication;
-using Itipro.com;
-using Itipro.dao;
 using Itipro.@extension;
 using Itipro.@global;
 using Itipro.@interface;
 using Jalrelin.resources;
 using Itipro.@web;
-using BelneTo.CodeSpirit;
 using Itipro.dialogs;
 using BelneTo.Extension;
-using BelneTo.Extension.File_Struct;
-using BelneTo.History;
-using BelneTo.History.HistoryStack;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
-using BelneTo.Extension.Encryption;
 using BelneTo.Properties;
-using BelneTo.Scan;
-using BelneTo.Scan.api;
 using MozBar;
 using NTwain;
 using RibbonStyle;
@@ -260,231 +250,33 @@ namespace BelneTo
             set { m_nPageCount = value; }
         }
 
-        /// <summary>
-        /// 是否显示名称
-        /// </summary>
-        public RibbonMenuCheckBox toolStripObjectFieldInfo
-        {
-            // These ribbon accessors hand other windows the controls themselves. They are single
-            // controls shared by all sheets, unlike the per-page properties below.
-            get { return ribbonObjectName; }
-        }
 
-        /// <summary>
-        /// 是否选择对象
-        /// </summary>
-        public RibbonMenuCheckBox toolStripObjectSelectObject
-        {
-            get { return ribbonSelect; }
-        }
 
-        /// <summary>
-        /// 取消
-        /// </summary>
-        public RibbonMenuButton toolStripEditUndo
-        {
-            get { return ribbonUndo; }
-        }
 
-        /// <summary>
-        /// 恢复
-        /// </summary>
-        public RibbonMenuButton toolStripEditRedo
-        {
-            get { return ribbonRedo; }
-        }
 
-        /// <summary>
-        /// 删除
-        /// </summary>
-        public RibbonMenuButton toolStripEditDelete
-        {
-            get { return ribbonDelete; }
-        }
 
-        /// <summary>
-        /// 粘贴
-        /// </summary>
-        public RibbonMenuButton toolStripEditPaste
-        {
-            get { return ribbonPaste; }
-        }
 
-        /// <summary>
-        /// 剪切
-        /// </summary>
-        public RibbonMenuButton toolStripEditCut
-        {
-            get { return ribbonCut; }
-        }
 
-        /// <summary>
-        /// 复制
-        /// </summary>
-        public RibbonMenuButton toolStripEditCopy
-        {
-            get { return ribbonCopy; }
-        }
 
-        /// <summary>
-        /// 背景放缩下拉列表框
-        /// </summary>
-        public ComboBox ToolComboBoxZoom
-        {
-            get { return toolComboZoom; }
-        }
 
-        /// <summary>
-        /// 背景放缩轨迹条
-        /// </summary>
-        public ItiTrackBar ToolBackgroundTrackerBar
-        {
-            get { return toolZoomTrack; }
-        }
 
-        /// <summary>
-        /// 背景放大按钮
-        /// </summary>
-        public RibbonMenuButton ToolBackgroundZoomIn
-        {
-            get { return ribbonZoomIn; }
-        }
 
-        /// <summary>
-        /// 背景缩小按钮
-        /// </summary>
-        public RibbonMenuButton ToolBackgroundZoomOut
-        {
-            get { return ribbonZoomOut; }
-        }
 
-        /// <summary>
-        /// 表刷新按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableRefresh
-        {
-            get { return ribbonTableRefresh; }
-        }
 
-        /// <summary>
-        /// 表间联动按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableLink
-        {
-            get { return ribbonTableLink; }
-        }
 
-        /// <summary>
-        /// 背景恢复按钮(恢复为1)
-        /// </summary>
-        public RibbonMenuButton ToolBackgroundZoomNormal
-        {
-            get { return ribbonZoomNormal; }
-        }
 
-        /// <summary>
-        /// 背景跟随按钮(合适大小)
-        /// </summary>
-        public RibbonMenuButton ToolBackgroundZoomAll
-        {
-            get { return ribbonZoomAll; }
-        }
 
-        /// <summary>
-        /// 背景旋转按钮(顺时针旋转90度)
-        /// </summary>
-        public RibbonMenuButton ToolBackgroundRotateCW
-        {
-            get { return ribbonRotate; }
-        }
 
-        /// <summary>
-        /// 显示标尺按钮
-        /// </summary>
-        public RibbonMenuCheckBox ToolViewRuler
-        {
-            get { return ribbonRuler; }
-        }
 
-        /// <summary>
-        /// 显示网格
-        /// </summary>
-        public RibbonMenuCheckBox ToolViewGrid
-        {
-            get { return ribbonGrid; }
-        }
 
-        /// <summary>
-        /// 表格新建按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableNew
-        {
-            get { return ribbonTableNew; }
-        }
 
-        /// <summary>
-        /// 表格打开按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableOpen
-        {
-            get { return ribbonTableOpen; }
-        }
 
-        /// <summary>
-        /// 表格保存按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableSave
-        {
-            get { return ribbonTableSave; }
-        }
 
-        /// <summary>
-        /// 表格大小按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableSize
-        {
-            get { return ribbonTableSize; }
-        }
 
-        /// <summary>
-        /// 表格放缩下拉列表框
-        /// </summary>
-        public ComboBox ToolTableZoom
-        {
-            get { return comboBoxTableZoom; }
-        }
 
-        /// <summary>
-        /// 表格放缩轨迹条
-        /// </summary>
-        public ItiTrackBar ToolTableTrackerBar
-        {
-            get { return trackTableZoom; }
-        }
 
-        /// <summary>
-        /// 表格放大按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableZoomOut
-        {
-            get { return ribbonTableZoomOut; }
-        }
 
-        /// <summary>
-        /// 表格缩小按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableZoomIn
-        {
-            get { return ribbonTableZoomIn; }
-        }
 
-        /// <summary>
-        /// 表格布局按钮
-        /// </summary>
-        public RibbonMenuButton ToolTableDock
-        {
-            get { return ribbonTableWindow; }
-        }
 
         #region Table
 
@@ -663,32 +455,8 @@ namespace BelneTo
             set { compatibleBmp = value; }
         }
 
-        /// <summary>
-        /// 刷新绘制次数
-        /// </summary>
-        public int RefreshDrawCount
-        {
-            get { return nRefreshDrawCount; }
-            set { nRefreshDrawCount = value; }
-        }
 
-        /// <summary>
-        /// 是否刷新工作区背景
-        /// </summary>
-        public bool IsRefreshWorkspaceBack
-        {
-            get { return bRefreshWorkspace; }
-            set { bRefreshWorkspace = value; }
-        }
 
-        /// <summary>
-        /// 工作区位置
-        /// </summary>
-        public Point WorkspaceLocation
-        {
-            get { return ptWorkspaceLocation; }
-            set { ptWorkspaceLocation = value; }
-        }
 
         /// <summary>
         /// 当前页的工作区
@@ -719,129 +487,10 @@ namespace BelneTo
             }
         }
 
-        /// <summary>
-        /// 公式用的Sheet
-        /// </summary>
-        public SheetView SheetForFormula
-        {
-            get
-            {
-                if (lstfpSheetForFormula == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstfpSheetForFormula.Count) return null;
-                else return lstfpSheetForFormula[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace. This list must gain and lose entries in step with
-                // the other per-page lists, or the same CurrentPage will select parts of different
-                // sheets.
-                if (lstfpSheetForFormula == null) lstfpSheetForFormula = new List<SheetView>();
-                if (CurrentPage != 0 && CurrentPage > lstfpSheetForFormula.Count) return;
 
-                if ((object)value == null)
-                    lstfpSheetForFormula.RemoveAt(CurrentPage);
-                else
-                    lstfpSheetForFormula.Insert(CurrentPage, value);
-            }
-        }
 
-        /// <summary>
-        /// 打印用的表格
-        /// </summary>
-        public ItiFpSpread SpreadForPrint
-        {
-            get
-            {
-                if (lstfpSpreadForPrint == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstfpSpreadForPrint.Count) return null;
-                else return lstfpSpreadForPrint[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace. The print spread for a sheet sits at the same
-                // index as its main spread.
-                if (lstfpSpreadForPrint == null) lstfpSpreadForPrint = new List<ItiFpSpread>();
-                if (CurrentPage != 0 && CurrentPage > lstfpSpreadForPrint.Count) return;
 
-                if ((object)value == null)
-                    lstfpSpreadForPrint.RemoveAt(CurrentPage);
-                else
-                    lstfpSpreadForPrint.Insert(CurrentPage, value);
-            }
-        }
 
-        /// <summary>
-        /// 原点处为直角的方形刻度尺
-        /// </summary>
-        public ItiPictureBox OriginRuler
-        {
-            get
-            {
-                if (lstpanelOriginRuler == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstpanelOriginRuler.Count) return null;
-                else return lstpanelOriginRuler[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace. The origin, horizontal and vertical rulers are
-                // stored in separate lists under the same page index.
-                if (lstpanelOriginRuler == null) lstpanelOriginRuler = new List<ItiPictureBox>();
-                if (CurrentPage != 0 && CurrentPage > lstpanelOriginRuler.Count) return;
-
-                if (value == null)
-                    lstpanelOriginRuler.RemoveAt(CurrentPage);
-                else
-                    lstpanelOriginRuler.Insert(CurrentPage, value);
-            }
-        }
-
-        /// <summary>
-        /// 水平方向刻度尺
-        /// </summary>
-        public ItiPictureBox HorizontalRuler
-        {
-            get
-            {
-                if (lstpanelHRuler == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstpanelHRuler.Count) return null;
-                else return lstpanelHRuler[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lstpanelHRuler == null) lstpanelHRuler = new List<ItiPictureBox>();
-                if (CurrentPage != 0 && CurrentPage > lstpanelHRuler.Count) return;
-
-                if (value == null)
-                    lstpanelHRuler.RemoveAt(CurrentPage);
-                else
-                    lstpanelHRuler.Insert(CurrentPage, value);
-            }
-        }
-
-        /// <summary>
-        /// 垂直方向刻度尺
-        /// </summary>
-        public ItiPictureBox VerticalRuler
-        {
-            get
-            {
-                if (lstpanelVRuler == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstpanelVRuler.Count) return null;
-                else return lstpanelVRuler[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lstpanelVRuler == null) lstpanelVRuler = new List<ItiPictureBox>();
-                if (CurrentPage != 0 && CurrentPage > lstpanelVRuler.Count) return;
-
-                if (value == null)
-                    lstpanelVRuler.RemoveAt(CurrentPage);
-                else
-                    lstpanelVRuler.Insert(CurrentPage, value);
-            }
-        }
 
         /// <summary>
         /// 垂直滚动条
@@ -868,222 +517,14 @@ namespace BelneTo
             }
         }
 
-        /// <summary>
-        /// 预览面板
-        /// </summary>
-        public Panel PreviewPanelObject
-        {
-            get
-            {
-                if (lstpreviewPanel == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstpreviewPanel.Count) return null;
-                else return lstpreviewPanel[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lstpreviewPanel == null) lstpreviewPanel = new List<Panel>();
-                if (CurrentPage != 0 && CurrentPage > lstpreviewPanel.Count) return;
 
-                if (value == null)
-                    lstpreviewPanel.RemoveAt(CurrentPage);
-                else
-                    lstpreviewPanel.Insert(CurrentPage, value);
-            }
-        }
 
-        /// <summary>
-        /// 工作区面板
-        /// </summary>
-        public ParentPanel WorkspacePanelObject
-        {
-            get
-            {
-                if (lstworkspacePanel == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstworkspacePanel.Count) return null;
-                else return lstworkspacePanel[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lstworkspacePanel == null) lstworkspacePanel = new List<ParentPanel>();
-                if (CurrentPage != 0 && CurrentPage > lstworkspacePanel.Count) return;
 
-                if ((object)value == null)
-                    lstworkspacePanel.RemoveAt(CurrentPage);
-                else
-                    lstworkspacePanel.Insert(CurrentPage, value);
-            }
-        }
 
-        /// <summary>
-        /// 水平滚动条
-        /// </summary>
-        public ItiHScrollBar HScrollObject
-        {
-            get
-            {
-                if (lsthscrollObjectView == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lsthscrollObjectView.Count) return null;
-                else return lsthscrollObjectView[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lsthscrollObjectView == null) lsthscrollObjectView = new List<ItiHScrollBar>();
-                if (CurrentPage != 0 && CurrentPage > lsthscrollObjectView.Count) return;
 
-                if ((object)value == null)
-                    lsthscrollObjectView.RemoveAt(CurrentPage);
-                else
-                    lsthscrollObjectView.Insert(CurrentPage, value);
-            }
-        }
 
-        /// <summary>
-        /// 整体分割窗口
-        /// </summary>
-        public CustomSplitConatiner ContainerAll
-        {
-            get
-            {
-                if (lstsplitContainerAll == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstsplitContainerAll.Count) return null;
-                else return lstsplitContainerAll[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lstsplitContainerAll == null) lstsplitContainerAll = new List<CustomSplitConatiner>();
-                if (CurrentPage != 0 && CurrentPage > lstsplitContainerAll.Count) return;
 
-                if ((object)value == null)
-                    lstsplitContainerAll.RemoveAt(CurrentPage);
-                else
-                    lstsplitContainerAll.Insert(CurrentPage, value);
-            }
-        }
 
-        /// <summary>
-        /// 分隔条
-        /// </summary>
-        public BelneTo.Extension.CollapsibleSplitter Splitter
-        {
-            get
-            {
-                if (lsthorzSpliter == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lsthorzSpliter.Count) return null;
-                else return lsthorzSpliter[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lsthorzSpliter == null) lsthorzSpliter = new List<BelneTo.Extension.CollapsibleSplitter>();
-                if (CurrentPage != 0 && CurrentPage > lsthorzSpliter.Count) return;
-
-                if ((object)value == null)
-                    lsthorzSpliter.RemoveAt(CurrentPage);
-                else
-                    lsthorzSpliter.Insert(CurrentPage, value);
-            }
-        }
-
-        /// <summary>
-        /// 布局面板
-        /// </summary>
-        public ItiTableLayoutPanel LayoutPane
-        {
-            get
-            {
-                if (lsttableLayoutPane == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lsttableLayoutPane.Count) return null;
-                else return lsttableLayoutPane[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lsttableLayoutPane == null) lsttableLayoutPane = new List<ItiTableLayoutPanel>();
-                if (CurrentPage != 0 && CurrentPage > lsttableLayoutPane.Count) return;
-
-                if (value == null)
-                    lsttableLayoutPane.RemoveAt(CurrentPage);
-                else
-                    lsttableLayoutPane.Insert(CurrentPage, value);
-            }
-        }
-
-        /// <summary>
-        /// 主表格
-        /// </summary>
-        public ItiFpSpread SpreadMain
-        {
-            get
-            {
-                if (lstfpSpread == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstfpSpread.Count) return null;
-                else return lstfpSpread[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace. Inserting a main spread for a new sheet moves the
-                // spreads of all later sheets up one index.
-                if (lstfpSpread == null) lstfpSpread = new List<ItiFpSpread>();
-                if (CurrentPage != 0 && CurrentPage > lstfpSpread.Count) return;
-
-                if ((object)value == null)
-                    lstfpSpread.RemoveAt(CurrentPage);
-                else
-                    lstfpSpread.Insert(CurrentPage, value);
-            }
-        }
-
-        /// <summary>
-        /// 临时表格
-        /// </summary>
-        public ItiFpSpread SpreadTemp
-        {
-            get
-            {
-                if (lstfpTempSpread == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstfpTempSpread.Count) return null;
-                else return lstfpTempSpread[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lstfpTempSpread == null) lstfpTempSpread = new List<ItiFpSpread>();
-                if (CurrentPage != 0 && CurrentPage > lstfpTempSpread.Count) return;
-
-                if ((object)value == null)
-                    lstfpTempSpread.RemoveAt(CurrentPage);
-                else
-                    lstfpTempSpread.Insert(CurrentPage, value);
-            }
-        }
-
-        /// <summary>
-        /// 公式用的表格
-        /// </summary>
-        public ItiFpSpread SpreadFormula
-        {
-            get
-            {
-                if (lstfpSpreadForFormula == null) return null;
-                else if (CurrentPage < 0 || CurrentPage >= lstfpSpreadForFormula.Count) return null;
-                else return lstfpSpreadForFormula[CurrentPage];
-            }
-            set
-            {
-                // Same write rules as Workspace.
-                if (lstfpSpreadForFormula == null) lstfpSpreadForFormula = new List<ItiFpSpread>();
-                if (CurrentPage != 0 && CurrentPage > lstfpSpreadForFormula.Count) return;
-
-                if ((object)value == null)
-                    lstfpSpreadForFormula.RemoveAt(CurrentPage);
-                else
-                    lstfpSpreadForFormula.Insert(CurrentPage, value);
-            }
-        }
 
         #endregion Workspace
 

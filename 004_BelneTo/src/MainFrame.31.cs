@@ -12,7 +12,6 @@ using BelneTo.PropSheet.Commons;
 using BelneTo.MainClasses;
 using BelneTo.Properties;
 using ItiSpread = BelneTo.ItiFpSpread;
-using BelneTo.Misc;
 using QRCoder;
 using System.Xml;
 
@@ -21,10 +20,6 @@ namespace BelneTo
     internal partial class MainFrame : Form, IMessageFilter
     {
         #region Methods
-        internal void set_document(ItiDocument itiDocument)
-        {
-            Document = itiDocument;
-        }
       
         #region Event Handlers
 
@@ -672,52 +667,6 @@ namespace BelneTo
             }
         }
 
-        /// <summary>
-        /// Auto-scrolls by deltaX and deltaY on each tick while dragging near an edge.
-        /// </summary>
-        private void timerDrag_Tick(object sender, EventArgs e)
-        {
-            int value = 0;
-            if (HScrollObject.Enabled)
-            {
-                // Clamped to [Minimum, Maximum - LargeChange], the furthest a scroll bar can be
-                // moved by the user. For example, Maximum 1000 and LargeChange 200 cap the value
-                // at 800.
-                value = HScrollObject.Value + deltaX;
-                if (value < HScrollObject.Minimum)
-                    HScrollObject.Value = HScrollObject.Minimum;
-                else if (value > HScrollObject.Maximum - HScrollObject.LargeChange)
-                    HScrollObject.Value = HScrollObject.Maximum - HScrollObject.LargeChange;
-                else
-                    HScrollObject.Value = value;
-            }
-
-            value = 0;
-            if (VScrollObject.Enabled)
-            {
-                value = VScrollObject.Value + deltaY;
-                if (value < VScrollObject.Minimum)
-                    VScrollObject.Value = VScrollObject.Minimum;
-                else if (value > VScrollObject.Maximum - VScrollObject.LargeChange)
-                    VScrollObject.Value = VScrollObject.Maximum - VScrollObject.LargeChange;
-                else
-                    VScrollObject.Value = value;
-            }
-
-            VerticalRuler.Invalidate();
-            HorizontalRuler.Invalidate();
-            LayoutPane.Update();
-            UpdateItiRectRegion();
-
-            // The workspace origin is the negative of the scroll value. For example, a value of
-            // 120 puts the workspace at X = -120.
-            if (HScrollObject.Enabled)
-                ptWorkspaceLocation.X = -HScrollObject.Value;
-            if (VScrollObject.Enabled)
-                ptWorkspaceLocation.Y = -VScrollObject.Value;
-
-            Workspace.Invalidate();
-        }
         #endregion
         #endregion // Method
     }

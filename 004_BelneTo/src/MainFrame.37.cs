@@ -27,13 +27,6 @@ namespace BelneTo
         private delegate IntPtr GetThisHandleCallBack();
         private delegate void SetControlTextCallBack(Control ctrl, string text);
 
-        enum ToolStripLocation
-        {
-            alignTop, 
-            alignLeft, 
-            alignBottom, 
-            alignRight
-        };
         /// <summary>
         /// Saved position of one toolbar: order index, location, separator flag and docking edge.
         /// </summary>

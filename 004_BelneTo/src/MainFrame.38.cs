@@ -9,27 +9,13 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Ipmsys_PDF;
-using BelneTo.I18N;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
-using BelneTo.Resources;
 using BelneTo.Extension;
-using Itipro.Recognize;
-using Itipro.RecognizeData;
-using Itipro.RecognizeDlg;
-using Itipro.RecognizeResultDlg;
-using Itipro.Scanner;
-using Itipro.Utilities;
-using Itipro.MagicUtilities;
 using Itipro.Resources;
-using Itipro.Dialogs;
-using Itipro.Settings;
 
-using Itipro.Tutorial;
-using XMLOperation;
 using MozBar = Pabo.MozBar;
 
 namespace BelneTo
@@ -45,24 +31,8 @@ namespace BelneTo
         public static System.Timers.Timer autoSaveTimer = new System.Timers.Timer();
 
         #region Define Variables
-        /// <summary>
-        /// A const is inlined at each use, so any branch on it is fixed at compile time.
-        /// </summary>
-        public const bool INITIAL_PROPERTY_WND = true;
-        private bool IsLoading = false; 
-        private bool bIsApplyedEditorChange = false; 
-        private bool bIsColumnWidthChanged = false; 
-        public Iti6Document _iti6document = null; 
-        private bool bIsSawChangeWH = false;       
 
-        public int nActiveRowIdx = 0; 
-        private bool m_bDblClk = false; 
 
-        private bool bIsDownColumnHeader = false; 
-        private bool bDragDropProcessed = false; 
-        private bool bDragDropFromTable = false; 
-        private bool bDragDrop1clickEffect = false; 
-        public DragEventArgs ee; 
         ItiToolStripButton toolStripBackgroundFromScanner = null; 
         ItiToolStripButton toolStripBackgroundFromFile = null; 
 
@@ -103,13 +73,9 @@ namespace BelneTo
         List<ItiToolStripRibbonButton> lsttoolStripTableSize = new List<ItiToolStripRibbonButton>(); 
         ToolStripSeparator toolStripSeparator40 = null; 
         List<ItiToolStripComboBox> lsttoolStripComboBoxTableZoom = new List<ItiToolStripComboBox>(); 
-        List<ItiToolStripRibbonButton> lsttoolStripTableDock = new List<ItiToolStripRibbonButton>(); 
-        List<ItiEditBox> lstm_itiInBox = new List<ItiEditBox>();  
         private int nRefreshDrawCount = 0; 
 
-        public ItiInputImageType iInputImageType = ItiInputImageType.AddObjectType;  
 
-        private System.ComponentModel.IContainer components;
         public Cursor spreadNormalCursor;        
         private StatusStrip itiStatusBar;
         private ToolStripSeparator toolStripSeparator41;
@@ -118,35 +84,12 @@ namespace BelneTo
         private CustomToolStripItem menuFile;
         private CustomToolStripItem menuFileNew;
         private CustomToolStripItem menuFileOpen;
-        private CustomToolStripItem menuFileSave;
-        private CustomToolStripItem menuFileSaveAs;
-        private CustomToolStripItem menuFileSaveToImage;
-        private CustomToolStripItem menuFileSaveToPDF;
-        private ToolStripMenuItem menuFileSaveToTemplate;
         private CustomToolStripItem menuFileSetTwain;
-        private CustomToolStripItem menuFilePrintAdjust;
-        private CustomToolStripItem menuFilePrintWithBackground;
-        private CustomToolStripItem menuFileSetUpPrint;
-        private CustomToolStripItem menuFilePrintPreview;
-        private CustomToolStripItem menuFilePrint;
         private ToolStripSeparator toolStripSeparatorBeforeRecent;
         private ToolStripSeparator toolStripSeparatorBeforeHanko;
         private CustomToolStripItem menuFileMRU;
         private CustomToolStripItem menuFileAppExit;
         private CustomToolStripItem menuEdit;
-        private CustomToolStripItem menuEditUndo;
-        private CustomToolStripItem menuEditRedo;
-        private CustomToolStripItem menuEditCut;
-        private CustomToolStripItem menuEditCopy;
-        private CustomToolStripItem menuEditPaste;
-        private CustomToolStripItem menuEditDelete;
-        private CustomToolStripItem menuEditCopyText;
-        private CustomToolStripItem menuEditPasteText;
-        private CustomToolStripItem menuEditDeleteText;
-        private CustomToolStripItem menuEditFindText;
-        private CustomToolStripItem menuEditReplaceText;
-        private CustomToolStripItem menuEditSelectAll;
-        private CustomToolStripItem menuEditSelect;
         private CustomToolStripItem menuEditSelectText;
         private CustomToolStripItem menuEditSelectShape;
         private CustomToolStripItem menuEditSelectImage;
@@ -159,38 +102,16 @@ namespace BelneTo
         private CustomToolStripItem menuViewCreateShapeToolbar;
         private CustomToolStripItem menuViewArrangeToolbar;
         private CustomToolStripItem menuViewControlToolbar;
-        private CustomToolStripItem menuViewStatusBar;
         private CustomToolStripItem menuViewSwitchToolbarIcon;
-        private CustomToolStripItem menuViewObjectProperty;
         private CustomToolStripItem menuViewResetToolbar;
-        private CustomToolStripItem menuViewRuler;
-        private CustomToolStripItem menuViewGrid;
-        private CustomToolStripItem menuViewGuide;
-        private CustomToolStripItem menuViewNewGuide;
-        private CustomToolStripItem menuViewDeleteAllGuide;
-        private CustomToolStripItem menuViewLockGuide;
-        private CustomToolStripItem menuViewGuideSnap;
-        private CustomToolStripItem menuViewGrideSnap;
-        private CustomToolStripItem menuViewGrideSnapDirection;
         private CustomToolStripItem menuViewGrideSnapDirectionLeftTop;
         private CustomToolStripItem menuViewGrideSnapDirectionRightTop;
         private CustomToolStripItem menuViewGrideSnapDirectionLeftBottom;
         private CustomToolStripItem menuViewGrideSnapDirectionRightBottom;
         private CustomToolStripItem menuObject;
-        private CustomToolStripItem menuObjectNewAI;
-        private CustomToolStripItem menuObjectNewText;
-        private CustomToolStripItem menuObjectNewMatrix;
-        private CustomToolStripItem menuObjectNewShape;
-        private CustomToolStripItem menuObjectNewImage;
-        private CustomToolStripItem menuObjectNewTableLinker;
-        private CustomToolStripItem menuObjectSelectObject;
-        private CustomToolStripItem menuObjectTransparency;
-        private CustomToolStripItem menuObjectLock;
-        private CustomToolStripItem menuObjectRotateImage;
         private CustomToolStripItem menuObjectRotateImageCCW90;
         private CustomToolStripItem menuObjectRotateCW90;
         private CustomToolStripItem menuObjectRotateImageFlip;
-        private CustomToolStripItem menuObjectAlign;
         private CustomToolStripItem menuObjectAlignTop;
         private CustomToolStripItem menuObjectAlignBottom;
         private CustomToolStripItem menuObjectAlignLeft;
@@ -204,72 +125,31 @@ namespace BelneTo
         private CustomToolStripItem menuObjectAlignEqualizeHeight;
         private CustomToolStripItem menuObjectAlignEqualizeWidth;
         private CustomToolStripItem menuObjectAlignEqualizeSize;
-        private CustomToolStripItem menuObjectFieldInfo;
-        private CustomToolStripItem menuObjectLockAll;
-        private CustomToolStripItem menuObectTransparentAll;
-        private CustomToolStripItem menuObjectOrderTop;
-        private CustomToolStripItem menuObjectOrderBottom;
-        private CustomToolStripItem menuObjectOrderFront;
-        private CustomToolStripItem menuObjectOrderBack;
         private ToolStripSeparator toolStripSeparator21;
-        private CustomToolStripItem menuObjectRecognizeTable;
-        private CustomToolStripItem menuObjectNewRecogRegion;
-        private CustomToolStripItem menuSettingDefaultProperty;
-        private CustomToolStripItem menuObjectDeleteOutdoor;
         private CustomToolStripItem menuBackground;
-        private CustomToolStripItem menuBackgroundInitAngle;
-        private CustomToolStripItem menuBackgroundAdjustAngle;
         private CustomToolStripItem menuBackgroundFromScanner;
         private CustomToolStripItem menuBackgroundFromFile;
-        private CustomToolStripItem menuBackgroundExpert;
-        private CustomToolStripItem menuBackgroundEdit;
-        private CustomToolStripItem menuBackgroundRotate;
         private CustomToolStripItem menuBackgroundRotateCCW;
         private CustomToolStripItem menuBackgroundRotateFlip;
         private CustomToolStripItem menuBackgroundRotateCW;
-        private CustomToolStripItem menuBackgroundZoom;
         private CustomToolStripItem menuBackgroundZoomIn;
         private CustomToolStripItem menuBackgroundZoomOut;
         private CustomToolStripItem menuBackgroundZoomNormal;
         private CustomToolStripItem menuBackgroundZoomAll;
-        private CustomToolStripItem menuBackgroundSetDPI;
         private CustomToolStripItem menuTable;
         private CustomToolStripItem menuTableNew;
         private CustomToolStripItem menuTableOpen;
-        private CustomToolStripItem menuTableSave;
-        private CustomToolStripItem menuTableInit;
-        private CustomToolStripItem menuTableAutoSize;
-        private CustomToolStripItem menuTableSize;
-        private CustomToolStripItem menuTableZoomOut;
-        private CustomToolStripItem menuTableZoomIn;
-        private CustomToolStripItem menuTableMovingDirection;
-        private CustomToolStripItem menuTableMovingDirectionDown;
-        private CustomToolStripItem menuTableMovingDirectionRight;
-        private CustomToolStripItem menuTableMovingDirectionUp;
-        private CustomToolStripItem menuTableMovingDirectionLeft;
-        private CustomToolStripItem menuTableViewField;
-        private CustomToolStripItem menuTableSetUpPrint;
-        private CustomToolStripItem menuTablePrintPreview;
-        private CustomToolStripItem menuTablePrint;
-        private CustomToolStripItem menuTableLink;
-        private CustomToolStripItem menuTableLinkUpdate;
         private CustomToolStripItem menuWindow;
-        private CustomToolStripItem menuWindowObjectView;
-        private CustomToolStripItem menuWindowTable;
-        private CustomToolStripItem menuWindowBoth;
-        private CustomToolStripItem menuWindowAtTop;
         private CustomToolStripItem menuHelp;
         private CustomToolStripItem menuHelpSearch;
         private CustomToolStripItem menuHelpTutorial;
         private CustomToolStripItem menuHelpTutorialMovie;
         private CustomToolStripItem menuHelpRegister;
         private CustomToolStripItem menuHelpUpdate;
-        private CustomToolStripItem menuHelpUpdateShow;
         private CustomToolStripItem menuHelpAbout;
         private ToolStripContainer toolStripContainer;
         private ToolStripContentPanel ContentPanel;
         private CustomToolStripItem menuStripTitlebarProperty;
-        public PrintDocument printDocument;
 
         private BelneTo.PropSheet.MyToolStripMenuItem contextUndo;
         private BelneTo.PropSheet.MyToolStripMenuItem contextRedo;
@@ -294,14 +174,9 @@ namespace BelneTo
 
         private ToolStripSeparator toolStripSeparatorAfterRecent;
 
-        private CustomToolStripItem menuEditGroup;
-        private CustomToolStripItem toolEditGroup;
-        private CustomToolStripItem toolEditUnGroup;
 
         private ToolStripSeparator toolStripSeparator5;
 
-        private CustomToolStripItem menuEditCopyFormat;
-        private CustomToolStripItem menuEditPasteFormat;
         private ToolStripSeparator toolStripSeparator6;
 
         private MyToolStripMenuItem contextPasteFormat;
@@ -311,8 +186,6 @@ namespace BelneTo
         private MyToolStripMenuItem contextChkObjectLock;
         private ToolStripSeparator toolStripSeparator99;
 
-        private CustomToolStripItem menuEditClearSelection;
-        private CustomToolStripItem menuEditInvertSelection;
 
         private MyToolStripMenuItem contextHold;
         private MyToolStripMenuItem context1Click;
@@ -358,24 +231,13 @@ namespace BelneTo
         List<Background> lstpicturebox = new List<Background>();
         List<ItiFpSpread> lstfpSpreadForPrint = new List<ItiFpSpread>();  
         List<ItiPictureBox> lstpanelOriginRuler = new List<ItiPictureBox>(); 
-        PictureBox previewBox = new PictureBox();     
-        List<ItiPictureBox> lstpanelHRuler = new List<ItiPictureBox>(); 
         List<ItiPictureBox> lstpanelVRuler = new List<ItiPictureBox>();  
         List<ItiVScrollBar> lstvscrollObjectView = new List<ItiVScrollBar>(); 
         List<System.Windows.Forms.Panel> lstpreviewPanel = new List<System.Windows.Forms.Panel>();
         List<ParentPanel> lstworkspacePanel = new List<ParentPanel>(); 
-        List<ItiHScrollBar> lsthscrollObjectView = new List<ItiHScrollBar>(); 
-        public List<CustomSplitConatiner> lstsplitContainerAll = new List<CustomSplitConatiner>(); 
-        public CustomSplitConatiner splitContainerView;
-        List<CollapsibleSplitter> lsthorzSpliter = new List<CollapsibleSplitter>(); 
-        List<ItiTableLayoutPanel> lsttableLayoutPane = new List<ItiTableLayoutPanel>(); 
         List<CustomToolStrip> lsttoolStripBackground = new List<CustomToolStrip>(); 
-        List<ItiFpSpread> lstfpSpread = new List<ItiFpSpread>(); 
         List<CustomToolStrip> lsttoolStripTable = new List<CustomToolStrip>(); 
-        List<ItiFpSpread> lstfpTempSpread = new List<ItiFpSpread>(); 
-        List<ItiFpSpread> lstfpSpreadForFormula = new List<ItiFpSpread>();   
         private ToolStripSeparator toolStripSeparator35;
-        private CustomToolStripItem menuObjectManager;
         #endregion
 
         #region Delegate Functions
@@ -389,10 +251,6 @@ namespace BelneTo
         private static extern int GetPrintDialog(string lpstrReadXmlPath, string lpstrWriteXmlPath);
 
         #endregion
-        private CustomToolStripItem menuObjectNewLabelTableLnk;
-        private CustomToolStripItem menuObjectNewQrcode;
-        private CustomToolStripItem menuRectObjectManager;
-        private CustomToolStripItem menuObjectNewCheck;
         private ToolStripSeparator toolStripSeparator64;
         private MyToolStripMenuItem context_everyword;
         private CustomToolStripItem menuObjectShapeNewLine;
@@ -417,59 +275,42 @@ namespace BelneTo
         private MyToolStripMenuItem contextOrderBackward;
         private ToolStripSeparator toolStripSeparator65;
 
-        private System.Windows.Forms.Timer timerDrag;
         private System.Windows.Forms.Timer timerDrop;
-        public Crownwood.Magic.Controls.TabControl tabControl;
         private TextBox txtRenameTab;
 
         #region oneclick control
-        public bool _bIsHoldView = false;
 
         private ContextMenuStrip contextObjectView;
         private ContextMenuStrip contextTableColumn;
         private ContextMenuStrip contextTableRow;
         private ContextMenuStrip contextTableCell;
 
-        private ItiProgSortingData m_ProgSortingData;
         #endregion
         #region Flags
 
-        public bool textOneClickMode = false;   
-        private bool bFlagSemiAuto = false;     
 
-        public bool isFileClosing = false;      
         
         #endregion
                 
         #region Toolbar Control
-        private CustomToolStripItem menuFilePrintAll;
-        private CustomToolStripItem menuFilePrintCustom;
-        private CustomToolStripItem menuFilePrintAllCustom;
         private CustomToolStripItem menuFileLaunchHanko;
         private CustomToolStripItem menuBackgroundFromScannerRenzoku;
         public Extension.ItiCollapsePanel.ItiCollapsiblePanel m_prpObjListCollapsePanel;
         public Extension.ItiCollapsePanel.ItiCollapsiblePanel m_prpPanelCollapsePanel;
         private Extension.ItiCollapsePanel.ItiCollapsiblePanelBar m_prpPanelBar;
         public Extension.ItiCollapsePanel.ItiCollapsiblePanel m_prpFixSubCollapsePanel;
-        private ToolTipEx m_ToolTipControl; 
         #endregion
 
         #region Define Color Cursor
-        public int[] userCustomColors = null;   
         #endregion
                 
         #region Key Flags
-        private bool bCtrlPressed = false;      
-        private bool bShiftPressed = false;     
 
         public Cursor m_cursorHandHold;
         public Cursor m_cursorHandUnhold;
         #endregion
                 
         #region Cursor Info
-        public bool bIsPropertyPanelFocused = false; 
-        public bool bIsTablePanelFocused = false;    
-        public bool m_bIsTablePanelDocked = false;
 
         Cursor m_cursorZoomIn;            
         Cursor m_cursorZoomOut;           
@@ -478,15 +319,12 @@ namespace BelneTo
         #endregion
                
         #region Undo/Redo Counter
-        public int m_nUndoRedoCounter = 0;      
         #endregion
                
         #region property sheet of belneto
-        private bool bIsOnlyTextAssign = false; 
         private System.Windows.Forms.Panel panel100;
         private RibbonStyle.RibbonPanel ribbonPanel1;
         private RibbonStyle.RibbonMenuButton toolRibbonFileNew;
-        private RibbonStyle.RibbonMenuButton toolRibbonFileSave;
         private RibbonStyle.RibbonMenuButton toolRibbonFileOpen;
         private RibbonStyle.RibbonMenuButton toolRibbonFileSaveToPDF;
         private RibbonStyle.RibbonPanel ribbonPanel2;
@@ -517,8 +355,6 @@ namespace BelneTo
         private RibbonStyle.RibbonPanel ribbonPanel8;
         private RibbonStyle.RibbonMenuCheckBox toolRibbonEditRecog;
         private RibbonStyle.RibbonMenuButton toolRibbonEditAutoTable;
-        private RibbonStyle.RibbonMenuButton toolRibbonEditReplace;
-        private RibbonStyle.RibbonMenuButton toolRibbonEditSearch;
         private RibbonStyle.RibbonPanel ribbonPanel9;
         public MozBar.MozPane mozToolbar;
         public MozBar.MozItem toolStripObjectNewText;
@@ -543,11 +379,6 @@ namespace BelneTo
         [DllImport("user32.dll")]
         public static extern bool BringWindowToTop(IntPtr hWnd);
 
-        /// <summary>
-        /// Read path first, write path second, the same order as GetPrintDialog.
-        /// </summary>
-        [DllImport("FileOpenWithPreview.dll")]
-        private static extern int GetItiproFileSave(string lpstrReadXmlPath, string lpstrWriteXmlPath);
 
         private ToolStripMenuItem menuObjectAIObject;
         private ToolStripMenuItem menuObjectAIPrint;
@@ -555,34 +386,12 @@ namespace BelneTo
 
         private ToolStripSeparator toolStripSeparator100;
 
-        /// <summary>
-        /// System.Drawing.Point has the same two-int layout as the Win32 POINT, so it can be passed
-        /// by ref. The result is in screen coordinates and needs PointToClient before it is
-        /// compared with a control's bounds.
-        /// </summary>
-        [DllImport("user32.dll")]
-        private static extern bool GetCursorPos(ref Point lpPoint);
 
         #region Grid Parameters
-        private int m_nVerLength = 0;
-        private int m_nHorLength = 0;
         #endregion
         #region FileOpenWithPreview.dll
-        /// <summary>
-        /// The output XML path comes first and the input path second here, the reverse of
-        /// GetPrintDialog and GetItiproFileSave. Keep this order when calling.
-        /// </summary>
-        [DllImport("FileOpenWithPreview.dll")]
-        private static extern int GetFileOpenNameWithPreview(string strOutXML, string strInputXML);
-        /// <summary>
-        /// Same argument order as GetFileOpenNameWithPreview, plus a window handle passed through
-        /// as a raw IntPtr.
-        /// </summary>
-        [DllImport("FileOpenWithPreview.dll")]
-        private static extern int GetFilePreview(string strOutXML, string strInputXML, IntPtr handle);
         #endregion
         #region Additional Functions
-        private bool _UpdateToolStripIsRunning = false;
         #endregion
 
         #region Recognize Dlg
@@ -608,7 +417,6 @@ namespace BelneTo
         #endregion
 
         #region Property Object
-        public ItiPrpDlgFrame form_property = new ItiPrpDlgFrame();
         #endregion
         /// <summary>
         /// Field initializers run before the constructor body, so both bitmaps are read once per
@@ -619,39 +427,26 @@ namespace BelneTo
         Bitmap bmpExpand = (Bitmap)Itipro.Resources.ResourceData.GetRes("PropertyWindow.windowOpen.png");
 
         #region Max Size for the backgrounds, stores image with max size
-        private int m_nMaxBitmapSize;
         /// <summary>
         /// Null until a largest background has been recorded. Test this field to see whether one
         /// exists. m_ptCDMaxSize is a struct and reads (0, 0) both before any record and after a
         /// real record at the origin, so it cannot tell the two apart.
         /// </summary>
         public Background m_bkMaxSize = null;
-        public ItiObjectView m_viewMaxSize = null;
         public PointF m_ptCDMaxSize;
         #endregion
 
         #region OneClick 1.9 Addition
 
         public bool m_bItiRectIsRotatingByAngleNumeric = false;
-        private int m_nIdentificationOfDocumentinClipboad;
 
-        public ItiPrpShape m_prpShape = new ItiPrpShape();
-        public ItiPrpRect m_prpRect = new ItiPrpRect();
-        public ItiPrpImage m_prpImage = new ItiPrpImage();
-        public ItiPrpCheck m_prpCheck = new ItiPrpCheck();
-        public ItiPrpQRCode m_prpQRCode = new ItiPrpQRCode();
-        private bool msgfilter = false;
-        private bool bUseItiproLinker = false;
-        private bool bRenzokuScanner = false;
 
-        private int _nNewMode = 0;
         /// <summary>
         /// Pages are numbered from 1 while the count starts at 0. Until pages are counted, the
         /// current page (1) is already past the count (0), so a check such as current &lt;= count
         /// fails in that state.
         /// </summary>
         private int m_nCurrentPage = 1;
-        private int m_nPageCount = 0;
         #endregion
 
         #region OneClick 1.9 Form control
@@ -662,50 +457,33 @@ namespace BelneTo
         private List<ItiObjectView> _lstitiobject_viewer;
         private CollapsibleSplitter horzSpliterAll;
 
-        public ItiObjectList form_view_objects;
-        public ItiFixSubTab form_view_fixsub;
-        public DlgViewRectObject form_view_text_object;
-        public ItiPrpRect wnd_favourite;
 
-        public List<int> listWidth = new List<int>(); 
-        public List<int> listHeight = new List<int>(); 
                 
         //PopupMenu for MainFrame Tab
         Crownwood.Magic.Menus.PopupMenu _popupMenu;
         #endregion
 
         #region OneClick 1.9 Table Control
-        public BelneTo.Objects.ItiLabelTable ForcedEdit_LabelTable = null;
         #endregion
 
         #region Cursor Control
-        private bool m_bShowRuler = false;
 
-        public ItiEnumCreateOption enumPreCreateState = ItiEnumCreateOption.itiOption_create_ready;
         #endregion
-        private bool bMouseIncontextObjectView = false;
 
-        public bool fileDrag = false;
-        private bool isOpening = false;
 
-        public bool bPopupOpen = false;
 
-        public bool m_bIsShown = false;
 
         /// <summary>
         /// Also constructed with the frame, one per MainFrame.
         /// </summary>
         private PreviewForm frmPreview = new PreviewForm();
         private ToolStripSeparator toolStripSeparator49;
-        private CustomToolStripItem menuTableUseSeperator;
         private ToolStripSeparator toolStripSeparator61;
         private ToolStripSeparator toolStripSeparator62;
 
         #region Private Variables & Flags
         private string strOldTxtName;
-        public bool bTempFlag = false;
 
-        private bool bIsUserMouseClick = false;
 
         /// <summary>
         /// The face name keeps its full-width letters as written. System.Drawing.Font falls back to
@@ -726,25 +504,19 @@ namespace BelneTo
         #endregion
 
         #region Drag Variables
-        private bool bMouseCaptured = false;
         #endregion
 
         #region Recursive Variables
-        public bool bHoldRotater; 
         #endregion
 
         #region Control Variables
-        private bool bClicked = false;
         /// <summary>
         /// Both start at 0, so an offset applied before they are set moves nothing.
         /// </summary>
         private int deltaX;
-        private int deltaY;
         #endregion
 
-        private bool bautosaveDelayed = false;
 
-        private bool m_bCancel = false;
 
         #region OneClick 1.9 Addition
         /// <summary>
@@ -763,11 +535,8 @@ namespace BelneTo
         #endregion
 
         #region Printing Flags
-        private bool bIsTablePreview = false;
-        private List<int> m_lstPrintPage = new List<int>();
         #endregion
 
-        List<FarPoint.Win.Spread.SheetView> lstfpSheetForFormula = new List<FarPoint.Win.Spread.SheetView>(); 
 
         private ToolStripSeparator toolStripSeparatorHelpUpdate;
         private ToolStripSeparator toolStripSeparatorHelpUpdateShow;

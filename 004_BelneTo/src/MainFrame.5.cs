@@ -1,10 +1,7 @@
 using BarCoder;
 using Crownwood.Magic.Docking;
 using FarPoint.Win.Spread;
-using iTextPixelsAES;
 using BelneTo.Dialogs;
-using BelneTo.Dialogs.Parameters;
-using BelneTo.Dialogs.Searches;
 using BelneTo.MainClasses;
 using BelneTo.Properties;
 using NTwain;

@@ -17,7 +17,6 @@ using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet.Commons;
 using NTwain;
-using BelneTo.PrintCommand;
 using AForge.Imaging.Filters;
 using System.Xml.Linq;
 using TabStripControlLibrary;

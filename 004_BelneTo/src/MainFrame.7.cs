@@ -11,8 +11,6 @@ using Crownwood.Magic.Docking;
 using Crownwood.Magic.Common;
 using BelneTo.Objects;
 using BelneTo.MainClasses;
-using BelneTo.PropSheet.Documents;
-using BelneTo.PropSheet.Backgrounds;
 using BelneTo.PropSheet.Background;
 using MagicLibrary;
 using BarCoder;
@@ -20,7 +18,6 @@ using NTwain;
 using NTwain.Data;
 using System.Media;
 using FarPoint.Win.Spread;
-using BelneTo.MapVoice;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using System.Text.RegularExpressions;
@@ -32,7 +29,6 @@ using static BelneTo.MainClasses.JanCode;
 using static BelneTo.MainClasses.PageBreakTool;
 using System.Xml.Linq;
 using System.Dynamic;
-using BelneTo.VtToUI;
 using static BelneTo.MainClasses.ItiObjectView;
 using System.Linq;
 using System.Xml;
@@ -44,7 +40,6 @@ using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using System.Runtime.ConstrainedExecution;
 using IntPtr = System.IntPtr;
 using System.Drawing.Imaging;
-using BelneTo.PropSheet.TemplateData;
 using System.Xml.Xsl;
 using BelneTo.PropSheet.Commons;
 using System.Drawing.Drawing2D;
@@ -583,22 +578,6 @@ namespace BelneTo
             return true;
         }
 
-        /// <summary>
-        /// 背景ファイルを開く
-        /// ボタンが押された時の処理
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void menuBackgroundFromFile_Click(object sender, System.EventArgs e)
-        {
-            // The bubble window code is kept if already set; otherwise the normal load code is
-            // set. OpenBackgroundFromFile writes g_nOpLog to the log in its finally block.
-            if (ItiApp.g_nOpLog != (int)ItiEnumOpLog.M_load_the_background_image_bubble_window)
-            {
-                ItiApp.g_nOpLog = (int)ItiEnumOpLog.M_load_the_background_image;
-            }
-            OpenBackgroundFromFile(sender, e);
-        }
 
         /// <summary>
         /// 背景の回転

@@ -4,7 +4,6 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Design;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.UpgradeSupport;
-using Brivonex_Extension;
 using MagicLibrary;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;

@@ -3,13 +3,9 @@ using FarPoint.Excel;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using BelneTo.MainClasses;
-using BelneTo.MozartClasses;
-using BelneTo.MozartListener;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.Extension;
-using BelneTo.TableClasses;
-using BelneTo.Plugin;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,16 +20,6 @@ namespace BelneTo
     internal partial class MainFrame : Form, IMessageFilter
     {
         #region Propertiy
-        /// <summary>
-        /// Index of the page whose controls every per-page property below reads and writes. Each
-        /// per-page list is indexed by this one value, so a control added for page N must sit at
-        /// position N in every list, or switching pages would pair controls of different pages.
-        /// </summary>
-        public int CurrentPage { set; get; }
-        public ItiToolStripTablePanel ToolTableZoomPanel
-        {
-            set; get;
-        }
         /// <summary>
         /// Null whenever no zoom panel has been assigned. Callers must check before use.
         /// </summary>
@@ -70,6 +56,9 @@ namespace BelneTo
         /// One dock button per open page, kept at the same index as the page's other controls.
         /// </summary>
         private List<ItiToolStripRibbonButton> lsttoolStripTableDock;
+        /// <summary>
+        /// 表格布局按钮
+        /// </summary>
         public ItiToolStripRibbonButton ToolTableDock
         {
             get
@@ -132,56 +121,6 @@ namespace BelneTo
         #endregion
 
         #region ToolEditBox
-        /// <summary>
-        /// The text editor of the current page. It reads null when this page has none.
-        /// </summary>
-        public ItiEditBox TextEditor
-        {
-            get
-            {
-                if (lstm_itiInBox == null)
-                {
-                    return null;
-                }
-                if (CurrentPage > (lstm_itiInBox.Count - 1) || CurrentPage < 0)
-                {
-                    return null;
-                }
-
-                return this.lstm_itiInBox[CurrentPage];
-            }
-            // Same insert-at-page and remove-on-null rules as ToolTableDock. Removing shifts the
-            // editors of later pages down one index.
-            set
-            {
-                if (lstm_itiInBox == null)
-                {
-                    lstm_itiInBox = new List<ItiEditBox>();
-                }
-
-                if (CurrentPage != 0 && CurrentPage > lstm_itiInBox.Count)
-                {
-                    return;
-                }
-
-                if (value == null)
-                {
-                    lstm_itiInBox.RemoveAt(CurrentPage);
-                    return;
-                }
-                else
-                {
-                    if (CurrentPage == lstm_itiInBox.Count)
-                    {
-                        lstm_itiInBox.Insert(CurrentPage, value);
-                    }
-                    else
-                    {
-                        lstm_itiInBox.Insert(CurrentPage, value);
-                    }
-                }
-            }
-        }
 
         /// <summary>
         /// Per-page editors, created on the first assignment.
@@ -202,39 +141,10 @@ namespace BelneTo
         /// </summary>
         private IntPtr compatibleBmp;
 
-        private bool bRefreshWorkspace;
 
-        private int nRefreshDrawCount;
 
-        private Point ptWorkspaceLocation;
 
-        private List<MainClasses.Background> lstpicturebox;
 
-        /// <summary>
-        /// Plain handle storage. Replacing the value here does not free the previous handle.
-        /// </summary>
-        public IntPtr WorkspaceCompatibleDC
-        {
-            get
-            {
-                return this.compatibleDC;
-            }
-            set
-            {
-                this.compatibleDC = value;
-            }
-        }
-        public IntPtr WorkspaceCompatibleBmp
-        {
-            get
-            {
-                return this.compatibleBmp;
-            }
-            set
-            {
-                this.compatibleBmp = value;
-            }
-        }
         /// <summary>
         /// Stored as given. Nothing in this file reads or changes the count.
         /// </summary>
@@ -277,56 +187,6 @@ namespace BelneTo
                 this.ptWorkspaceLocation = value;
             }
         }
-        /// <summary>
-        /// Background of the current page. The off-screen DC and bitmap above stay the same
-        /// whichever page is current.
-        /// </summary>
-        public MainClasses.Background Workspace
-        {
-            get
-            {
-                if (lstpicturebox == null)
-                {
-                    return null;
-                }
-                if (CurrentPage > (lstpicturebox.Count - 1) || CurrentPage < 0)
-                {
-                    return null;
-                }
-
-                return this.lstpicturebox[CurrentPage];
-            }
-            // Same insert-at-page and remove-on-null rules as ToolTableDock.
-            set
-            {
-                if (lstpicturebox == null)
-                {
-                    lstpicturebox = new List<MainClasses.Background>();
-                }
-
-                if (CurrentPage != 0 && CurrentPage > lstpicturebox.Count)
-                {
-                    return;
-                }
-
-                if (value == null)
-                {
-                    lstpicturebox.RemoveAt(CurrentPage);
-                    return;
-                }
-                else
-                {
-                    if (CurrentPage == lstpicturebox.Count)
-                    {
-                        lstpicturebox.Insert(CurrentPage, value);
-                    }
-                    else
-                    {
-                        lstpicturebox.Insert(CurrentPage, value);
-                    }
-                }
-            }
-        }
         #endregion
 
         #region SheetForFormula
@@ -334,6 +194,9 @@ namespace BelneTo
         /// Per-page sheets, indexed by CurrentPage like the spread lists.
         /// </summary>
         private List<FarPoint.Win.Spread.SheetView> lstfpSheetForFormula;
+        /// <summary>
+        /// 公式用的Sheet
+        /// </summary>
         public FarPoint.Win.Spread.SheetView SheetForFormula
         {
             get
@@ -384,7 +247,6 @@ namespace BelneTo
         #endregion SheetForFormula
 
         #region SpreadForPrint
-        private List<ItiFpSpread> lstfpSpreadForPrint;
         /// <summary>
         /// Print spread of the current page. It is held in its own list, separate from SpreadMain
         /// and SpreadTemp, though all three share the same type.
@@ -438,7 +300,6 @@ namespace BelneTo
         #endregion SpreadForPrint
 
         #region OriginRuler
-        private List<ItiPictureBox> lstpanelOriginRuler;
         /// <summary>
         /// Corner piece where the two rulers meet, one per page.
         /// </summary>
@@ -493,7 +354,6 @@ namespace BelneTo
         #endregion OriginRuler
 
         #region HorizontalRuler
-        private List<ItiPictureBox> lstpanelHRuler;
         /// <summary>
         /// Horizontal ruler of the current page.
         /// </summary>
@@ -546,7 +406,6 @@ namespace BelneTo
         #endregion HorizontalRuler
 
         #region VerticalRuler
-        private List<ItiPictureBox> lstpanelVRuler;
         /// <summary>
         /// Vertical ruler of the current page.
         /// </summary>
@@ -599,60 +458,9 @@ namespace BelneTo
         #endregion VerticalRuler
 
         #region VScrollObject
-        private List<ItiVScrollBar> lstvscrollObjectView;
-        /// <summary>
-        /// Vertical scroll bar of the current page.
-        /// </summary>
-        public ItiVScrollBar VScrollObject
-        {
-            get
-            {
-                if (lstvscrollObjectView == null)
-                {
-                    return null;
-                }
-                if (CurrentPage > (lstvscrollObjectView.Count - 1) || CurrentPage < 0)
-                {
-                    return null;
-                }
-
-                return this.lstvscrollObjectView[CurrentPage];
-            }
-            // Same insert-at-page and remove-on-null rules as ToolTableDock.
-            set
-            {
-                if (lstvscrollObjectView == null)
-                {
-                    lstvscrollObjectView = new List<ItiVScrollBar>();
-                }
-
-                if (CurrentPage != 0 && CurrentPage > lstvscrollObjectView.Count)
-                {
-                    return;
-                }
-
-                if (value == null)
-                {
-                    lstvscrollObjectView.RemoveAt(CurrentPage);
-                    return;
-                }
-                else
-                {
-                    if (CurrentPage == lstvscrollObjectView.Count)
-                    {
-                        lstvscrollObjectView.Insert(CurrentPage, value);
-                    }
-                    else
-                    {
-                        lstvscrollObjectView.Insert(CurrentPage, value);
-                    }
-                }
-            }
-        }
         #endregion VScrollObject
 
         #region PreviewPanelObject
-        private List<Panel> lstpreviewPanel;
         /// <summary>
         /// Preview panel of the current page.
         /// </summary>
@@ -705,7 +513,6 @@ namespace BelneTo
         #endregion PreviewPanelObject
 
         #region WorkspacePanelObject
-        private List<ParentPanel> lstworkspacePanel;
         /// <summary>
         /// Workspace panel of the current page.
         /// </summary>
@@ -758,7 +565,6 @@ namespace BelneTo
         #endregion WorkspacePanelObject
 
         #region HScrollObject
-        private List<ItiHScrollBar> lsthscrollObjectView;
         /// <summary>
         /// Horizontal scroll bar of the current page.
         /// </summary>
@@ -817,6 +623,9 @@ namespace BelneTo
         /// callers too.
         /// </summary>
         public List<CustomSplitConatiner> lstsplitContainerAll;
+        /// <summary>
+        /// 整体分割窗口
+        /// </summary>
         public CustomSplitConatiner ContainerAll
         {
             get
@@ -866,7 +675,6 @@ namespace BelneTo
         #endregion ContainerAll
 
         #region Splitter
-        private List<CollapsibleSplitter> lsthorzSpliter;
         /// <summary>
         /// Splitter of the current page.
         /// </summary>
@@ -919,7 +727,6 @@ namespace BelneTo
         #endregion Splitter
 
         #region LayoutPane
-        private List<ItiTableLayoutPanel> lsttableLayoutPane;
         /// <summary>
         /// Table layout panel of the current page.
         /// </summary>
@@ -972,7 +779,6 @@ namespace BelneTo
         #endregion LayoutPane
 
         #region ToolBackground
-        private List<CustomToolStrip> lsttoolStripBackground;
         /// <summary>
         /// Background tool strip of the current page.
         /// </summary>
@@ -1025,7 +831,6 @@ namespace BelneTo
         #endregion ToolBackground
 
         #region SpreadMain
-        private List<ItiFpSpread> lstfpSpread;
         /// <summary>
         /// Main spread of the current page. Many callers will see null before the page's first
         /// assignment or after it is removed.
@@ -1080,7 +885,6 @@ namespace BelneTo
         #endregion SpreadMain
 
         #region ToolTable
-        private List<CustomToolStrip> lsttoolStripTable;
         /// <summary>
         /// Table tool strip of the current page.
         /// </summary>
@@ -1133,7 +937,6 @@ namespace BelneTo
         #endregion ToolTable
 
         #region SpreadTemp
-        private List<ItiFpSpread> lstfpTempSpread;
         /// <summary>
         /// Temporary spread of the current page, kept separately from SpreadMain.
         /// </summary>
@@ -1186,7 +989,6 @@ namespace BelneTo
         #endregion SpreadTemp
 
         #region SpreadFormula
-        private List<ItiFpSpread> lstfpSpreadForFormula;
         /// <summary>
         /// Formula spread of the current page. It sits alongside SheetForFormula at the same page
         /// index.

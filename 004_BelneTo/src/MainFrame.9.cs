@@ -2,14 +2,10 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Itipro.@extension;
 using BelneTo;
-using BelneTo.InkFile;
 using BelneTo.MainClasses;
-using BelneTo.NDO;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
-using BelneTo.Scan;
-using BelneTo.Survey;
 using NTwain;
 using NTwain.Data;
 using RibbonStyle;
@@ -403,20 +399,6 @@ namespace BelneTo
             ToolTable.PerformLayout();
         }
 
-        private void menuEditCopyText_Click(object sender, System.EventArgs e)
-        {
-
-            // Copies only when exactly one object is selected and it is an ItiRect. Stored "\n"
-            // line breaks become Environment.NewLine for the clipboard. Empty text leaves the
-            // clipboard untouched.
-            if (View.ObjectCount != 1) return;
-            if (!(View.SelctedObject is ItiRect)) return;
-            string strText = ((ItiRect)View.SelctedObject).Text;
-            strText = strText.Replace("\n", Environment.NewLine);
-            if (strText.Length < 1) return;
-            ItiClipboard.SetData(strText);
-
-        }
 
         /// <summary>
         /// True only when exactly one selected object is an ItiRect with NoLinkData false. No
@@ -641,205 +623,9 @@ namespace BelneTo
             ItiApp.SetOpLogs(ItiEnumOpLog.PM_invoice);
         }
 
-        private void menuEditPasteText_Click(object sender, System.EventArgs e)
-        {
-            if (!View.IsSelectedObject) return;
-            if (!ItiPrpRect.m_bInputSettle)
-            {
-                MessageBox.Show(BelneTo.Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-
-            if (View.IsSelectedObject)
-            {
-                if (View.SelctedObject is ItiRectSet)
-                {
-                    ItiRectSet ars = (ItiRectSet)View.SelctedObject;
-                    View.RectSetDlgFunction(sender, ars);
-                    return;
-                }
-            }
 
 
 
-            DataObject dataObject = (DataObject)Clipboard.GetDataObject();
-
-            // The undo snapshot is taken only when the clipboard actually holds text, so a
-            // non-text paste leaves no undo step.
-            if (dataObject.ContainsText(TextDataFormat.UnicodeText) ||
-                dataObject.ContainsText(TextDataFormat.Text))
-            {
-                ItiUndoRedoAction.Add(Document, 0, Int32.MaxValue);
-                string strText = dataObject.GetText();
-                // One trailing CRLF is dropped, e.g. "abc\r\n" becomes "abc", so a copied line
-                // does not add a blank line to the box. A CRLF anywhere else is kept.
-                if (strText.Length >= 2 && strText.LastIndexOf("\r\n") == strText.Length - 2) strText = strText.Substring(0, strText.Length - 2);
-
-                ItiRect theObj;
-                bool isRedraw = false;
-                Region Rgn = new Region();
-                foreach (ItiDrawObject gdo in View.SelctedObjectAll)
-                {
-
-                    if (gdo is ItiRect)
-                    {
-                        theObj = gdo as ItiRect;
-                        if (theObj.TableFieldIndex > -1 && Document.m_itiTable.m_bTableDataLinked)
-                        {
-                            continue;
-                        }
-                        if (theObj.Formula != "") continue;
-
-                        isRedraw = true;
-                        theObj.TextFormat = strText;
-
-                        Rgn.Union(theObj.ClipRegion());
-                        try
-                        {
-                            ItiApp.MainFrame.Document.m_itiTable.m_sheet.SetValue(theObj.TableRowIndex, theObj.TableFieldIndex, theObj.Text);
-                        }
-                        catch (Exception ef)
-                        {
-                            theObj.TableFieldIndex = theObj.TableFieldIndex;
-                            string strTest = ef.Message;
-                        }
-
-                    }
-
-
-                }
-                if (isRedraw) ItiApp.MainFrame.FormulaRefresh();
-
-
-                ItiApp.MainFrame.Workspace.Invalidate(Rgn);
-                Rgn = null;
-                ItiApp.MainFrame._iti6document.IsModified = true;
-            }
-
-            dataObject = null;
-
-        }
-
-        private void menuEditDeleteText_Click(object sender, System.EventArgs e)
-        {
-            if (View.ObjectCount < 1) return;
-            if (!ItiPrpRect.m_bInputSettle)
-            {
-                MessageBox.Show(BelneTo.Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-
-            if (View.ObjectCount > 0)
-            {
-                if (View.SelctedObject is ItiRectSet)
-                {
-                    ItiRectSet ars = (ItiRectSet)View.SelctedObject;
-                    View.RectSetDlgFunction(sender, ars);
-                    return;
-                }
-            }
-
-
-            // Single undo snapshot covering every cleared box.
-            ItiUndoRedoAction.Add(Document, 0, Int32.MaxValue);
-
-            ItiRect theObj;
-
-            Region Rgn = new Region();
-            foreach (ItiDrawObject gdo in View.SelctedObjectAll)
-            {
-
-                if (gdo is ItiRect)
-                {
-
-                    theObj = gdo as ItiRect;
-                    if (theObj.TableFieldIndex > -1 && Document.m_itiTable.m_bTableDataLinked)
-                    {
-                        continue;
-                    }
-                    if (theObj.Formula != "") continue;
-
-                    // Clearing keeps the first run's font size, style, name and color, so new text
-                    // typed into the box keeps its look.
-                    theObj.TextFormat = theObj.MakingFormatText("",
-                        theObj.GetFirstFontSize(), theObj.GetFirstFontStyle(),
-                        theObj.GetFirstFontName(), theObj.GetFirstFontColor());
-                    Rgn.Union(theObj.ClipRegion());
-
-                }
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate(Rgn);
-            Rgn = null;
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateToolStrip();
-
-        }
-
-        private void menuEditFindText_Click(object sender, System.EventArgs e)
-        {
-            if (!CanDoOperation(sender, false)) return;
-
-            if (Document.IsSelectObjectModeForFormulaEdit)
-            {
-                MessageBox.Show(BelneTo.Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-
-            // A dialog that is closed or hidden is replaced by a new one. An open one is brought
-            // to the front. FindString(1) opens in find mode.
-            if (finddlg == null || !finddlg.Visible)
-            {
-                if (finddlg != null && finddlg.Visible)
-                {
-                    finddlg.Activate();
-                }
-                else
-                {
-                    finddlg = new FindString(1);
-
-                    finddlg.Show(this);
-                    finddlg.Activate();
-                }
-            }
-            else
-                finddlg.Activate();
-        }
-
-        private void menuEditReplaceText_Click(object sender, System.EventArgs e)
-        {
-            if (!CanDoOperation(sender, false)) return;
-            if (Document.IsSelectObjectModeForFormulaEdit)
-            {
-                MessageBox.Show(BelneTo.Properties.Resources.MsgEquInputSettle, Application.ProductName);
-                return;
-            }
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            if (finddlg == null || !finddlg.Visible)
-            {
-                if (finddlg != null && finddlg.Visible)
-                {
-                    finddlg.Activate();
-                }
-                else
-                {
-                    // FindString(2) opens in replace mode. The undo snapshot is taken once when
-                    // the dialog opens, so everything replaced in that dialog session is undone in
-                    // one step.
-                    finddlg = new FindString(2);
-
-                    ItiUndoRedoAction.Add(Document, 0, Int32.MaxValue);
-
-                    finddlg.Show(this);
-                    finddlg.Activate();
-                    //设置为非模式窗口
-
-                }
-            }
-            else
-                finddlg.Activate();
-        }
 
     }
 }

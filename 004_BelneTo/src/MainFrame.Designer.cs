@@ -3,7 +3,6 @@ using TabStripControlLibrary;
 using MyTabPage = TabStripControlLibrary.TabPage;
 using Crownwood.Magic.Controls;
 using Itipro.extension;
-using BelneTo.Commons;
 using BelneTo.Extension;
 using BelneTo.Extension.ItiCollapsePanel;
 using BelneTo.MainClasses;

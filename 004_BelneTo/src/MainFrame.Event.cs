@@ -353,6 +353,9 @@ namespace BelneTo
             }
             catch { }
         }
+        /// <summary>
+        /// Any exception is swallowed, so a failed clear shows nothing to the user.
+        /// </summary>
         private void contextCellClear_Click(object sender, EventArgs e)
         {
             try
@@ -407,15 +410,6 @@ namespace BelneTo
         private void contextCellUndo_Click(object sender, EventArgs e)
         {
             Document.m_itiTable.Undo();
-            RefreshObjects(false);
-            this.SpreadMain.Focus();
-
-            if (Document.BackgroundImage != null)
-                ItiApp.MainFrame._iti6document.IsModified = true;
-        }
-        private void contextCellRedo_Click(object sender, EventArgs e)
-        {
-            Document.m_itiTable.Redo();
             RefreshObjects(false);
             this.SpreadMain.Focus();
 
@@ -717,17 +711,6 @@ namespace BelneTo
                 m_bFomulaEditing = false;
                 this.SpreadMain.Focus();
             }
-        }
-        private void fpSpread_GotFocus(object sender, EventArgs e)
-        {
-            bIsTablePanelFocused = true;
-        }
-        private void fpSpread_LostFocus(object sender, EventArgs e)
-        {
-            // While an editor key handler has set IsLoading, the table keeps counting as focused.
-            if (IsLoading) return;
-
-            bIsTablePanelFocused = false; 
         }
         private void fpSpread_AutoFilteredColumnEventHandler(object sender, AutoFilteredColumnEventArgs e)
         {

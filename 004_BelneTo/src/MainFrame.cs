@@ -474,12 +474,6 @@ namespace BelneTo
         #endregion
 
         #region リストの変更
-        public void RefreshObjectRectList()
-        {
-            if (form_view_objects != null) form_view_objects.Restore();
-            
-            if (form_view_text_object != null) form_view_text_object.Restore();
-        }
         #endregion
 
         public void DockPropertyAndObjList(bool bObjectListShow = true)
@@ -504,6 +498,10 @@ namespace BelneTo
         }
         #region ダイアログの表示または非表示化
         #region オブジェクトリスト
+        /// <summary>
+        /// A registry value of 1 means a floating dialog. Any other value docks the contents into
+        /// the collapse panel. Controls move between the two parents rather than being recreated.
+        /// </summary>
         public bool ShowObjectListDialog()
         {
             if (form_view_objects == null)
@@ -589,63 +587,8 @@ namespace BelneTo
         }
         #endregion オブジェクトリスト
         #region 項目プロパティ
-        public bool ShowFixSubDialog()
-        {
-            if (form_view_fixsub == null)
-                return true;
-
-            bool bIsDialogToPanel = (ItiRegistry.AutoValue.FixSubDialogShowed == 1);
-            if (bIsDialogToPanel)
-            {
-                while (m_prpFixSubCollapsePanel.panelContent.Controls.Count > 0)
-                    form_view_fixsub.Controls.Add(m_prpFixSubCollapsePanel.panelContent.Controls[0]);
-                
-                m_prpFixSubCollapsePanel.panelContent.Controls.Clear();
-                m_prpFixSubCollapsePanel.Visible = false;
-                if (form_view_fixsub.Visible == false)
-                {
-                    form_view_fixsub.DialogValidated = false;
-                    form_view_fixsub.Show(this);
-                    form_view_fixsub.DialogValidated = true;
-                }
-                else
-                    form_view_fixsub.Location = ItiRegistry.AutoValue.FixSubDialogPosition.Location;
-                form_view_fixsub.Activate();
-            }
-            else
-            {
-                while (form_view_fixsub.Controls.Count > 0)
-                    m_prpFixSubCollapsePanel.panelContent.Controls.Add(form_view_fixsub.Controls[0]);
-
-                m_prpFixSubCollapsePanel.Visible = true;
-                form_view_fixsub.Controls.Clear();
-                form_view_fixsub.Hide();
-                if (form_property.Visible == false)
-                    this.Activate();
-            }
-            form_view_fixsub.Restore();
-
-            return true;
-        }
         #endregion 項目プロパティ
         #region オブジェクトプロパティ
-        public Control.ControlCollection GetCollection()
-        {
-            Control.ControlCollection collection;
-            
-            // If the floating property form still holds controls, it is the host. Otherwise the
-            // property controls are in the collapse panel.
-            if (this.form_property.Controls.Count > 0)
-            {
-                collection = this.form_property.Controls; 
-            }
-            else
-            { 
-                collection = this.m_prpPanelCollapsePanel.panelContent.Controls;
-            }
-           
-            return collection; 
-        }
         #endregion オブジェクトプロパティ
         #endregion ダイアログの表示または非表示化
         public void ShowProperty()
@@ -660,6 +603,10 @@ namespace BelneTo
             }
         }
 
+        /// <summary>
+        /// Hides every property control except the "label1" placeholder and MozPane controls, then
+        /// resets the title.
+        /// </summary>
         public void ClearProperty()
         {
             //全部のプロパティコントロールを退避する
@@ -902,16 +849,5 @@ namespace BelneTo
             }
         }
 
-        public InterfaceObjectProperty GetObjectPropertyWnd(Type type_object)
-        {
-            List<InterfaceObjectProperty> list = m_listPortrateProperties;
-            foreach (InterfaceObjectProperty prop in list)
-            {
-                // Returns the first sheet whose owner type matches, or null if none matches.
-                if(prop.GetOwnerItiDrawObjectType() == type_object)
-                    return prop;
-            }
-            return null;
-        }
     }
 }

@@ -6,15 +6,7 @@ using FarPoint.Win.Spread;
 using Jalrelin.extension;
 using Jalrelin.resources;
 using BelneTo;
-using BelneTo.Database;
-using BelneTo.GUI;
-using BelneTo.Math;
-using BelneTo.Move;
-using BelneTo.Object;
 using BelneTo.PropSheet;
-using BelneTo.ResEditorText;
-using BelneTo.ResEditorUserCategory;
-using BelneTo.SlideShow;
 
 namespace BelneTo
 {

@@ -5,20 +5,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using BelneTo.MainClasses;
-using BelneTo.DataBanks;
 using BelneTo.Objects;
-using BelneTo.CommonFunctions;
-using BelneTo.ActionName;
 using FarPoint.Win.Spread;
 using BelneTo.PropSheet;
-using BelneTo.PropSheet.SheetData;
-using BelneTo.PropSheet.DisplayPP._4;
 using BelneTo.PropSheet.Commons;
-using BelneTo.PropSheet.QRCodePrp;
-using BelneTo.DisplayObjs;
-using BelneTo.Dialog;
 using QRCoder;
-using ItiI18n;
 using BelneTo.Extension;
 
 namespace BelneTo
@@ -426,14 +417,6 @@ namespace BelneTo
             frmPreviewSetActiveRegion();
         }
 
-        private void frmPreview_MouseDown(object sender, MouseEventArgs e)
-        {
-            // This marks the mouse as captured by the preview, and previewBox_MouseClick clears it
-            // again.
-            bMouseCaptured = true;
-            frmPreviewProcessMouseEvent(sender, e);//マウスをクリックした際の、プレビューフォーム、プレビューボックス、ワークスペースの再描画を行う関数。
-            frmPreviewSetActiveRegion();
-        }
 
         private void frmPreview_MouseMove(System.Object sender, System.Windows.Forms.MouseEventArgs e)
         {

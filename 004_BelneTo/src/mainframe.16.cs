@@ -15,7 +15,6 @@ using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
 using BelneTo.PropSheet.TableView;
-using BelneTo.IException;
 using System.IO.MemoryMappedFiles;
 using FarPoint.Win.Spread;
 using System.Drawing.Printing;
@@ -25,8 +24,6 @@ using System.Diagnostics.Eventing.Reader;
 using NTwain;
 using MozBar;
 using System.Security.Cryptography.X509Certificates;
-using BelneTo.PropSheet.Objects;
-using Itipro6IMG;
 using AForge.Imaging;
 using System.Linq;
 using Directory = System.IO.Directory;
@@ -103,149 +100,11 @@ namespace BelneTo
 			}
 		}
 
-		//印刷を画像ファイルに保存
-		private void menuFileSaveToImage_Click(object sender, System.EventArgs e)
-		{
-			if (this.Document.IsSelectObjectModeForFormulaEdit)
-			{
-				MessageBox.Show(Properties.Resources.MsgEquInputSettle, System.Windows.Forms.Application.ProductName);
-			}
-			else
-			{
-				try
-				{
-					if (!CanDoOperation(sender, false)) return;
-					TextEditor.Visible = false;
-					TextEditor.Enabled = false;
 
-					SaveFileDialog dlg = new SaveFileDialog();
-					string str = ItiRegistry.AutoValue.PreviousPrintImageSave;
-					// Keeps the directory with its trailing backslash; a stored value with no
-					// backslash gives an empty string, so the dialog picks its own directory.
-					dlg.InitialDirectory = str.Substring(0, str.LastIndexOf(@"\") + 1);
-					dlg.AddExtension = true;
-					dlg.FilterIndex = 0;
-					string strFilter = ImageCodec.EncodeFilterString;
-					// Entries are removed by exact text; a filter string worded differently keeps
-					// them.
-					strFilter = strFilter.Replace("GIF Files(*.gif)|*.gif|", "");
-					strFilter = strFilter.Replace("JPEG Files(*.jpeg)|*.jpeg|", "");
-					strFilter = strFilter.Replace("TIFF Files(*.tiff)|*.tiff|", "");
-					strFilter = strFilter.Replace("|すべてのﾌｧｲﾙ (*.*)|*.*", "");
-					dlg.Filter = strFilter;
-					dlg.Title = @"印刷を画像ファイルに保存";
-					string strfilenametail = _iti6document.m_strFileName;
-					if (strfilenametail != Properties.Resources.NoTitle)
-					{
-						// The document path must contain a "."; otherwise Substring throws and the
-						// catch below only logs it.
-						strfilenametail = strfilenametail.Substring(strfilenametail.LastIndexOf(@"\") + 1, strfilenametail.Length - strfilenametail.LastIndexOf(@"\") - 1);
-						strfilenametail = strfilenametail.Substring(0, strfilenametail.LastIndexOf("."));
-					}
-					dlg.FileName = strfilenametail;
-
-					if (dlg.ShowDialog(this) != DialogResult.OK) return;
-
-					string strFileName = dlg.FileName;
-					int nFilterIndex = dlg.FilterIndex - 1;
-					ItiRegistry.AutoValue.PreviousPrintImageSave = strFileName;
-
-					//印刷する画像を作成する
-					PointF pt = new PointF(Document.BackgroundImage.HorizontalResolution, Document.BackgroundImage.VerticalResolution);
-					Bitmap bitmap;
-					if (!Document.m_bPrintPortrait)
-					{	// landscape
-						// m_PaperSize is in hundredths of an inch, so size times dpi / 100 gives
-						// pixels; A4 (827 x 1169) at 200 dpi gives 1654 x 2338. Landscape swaps
-						// the two sides.
-						bitmap = new Bitmap(Convert.ToInt32(Document.m_PaperSize.Height * pt.X / 100), Convert.ToInt32(Document.m_PaperSize.Width * pt.Y / 100));
-					}
-					else
-					{	// portrait
-						bitmap = new Bitmap(Convert.ToInt32(Document.m_PaperSize.Width * pt.X / 100), Convert.ToInt32(Document.m_PaperSize.Height * pt.Y / 100));
-					}
-					// Gives the bitmap the background image's dpi so the view paints at the same
-					// physical scale it uses on paper.
-					bitmap.SetResolution(pt.X, pt.Y);
-					Graphics graphics = Graphics.FromImage(bitmap);
-
-					int fromPage = -1;
-					int toPage = -1;
-					Document.GetPrintInfo(ref printDocument, ref fromPage, ref toPage);
-
-					// ファイル名を保存
-					string strDirName = strFileName.Substring(strFileName.LastIndexOf(@"\") + 1, strFileName.Length - strFileName.LastIndexOf(@"\") - 1);
-
-					// ファイル名からディレクトリーを決定
-					strFileName = strFileName.Substring(0, strFileName.LastIndexOf(@"\"));
-
-					// 現在ページ設定
-					nNowPage = 0;
-
-					int rowidx = -1;
-					int nBeginRow = 0;
-					// The first row is remembered only when a table sheet exists, and is restored
-					// after the pages are painted.
-					if (Document != null && Document.m_itiTable != null && Document.m_itiTable.m_sheet != null) nBeginRow = ItiApp.m_nBeginRow;
-					int rowAvi = Document.GetTotalRowsCountPerPage();
-					if (Document.m_itiTable.m_sheet != null && (rowidx = Document.GetRowIdxOfPage(nNowPage, rowAvi)) >= 0)
-					{
-						int toPageAll = nNowPage;
-						// Both loops start at page 0 and stop at the first page outside
-						// FromPage..ToPage, which are 1-based; so pages are written only when that
-						// range begins at the first page, and toPageAll ends as the count of pages
-						// that will be saved.
-						while (Document.GetRowIdxOfPage(toPageAll, rowAvi) >= 0 && toPageAll >= printDocument.PrinterSettings.FromPage - 1 && toPageAll <= printDocument.PrinterSettings.ToPage - 1)
-						{
-							toPageAll++;
-						}
-						while ((rowidx = Document.GetRowIdxOfPage(nNowPage, rowAvi)) >= 0 && nNowPage >= printDocument.PrinterSettings.FromPage - 1 && nNowPage <= printDocument.PrinterSettings.ToPage - 1)
-						{
-							// Selecting the row and refreshing objects loads that row's data into
-							// the sheet before it is painted; bOnlyContents is false only for the
-							// duration of the refresh.
-							SpreadMain.Sheets[0].AddSelection(rowidx, -1, 1, -1);
-							SpreadMain.Sheets[0].SetActiveCell(rowidx, 0, false);
-							ItiApp.MainFrame.bOnlyContents = false;
-							RefreshObjects(true);
-							ItiApp.MainFrame.bOnlyContents = true;
-							nNowPage++;
-							// The same bitmap is reused for every page, so it is cleared to white
-							// first; otherwise the previous page shows through.
-							graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, bitmap.Width, bitmap.Height));
-							View.Paint(Workspace, graphics, true, true, default(PointF), Document.m_ptCoordinate);
-							// With more than one page, the 1-based page number is put in front of
-							// the chosen name, e.g. "out.png" gives "1out.png", "2out.png"; a
-							// single page keeps the name as chosen.
-							if (toPageAll > 1) ImageCodec.Encode(bitmap, strFileName + '\\' + nNowPage + strDirName); else ImageCodec.Encode(bitmap, strFileName + '\\' + strDirName);
-							// In book print mode only the first page is saved, and nNowPage is
-							// left at -1.
-							if (Document.m_bIsBookPrintMode)
-							{
-								nNowPage = -1;
-								break;
-							}
-						}
-						RestoreRowIndex(nBeginRow, true);
-					}
-					else
-					{
-						graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, bitmap.Width, bitmap.Height));
-						View.Paint(Workspace, graphics, true, true, default(PointF), Document.m_ptCoordinate);
-						ImageCodec.Encode(bitmap, strFileName + '\\' + strDirName);
-					}
-
-					graphics.Dispose();
-					graphics = null;
-					ItiApp.SetOpLogs((ItiEnumOpLog)ItiApp.g_nOpLog);
-				}
-				catch (Exception ex)
-				{
-					ItiApp.WriteBJYLogFile(ex.ToString());
-				}
-			}
-		}
-
+		/// <summary>
+		/// Saves the document as PDF by printing it to the PDF writer printer. The save is only
+		/// possible when that printer is installed.
+		/// </summary>
 		private void menuFileSaveToPDF_Click(object sender, System.EventArgs e)
 		{
 			if (this.Document.IsSelectObjectModeForFormulaEdit)
@@ -325,6 +184,10 @@ namespace BelneTo
 			}
 		}
 
+		/// <summary>
+		/// Page setup goes through an external dialog. It exchanges files in WorkPath: pgset_in.XML
+		/// plus the devmode.raw and devnames.raw blobs go in, and pgset_out.XML comes back.
+		/// </summary>
 		public void menuFileSetUpPrint_Click(object sender, System.EventArgs e)
 		{
 			TextEditor.Visible = false;
@@ -600,88 +463,7 @@ namespace BelneTo
 			}
 		}
 
-		/// <summary>
-		/// 表印刷設定ダイアログを起動
-		/// </summary>
-		private void menuTableSetUpPrint_Click(object sender, System.EventArgs e)
-		{
-			if (PrinterSettings.InstalledPrinters.Count < 1)
-			{
-				MessageBox.Show(Properties.Resources.NoPrinter, Application.ProductName);
-			}
-			else
-			{
-				TablePrintSetup tablePrint = new TablePrintSetup();
-				tablePrint.m_Table = Document.m_itiTable;
-				tablePrint.MarginForTablePrint = ItiRegistry.AutoValue.MarginForTablePrint;
-                if (tablePrint.ShowDialog(ItiApp.MainFrame) == DialogResult.OK)
-				{
-					m_nPrintTablePages = tablePrint.m_nPages;
-					ItiRegistry.AutoValue.MarginForTablePrint = tablePrint.MarginForTablePrint;
-				}
-
-			}
-		}
 		
-		/// <summary>
-		/// 表印刷実行
-		/// </summary>
-		private void menuTablePrint_Click(object sender, System.EventArgs e)
-		{
-            if (SpreadMain.Sheets.Count < 1) return;
-            // 印刷表示用のSPREAD
-            SpreadForPrint.Sheets.Clear();
-            SpreadForPrint.Sheets.Add((SheetView)SpreadMain.ActiveSheet.Clone());
-            SheetView sheetView = SpreadForPrint.ActiveSheet;
-
-            for (int i = sheetView.Rows.Count - 1; i >= 0; i--)
-            {
-                // Rows are walked from the end so removals do not shift rows not yet visited.
-                // Column 0 must hold a bool; a row whose cell is not a bool makes the cast throw
-                // out of this handler.
-                if (!((bool)sheetView.GetValue(i, 0)))
-                    sheetView.Rows.Remove(i, 1);
-            }
-            // The check column is dropped after filtering, and numbering restarts at 1 so printed
-            // column headers start from the first data column.
-            sheetView.Columns.Remove(0, 1);
-            sheetView.StartingColumnNumber = 1;
-
-            SpreadForPrint.ActiveSheet.PrintInfo.Preview = false;
-
-			// ジョブ名の指定
-			string jobName = _iti6document.m_strFileName;
-			if (jobName != Properties.Resources.NoTitle)
-			{
-				jobName = jobName.Substring(jobName.LastIndexOf(@"\") + 1, jobName.Length - jobName.LastIndexOf(@"\") - 1);
-			}
-
-			printDocument.PrinterSettings.FromPage = 1;
-			printDocument.PrinterSettings.ToPage = m_nPrintTablePages;
-			printDocument.PrinterSettings.MaximumPage = m_nPrintTablePages;
-			// The orientation comes from the table sheet's own print info, not from the form's
-			// settings.
-			printDocument.DefaultPageSettings.Landscape = (Document.m_itiTable.m_sheet.PrintInfo.Orientation == PrintOrientation.Landscape);
-
-			PrintDialog dlg = new PrintDialog();
-			dlg.Document = printDocument;
-			dlg.AllowSelection = true;
-			dlg.AllowCurrentPage = true;
-			dlg.AllowSomePages = true;
-			dlg.UseEXDialog = true;
-
-			// 印刷実行
-			DialogResult result = dlg.ShowDialog(ItiApp.MainFrame);
-			if (result == DialogResult.OK)
-			{
-				SpreadForPrint.ActiveSheet.PrintInfo.Printer = dlg.PrinterSettings.PrinterName;
-				SpreadForPrint.ActiveSheet.PrintInfo.JobName = jobName;
-				SpreadForPrint.ActiveSheet.PrintInfo.Margin = ItiRegistry.AutoValue.MarginForTablePrint;
-
-				SpreadForPrint.PrintSheet(SpreadForPrint.ActiveSheet);
-			}
-
-		}
 		
 		/// <summary>
 		/// 表印刷プレビュー実行 
@@ -757,15 +539,6 @@ namespace BelneTo
 
 		#region Methods For Print
 
-		//プリンターか、紙サイズかが変更されていたか                      
-		private bool CheckSetUpPrintSetting()
-		{
-			if (Document.m_strPrinterName != printDocument.PrinterSettings.PrinterName) return true;
-			else if (Document.m_PaperSize.Width != printDocument.DefaultPageSettings.PaperSize.Width
-				|| Document.m_PaperSize.Height != printDocument.DefaultPageSettings.PaperSize.Height) return true;
-			else if (Document.m_bPrintPortrait != !printDocument.DefaultPageSettings.Landscape) return true;
-			else return false;
-		}
 		//プリンターか、紙サイズ変更時
 		private void ControlPrintSetting()
 		{
@@ -795,41 +568,6 @@ namespace BelneTo
 		}
 
         #region menuFile Print All
-        /// <summary>
-        /// 印刷メニューを得る
-        /// </summary>
-        private void menuFilePrintAll_Click(object sender, System.EventArgs e)
-        {
-            if (_iti6document.CheckNoBackground(false))
-            {
-				MessageBox.Show(Properties.Resources.NoBackground, Application.ProductName);
-			}
-			else
-			{
-				List<int> lstSheetIdx = new List<int>();
-				for (int i = 0; i < tabControl.TabPages.Count; i++)
-				{
-					lstSheetIdx.Add(i);
-				}
-
-				for (int i = 0; i < lstSheetIdx.Count; i++)
-				{
-                    //シートタブ切り替えの高速化と「全ページプレビューでシートタブを切り替えると、印刷範囲の枠が消える」の問題を解決するため、印刷プレビュー表示まではシートタブ切り替えを行わないように修正
-                    ItiApp.IsTabAddNewing = true;
-					tabControl.SelectedIndex = lstSheetIdx[i];
-					ItiApp.IsTabAddNewing = false;
-
-					//印刷の確認ダイアログ
-					ConfirmPrint dlgPrint = new ConfirmPrint(Document, View);
-					dlgPrint.ShowDialog(this);
-					// Cancel stops the remaining sheets; Ignore skips only this sheet.
-					if (dlgPrint.DialogResult == DialogResult.Cancel) return;//キャンセル
-					if (dlgPrint.DialogResult == DialogResult.Ignore) continue;//次のページ
-
-					doFilePrint();
-				}
-			}
-		}
 
 		private void menuFilePrintCustom_Click(object sender, System.EventArgs e)
 		{

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Jalrelin.dialogs;
 using Jalrelin.resources.Properties;
-using Jalrelin.dialogs.Background;
 using BelneTo.Extension;
 using ItiUnit=BelneTo.PropSheet.ItiUnit;
 using BelneTo.MainClasses;

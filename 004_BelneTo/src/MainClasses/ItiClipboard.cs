@@ -1,4 +1,3 @@
-using Jalrelin.Extension;
 using BelneTo.Objects;
 using QRCoder;
 using System;

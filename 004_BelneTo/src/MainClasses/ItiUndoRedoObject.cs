@@ -7,6 +7,9 @@ using BelneTo.Dialogs;
 
 namespace BelneTo.MainClasses
 {
+    /// <summary>
+    /// Undo&Redo시 정보 전달을 위한 Object
+    /// </summary>
     internal class ItiUndoRedoObject : IDisposable, ICloneable
     {
         private bool dispose;

@@ -25,6 +25,9 @@ namespace BelneTo.Objects
         check3 = 10
     }
 
+    /// <summary>
+    /// None is -1 so that 0 stays Yen.
+    /// </summary>
     internal enum ItiCurrencySign
     {
         /// <summary>
@@ -46,6 +49,9 @@ namespace BelneTo.Objects
         MM_ANISOTROPIC
     }
 
+    /// <summary>
+    /// 1 and 2 match the GDI SetGraphicsMode constants.
+    /// </summary>
     internal enum ItiGraphicsMode
     {
         /// <summary>
@@ -92,22 +98,7 @@ namespace BelneTo.Objects
         FixedCell
     }
 
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto, Pack = 2)]
-    internal struct COMPOSITIONFORM
-    {
-        public uint dwStyle;
-        public Win32.POINT ptCurrentPos;
-        public Win32.RECT rcArea;
-    }
 
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto, Pack = 2)]
-    internal struct CANDIDATEFORM
-    {
-        public uint dwIndex;
-        public uint dwStyle;
-        public Win32.POINT ptCurrentPos;
-        public Win32.RECT rcArea;
-    }
 
     internal enum ItiNumPoint
     {
@@ -148,6 +139,9 @@ namespace BelneTo.Objects
         HANZA
     }
 
+    /// <summary>
+    /// Values 1 and 2 match the GDI SetBkMode constants, so they can be passed straight through.
+    /// </summary>
     internal enum ItiBackGroundMode
     {
         /// <summary>
@@ -157,12 +151,6 @@ namespace BelneTo.Objects
         OPAQUE
     }
 
-    internal enum EDITOR_STATE
-    {
-        HIDE,
-        CANDIDATING,
-        EDITING
-    }
 
     internal enum CHECK_TYPE
     {

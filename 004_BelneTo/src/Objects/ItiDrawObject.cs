@@ -718,6 +718,11 @@ namespace BelneTo.Objects
 		{
 
 		}
+        // The workspace draws through this overload; objects that override only the one above draw there.
+        public virtual void Draw(object sender, Graphics graphics, bool bprint, bool bPDF, bool bSelfPrint)
+        {
+            Draw(sender, graphics, bprint, bPDF);
+        }
 		// 白枠の「描画」
         public virtual void DrawOutline(object sender, Graphics graphics)
 		{

@@ -108,62 +108,6 @@ namespace BelneTo.Objects
             base.Dispose(disposing);
         }
 
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
-            this.timerCaret = new System.Windows.Forms.Timer(this.components);
-            this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.contextCut = new System.Windows.Forms.ToolStripMenuItem();
-            this.contextCopy = new System.Windows.Forms.ToolStripMenuItem();
-            this.contextPaste = new System.Windows.Forms.ToolStripMenuItem();
-            this.contextDel = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.contextAll = new System.Windows.Forms.ToolStripMenuItem();
-            this.contextMenu.SuspendLayout();
-            this.SuspendLayout();
-            
-            this.timerCaret.Tick += new System.EventHandler(this.timerCaret_Tick);
-
-            this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.contextCut,
-            this.contextCopy,
-            this.contextPaste,
-            this.contextDel,
-            this.toolStripSeparator1,
-            this.contextAll});
-            this.contextMenu.Name = "contextMenu";
-            this.contextMenu.Size = new System.Drawing.Size(169, 120);
-            this.contextMenu.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.contextMenu_ItemClicked);
-
-            this.contextCut.Name = "contextCut";
-            this.contextCut.Size = new System.Drawing.Size(168, 22);
-            this.contextCut.Text = "切り取り(&X)";
-
-            this.contextCopy.Name = "contextCopy";
-            this.contextCopy.Size = new System.Drawing.Size(168, 22);
-            this.contextCopy.Text = "コピー(&C)";
-
-            this.contextPaste.Name = "contextPaste";
-            this.contextPaste.Size = new System.Drawing.Size(168, 22);
-            this.contextPaste.Text = "貼り付け(&P)";
-
-            this.contextDel.Name = "contextDel";
-            this.contextDel.ShortcutKeys = System.Windows.Forms.Keys.Delete;
-            this.contextDel.Size = new System.Drawing.Size(168, 22);
-            this.contextDel.Text = "削除(&D)";
-
-            this.toolStripSeparator1.Name = "toolStripSeparator1";
-            this.toolStripSeparator1.Size = new System.Drawing.Size(165, 6);
-
-            this.contextAll.Name = "contextAll";
-            this.contextAll.Size = new System.Drawing.Size(168, 22);
-            this.contextAll.Text = "すべて選択";
-
-            this.BackColor = System.Drawing.SystemColors.Window;
-            this.Cursor = System.Windows.Forms.Cursors.IBeam;
-            this.contextMenu.ResumeLayout(false);
-            this.ResumeLayout(false);
-        }
         #endregion
     }
 }

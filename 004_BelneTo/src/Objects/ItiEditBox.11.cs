@@ -124,14 +124,6 @@ namespace BelneTo.Objects
 			this.Invalidate();
     	}
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -215,12 +207,6 @@ namespace BelneTo.Objects
 		
 		private FontStyle PromptFontStyle = ItiRegistry.Default.FontStyle;
 		
-		/// <summary>
-		/// Marked optional so that serialized data without this field still loads. A missing value
-		/// stays an all-zero rect.
-		/// </summary>
-		[OptionalField(VersionAdded = 7)]
-		private RectangleF Margin7 = new RectangleF(0,0,0,0);
 
 		private Padding _pdMargin = new Padding();
 
@@ -263,7 +249,6 @@ namespace BelneTo.Objects
 		
 		private string _text = "";
 		
-		private bool bIsIMEInput = false;
 
 		private bool m_bShowCaret = false;
 
@@ -273,17 +258,13 @@ namespace BelneTo.Objects
 		
 		private bool _defaultfontsizeautolimit = ItiRegistry.Default.DefaultFontSizeUseState;
 
-		private int _defaultfontsizeautomin = ItiRegistry.Default.DefaultFontSizeMin;
 
-		private int _defaultfontsizeautomax = ItiRegistry.Default.DefaultFontSizeMax;
 		
 		public int m_nTableFieldIndex = -1;
 
 		public Cursor m_cursorVertical;
 
-		public bool m_bIsNumber = false;
 			
-		private int m_nSelectBegin = 0;
 		
 		private int m_nSelectLength = 0;
 		
@@ -299,46 +280,22 @@ namespace BelneTo.Objects
 		
 		private bool _typographyUseState = false;
 		
-		private bool _usePreSuffix = false;
 
-		private string _prefixText = "";
 
-		private string _suffixText = "";
 
 		private bool _bvertical = false;
 		
-		private ItiTextAlignment _enumHorzontal;
 		
-		private ItiTextAlignment _enumVertical;
 
-		private float _linespace = 3f;
 
-		private float _chardis = 0f;
 		
 		private int _caretsize = 2;
 
-		private float _prevCaretSize;
 		
-		private bool _bnowrap = false;
 		#endregion
 
-		public override string Text
-		{
-			get
-			{
-				// Outside the editing state the text always reads as empty.
-				if (this.State != EDITOR_STATE.EDITING)
-				{
-					return "";
-				}
-				return _text;
-			}
-			set
-			{
-				_text = "";
-			}
-		}
 
+		// 글꼴크기를 자동으로 설정할것인지를 결정한다.
 		public bool FontAutoSize
 		{
 			get
@@ -371,6 +328,7 @@ namespace BelneTo.Objects
 			}
 		}
 
+		//글꼴크기범위제한을 사용할 것인지 결정한다.
 		public bool DefaultFontSizeAutoLimit
 		{
 			get
@@ -383,6 +341,7 @@ namespace BelneTo.Objects
 			}
 		}
 		
+		//글꼴판정크기의 하한값
 		public Int32 DefaultFontSizeMin
 		{
 			get
@@ -397,6 +356,7 @@ namespace BelneTo.Objects
 			}
 		}
 
+		//글꼴판정크기의 상한값
 		public Int32 DefaultFontSizeMax
 		{
 			get
@@ -434,6 +394,9 @@ namespace BelneTo.Objects
 			}
 		}
 
+		/// <summary>
+		/// 칸수 상자에서 행당 글자 수
+		/// </summary>
 		public int NumPerRows
 		{
 			get
@@ -459,6 +422,9 @@ namespace BelneTo.Objects
 			}
 		}
 
+		/// <summary>
+		/// 칸수 상자에서 행 수
+		/// </summary>
 		public int NumOfRows
 		{
 			get
@@ -514,6 +480,7 @@ namespace BelneTo.Objects
 			}
 		}
 
+		// 타이포그라피(글자 2배크가)을 사용할 것인지 결졍
 		public bool TypographyUseState
 		{
 			get
@@ -710,20 +677,6 @@ namespace BelneTo.Objects
 			}
 		}
 		
-		public int CaretSize
-		{
-			get
-			{
-				return this._caretsize;
-			}
-			set
-			{
-				if (this.State != EDITOR_STATE.EDITING) { return; }
-				// Values below 2 are ignored, so the caret is always at least 2 pixels thick.
-				if (value < 2) { return; }
-				this._caretsize = value;
-			}
-		}
 
 		public bool NoWrap
 		{
@@ -757,81 +710,6 @@ namespace BelneTo.Objects
 			}
 		}
 		
-		/// <summary>
-		/// HIDE when the control is hidden or disabled, CANDIDATING when it is shown but has no
-		/// frame, EDITING otherwise.
-		/// </summary>
-		public EDITOR_STATE State
-		{
-			get
-			{
-				if (!Visible || !Enabled)
-				{
-					return EDITOR_STATE.HIDE;
-				} else if (m_itiRect == null) {
-					return EDITOR_STATE.CANDIDATING;
-				}
-				return EDITOR_STATE.EDITING;
-			}
-			set
-			{
-				switch (value)
-				{
-					case EDITOR_STATE.HIDE:
-						// The focus state is captured before hiding, because hiding the control
-						// moves the focus. Focus is returned to the workspace only if it had it.
-						bool bClear = ItiApp.MainFrame.Workspace.Focused;
-						// The frame must be saved before m_itiRect is cleared, so SaveItiRect
-						// still sees the frame being edited.
-						SaveItiRect();
-						m_itiRect = null;
-						Enabled = false;
-						Visible = false;
-						if (bClear) { ItiApp.MainFrame.Workspace.Focus(); }
-						break;
-					case EDITOR_STATE.CANDIDATING:
-						bool bCandidating = ItiApp.MainFrame.Workspace.Focused;
-						SaveItiRect();
-						// In this state the control stays enabled and visible as a live window,
-						// but it is shrunk to 1x1 at the origin and edits no frame.
-						Enabled = true;
-						Visible = true;
-						m_itiRect = null;
-						this.Location = new Point(0,0);
-						this.Size = new Size(1,1);
-						if (bCandidating) { ItiApp.MainFrame.Workspace.Focus(); }
-						break;
-					case EDITOR_STATE.EDITING:
-						{
-							object obj = ItiApp.MainFrame.View.SelctedObject;
-							// Only a selected ItiRect without NoLinkData enters editing. Anything
-							// else, including no selection, falls back to the hidden state.
-							if (obj is ItiRect && !((ItiRect)obj).NoLinkData)
-							{
-								// TextBoxONにする
-								m_itiRect = (ItiRect)obj;
-								this.Enabled = true;
-								this.Visible = true;
-								// The frame region is updated before LoadItiRect reads the frame
-								// into the editor.
-								if (ItiApp.MainFrame != null) {ItiApp.MainFrame.UpdateItiRectRegion();}
-								LoadItiRect();
-							}
-							else
-							{ // 適用できるObjectがない場合、Hideモード
-								bool bClear = ItiApp.MainFrame.Workspace.Focused;
-								m_itiRect = null;
-								Enabled = false;
-								Visible = false;
-								if (bClear) { ItiApp.MainFrame.Workspace.Focus(); }
-							}
-							break;
-						}
-					default:
-						break;
-				}
-			}
-		}
 
 		public virtual object Clone()
 		{
@@ -840,21 +718,11 @@ namespace BelneTo.Objects
 		}	
 
 		#region Windows API
-		/// <summary>
-		/// The Graphics and its HDC are created on first use and cached. Between GetHdc and
-		/// ReleaseHdc, GDI+ does not allow drawing through m_grpOneself.
-		/// </summary>
-		private IntPtr GetHdc()
-		{
-			if (this.m_grpOneself == null) {
-				this.m_grpOneself = CreateGraphics();
-			}
-			if (this.m_hDCOneself == IntPtr.Zero) {
-				this.m_hDCOneself = this.m_grpOneself.GetHdc();
-			}
-			return this.m_hDCOneself;
-		}
 		
+		/// <summary>
+		/// Releases only the HDC and keeps the Graphics for the next GetHdc. Calling it twice does
+		/// nothing more, because the handle is reset to zero.
+		/// </summary>
 		private void ReleaseHdc() {
 			if (null != this.m_grpOneself &&
 				IntPtr.Zero != this.m_hDCOneself) {
@@ -867,213 +735,16 @@ namespace BelneTo.Objects
 		#endregion
 		
 		#region Draw Caret
-		private void DrawCaret(Graphics grp)
-		{
-			if (this.State != EDITOR_STATE.EDITING) { return; }
-			// No caret is drawn while IME composition is in progress. The position is computed
-			// lazily the first time it is needed.
-			if (this.m_bShowCaret && !this.bIsIMEInput)
-			{
-				if (this.m_rtOldCaret.IsEmpty)
-				{
-					m_rtOldCaret = GetInitialCaretPosition();
-				}
-				grp.FillRectangle(Brushes.Black, new Rectangle(System.Convert.ToInt32(this.m_rtOldCaret.Left), System.Convert.ToInt32(m_rtOldCaret.Top), System.Convert.ToInt32(m_rtOldCaret.Width), System.Convert.ToInt32(m_rtOldCaret.Height)));
-			}
-		}
 
-		private RectangleF GetInitialCaretPosition()
-		{
-			RectangleF rtf = new RectangleF();
-			// One pixel is taken off the client size so that right or bottom alignment lands on
-			// the last visible pixel.
-			SizeF szSize = new SizeF(this.Size.Width-1, this.Size.Height-1);
 
-			if (this.Size.IsEmpty || this.State != EDITOR_STATE.EDITING) { return rtf; }
-
-			float fZoom;
-
-			try
-			{
-				RectangleF[] fonts = new RectangleF[1];
-
-				// A sample full-width character is parsed so that a glyph bound exists to size the
-				// caret. The text is set back to empty on every path below.
-				this.ParsingFormatString("あ");
-				if (this._bautofontsize)
-				{
-					this.AutoSizingFont();
-				}
-				else
-				{
-					this.MeasureFontSize();
-					this.ConfirmRegion();
-				}
-
-				try
-				{
-					// If no document is available, zoom 1 is used, so the caret is still placed at
-					// its unscaled position.
-					fZoom = ItiApp.MainFrame.Document.m_fZoom;
-				}
-				catch (Exception ex)
-				{
-					ItiApp.WriteEVNETECLogFile(ex.ToString());
-					fZoom = 1f;
-				}
-				
-				// With no measured glyph, an empty rect comes back, so DrawCaret tries again on
-				// its next call.
-				if (m_listFontBound.Count < 1)
-				{
-					this.ParsingFormatString("");
-					return rtf;
-				}
-				fonts[0] = new RectangleF(new PointF(0, 0), m_listFontBound[0].Size);
-
-				this.ParsingFormatString("");
-				PointF pt = new PointF();
-				if (this.IsFixCharNum)
-				{
-					if (!this._bvertical)
-					{
-						switch (this._enumHorzontal)
-						{
-							case ItiTextAlignment.left:
-								pt.X = 0;
-								break;
-							case ItiTextAlignment.right:
-								// Places the caret in the last cell of the row; the cell's half
-								// width is added below to centre it. With cell width 20, 9 cells
-								// and a margin of 10, this gives 160 + 10 + 10 = 180.
-								pt.X = (this.MassSize.Width * (this._numPerRows - 1));
-								break;
-						}
-						pt.X += this.Margin7.Left * fZoom + this.MassSize.Width / 2;
-					}
-					else
-					{
-						switch (this._enumVertical)
-						{
-							case ItiTextAlignment.left:
-								pt.Y = 0;
-								break;
-							case ItiTextAlignment.right:
-								pt.Y = (this.MassSize.Height * (this.NumPerRows - 1));
-								break;
-						}
-						pt.Y += this.Margin7.Top * fZoom + this.MassSize.Height / 2;
-					}
-				}
-				else
-				{
-					if (!this._bvertical)
-					{
-						switch (this._enumHorzontal)
-						{
-							case ItiTextAlignment.left:
-								pt.X = this.Margin7.Left * fZoom;
-								break;
-							case ItiTextAlignment.centre:
-								pt.X = this.Margin7.Left * fZoom + (szSize.Width - (this.Margin7.Left + this.Margin7.Width) * fZoom) / 2;
-								break;
-							case ItiTextAlignment.right:
-								// The caret width is subtracted so that a right-aligned caret
-								// stays inside the margin.
-								pt.X = szSize.Width - this.Margin7.Width * fZoom - this._caretsize;
-								break;
-						}
-					}
-					else
-					{
-						switch (this._enumVertical)
-						{
-							case ItiTextAlignment.left:
-								pt.Y = this.Margin7.Top * fZoom;
-								break;
-							case ItiTextAlignment.centre:
-								pt.Y = this.Margin7.Top * fZoom + (szSize.Height - (this.Margin7.Top + this.Margin7.Height) * fZoom) / 2;
-								break;
-							case ItiTextAlignment.right:
-								pt.Y = szSize.Height - this.Margin7.Height * fZoom - this._caretsize;
-								break;
-						}
-					}
-				}
-
-				// The cross axis of a fixed grid is set here, and the caret is centred in the
-				// first or last row.
-				if (this.IsFixCharNum)
-				{
-					if (!this._bvertical)
-					{
-						switch (this._enumVertical)
-						{
-							case ItiTextAlignment.left:
-								pt.Y = 0;
-								break;
-							case ItiTextAlignment.right:
-								pt.Y = (this.MassSize.Height * (this.NumOfRows - 1));
-								break;
-						}
-						pt.Y += this.Margin7.Top * fZoom + this.MassSize.Height / 2 - fonts[0].Height / 2;
-						return new RectangleF(pt, new SizeF(this._caretsize, fonts[0].Height));
-					}
-					else
-					{
-						switch (this._enumHorzontal)
-						{
-							case ItiTextAlignment.left:
-								pt.X = 0;
-								break;
-							case ItiTextAlignment.right:
-								pt.X = (this.MassSize.Width * (this.NumOfRows - 1));
-								break;
-						}
-						pt.X += this.Margin7.Left * fZoom + this.MassSize.Width / 2 - fonts[0].Width / 2;
-						return new RectangleF(pt, new SizeF(fonts[0].Width, this._caretsize));
-					}
-				}
-
-				if (!this._bvertical)
-				{
-					switch (this._enumVertical)
-					{
-						case ItiTextAlignment.left:
-							pt.Y = this.Margin7.Top * fZoom;
-							break;
-						case ItiTextAlignment.centre:
-							pt.Y = this.Margin7.Top * fZoom + (szSize.Height - (this.Margin7.Top + this.Margin7.Height) * fZoom) / 2 - fonts[0].Height/2;
-							break;
-						case ItiTextAlignment.right:
-							pt.Y = szSize.Height - this.Margin7.Height * fZoom - fonts[0].Height;
-							break;
-					}
-					// Horizontal text gets a thin vertical bar as tall as the glyph. Vertical
-					// text, below, gets a bar as wide as the glyph and CaretSize tall.
-					return new RectangleF(pt, new SizeF(this._caretsize, fonts[0].Height));
-				}
-				switch (this._enumHorzontal)
-				{
-					case ItiTextAlignment.left:
-						pt.X = this.Margin7.Left * fZoom;
-						break;
-					case ItiTextAlignment.centre:
-						pt.X = this.Margin7.Left * fZoom + (szSize.Width - (this.Margin7.Left + this.Margin7.Width) * fZoom) / 2 - fonts[0].Width/2;
-						break;
-					case ItiTextAlignment.right:
-						pt.X = this.Margin7.Left * fZoom + (szSize.Width - (this.Margin7.Left + this.Margin7.Width) * fZoom) - fonts[0].Width;
-						break;
-				}
-				return new RectangleF(pt, new SizeF(fonts[0].Width, this._caretsize));
-			}
-			catch (Exception ex)
-			{
-				ItiApp.WriteEVNETECLogFile(ex.ToString());
-				return rtf;
-			}
-		}
-
+		/// <summary>
+		/// 출력 Unicode string의 가로 및 세로크기를 반환한다.
+		/// </summary>
+		/// <param name="strFontName">글꼴 이름</param>
+		/// <param name="fFontSize">문자열의 size</param>
+		/// <param name="fontStyle">the Text style</param>
+		/// <param name="str">char형 문자열</param>
+		/// <returns>문자열의 가로 및 세로 크기</returns>
 		private RectangleF CalcCaretSize(string strFontName, float fFontSize, FontStyle fontStyle, string str)
 		{
 			StringFormat stringFormat = new StringFormat();

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Win32;
-using ItiCore;
 
 namespace BelneTo.Objects
 {

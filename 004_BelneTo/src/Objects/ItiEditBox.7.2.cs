@@ -286,38 +286,6 @@ namespace BelneTo.Objects
             }
         }
         /// <summary>
-        /// OnMouseUp
-        /// </summary>
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            if (State != EDITOR_STATE.EDITING) return;
-
-            if (e.Button == MouseButtons.Right)
-            {
-                if (m_nSelectLength == 0)
-                {	// 選択中でない場合は右クリックでカーソルを移動する
-                    // A right click with no selection first moves the caret, as a left click
-                    // would, so menu actions apply at the clicked point. An existing selection is
-                    // kept.
-                    OnMouseDown(new MouseEventArgs(MouseButtons.Left, e.Clicks, e.X, e.Y, e.Delta));
-                }
-                UpdateContextMenu();
-                contextMenu.Show(this, e.Location);
-            }
-            else if (e.Button == MouseButtons.Left)
-            {
-                RectangleF retRect = new RectangleF();
-                // Releasing the left button moves the caret to the release point. The selection
-                // set while dragging stays, so the caret ends at the drag end.
-                m_nCaretIdx = GetIndexOfString(e.Location, ref retRect); //m_rtStringの中で具体的にどの領域に位置したかを計算する
-                UpdateCaret(1);
-                if (m_nSelectLength > 0)
-                {
-                    UpdatePropertyPanel();
-                }
-            }
-        }
-        /// <summary>
         /// OnMouseMove
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
@@ -541,134 +509,6 @@ namespace BelneTo.Objects
 
         #region テキスト編集処理
         /// <summary>
-        /// AppendText
-        /// </summary>
-        internal void AppendText(string strAppendText)
-        {
-            if (State != EDITOR_STATE.EDITING) return;
-
-            try
-            {
-                //BugFix "表示テキスト=実行テキスト" であるなら、末尾部分専用のバリデートをすることなく置き換える
-                bool bValidation = true;
-
-                // Empty input is ignored. Below, one leading newline is dropped when inserting at
-                // the start, so the text cannot begin with a blank line.
-                if (strAppendText.Length < 1) return;
-
-                string strWork = strAppendText;
-                if (m_nCaretIdx <= 0 && strWork.Substring(0, 1) == "\n")
-                {
-                    strWork = strWork.Substring(1, strWork.Length - 1);
-                }
-                else if (m_nCaretIdx <= 0 && strWork.Length > 1 && strWork.Substring(0, 2) == "\r\n")
-                {
-                    strWork = strWork.Substring(2, strWork.Length - 2);
-                }
-                int nOldCaretIdx = _text.Length - 1;
-                // With a selection, the selection is replaced and line breaks are removed from the
-                // inserted text. Without one, the text is appended at the end, or before the
-                // suffix for a table field.
-                if (GetSelectionText() != "")
-                {
-                    if (!IsValidText(_text.Substring(0, m_nSelectBegin)
-                        + strWork.Replace("\r\n", "") 
-                        + _text.Substring(m_nSelectBegin + m_nSelectLength)))
-                    {
-                        return;
-                    }
-                    // For table fields with a prefix and suffix, a replacement that starts inside
-                    // the prefix is rejected, so the fixed parts stay intact.
-                    if (UsePreSuffix == true && m_bIsNumber == false && m_nTableFieldIndex != -1)
-                    {
-                        if (PrefixText != null && m_nSelectBegin < PrefixText.Length)
-                        {
-                            bValidation = false;
-                        }
-                        if (SuffixText != null && m_nSelectBegin + m_nSelectLength - 1 < _text.Length - SuffixText.Length)
-                        {
-                            bValidation = false;
-                        }
-                    }
-                    if (bValidation == false)
-                    {
-                        return;
-                    }
-                    strWork = strWork.Replace("\r\n", "");
-                    _text = _text.Substring(0, m_nSelectBegin) + strWork.Replace("\r\n", "") + _text.Substring(m_nSelectBegin + m_nSelectLength);
-                    // The format entries of the replaced characters are removed at the same index
-                    // as the text, which keeps the lists aligned with _text.
-                    nOldCaretIdx = m_nSelectBegin - 1;
-                    m_listFontStyle.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
-                    m_listFontSize.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
-                    m_listFontName.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
-                    m_listFontColor.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
-                }
-                else
-                {
-                    if (!IsValidText(_text + strWork))
-                    {
-                        return;
-                    }
-                    if (UsePreSuffix == true && m_bIsNumber == false && m_nTableFieldIndex != -1)
-                    {
-                        if (SuffixText != null)
-                        {
-                            _text = _text.Substring(0, _text.Length - SuffixText.Length) + strWork + SuffixText;
-                        }
-                    }
-                    else
-                    {
-                        _text += strWork;
-                    }
-                }
-
-                // [書体--修正
-                if (m_listFontColor.Count > 0)
-                {
-                    for (int i = 0; i < strWork.Length; i++)
-                    {
-                        m_listFontStyle.Insert(nOldCaretIdx + 1 + i, PromptFontStyle);
-                        m_listFontSize.Insert(nOldCaretIdx + 1 + i, PromptFont.lfHeight);
-                        m_listFontName.Insert(nOldCaretIdx + 1 + i, PromptFont.lfFaceName);
-                        m_listFontColor.Insert(nOldCaretIdx + 1 + i, PromptColor);
-                    }
-                }
-                else
-                {
-                    ParsingFormatString(strWork);
-                }
-                // --]
-
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    ArrangeText();
-                }
-                else
-                {
-                    MeasureFontSize();
-                    ConfirmRegion();  //領域を再構築
-                    ArrangeText();    //文字を再配置
-                }
-                m_bShowCaret = true; //順を逆にしたらキャレットがついてきた。再描画
-                // After a replacement the caret sits before the inserted text. After an append it
-                // goes to the end.
-                m_nCaretIdx = (m_nSelectBegin > 0 ? nOldCaretIdx : _text.Length);
-                // A new edit clears the selection; the start is kept at caret+1 by the same rule
-                // as mouse clicks.
-                m_nSelectBegin = m_nCaretIdx + 1;
-                m_nSelectLength = 0;
-                Focus();
-                UpdatePromptFont();
-                UpdateCaret(1);
-            }
-            catch (Exception E)
-            {
-                ItiApp.WriteBJYLogFile(E.ToString());
-            }
-		}
-        /// <summary>
         /// AddText
         /// </summary>
         internal void AddText(string strAppendText)
@@ -814,60 +654,9 @@ namespace BelneTo.Objects
                 Margin7.Width * mgn,
                 Margin7.Height * mgn);
         }
-        public FontStyle GetFirstFontStyle()
-        {
-            // Outside editing, and with no characters, the registry defaults are returned so the
-            // panel always has a value.
-            if (State != EDITOR_STATE.EDITING)
-            {
-                return ItiRegistry.Default.FontStyle;
-            }
-            if (m_listFontStyle.Count > 0)
-            {
-                return m_listFontStyle[0];
-            }
-            return ItiRegistry.Default.FontStyle;
-        }
-        public float GetFirstFontSize()
-        {
-            if (State != EDITOR_STATE.EDITING)
-            {
-                return ItiRegistry.Default.FontSize;
-            }
-            if (m_listFontSize.Count > 0)
-            {
-                return m_listFontSize[0];
-            }
-            return ItiRegistry.Default.FontSize;
-        }
-        public string GetFirstFontName()
-        {
-            if (State != EDITOR_STATE.EDITING)
-            {
-                return ItiRegistry.Default.FontName;
-            }
-            if (m_listFontName.Count > 0)
-            {
-                return m_listFontName[0];
-            }
-            return ItiRegistry.Default.FontName;
-        }
-        public Color GetFirstFontColor()
-        {
-            if (State != EDITOR_STATE.EDITING)
-            {
-                return ItiRegistry.Default.FontColor;
-            }
-            if (m_listFontColor.Count > 0)
-            {
-                return m_listFontColor[0];
-            }
-            return ItiRegistry.Default.FontColor;
-        }
-        public FontStyle GetSelectionFontStyle()
-        {
-            return PromptFontStyle;
-        }
+        /// <summary>
+        /// 선택된 글자들에 대한 글크기 가지기, 만일 글자크기들이 서로 다르다면 0을 반환한다.
+        /// </summary>
         public float GetSelectionFontSize()
         {
             // With no per-character data, or in auto-size mode, the prompt size is reported.
@@ -900,89 +689,7 @@ namespace BelneTo.Objects
             }
             return m_listFontSize[m_nCaretIdx];
         }
-        public string GetSelectionFontName()
-        {
-            if (m_listFontName.Count <= 0)
-            {
-                if (PromptFont.lfFaceName != null && PromptFont.lfFaceName != "")
-                {
-                    return PromptFont.lfFaceName;
-                }
 
-                this.PromptFont = ItiProLib.Types.ItiFont.CreateItiFont(
-                    (_bvertical ? "@" : "") + this.fontName, PromptFont.lfHeight, PromptFontStyle);
-                return PromptFont.lfFaceName;
-            }
-            else
-            {
-                if (m_nCaretIdx < 0 || m_nSelectBegin == 0)
-                {
-                    return m_listFontName[0];
-                }
-                else
-                {
-                    //メインフレームから最小1で呼び出し可能（FontDialogのインスタンス作成時のみ）
-                    for (int i = m_nSelectBegin + 1; i < _text.Length && i < m_nSelectBegin + m_nSelectLength; i++)
-                    {
-                        // A mixed selection returns "" to show that the names differ.
-                        if (m_listFontName[m_nSelectBegin] != m_listFontName[i])
-                        {
-                            return "";
-                        }
-                    }
-                    //BugFix セロハンテープが一文字だけ異なる文字サイズになったときのバグを取る
-                    if (m_nCaretIdx >= m_listFontName.Count - 1)
-                    {
-                        return m_listFontName[m_listFontName.Count - 1];
-                    }
-                    return m_listFontName[m_nCaretIdx];
-                }
-            }
-        }
-        public Color GetSelectionFontColor()
-        {
-            if (m_listFontName.Count <= 0)
-            {
-                return PromptColor;
-            }
-            else
-            {
-                if (m_nCaretIdx < 0 || m_nSelectBegin == 0)
-                {
-                    return m_listFontColor[0];
-                }
-                else
-                {
-                    for (int i = m_nSelectBegin + 1; i < _text.Length && i < m_nSelectBegin + m_nSelectLength; i++)
-                    {
-                        // InactiveBorder is returned to mark a selection with mixed colours.
-                        if (m_listFontColor[m_nSelectBegin] != m_listFontColor[i])
-                        {
-                            return SystemColors.InactiveBorder;
-                        }
-                    }
-
-                    //BugFix セロハンテープが一文字だけ異なる文字サイズになったときのバグを取る
-                    if (m_nCaretIdx >= m_listFontColor.Count - 1)
-                    {
-                        return m_listFontColor[m_listFontColor.Count - 1];
-                    }
-                    return m_listFontColor[m_nCaretIdx];
-                }
-            }
-        }
-
-        internal string GetSelectionText()
-        {
-            if (State != EDITOR_STATE.EDITING) return "";
-
-            if (_text.Length < 1) return "";
-            if (m_nSelectLength < 1) return "";
-
-            // The substring is always exactly the selection; empty text or an empty selection
-            // returns "".
-            return _text.Substring(m_nSelectBegin, m_nSelectLength);
-        }
         //プロパティパネルから設定する
         public void SetMargin(System.Drawing.RectangleF pdMargin)
         {
@@ -1013,19 +720,9 @@ namespace BelneTo.Objects
             // empty.
             UpdateCaret(1); //BugFix 1026無入力状態で余白更新してもキャレットが元の位置に残ったままだったので再描画
         }
-        public void SetFontItalicStyle(bool bIsItalic)
-        {
-            if (State != EDITOR_STATE.EDITING) return;
-
-            if (!bIsItalic)
-            {
-                fontStyle = fontStyle & (~FontStyle.Italic);
-            }
-            else
-            {
-                fontStyle = fontStyle | FontStyle.Italic;
-            }
-        }
+        /// <summary>
+        /// 하선 꼴형태 설정값 설정하기
+        /// </summary>
         public void SetFontUnderlineStyle(bool bIsUnderline)
         {
             if (State != EDITOR_STATE.EDITING) return;
@@ -1039,6 +736,9 @@ namespace BelneTo.Objects
                 fontStyle = fontStyle | FontStyle.Underline;
             }
         }
+        /// <summary>
+        /// 단선 꼴형태 설정값 설정하기
+        /// </summary>
         public void SetFontStrikeStyle(bool bIsStrike)
         {
             if (State != EDITOR_STATE.EDITING) return;
@@ -1052,6 +752,9 @@ namespace BelneTo.Objects
                 fontStyle = fontStyle | FontStyle.Strikeout;
             }
         }
+        /// <summary>
+        /// 굵은체 꼴형태 설정값 설정하기
+        /// </summary>
         public void SetFontBoldStyle(bool bIsBold)
         {
             if (State != EDITOR_STATE.EDITING) return;
@@ -1065,12 +768,9 @@ namespace BelneTo.Objects
                 fontStyle = fontStyle | FontStyle.Bold;
             }
         }
-        public void SetFontName(string strName)
-        {
-            if (State != EDITOR_STATE.EDITING) return;
-
-            fontName = strName;
-        }
+        /// <summary>
+        /// 선택된 글자들의 꼴형태 변경
+        /// </summary>
         public void SetSelectionFontStyle(FontStyle fontstyle, bool bIsSet)
         {
             if (State != EDITOR_STATE.EDITING) return;
@@ -1142,6 +842,9 @@ namespace BelneTo.Objects
             Focus();
             this.Invalidate(true);
         }
+        /// <summary>
+        /// 선택된 글자들의 글크기변경
+        /// </summary>
         public void SetSelectionFontSize(float fFontSize)
         {
             if (State != EDITOR_STATE.EDITING) return;

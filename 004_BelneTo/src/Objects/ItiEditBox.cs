@@ -12,10 +12,6 @@ namespace BelneTo.Objects
 	/// </summary>
 	internal partial class ItiEditBox : Control, ICloneable
 	{
-		public ItiRect m_itiRect = null;
-        private ItiFont PromptFont = ItiFont.CreateItiFont(BelneTo.ItiRegistry.Default.FontName, Convert.ToInt32(BelneTo.ItiRegistry.Default.FontSize), BelneTo.ItiRegistry.Default.FontStyle);
-        private Color PromptColor = BelneTo.ItiRegistry.Default.FontColor;
-        private FontStyle PromptFontStyle = BelneTo.ItiRegistry.Default.FontStyle;
 
 		/// <summary>
 		/// OptionalField lets streams written without this field still deserialize, with the field
@@ -24,138 +20,39 @@ namespace BelneTo.Objects
 		/// </summary>
 		[OptionalField(VersionAdded=7)] //버젼정보
 		private RectangleF	 Margin7 =new RectangleF(0,0,0,0);
-		private Padding	_pdMargin	= new Padding();
 
 		////////////////////////////////조합형한글을 이저의 한글조합과 비교하기 위한 플래그//////////////////////////////////
 		private bool bIsIMEInput	= false;
 
-		[DllImport("imm32.dll")] private static extern IntPtr	ImmCreateContext();
-		[DllImport("imm32.dll")] private static extern int		ImmDestroyContext(IntPtr hIMC);
-		[DllImport("Imm32.dll")] private static extern IntPtr	ImmGetContext(IntPtr hWnd);
-		[DllImport("imm32.dll", CharSet = CharSet.Unicode)] private static extern int		ImmGetCompositionString(IntPtr hIMC, int dwIndex, ref char[] buf, int dwBufLen);
-		[DllImport("imm32.dll")] private static extern int		ImmAssociateContextEx(IntPtr hWnd, IntPtr hIMC, uint dwFlags);
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)] private static extern int		ImmReleaseContext(IntPtr hWnd, IntPtr hIMC);
 
-		private string fontName	 = BelneTo.ItiRegistry.Default.FontName;
-		private FontStyle	fontStyle	 = BelneTo.ItiRegistry.Default.FontStyle;
-		private float		fontSize	 = BelneTo.ItiRegistry.Default.FontSize;
 
-		private const	int		WM_IME_SETCONTEXT		= 0x0281;
-		private const	int		WM_IME_COMPOSITION		= 0x010F;
-		private const	int		WM_IME_STARTCOMPOSITION	= 0x010D;
-		private const	int		WM_IME_ENDCOMPOSITION	= 0x010E;	
-		private const	uint	NI_COMPOSITIONSTR = 0x0015;
-		private const	uint	CPS_COMPLETE = 0x0001;
 
-        private bool bHelpVerticalCtrl = false;
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)] private static extern uint ImmGetProperty(IntPtr HLK,uint IGP_UI); 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)] private static extern IntPtr GetKeyboardLayout(uint idThread);
 		
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)] private static extern uint ImmSetCompositionFont(IntPtr hIMC , IntPtr lpLogFont);
 
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)]
-		private static extern int ImmGetCompositionWindow(IntPtr hIMC, IntPtr lpcf);
 
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)]
-		private static extern int ImmSetCompositionWindow(IntPtr hIMC, IntPtr lpcf);
 
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)]
-		private static extern int ImmGetCandidateWindow(IntPtr hIMC, uint dwIndex, IntPtr lpCandidate);
 
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)]
-		private static extern int ImmSetCandidateWindow(IntPtr hIMC, IntPtr lpCandidate);
 
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)]
-		private static extern IntPtr ImmGetDefaultIMEWnd(IntPtr hIMC);
 
-		[DllImport("imm32.dll", CharSet = CharSet.Auto)]
-		private static extern int ImmNotifyIME(IntPtr hIMC, uint dwAction, uint dwIndex, uint dwValue);
 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern int CreateCaret(IntPtr hWnd, IntPtr hBitmap, int nWidth, int nHeight);
 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern int DestroyCaret();
 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern int GetCaretPos(IntPtr lpPoint);
 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern int HideCaret(IntPtr hWnd);
 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern int SetCaretPos(int X, int Y);
 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern int ShowCaret(IntPtr hWnd);
 
-		private bool m_bShowCaret = false;
-		private int nOldIdx = -1;
-		private int m_nCaretIdx = -1;
-		private RectangleF m_rtOldCaret = new RectangleF();
-		private Graphics m_grpOneself = null;
-		private IntPtr m_hDCOneself = IntPtr.Zero;
-		private System.Windows.Forms.Timer timerCaret;
 
-		private RectangleF m_rtTxtBound = new RectangleF();
 		//2014-06-27 : 마우스 좌클릭 드래그 시 문자 선택  
 		private int m_nSelectBegin = 0;
-		private int m_nSelectLength = 0;
-		private int m_nColumns = 0;
-		private int m_nRows = 0;
 		
-		private List<FontStyle> m_listFontStyle = new List<FontStyle>();
-		private List<float> m_listFontSize = new List<float>();
-		private List<RectangleF> m_listFontBound = new List<RectangleF>();
-		private List<string> m_listFontName = new List<string>();
-		private List<Color> m_listFontColor = new List<Color>();//스트링 단위 컬러관리
-		private List<RectangleF> m_rtlistClips = new List<RectangleF>();
-		private List<RectangleF> m_rtlistFixClips = new List<RectangleF>();
+//스트링 단위 컬러관리
 		
-		private List<int> m_lineEndNumber = new List<int>(); //문단별로 끝 라인수를 리스트로 만듬 - 디스트리뷰션 조판관련
+//문단별로 끝 라인수를 리스트로 만듬 - 디스트리뷰션 조판관련
 
-		public Cursor m_cursorVertical = null;
-		private ContextMenuStrip contextMenu;
-		private ToolStripMenuItem contextCut;
-		private ToolStripMenuItem contextCopy;
-		private ToolStripMenuItem contextPaste;
-		private ToolStripMenuItem contextDel;
-		private ToolStripMenuItem contextAll;
-		private ToolStripSeparator toolStripSeparator1;
-		private System.ComponentModel.IContainer components = null;
 		
-		public const float fMinFontSize = 1.0F;
-		public const float fMaxFontSize = 1000.0F;
 
-		public ItiEditBox()
-		{
-			InitializeComponent();
-            BelneTo.MainClasses.BelneToLib.ResetControlFont((Control)this);
-			try
-			{
-				// If loading fails, the error is logged and m_cursorVertical stays null.
-				m_cursorVertical = new Cursor(Application.StartupPath + "\\Resources\\cursor_v.cur");
-			}
-			catch (Exception e)
-			{
-				ItiApp.WriteBJYLogFile(e.ToString());
-			}
-			// Caret timer period of 500 ms.
-			timerCaret.Interval = 500;
-		}
 
-		~ItiEditBox()
-		{
-			timerCaret.Stop();
-			m_bShowCaret = false;
-			this.Invalidate();
-		}
 
-		public virtual object Clone()
-		{
-			ItiEditBox new_EditBox = new ItiEditBox();
-			return (object)new_EditBox;
-		}
 
 		public override string Text
 		{
@@ -173,380 +70,47 @@ namespace BelneTo.Objects
 			}
 		}
 
-		// 글꼴크기를 자동으로 설정할것인지를 결정한다.
-		public bool FontAutoSize
-		{
-			get { return _bautofontsize; }
-			set
-			{
-				// Applies only while editing, and only when the value changes. Auto sizing picks
-				// the font and then arranges; manual mode measures, confirms the region, then
-				// arranges. The same two paths recur in the setters below, with prompt font and
-				// caret refreshed after layout.
-				if (this.State == EDITOR_STATE.EDITING)
-				{
-					if (this._bautofontsize != value)
-					{
-						this._bautofontsize = value;
-						if (this._bautofontsize)
-						{
-							this.AutoSizingFont();
-							this.ArrangeText();
-						}
-						else
-						{
-							this.MeasureFontSize();
-							this.ConfirmRegion();
-							this.ArrangeText();
-						}
-						UpdatePromptFont();
-						UpdateCaret(1);
-					}
-				}
-			}
-		}
 
-		//글꼴크기범위제한을 사용할 것인지 결정한다.
 
-		public bool DefaultFontSizeAutoLimit
-		{
-			get
-			{ return _defaultfontsizeautolimit; }
-			set
-			{
-				_defaultfontsizeautolimit = value;
-			}
-		}
 
-		//글꼴판정크기의 하한값
-		public int DefaultFontSizeMin
-		{
-			get { return _defaultfontsizeautomin; }
-			// Clamped to 1..999; the minimum is not checked against the maximum.
-			set { _defaultfontsizeautomin = Math.Min(999, Math.Max(1, value)); }
-		}
 
-		//글꼴판정크기의 상한값
-		public int DefaultFontSizeMax
-		{
-			get { return _defaultfontsizeautomax; }
-			set { _defaultfontsizeautomax = Math.Min(999, Math.Max(1, value)); }
-		}
-
-		private string _text = "";
-		private bool _bautofontsize = false;
-		private bool _defaultfontsizeautolimit = BelneTo.ItiRegistry.Default.DefaultFontSizeUseState;
 		private int _defaultfontsizeautomin = BelneTo.ItiRegistry.Default.DefaultFontSizeMin;
 		private int _defaultfontsizeautomax = BelneTo.ItiRegistry.Default.DefaultFontSizeMax;
 
 		public bool m_bIsNumber = false; //숫자인지 판단할 변수
-		public int m_nTableFieldIndex = -1; // 엑셀자료와 연결할 때 사용
-
-		private bool _fixCharNum = false;
-		private int _numPerRows = BelneTo.ItiRegistry.Default.DefaultNumPerRows;
-		private int _numOfRows = BelneTo.ItiRegistry.Default.DefaultNumOfRows;
-		private bool _typographyUseState = false;
-
-		public bool IsFixCharNum
-		{
-			get { return _fixCharNum; }
-			set
-			{
-				// The grid settings apply without the editing check that most other setters have.
-				_fixCharNum = value;
-				if (_bautofontsize)
-				{
-					this.AutoSizingFont();
-					this.ArrangeText();
-				}
-				else
-				{
-					this.MeasureFontSize();
-					this.ConfirmRegion();
-					this.ArrangeText();
-				}
-				UpdatePromptFont();
-				UpdateCaret(1);
-			}
-		}
-		/// <summary>
-		/// 칸수 상자에서 행당 글자 수
-		/// </summary>
-		public int NumPerRows
-		{
-			get { return _numPerRows; }
-			set
-			{
-				_numPerRows = value;
-				if (_bautofontsize)
-				{
-					this.AutoSizingFont();
-					this.ArrangeText();
-				}
-				else
-				{
-					this.MeasureFontSize();
-					this.ConfirmRegion();
-					this.ArrangeText();
-				}
-				UpdatePromptFont();
-				UpdateCaret(1);
-			}
-		}
-		/// <summary>
-		/// 칸수 상자에서 행 수
-		/// </summary>
-		public int NumOfRows
-		{
-			get { return _numOfRows; }
-			set
-			{
-				_numOfRows = value;
-				if (_bautofontsize)
-				{
-					this.AutoSizingFont();
-					this.ArrangeText();
-				}
-				else
-				{
-					this.MeasureFontSize();
-					this.ConfirmRegion();
-					this.ArrangeText();
-				}
-				UpdatePromptFont();
-				UpdateCaret(1);
-			}
-		}
+// 엑셀자료와 연결할 때 사용
 
 
-		/// <summary>
-		/// 칸 하나의 크기.
-		/// </summary>
-		public SizeF MassSize
-		{
-			// Cell size is the zoom-scaled inner area divided by the cell counts. For horizontal
-			// text NumOfRows runs down and NumPerRows across; vertical text swaps them. Width 200,
-			// left and right margins 10, zoom 1 and NumPerRows 9 give (200 - 20) / 9 = 20. Returns
-			// an empty size when the box is not a fixed grid; a count of 0 gives Infinity rather
-			// than an exception.
-			get
-			{
-				SizeF TotSize = new SizeF();
-				if (IsFixCharNum)
-				{
-					if (Vertical == false)
-					{
-						TotSize.Height = (float)((Size.Height - (Margin7.Top + Margin7.Height) * ItiApp.MainFrame.Document.m_fZoom) / NumOfRows);
-						TotSize.Width = (float)((Size.Width - (Margin7.Left + Margin7.Width) * ItiApp.MainFrame.Document.m_fZoom) / NumPerRows);
-					}
-					else
-					{
-						TotSize.Height = (float)((Size.Height - (Margin7.Top + Margin7.Height) * ItiApp.MainFrame.Document.m_fZoom) / NumPerRows);
-						TotSize.Width = (float)((Size.Width - (Margin7.Left + Margin7.Width) * ItiApp.MainFrame.Document.m_fZoom) / NumOfRows);
-					}
-				}
-				return TotSize;
-			}
-		}
 
-		// 타이포그라피(글자 2배크가)을 사용할 것인지 결졍
-		public bool TypographyUseState
-		{
-			get { return _typographyUseState; }
-			set
-			{
-				_typographyUseState = value;
-				// Only re-arranges when auto sizing is off.
-				if (!_bautofontsize)
-				{
-					this.ArrangeText();
-				}
-			}
-		}
+
+
 
 		//박스에 글씨를 넣는 것 외에 글씨 앞 또는 뒤에 글씨를 넣을 것인지 결정
 
 		private bool _usePreSuffix = false;
-		public bool UsePreSuffix
-		{
-			get { return _usePreSuffix; }
-			set
-			{
-				_usePreSuffix = value;
-				if (_bautofontsize)
-				{
-					this.AutoSizingFont();
-					this.ArrangeText();
-				}
-				else
-				{
-					this.MeasureFontSize();
-					this.ConfirmRegion();
-					this.ArrangeText();
-				}
-			}
-		}
 
 		//입력 텍스트 이전에 삽입할 텍스트.
 		private string _prefixText = "";
-		public string PrefixText
-		{
-			get { return _prefixText; }
-			set
-			{
-				_prefixText = value;
-				if (_bautofontsize)
-				{
-					this.AutoSizingFont();
-					this.ArrangeText();
-				}
-				else
-				{
-					this.MeasureFontSize();
-					this.ConfirmRegion();
-					this.ArrangeText();
-				}
-			}
-		}
 
 		//입력 텍스트 이후에 삽입할 텍스트.
 		private string _suffixText = "";
-		public string SuffixText
-		{
-			get { return _suffixText; }
-			set
-			{
-				_suffixText = value;
-				if (_bautofontsize)
-				{
-					this.AutoSizingFont();
-					this.ArrangeText();
-				}
-				else
-				{
-					this.MeasureFontSize();
-					this.ConfirmRegion();
-					this.ArrangeText();
-				}
-			}
-		}
 
-		private bool _bvertical = false;
-        public bool Vertical
-        {
-            get { return _bvertical; }
-            set
-            {
-                if (this.State == EDITOR_STATE.EDITING)
-                {
-                    _bvertical = value;
-                    if (_bautofontsize)
-                    {
-                        this.AutoSizingFont();
-                        this.ArrangeText();
-                    }
-                    else
-                    {
-                        this.MeasureFontSize();
-                        this.ConfirmRegion();
-                        this.ArrangeText();
-                    }
-                    UpdatePromptFont();
-                    UpdateCaret(1);
-                    this.Focus();
-                }
-            }
-        }
 
         //박스에 글씨를 넣을 때 수평 정렬을 결정한다.
         private ItiTextAlignment _enumHorzontal = ItiTextAlignment.left;
-        public ItiTextAlignment AlignTextHorizon
-        {
-            get { return _enumHorzontal; }
-            set
-            {
-                if (this.State == EDITOR_STATE.EDITING)
-                {
-                    _enumHorzontal = value;
-                    this.ArrangeText();
-                    UpdateCaret(1);
-                    this.Focus();
-                }
-            }
-        }
 
         //박스에 글씨를 넣을 때 수직 정렬을 결정한다.
         private ItiTextAlignment _enumVertical = ItiTextAlignment.left;
-        public ItiTextAlignment AlignTextVertical
-        {
-            get { return _enumVertical; }
-            set
-            {
-                if (this.State == EDITOR_STATE.EDITING)
-                {
-                    _enumVertical = value;
-                    this.ArrangeText();
-                    UpdateCaret(1);
-                    this.Focus();
-                }
-            }
-        }
 
         //글씨의 행간을 결정한다.
         private float _linespace = 3f;
-        public float LineSpace
-        {
-            get { return _linespace; }
-            set
-            {
-                if (State == EDITOR_STATE.EDITING)
-                {
-                    _linespace = value;
-                    if (_bautofontsize)
-                    {
-                       AutoSizingFont();
-                       ArrangeText();
-                    }
-                    else
-                    {
-                       MeasureFontSize();
-                       ConfirmRegion();
-                       ArrangeText();
-                    }
-                    UpdateCaret(1);
-                }
-            }
-        }
 
         //글씨의 자간을 결정한다.
         private float _chardis = 0f;
-        public float CharDistance
-        {
-            get { return _chardis; }
-            set
-            {
-                if (State == EDITOR_STATE.EDITING)
-                {
-                    _chardis = value;
-                    if (_bautofontsize)
-                    {
-                        AutoSizingFont();
-                        ArrangeText();
-                    }
-                    else
-                    {
-                        MeasureFontSize();
-                        ConfirmRegion();
-                        ArrangeText();
-                    }
-                    UpdateCaret(1);
-                }
-            }
-        }
 
         //캐럿의 크기를 결정한다
         private float _prevCaretSize = 0f;
-        private int _caretsize = 2; //문자기준 캐럿크기
+//문자기준 캐럿크기
         public int CaretSize
         {
             get { return _caretsize; }
@@ -566,29 +130,6 @@ namespace BelneTo.Objects
 
         //박스에 글씨를 넣을 때 줄바꾸기를 제한한다
         private bool _bnowrap = false;
-        public bool NoWrap
-        {
-            get { return _bnowrap; }
-            set
-            {
-                if (State == EDITOR_STATE.EDITING)
-                {
-                    _bnowrap = value;
-                    if (value) //줄바꿈을 안할 때는 타이포블록 사용설정을 해제
-                        this._typographyUseState = false;
-
-                    // The manual path here skips MeasureFontSize.
-                    if (!_bautofontsize)
-                        this.ConfirmRegion();
-                    else
-                        this.AutoSizingFont();
-                    this.ArrangeText();
-
-                    UpdateCaret(1);
-                    this.Focus();
-                }
-            }
-        }
 
         //박스의 판정방식을 결정한다.
         public EDITOR_STATE State
@@ -861,72 +402,6 @@ namespace BelneTo.Objects
 			return m_hDCOneself;
 		}
 		
-		/// <summary>
-		/// Releases only the HDC and keeps the Graphics for the next GetHdc. Calling it twice does
-		/// nothing more, because the handle is reset to zero.
-		/// </summary>
-		private void ReleaseHdc()
-		{
-			if (m_grpOneself != null && m_hDCOneself != IntPtr.Zero)
-			{
-				m_grpOneself.ReleaseHdc(m_hDCOneself);
-				m_hDCOneself = IntPtr.Zero;
-			}
-		}
-        /// <summary>
-        /// 출력 Unicode string의 가로 및 세로크기를 반환한다.
-        /// </summary>
-        /// <param name="strFontName">글꼴 이름</param>
-        /// <param name="fFontSize">문자열의 size</param>
-        /// <param name="fontStyle">the Text style</param>
-        /// <param name="str">char형 문자열</param>
-        /// <returns>문자열의 가로 및 세로 크기</returns>
-        private RectangleF CalcCaretSize(string strFontName, float fFontSize, FontStyle fontStyle, string str)
-        {
-            StringFormat format = new StringFormat();
-            format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
-            format.FormatFlags |= StringFormatFlags.LineLimit;
-            format.FormatFlags |= StringFormatFlags.DisplayFormatControl;
-
-            CharacterRange[] characterRangeArray = { new CharacterRange(0, 1) };
-
-            // The DC comes from the shared cache in GetHdc and is still held when this method
-            // returns; only ReleaseHdc gives it back.
-            IntPtr hDC = GetHdc();
-            Win32.RECT rt;
-            rt.left = 0;
-            rt.right = 0;
-            rt.bottom = 0;
-            rt.top = 0;
-            RectangleF rtRet = new RectangleF();
-
-            // For vertical text the "@" face is measured, and after zooming the width and height
-            // are swapped so the size matches the rotated layout.
-            ItiFont font = ItiFont.CreateItiFont((Vertical ? "@" : "") + strFontName, Convert.ToInt32(fFontSize), fontStyle);
-            IntPtr pOrigFont = (IntPtr)Win32.GDI.SelectObject(hDC, font.hFont);
-            Win32.User.DrawTextW(hDC, str, 1, ref rt, 0x0C00u); // DT_CALCRECT | DT_NOPREFIX
-            // The original font is selected back before DeleteObject, because GDI does not delete
-            // a font that is still selected into a DC. Zeroing hFont keeps the ItiFont from
-            // carrying the deleted handle.
-            Win32.GDI.SelectObject(hDC, pOrigFont);
-            Win32.GDI.DeleteObject(font.hFont);
-            font.hFont = IntPtr.Zero;
-            try
-            {
-                // Sizes are zoom-scaled, so rt.right 20 at zoom 1.5 gives Width 30. If the
-                // document cannot be reached, the exception is logged and an empty rectangle is
-                // returned.
-                rtRet.Width = (rt.right) * ItiApp.MainFrame.Document.m_fZoom;
-                rtRet.Height = (rt.bottom) * ItiApp.MainFrame.Document.m_fZoom;
-                if (Vertical) { float temp = rtRet.Width; rtRet.Width = rtRet.Height; rtRet.Height = temp; }
-                return rtRet;
-            }
-            catch (Exception ex)
-            {
-                BelneTo.ItiApp.WriteBJYLogFile(ex.ToString());
-                return new RectangleF();
-            }
-        }
 		
 	}//end class ItiEditBox
 

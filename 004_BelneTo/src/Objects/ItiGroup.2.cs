@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using BelneTo.Extension;
 using BelneTo;
 using BelneTo.MainClasses;
-using Jalrelin.Extension;
 
 
 namespace BelneTo.Objects

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using FarPoint.Win.Spread;
 using BelneTo.PropSheet.Commons;
-using BelneTo.Objects.Serialization;
 using System.Runtime.Serialization;
 
 namespace BelneTo.Objects

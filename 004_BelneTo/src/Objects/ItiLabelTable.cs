@@ -1,4 +1,3 @@
-using BelneTo.Types;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -2,169 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using CalendarWin;
 using BelneTo.Objects;
 using Jalrelin;
 
 namespace BelneTo.Objects
 {
     [Serializable]
-    class ItiRect : ItiDrawObject
+    partial class ItiRect : ItiDrawObject
     {
         #region ItiDrawObject メンバ
 
-        /// <summary>
-        /// Builds a copy in m_pCloneDocument when one is set, otherwise in this box's own document.
-        /// m_pCloneDocument is a one-shot target and is cleared after use. Index, Name and ID are
-        /// copied only when the app flags or m_bPreserveID ask for it, so by default the copy gets
-        /// new ones.
-        /// </summary>
-        public override object Clone()
-        {
-            ItiRect itirectNew = null;
-            if (m_pCloneDocument == null)
-            {
-                itirectNew = new ItiRect(m_pDocument);
-            }
-            else
-            {
-                itirectNew = new ItiRect(m_pCloneDocument);
-            }
-            if (ItiApp.bNoIncreaseIndex)
-            {
-                itirectNew.Index = this.Index;
-            }
-            if (ItiApp.bDuplicateName)
-            {
-                itirectNew.Name = Name;
-            }
-            // The copy target is cleared here so that later clones go back to the owning document.
-            m_pCloneDocument = null;
-
-            // m_bPreserveID applies to this one clone only; it is reset further down.
-            if (m_bPreserveID)
-            {
-                itirectNew.ID = this.ID;
-            }
-            itirectNew.SetPreview = this.SetPreview;
-            itirectNew.m_bCopying = this.m_bCopying;
-            itirectNew.SetLockRate = this.SetLockRate;
-            itirectNew.SetLockRegion = this.SetLockRegion;
-            itirectNew._fcurl = _fcurl;
-            itirectNew._ptfcenter = _ptfcenter;
-            itirectNew._szfsize = _szfsize;
-            itirectNew._Position = _Position;
-            itirectNew.fObjectHW = fObjectHW;
-            // Selection is not carried over for boxes in a label table.
-            if (!IsInLabelTable)
-                itirectNew.SetSelection = SetSelection;
-            itirectNew.m_enumCurrencyIdx = m_enumCurrencyIdx;
-            itirectNew.m_enumNumPoint = m_enumNumPoint;
-            itirectNew.m_enumRound = m_enumRound;
-            itirectNew.m_bUseComma = m_bUseComma;
-            itirectNew._bautofontsize = FontAutoSize;
-            itirectNew._defaultfontsizeautolimit = _defaultfontsizeautolimit;
-            itirectNew._defaultfontsizeautomin = _defaultfontsizeautomin;
-            itirectNew._defaultfontsizeautomax = _defaultfontsizeautomax;
-            // The font, color and clip lists are refilled through Clear and AddRange, so the copy
-            // keeps its own list objects and does not share them with the source.
-            itirectNew.m_listFontStyle.Clear();
-            itirectNew.m_listFontStyle.AddRange(m_listFontStyle);
-            itirectNew._defaultfont = _defaultfont;
-            itirectNew._defaultfontstyle = _defaultfontstyle;
-            itirectNew._defaultfontname = _defaultfontname;
-            itirectNew._defaultfontsize = _defaultfontsize;
-            itirectNew.m_listFontSize.Clear();
-            itirectNew.m_listFontSize.AddRange(m_listFontSize);
-
-            itirectNew.m_listFontBound.Clear();
-            itirectNew.m_listFontBound.AddRange(m_listFontBound);
-
-            itirectNew.m_listFontName.Clear();
-            itirectNew.m_listFontName.AddRange(m_listFontName);
-
-            itirectNew.m_listFontColor.Clear();
-            itirectNew.m_listFontColor.AddRange(m_listFontColor);
-
-            itirectNew.colorDefault = colorDefault;
-            itirectNew.m_rtlistClips.Clear();
-            itirectNew.m_rtlistClips.AddRange(m_rtlistClips);
-            itirectNew.m_rtlistFixClips.Clear();
-            itirectNew.m_rtlistFixClips.AddRange(m_rtlistFixClips);
-            itirectNew.m_TableCellLabel = m_TableCellLabel;
-            itirectNew.m_bHideZero = m_bHideZero;
-            itirectNew._datetimeformat = _datetimeformat;
-            itirectNew._datetimeformatstyle = _datetimeformatstyle;
-            itirectNew._defaultdateformat = _defaultdateformat;
-            itirectNew._defaultdateformatstate = _defaultdateformatstate;
-            itirectNew._defaultshiftdatetime = _defaultshiftdatetime;
-            itirectNew._defaultshiftdatetimestate = _defaultshiftdatetimestate;
-            itirectNew._bSPDateFormat = _bSPDateFormat;
-            itirectNew._strSPDateFormatBefore = _strSPDateFormatBefore;
-            itirectNew._strSPDateFormatAfter = _strSPDateFormatAfter;
-            itirectNew.m_strNumerical = m_strNumerical;
-            itirectNew._format = TextFormat;
-            // Margin7 is given a new RectangleF built from the source's edges.
-            itirectNew.Margin7 = new RectangleF(Margin7.Left, Margin7.Top, Margin7.Width, Margin7.Height);
-            itirectNew._usertext = _usertext;
-            itirectNew._text = _text;
-            itirectNew.m_rtTxtBound = m_rtTxtBound;
-            itirectNew.m_nColumns = m_nColumns;
-            itirectNew.m_nRows = m_nRows;
-            itirectNew._enumHorzontal = AlignTextHorizon;
-            itirectNew._enumVertical = AlignTextVertical;
-            itirectNew._linespace = LineSpace;
-            itirectNew._chardis = CharDistance;
-            itirectNew._bnowrap = NoWrap;
-            itirectNew._tablefieldindex = _tablefieldindex;
-            itirectNew._tablerowindex = _tablerowindex;
-            itirectNew._is_printed = _is_printed;
-            itirectNew.m_bNoBackInPrint = m_bNoBackInPrint;
-            itirectNew.IsNoBackColor = IsNoBackColor;
-            itirectNew._formula = _formula;
-            itirectNew._formulaText = _formulaText;
-            itirectNew.m_nTransparent = m_nTransparent;
-            itirectNew._bvertical = Vertical;
-            itirectNew._is_trimmed = _is_trimmed;
-            itirectNew._convert_half_full = _convert_half_full;
-            itirectNew._bIsLabelRect = _bIsLabelRect;
-            itirectNew._fixCharNum = _fixCharNum;
-            itirectNew._numOfRows = _numOfRows;
-            itirectNew._numPerRows = _numPerRows;
-            itirectNew._typographyUseState = _typographyUseState;
-            itirectNew._hideText = _hideText;
-            itirectNew._useHideChar = _useHideChar;
-            // IsCloning is true only while the prefix and suffix fields are assigned. Keep these
-            // assignments between the two IsCloning lines.
-            itirectNew.IsCloning = true;
-            itirectNew._usePreSuffix = _usePreSuffix;
-            itirectNew._prefixText = _prefixText;
-            itirectNew._suffixText = _suffixText;
-            itirectNew.IsCloning = false;
-            itirectNew._bIsGeneralize = this.IsGeneralizedFontSize;
-            // The copy gets a hide array of the same length, but every entry is set to true, not
-            // copied from the source.
-            if (m_hideTextArray.Length > 0)
-            {
-                itirectNew.m_hideTextArray = new bool[m_hideTextArray.Length];
-                for (int i = 0; i < m_hideTextArray.Length; i++)
-                {
-                    itirectNew.m_hideTextArray[i] = true;
-                }
-            }
-            m_bPreserveID = false;
-            if (NoLinkData) { itirectNew.NoLinkData = NoLinkData; }
-
-            // Preview boxes are not refreshed, and no box is refreshed while ItiApp.DontRefresh is
-            // set. EndResize always runs last.
-            if (!itirectNew.m_bIsPreviewRect && !ItiApp.DontRefresh)
-            {
-                itirectNew.Refresh();
-            }
-
-            itirectNew.EndResize();
-            return itirectNew;
-        }
 
         /// <summary>
         /// Nothing is drawn while this box is open in the text editor, while it is being copied,
@@ -548,12 +395,6 @@ namespace BelneTo.Objects
             return true;
         }
 
-        /// <summary>
-        /// Tints by index: 0 overflow, 1 normal, 2 selected, 3 label-table cell, 5 no linked data.
-        /// </summary>
-        [NonSerialized]
-        public static Color[] ItiTxtColor = { Color.FromArgb(255, 192, 192), Color.FromArgb(255, 192, 255, 192), 
-            Color.FromArgb(255, 192, 192, 255), Color.FromArgb(255, 254, 228, 190),Color.FromArgb(255, 192, 255, 255), Color.FromArgb(255, 240, 240, 240)};
 
         [NonSerialized]
         public static List<string> ListDateTimeFormat = new List<string>();
@@ -565,92 +406,10 @@ namespace BelneTo.Objects
         #endregion
 
         #region プロパティ
-        public override bool SetSelection
-        {
-            get { return base.SetSelection; }
-            // Clearing the selection also ends text input mode.
-            set
-            {
-                base.SetSelection = value;
-                if (!value)
-                {
-                    m_bInputTextStatus = false;
-                }
-            }           
-        }
         #endregion
 
         #region メンバ関数
 
-        internal void ResetText()
-        {
-            this.PrefixText = "";
-            this.SuffixText = "";
-            _text = "";
-            _formula = "";
-            m_strNumerical = "";
-            TextFormat = "";
-        }
-        /// <summary>
-        /// Tells whether a character index falls inside the visible rows×columns window. With top
-        /// vertical alignment the first NumOfRows lines are shown; with bottom alignment, the last
-        /// ones. With right alignment the window counts back from the end of the last line.
-        /// </summary>
-        bool IsVisibleIndex(int nIndex)
-        {
-            int nCount = GetLineCount();
-            int nTopMargin = 0;
-            int nBottomMargin = NumOfRows - 1;
-            switch (_enumVertical)
-            {
-                case ItiTextAlignment.left:
-                    nTopMargin = 0;
-                    nBottomMargin = NumOfRows - 1;
-                    break;
-                case ItiTextAlignment.right:
-                    nBottomMargin = nCount - 1;
-                    nTopMargin = nCount - NumOfRows;
-                    break;
-            }
-            int nRow = 0, nColumn = 0, nFind = 0, nCurColumn = 0, nCellCurColumn = 0;
-            for (int i = 0; i < _text.Length; i++)
-            {
-                // A line break comes at a newline, or, when wrapping is on, after NumPerRows
-                // characters. A wrapped character starts the new line at column 1.
-                if ((!_bnowrap && nCellCurColumn >= NumPerRows) || _text[i] == '\n')
-                {
-                    ++nCurColumn;
-                    if (nFind == 1)
-                        break;
-                    nCellCurColumn = 0;
-                    if (_text[i] != '\n') { nCellCurColumn = 1; }
-                }
-                else
-                {
-                    ++nCellCurColumn;
-                }
-                if (i == nIndex)
-                {
-                    nRow = nCurColumn;
-                    nColumn = nCellCurColumn;
-                    nFind = 1;
-                }
-            }
-
-            var nLeftMargin = 0;
-            var nRightMargin = NumPerRows;
-            switch (_enumHorzontal)
-            {
-                case ItiTextAlignment.right:
-                    nLeftMargin = nCellCurColumn - NumPerRows + 1;
-                    nRightMargin = nCellCurColumn;
-                    break;
-            }
-
-            if (nRow < nTopMargin || nRow > nBottomMargin || nColumn > nRightMargin || nColumn < nLeftMargin)
-            { return false; }
-            return true;
-        }
         /// <summary>
         /// In fixed-character mode, cuts the text after the NumOfRows × NumPerRows grid is full.
         /// Cutting clears the formula and numeric value and rebuilds the format string. For

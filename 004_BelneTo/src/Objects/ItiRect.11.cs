@@ -13,7 +13,6 @@ using FarPoint.Win.Spread.CellType;
 
 using BelneTo;
 using BelneTo.PropSheet;
-using KoreanHangle;
 
 #endregion
 
@@ -23,20 +22,6 @@ namespace BelneTo.Objects
 	{
 		#region private
 
-		/// <summary>
-		/// This is true only when the object hit at ptPoint comes later in m_listObjects than this
-		/// box. No hit, a hit on this box, or an earlier object all give false.
-		/// </summary>
-		private bool bThereIsNoOverlappedObject( Point ptPoint )
-		{
-			int nThisIndex = m_pDocument.m_listObjects.IndexOf( this );
-			ItiDrawObject itiTarget = ItiApp.MainFrame.View.GetObjectOnPoint( ptPoint , ItiApp.MainFrame.Workspace , true , true , true );
-			if ( itiTarget == null ) return false;
-			int nTargetIndex = m_pDocument.m_listObjects.IndexOf( itiTarget );
-			if ( nTargetIndex == nThisIndex ) return false;
-			if ( nTargetIndex < nThisIndex ) return false;
-			return true;
-		}
 
 		//TEXT 즉 글을 제단장하는 역활을 수행한다.
 		public string UnifiedTextFormat( string strText )
@@ -84,37 +69,6 @@ namespace BelneTo.Objects
 			return retVal;
 		}
 
-		private bool IsFormatedType( string szFormat )
-		{
-			// A null format counts as plain text. A marker found anywhere in the string makes it
-			// formatted.
-			if ( szFormat == null ) szFormat = "";
-
-			if ( szFormat.IndexOf( @"\font{" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\fs{" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\cf{" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\ulnone" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\ul" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\strikenone" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\strike" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\bnone" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\b" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\inone" ) >= 0 )
-				return true;
-			else if ( szFormat.IndexOf( @"\i" ) >= 0 )
-				return true;
-			else
-				return false;
-		}
 
 		public static bool RemoveFormatNumber( ref string _format , bool bIsNumber )
 		{
@@ -148,102 +102,6 @@ namespace BelneTo.Objects
 			return true;
 		}
 
-		private string RegulateFormula( string strFormula )
-		{
-			// Command-line processing uses the tab document instead of the main frame document.
-			ItiDocument DocTarget = !ItiApp.IsProcessCommandLine ? ItiApp.MainFrame.Document : ItiApp.itiDoc.TabDocument;
-
-			char[] cArrayOfOperator = new char[] { '-' , '+' , '*' , '/' , '(' , ')' , '&' };
-			string[] strTargets = strFormula.Split( cArrayOfOperator );
-			List<ItiRect> listITIRect = new List<ItiRect>();
-			foreach ( string strTarget in strTargets )
-			{
-				int nRowIndex = 0 , nColIndex = 0;
-				// Tokens are put into the tag form GetCellFromTag reads: "n" becomes "SF" inside a
-				// label table and "SG" otherwise, and "t" is dropped.
-				string _ta = ""+strTarget.Replace( "n" , IsInLabelTable ? "SF" : "SG" );
-				_ta = _ta.Replace( "t" , "" );
-				if ( _ta.IndexOf("'") < 0 && _ta.IndexOf("'") != _ta.Length - 1 )
-				ItiApp.GetCellFromTag( _ta , ref nRowIndex , ref nColIndex );
-				ItiRect itiRect = DocTarget.GetCellRect( nRowIndex - 1, nColIndex );
-				if ( itiRect == null )
-					continue;
-				// Only boxes with a fixed decimal count are wrapped. Each box is listed once, even
-				// if its tag appears several times.
-				if ( itiRect.m_enumNumPoint != ItiNumPoint.NumPointAuto
-					&& listITIRect.IndexOf( itiRect ) < 0 ) listITIRect.Add( itiRect );
-			}
-			
-			foreach ( ItiRect target in listITIRect )
-			{
-				bool bInversion = false;
-				if ( target.Value < 0 )
-					bInversion = true;
-				// The search text is the cell label when Index is negative, otherwise "n" plus the
-				// index, so Index 3 gives "n3". Round mode with 2 decimals wraps it as
-				// "ROUND(n3,2)".
-				string strTarget = target.Index < 0 ? target.m_TableCellLabel : "n" + System.Convert.ToString( target.Index );
-
-				string strInsert = "";
-
-				double dValue;
-				double.TryParse( target.m_strNumerical , out dValue );
-
-				// The step is 0.1 to the power of the decimal count. With 2 decimals a positive
-				// value gives "FLOOR(n3,0.01)". A negative value whose stored numeric text has a
-				// fraction gives "(FLOOR(n3,-0.01)-0.01)", and one without a fraction gives "-0)".
-				if ( target.m_enumRound == ItiRoundMethod.CutDown )
-				{
-					if ( bInversion )
-						strInsert = "(FLOOR(" + strTarget + "," +
-							System.Convert.ToString( -1 * System.Math.Pow( 0.1 , ( int ) target.m_enumNumPoint ) )
-							+ ")-" + ( System.Math.Floor(dValue) != dValue ? System.Math.Pow( 0.1 , ( int ) target.m_enumNumPoint ) : 0.0 ) + ")";
-					else
-						strInsert = "FLOOR(" + strTarget + "," +
-							System.Convert.ToString( System.Math.Pow( 0.1 , ( int ) target.m_enumNumPoint ) ) + ")";
-				}
-				else if ( target.m_enumRound == ItiRoundMethod.CutUp )
-				{
-					// This mirrors CutDown: with 1 decimal, a negative value with a fraction gives
-					// "(CEILING(n3,-0.1)+0.1)".
-					if ( bInversion )
-						strInsert = "(CEILING(" + strTarget + "," +
-							System.Convert.ToString( -1 * System.Math.Pow( 0.1 , ( int ) target.m_enumNumPoint ) )
-							+ ")+" + ( System.Math.Floor(dValue) != dValue ? System.Math.Pow( 0.1 , ( int ) target.m_enumNumPoint ) : 0.0 ) + ")";
-					else
-						strInsert = "CEILING(" + strTarget + "," +
-							System.Convert.ToString( System.Math.Pow( 0.1 , ( int ) target.m_enumNumPoint ) ) + ")";
-				}
-				else if ( target.m_enumRound == ItiRoundMethod.Round )
-					strInsert = strInsert + "ROUND(" + strTarget + "," + System.Convert.ToString( ( int ) target.m_enumNumPoint ) + ")";
-
-				// Every occurrence is replaced. A match followed by a digit is skipped, so "n1"
-				// leaves "n12" alone. The search resumes after the inserted text, which itself
-				// contains strTarget and would otherwise be matched again without end.
-				int i = 0;
-				while ( i >= 0 )
-				{
-					i = strFormula.IndexOf( strTarget , i );
-					if ( i < 0 )
-						break;
-
-					// if mentened index is part of another index
-					if ( i + strTarget.Length < strFormula.Length )
-					{
-						if ( strFormula[ i + strTarget.Length ] >= '0' && strFormula[ i + strTarget.Length ] <= '9' )
-						{
-							i += strTarget.Length;
-							continue;
-						}
-					}
-
-					strFormula = strFormula.Substring( 0 , i ) + strInsert + strFormula.Substring( i + strTarget.Length );
-					i += strInsert.Length;
-				}
-			}
-
-			return strFormula;
-		}
 		/// <summary>
 		/// bIsFull 이 1 이면 전각 숫자와 점을 반각으로, 2 이면 반각 숫자와 점을 전각으로,
 		/// 3 이면 숫자를 한자 숫자로 바꾼다.
@@ -411,11 +269,12 @@ namespace BelneTo.Objects
 			}
 		}
 
-		public override Type GetPropertyType()
-		{
-			return typeof( ItiPrpRect );
-		}
 
+		/// <summary>
+		/// After the base resize, builds temporary GDI fonts, lays the text out again, and then
+		/// frees those fonts. With auto font size the font size is recalculated first. Without it,
+		/// sizes are measured and the region is confirmed before layout.
+		/// </summary>
 		public override void Resize( ItiEnumResize m_itiResizeState ,
 			PointF ptMouseDown , PointF ptMousePoint , int nIsMovingMode )
 		{
@@ -516,108 +375,6 @@ namespace BelneTo.Objects
 			}
 		}
 
-		public override RectangleF Region
-		{
-			get
-			{
-				return base.Region;
-			}
-			set
-			{
-				// Setting the same value returns before the base setter, so fonts and layout are
-				// not rebuilt.
-				if ( _Position == value )
-					return;
-				base.Region = value;
-
-				// zoom in 땜시 font 정보를 유지해야 한다. 그러나 이는 from old-versions 땜시 계속 유지해 주어야 한다.
-
-				if ( _bautofontsize )
-				{
-					AutoSizingFont();
-
-					m_listTempFont = null;
-					if ( m_listFontSize.Count > 0 )
-					{
-						m_listTempFont = new List<ItiFont>();
-						for ( int i = 0 ; i < _text.Length ; ++i )
-						{
-							if ( i >= 1
-								&& m_listFontSize[ i ] == m_listFontSize[ i - 1 ]
-								&& m_listFontName[ i ] == m_listFontName[ i - 1 ]
-								&& m_listFontStyle[ i ] == m_listFontStyle[ i - 1 ] )
-								m_listTempFont.Add( m_listTempFont[ i - 1 ] );
-							else
-								m_listTempFont.Add( ItiFont.CreateItiFont(
-									( _bvertical ? "@" : "" ) + m_listFontName[ i ] ,
-									Convert.ToInt32( m_listFontSize[ i ] ) ,
-									m_listFontStyle[ i ] ) );
-						}
-					}
-
-					ArrangeText();
-
-					if ( m_listTempFont != null )
-					{
-						foreach ( ItiFont itiFont in m_listTempFont )
-						{
-							if ( itiFont.hFont != IntPtr.Zero )
-							{
-								GDI.DeleteObject( itiFont.hFont );
-								itiFont.hFont = IntPtr.Zero;
-							}
-						}
-						m_listTempFont.Clear();
-					}
-					m_listTempFont = null;
-				}
-				else
-				{
-
-					m_listTempFont = null;
-					if ( m_listFontSize.Count > 0 )
-					{
-						m_listTempFont = new List<ItiFont>();
-						for ( int i = 0 ; i < _text.Length ; ++i )
-						{
-							if ( i >= 1
-								&& m_listFontSize[ i ] == m_listFontSize[ i - 1 ]
-								&& m_listFontName[ i ] == m_listFontName[ i - 1 ]
-								&& m_listFontStyle[ i ] == m_listFontStyle[ i - 1 ] )
-								m_listTempFont.Add( m_listTempFont[ i - 1 ] );
-							else
-								m_listTempFont.Add( ItiFont.CreateItiFont(
-									( _bvertical ? "@" : "" ) + m_listFontName[ i ] ,
-									Convert.ToInt32( m_listFontSize[ i ] ) ,
-									m_listFontStyle[ i ] ) );
-						}
-					}
-
-					if ( !_bautofontsize )
-					{
-						MeasureFontSize();
-
-						ConfirmRegion();
-
-						ArrangeText();
-					}
-
-					if ( m_listTempFont != null )
-					{
-						foreach ( ItiFont itiFont in m_listTempFont )
-						{
-							if ( itiFont.hFont != IntPtr.Zero )
-							{
-								GDI.DeleteObject( itiFont.hFont );
-								itiFont.hFont = IntPtr.Zero;
-							}
-						}
-						m_listTempFont.Clear();
-					}
-					m_listTempFont = null;
-				}
-			}
-		}
 
 		public override SizeF Size
 		{

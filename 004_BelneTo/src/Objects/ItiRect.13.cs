@@ -6,8 +6,6 @@ using System.Drawing.Drawing2D;
 
 using FarPoint.Win.Spread;
 using System.Drawing.Printing;
-using BelneTo.dialogs;
-using BelneTo.resources.Lng;
 using System.Linq;
 namespace BelneTo.Objects
 {
@@ -28,12 +26,7 @@ namespace BelneTo.Objects
                               Color.FromArgb( 255, 240, 240, 240 )/*NoLinkDataの時*/   
                                             };
 
-        [NonSerialized]
-        public static List<string> ListDateTimeFormat = new List<string>();
 
-        [NonSerialized]
-        public static string SpecialYear = "";
-        public static string SpecialYearShort = "";
 
         /// <summary>
         /// Draws one cell. On screen it paints the state-coloured box, the text, the labels, and a
@@ -448,121 +441,10 @@ namespace BelneTo.Objects
         /**
          * Make sure the text format conforms to the rectangle size
          */
-        internal void ValidateText()
-        {
-            // Only fixed-character cells are cut to size. Free cells keep any length and show the
-            // overflow colour instead.
-            if (!this.IsFixCharNum)
-                return;
 
-            if (this.IsValidText(this._text))
-                return;
 
-            int nCharPos = 0;
-            int nLine = 0;
-            int nCount = 0;
-            // Walks the text counting wrapped and explicit lines and cuts it where line NumOfRows
-            // + 1 would begin. A wrap right before a '\n' is not counted, so that '\n' breaks the
-            // line only once, and a trailing '\n' never starts a line. Example: NumPerRows 4,
-            // NumOfRows 2 and "abcdefghij" keep "abcdefgh".
-            while (nCharPos < this._text.Length)
-            {
-                if (this._text[nCharPos] == '\n' && nCharPos < this._text.Length - 1)
-                {
-                    nCount = 0;
-                    ++nLine;
-                }
-                else
-                    ++nCount;
-                if (nCount >= this.NumPerRows && nCharPos < this._text.Length - 1 && this._text[nCharPos + 1] != '\n')
-                {
-                    ++nLine;
-                    nCount = 0;
-                }
-                ++nCharPos;
-                if (nLine >= this.NumOfRows)
-                {
-                    break;
-                }
-            }
 
-            if (nCharPos != this._text.Length)
-            {
-                // The formula and the numeric value no longer match the cut text, so they are
-                // cleared and the format string is rebuilt.
-                this._text = this._text.Substring(0, nCharPos);
-                this._formula = "";
-                this.m_strNumerical = "";
-                TextFormat = MakingFormatString();
-            }
-        }
 
-        /// <summary>
-        /// Counts the display lines of _text, wrapping at NumPerRows in fixed-character mode. It
-        /// sets m_bIsOverflow when a line is too long or there are more than NumOfRows lines, and
-        /// it never sets the flag back to false. Empty text gives 0.
-        /// </summary>
-        private int GetLineCount()
-        {
-            int nLineCount = 0;
-            if (this._text.Length > 0)
-                nLineCount = 0;
-            for (int i = 0, nCount = 0, nCharNum = 0; i < _text.Length; i = nCharNum)
-            {
-                while (nCharNum < this.GetValidLength(this._text) &&
-                       ((IsFixCharNum && (this._bnowrap || (!this._bnowrap && nCount < NumPerRows)) || !IsFixCharNum))
-                       && _text.Substring(nCharNum, 1) != "\n")
-                {
-                    // With a non-empty m_hideTextArray, only characters marked true take up width.
-                    if (this.m_hideTextArray.Length == 0 || this.m_hideTextArray[nCharNum])
-                        nCount++;
-                    nCharNum++;
-                }
-                nLineCount++;
-                if ((nCharNum < _text.Length) && (_text.Substring(nCharNum, 1) == "\n"))
-                    nCharNum++;
-                if (nCount > NumPerRows)
-                    m_bIsOverflow = true;
-                nCount = 0;
-            }
-            // A trailing '\n' adds an empty last line unless the text also starts with '\n', e.g.
-            // "ab\n" counts 2 lines.
-            if (this._text.Length > 1 && this._text.Substring(this._text.Length - 1, 1) == "\n" && this._text[0] != '\n')
-                nLineCount++;
-            if (nLineCount > this.NumOfRows)
-                m_bIsOverflow = true;
-
-            return nLineCount;
-        }
-
-        private bool IsValidText(string text)
-        {
-            return true;
-        }
-
-        private int GetValidLength(string text)
-        {
-            return this._text.Length;
-        }
-
-        /// <summary>
-        /// Cells match on type, Region, TextFormat and TextMode only. Other fields are not
-        /// compared.
-        /// </summary>
-        public override bool IsEquals(ItiDrawObject itiObj)
-        {
-            if (itiObj.GetType() != GetType())
-                return false;
-            ItiRect itiTarget = (ItiRect)itiObj;
-            if (itiTarget.Region != Region)
-                return false;
-            if (itiTarget.TextFormat != TextFormat)
-                return false;
-            if (itiTarget.TextMode != this.TextMode)
-                return false;
-
-            return true;
-        }
 
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Itipro.exception;
 
 namespace BelneTo.Objects
 {
@@ -334,15 +333,6 @@ namespace BelneTo.Objects
         #endregion
 
         #region オブジェクトプロパティ
-        public bool Trim
-        {
-            get { return this._is_trimmed; }
-            set
-            {
-                this._is_trimmed = value;
-                this.Refresh();
-            }
-        }
         /// <summary>
         /// Only stores the flag, with no relayout. It is read by the fontSize setter.
         /// </summary>
@@ -354,273 +344,11 @@ namespace BelneTo.Objects
                 this._bIsGeneralize = value;
             }
         }
-        //----------------------------------
-        public bool NoWrap
-        {
-            get { return this._bnowrap; }
-            set
-            {
-                this._bnowrap = value;
-                // Turning no-wrap on also turns typography off. Turning it off leaves typography
-                // as it was.
-                if (value) _typographyUseState = false;
-                if (!this._bautofontsize)
-                {
-                    this.m_listTempFont = null;
-                    if (this.m_listFontSize.Count > 0)
-                    {
-                        // Builds one font per character index, and consecutive characters with the
-                        // same size, name and style share one instance. The per-character lists
-                        // must hold at least _text.Length entries, although only Count > 0 is
-                        // checked. An "@" before the face name selects the vertical form of the
-                        // font in GDI.
-                        this.m_listTempFont = new List<ItiFont>();
-                        for (int i = 0; i < this._text.Length; i++)
-                        {                            
-                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
-                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
-                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
-                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
-                            else
-                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
-                        }
-                    }
-                   
-                    // The region is confirmed before arranging, using the stored per-character
-                    // sizes.
-                    this.ConfirmRegion();
-                    this.ArrangeText();
-                    if (this.m_listTempFont != null)
-                    {
-                        // These handles live only for the ArrangeText call. A shared instance
-                        // appears several times in the list, so hFont is zeroed after DeleteObject
-                        // and its later entries skip the delete.
-                        foreach (ItiFont ift in this.m_listTempFont)
-                        {
-                            if (ift.hFont != System.IntPtr.Zero)
-                            {
-                                Win32.GDI.DeleteObject(ift.hFont);
-                                ift.hFont = System.IntPtr.Zero;
-                            }
-                        }
-                        this.m_listTempFont.Clear();
-                    }
-                    m_listTempFont = null;             
-                }
-                else
-                {
-                    // Auto size works with a single size, so every character takes the first
-                    // character's size before AutoSizingFont runs.
-                    for (int i = 1; i < this.m_listFontSize.Count; i++)
-                        this.m_listFontSize[i] = this.m_listFontSize[0];
 
-                    AutoSizingFont();
-                    this.m_listTempFont = null;
-                    if (this.m_listFontSize.Count > 0)
-                    {
-                        this.m_listTempFont = new List<ItiFont>();
-                        for (int i = 0; i < this._text.Length; i++)
-                        {                            
-                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
-                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
-                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
-                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
-                            else
-                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
-                        }
-                    }
-                    this.ArrangeText();
-                    if (this.m_listTempFont != null)
-                    {
-                        foreach (ItiFont ift in this.m_listTempFont)
-                        {
-                            if (ift.hFont != System.IntPtr.Zero)
-                            {
-                                Win32.GDI.DeleteObject(ift.hFont);
-                                ift.hFont = System.IntPtr.Zero;
-                            }
-                        }
-                        this.m_listTempFont.Clear();
-                    }
-                    m_listTempFont = null;
-                }
-            }
-        }
 
-        public bool FontAutoSize
-        {
-            get { return this._bautofontsize; }
-            set
-            {
-                // Assigning the current value does nothing.
-                if (this._bautofontsize != value)
-                {
-                    this._bautofontsize = value;
-                    if (this._bautofontsize)
-                    {
 
-                        // Switching auto size on discards mixed per-character sizes.
-                        for (int i = 1; i < this.m_listFontSize.Count; i++)
-                            this.m_listFontSize[i] = this.m_listFontSize[0];
 
-                        AutoSizingFont();
-                        this.m_listTempFont = null;
-                        if (this.m_listFontSize.Count > 0)
-                        {
-                            this.m_listTempFont = new List<ItiFont>();
-                            for (int i = 0; i < this._text.Length; i++)
-                            {                                
-                                if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
-                                    && this.m_listFontName[i] == this.m_listFontName[i - 1]
-                                    && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
-                                    this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
-                                else
-                                    this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
-                            }
-                        }
-                        this.ArrangeText();
-                        if (this.m_listTempFont != null)
-                        {
-                            foreach (ItiFont ift in this.m_listTempFont)
-                            {
-                                if (ift.hFont != System.IntPtr.Zero)
-                                {
-                                    Win32.GDI.DeleteObject(ift.hFont);
-                                    ift.hFont = System.IntPtr.Zero;
-                                }
-                            }
-                            this.m_listTempFont.Clear();
-                        }
-                        m_listTempFont = null;
-                    }
-                    else
-                    {
-                        this.m_listTempFont = null;
-                        if (this.m_listFontSize.Count > 0)
-                        {
-                            this.m_listTempFont = new List<ItiFont>();
-                            for (int i = 0; i < this._text.Length; i++)
-                            {                                
-                                if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
-                                    && this.m_listFontName[i] == this.m_listFontName[i - 1]
-                                    && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
-                                    this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
-                                else
-                                    this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
-                            }
-                        }
-                        // In this branch _bautofontsize is false, so measuring, region and
-                        // arrangement always run.
-                        if(!this._bautofontsize)
-                        {
-                        this.MeasureFontSize();
-                        this.ConfirmRegion();
-                        this.ArrangeText();
-                        }
-                        if (this.m_listTempFont != null)
-                        {
-                            foreach (ItiFont ift in this.m_listTempFont)
-                            {
-                                if (ift.hFont != System.IntPtr.Zero)
-                                {
-                                    Win32.GDI.DeleteObject(ift.hFont);
-                                    ift.hFont = System.IntPtr.Zero;
-                                }
-                            }
-                            this.m_listTempFont.Clear();
-                        }
-                        m_listTempFont = null;                        
-                    }
-                }
-            }
-        }
-
-        public bool Vertical
-        {
-            get { return this._bvertical; }
-            set
-            {
-                // The flag decides the "@" prefix, so the per-character fonts are rebuilt after it
-                // changes.
-                this._bvertical = value;
-                if (this._bautofontsize)
-                {
-                    this.AutoSizingFont();
-                    this.m_listTempFont = null;
-                    if (this.m_listFontSize.Count > 0)
-                    {
-                        this.m_listTempFont = new List<ItiFont>();
-                        for (int i = 0; i < this._text.Length; i++)
-                        {                            
-                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
-                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
-                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
-                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
-                            else
-                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
-                        }
-                    }
-                    this.ArrangeText();
-                    if (this.m_listTempFont != null)
-                    {
-                        foreach (ItiFont ift in this.m_listTempFont)
-                        {
-                            if (ift.hFont != System.IntPtr.Zero)
-                            {
-                                Win32.GDI.DeleteObject(ift.hFont);
-                                ift.hFont = System.IntPtr.Zero;
-                            }
-                        }
-                        this.m_listTempFont.Clear();
-                    }
-                    m_listTempFont = null;
-                }
-                else
-                {
-                    this.m_listTempFont = null;
-                    if (this.m_listFontSize.Count > 0)
-                    {
-                        this.m_listTempFont = new List<ItiFont>();
-                        for (int i = 0; i < this._text.Length; i++)
-                        {                            
-                            if (i >= 1 && this.m_listFontSize[i] == m_listFontSize[i - 1]
-                                && this.m_listFontName[i] == this.m_listFontName[i - 1]
-                                && this.m_listFontStyle[i] == this.m_listFontStyle[i - 1])
-                                this.m_listTempFont.Add(this.m_listTempFont[i - 1]);
-                            else
-                                this.m_listTempFont.Add(ItiFont.CreateItiFont((this._bvertical ? "@" : "") + this.m_listFontName[i], Convert.ToInt32(this.m_listFontSize[i]), this.m_listFontStyle[i]));
-                        }
-
-                    }
-                    if(!this._bautofontsize)
-                    {
-                        this.MeasureFontSize();
-                        this.ConfirmRegion();
-                        this.ArrangeText();
-                    }
-                    if (this.m_listTempFont != null)
-                    {
-                        foreach (ItiFont ift in this.m_listTempFont)
-                        {
-                            if (ift.hFont != System.IntPtr.Zero)
-                            {
-                                Win32.GDI.DeleteObject(ift.hFont);
-                                ift.hFont = System.IntPtr.Zero;
-                            }
-                        }
-                        this.m_listTempFont.Clear();
-                    }
-                    m_listTempFont = null;
-                }
-            }
-        }
-
-        public CONVERT_HALF2FULL NumericConvertState
-        {
-            get { return (CONVERT_HALF2FULL)this._convert_half_full; }
-            set { this._convert_half_full = (int)value; this.Refresh(); }
-        }
-
+        /// <summary>フォントスタイル</summary>
         public FontStyle fontStyle
         {
             get
@@ -723,6 +451,7 @@ namespace BelneTo.Objects
             }
         }
 
+        /// <summary>フォントカラー</summary>
         public Color fontColor
         {
             get
@@ -873,92 +602,6 @@ namespace BelneTo.Objects
                     m_listTempFont = null;
                 }
             }
-        }
-        public int[] IsSameFontFormat()
-        {
-            // [0] name, [1] size and [2] colour are 1 if all characters agree, else -1. [3]-[6]
-            // are bold, italic, underline and strikeout: 1 if all set, 0 if all clear, -1 if
-            // mixed. [7] is always 0.
-            int[] isSame = new int[8];
-            isSame[0] = 1;
-            isSame[1] = 1;
-            isSame[2] = 1;
-
-            if (this.m_listFontStyle.Count > 0)
-            {
-                if ((this.m_listFontStyle[0] & FontStyle.Bold) == FontStyle.Bold)
-                    isSame[3] = 1;
-                else
-                    isSame[3] = 0;
-
-                if ((this.m_listFontStyle[0] & FontStyle.Italic) == FontStyle.Italic)
-                    isSame[4] = 1;
-                else
-                    isSame[4] = 0;
-
-                if ((this.m_listFontStyle[0] & FontStyle.Underline) == FontStyle.Underline)
-                    isSame[5] = 1;
-                else
-                    isSame[5] = 0;
-
-                if ((this.m_listFontStyle[0] & FontStyle.Strikeout) == FontStyle.Strikeout)
-                    isSame[6] = 1;
-                else
-                    isSame[6] = 0;
-            }
-            else
-            {
-                // With no per-character styles, the flags come from the registry default style.
-                // Name, size and colour stay 1 when there are zero or one characters.
-                if ((ItiRegistry.Default.FontStyle & FontStyle.Bold) == FontStyle.Bold)
-                    isSame[3] = 1;
-                else
-                    isSame[3] = 0;
-
-                if ((ItiRegistry.Default.FontStyle & FontStyle.Italic) == FontStyle.Italic)
-                    isSame[4] = 1;
-                else
-                    isSame[4] = 0;
-
-                if ((ItiRegistry.Default.FontStyle & FontStyle.Underline) == FontStyle.Underline)
-                    isSame[5] = 1;
-                else
-                    isSame[5] = 0;
-
-                if ((ItiRegistry.Default.FontStyle & FontStyle.Strikeout) == FontStyle.Strikeout)
-                    isSame[6] = 1;
-                else
-                    isSame[6] = 0;
-            }
-            // Once a flag becomes -1 it stays -1. The loop runs over the name list, so the size,
-            // colour and style lists must be at least as long.
-            for (int i = 1; i < this.m_listFontName.Count; i++)
-            {
-                if (isSame[0] == 1 && this.m_listFontName[i - 1] != this.m_listFontName[i])
-                    isSame[0] = -1;
-                if (isSame[1] == 1 && this.m_listFontSize[i - 1] != this.m_listFontSize[i])
-                    isSame[1] = -1;
-                if (isSame[2] == 1 && this.m_listFontColor[i - 1] != this.m_listFontColor[i])
-                    isSame[2] = -1;
-
-                if ((this.m_listFontStyle[i] & FontStyle.Bold) == FontStyle.Bold)
-                    isSame[3] = (isSame[3] == 1 ? 1 : -1);
-                else
-                    isSame[3] = (isSame[3] == 0 ? 0 : -1);
-                if ((this.m_listFontStyle[i] & FontStyle.Italic) == FontStyle.Italic)
-                    isSame[4] = (isSame[4] == 1 ? 1 : -1);
-                else
-                    isSame[4] = (isSame[4] == 0 ? 0 : -1);
-                if ((this.m_listFontStyle[i] & FontStyle.Underline) == FontStyle.Underline)
-                    isSame[5] = (isSame[5] == 1 ? 1 : -1);
-                else
-                    isSame[5] = (isSame[5] == 0 ? 0 : -1);
-                if ((this.m_listFontStyle[i] & FontStyle.Strikeout) == FontStyle.Strikeout)
-                    isSame[6] = (isSame[6] == 1 ? 1 : -1);
-                else
-                    isSame[6] = (isSame[6] == 0 ? 0 : -1);
-            }
-            return isSame;
         }
         #endregion
     }

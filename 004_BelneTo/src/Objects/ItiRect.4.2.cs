@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using FarPoint.Win.Spread;
-using BelneTo.extension;
 using Win32;
 
 namespace BelneTo.Objects
@@ -13,11 +12,11 @@ namespace BelneTo.Objects
     /// </summary>
     internal partial class ItiRect : ItiDrawObject
     {
-        public ItiCurrencySign m_enumCurrencyIdx = (ItiCurrencySign) ItiRegistry.Default.Currency; //货币类型
+//货币类型
         public ItiNumPoint m_enumNumPoint = (ItiNumPoint) ItiRegistry.Default.DecimalPoint; //小数点位数
         public ItiRoundMethod m_enumRound = (ItiRoundMethod) ItiRegistry.Default.DecimalRound; //round方式
         public bool m_bUseComma = ItiRegistry.Default.Use1000; //是否用千位分组符 如:"5,000"
-        private System.Collections.Generic.List<FontStyle> m_listFontStyle = new System.Collections.Generic.List<FontStyle>(); //文字粗斜体集合
+//文字粗斜体集合
 
         // 文字格式：每个文字的字体大小
         [NonSerialized] private ItiFont _defaultfont =
@@ -27,176 +26,69 @@ namespace BelneTo.Objects
         private float _defaultfontsize = ItiRegistry.Default.FontSize;
         private string _defaultfontname = ItiRegistry.Default.FontName;
         private FontStyle _defaultfontstyle = ItiRegistry.Default.FontStyle;
-        private System.Collections.Generic.List<float> m_listFontSize = new System.Collections.Generic.List<float>(); //每个文字大小
-        private System.Collections.Generic.List<RectangleF> m_listFontBound = new System.Collections.Generic.List<RectangleF>();
-        private System.Collections.Generic.List<string> m_listFontName = new System.Collections.Generic.List<string>(); //每个文字字体名
-        private System.Collections.Generic.List<Color> m_listFontColor = new System.Collections.Generic.List<Color>(); //每个文字颜色
-        private Color colorDefault = ItiRegistry.Default.FontColor;
-        private System.Collections.Generic.List<RectangleF> m_rtlistClips = new System.Collections.Generic.List<RectangleF>(); //印刷带字（截止标记）
-        private System.Collections.Generic.List<RectangleF> m_rtlistFixClips = new System.Collections.Generic.List<RectangleF>(); //印刷带字（截止标记）
-        [OptionalField(VersionAdded = 6)] private bool _defaultfontsizeautolimit = ItiRegistry.Default.DefaultFontSizeUseState; //如2天等的自动调整字体大小
-        [OptionalField(VersionAdded = 6)] private int _defaultfontsizeautomin = ItiRegistry.Default.DefaultFontSizeMin; //如2天等的自动调整字体大小
-        [OptionalField(VersionAdded = 6)] private int _defaultfontsizeautomax = ItiRegistry.Default.DefaultFontSizeMax; //如2天等的自动调整字体大小
-        [OptionalField(VersionAdded = 7)] private bool _fixCharNum = ItiRegistry.Default.IsFixCharNum; //文字固定列数
+//每个文字大小
+//每个文字字体名
+//每个文字颜色
+//印刷带字（截止标记）
+//印刷带字（截止标记）
+//如2天等的自动调整字体大小
+//如2天等的自动调整字体大小
+//如2天等的自动调整字体大小
+//文字固定列数
         private int _numPerRows = ItiRegistry.Default.DefaultNumPerRows; //文字固定列数
         private int _numOfRows = ItiRegistry.Default.DefaultNumOfRows; //文字固定行数
 
-        private bool[] m_hideTextArray = new bool[0]; //隐藏文字记录数组
+//隐藏文字记录数组
         private string _hideText = ""; //文字隐藏
-        private string _prefixText = "";
-        private string _suffixText = "";
 
-        [OptionalField(VersionAdded = 6)] private bool _defaultshiftdatetimestate = ItiRegistry.Default.DefaultShiftDateTimeState; //如2天等的自动调整字体大小
-        [OptionalField(VersionAdded = 6)] private int _defaultshiftdatetime = ItiRegistry.Default.DefaultShiftDateTime; //如2天等的自动调整字体大小
-        [OptionalField(VersionAdded = 6)] private string _defaultdateformat = "";
-        [OptionalField(VersionAdded = 6)] private string _datetimeformatstyle = "";
-        [OptionalField(VersionAdded = 7)] private bool _typographyUseState = ItiRegistry.Default.PropTypographyUseState; //使用印版版式（默认为否）
+//如2天等的自动调整字体大小
+//如2天等的自动调整字体大小
+//使用印版版式（默认为否）
 
-        [OptionalField(VersionAdded = 9)] private string _strSPDateFormatBefore = "";
 
-        [OptionalField(VersionAdded = 9)] private string _strSPDateFormatAfter = "";
 
         public bool m_bHideZero = ItiRegistry.Default.HideZero; //隐藏零
 
-        [OptionalField(VersionAdded = 5)] protected bool _is_trimmed = true; //是否默认删除空格
-        private bool _bnowrap = ItiRegistry.Default.NoWrap; //纯文字状态下（非字段、非表达式状态）自动缩小字体大小使文字能在一行显示（文字框大小不变） 
+//是否默认删除空格
+//纯文字状态下（非字段、非表达式状态）自动缩小字体大小使文字能在一行显示（文字框大小不变） 
         private bool _bautofontsize = ItiRegistry.Default.FontAutoSize; //自动缩小字体大小使文字能在文字框内显示（文字框大小不变）
         private bool _bvertical = ItiRegistry.Default.StringVertical; //是否纵向印刷
 
-        public bool m_bNoBackColor = ItiRegistry.Default.NoBackColor; //不印背景色
+//不印背景色
         public bool m_bNoBackInPrint = ItiRegistry.Default.NoBackInPrint; //不打印背景色
         public bool m_bNotPrinted = ItiRegistry.Default.IsPrinted; //是否显示不印刷标记
-        public Color EdgeColor = Color.FromArgb(255, 147, 147, 147); //边边线颜色
+//边边线颜色
         private string _datetimeformat = ""; //日付格式
-        [NonSerialized] private string _usertext = ""; //文字框内的文字指定
-        [NonSerialized] private string _text = ""; //文字框内的文字指定
-        [NonSerialized] public string m_TableCellLabel = ""; //表格框格式 A-1
-        public string m_strNumerical = "";
+//文字框内的文字指定
+//文字框内的文字指定
+//表格框格式 A-1
 
         private string _format = "";
-        [OptionalField(VersionAdded = 5)] private string _formulaText = ""; //格式化的计算式，以显示计算式内容
+//格式化的计算式，以显示计算式内容
         private string _formula = ""; //计算式 如 n1+n2
 
-        [NonSerialized] private RectangleF m_rtTxtBound = new RectangleF(); //文字实际显示区域（考虑到空行宽度，单列宽度，startpos和endpos等所有参数后的实际占地面积）只读
+//文字实际显示区域（考虑到空行宽度，单列宽度，startpos和endpos等所有参数后的实际占地面积）只读
 
-        [OptionalField(VersionAdded = 7)] private RectangleF Margin7 = new RectangleF(ItiRegistry.Default.PaddingLeft,
-            ItiRegistry.Default.PaddingTop, ItiRegistry.Default.PaddingRight,
-            ItiRegistry.Default.PaddingBottom); //初始化代码 文字框内部边界数等
+//初始化代码 文字框内部边界数等
 
         private System.Windows.Forms.Padding _pdMargin = new System.Windows.Forms.Padding(0);
 
+        // 폰트 배치에 관한 변수들
         private ItiTextAlignment _enumHorzontal =
             (ItiTextAlignment) ItiRegistry.Default.AlignTextHorizon; //转为此属性 文字对齐 水平 0左端 1中央 2右端 3两端
         private ItiTextAlignment _enumVertical =
             (ItiTextAlignment) ItiRegistry.Default.AlignTextVertical; //转为此属性 垂直  0 上 1 中 2 下 3 两端
-        private float _linespace = ItiRegistry.Default.LineSpace; //转为此属性 段间距 （不包括段落首位文字最上 最下的距离）
-        private float _chardis = ItiRegistry.Default.CharDistance; //字符间距
-        private int _tablerowindex = -1; //表格中的行索引
-        private int _tablefieldindex = -1; //表格中的行字段名索引
+//转为此属性 段间距 （不包括段落首位文字最上 最下的距离）
+//字符间距
+//表格中的行索引
+//表格中的行字段名索引
 
         public int m_nIndex = -1; //序号
 
-        public ItiRect(ItiDocument itiDoc)
-            : base(itiDoc)
-        {
-            _usePreSuffix = false; //默认不显示前后缀
-            _prefixText = "";
-            _suffixText = "";
 
-            m_nTransparent = ItiRegistry.Default.DecimalTransparent;
 
-            // With a fixed character count, centred and justified alignment are turned back to
-            // left, in both directions.
-            if (IsFixCharNum)
-            {
-                if (_enumVertical == ItiTextAlignment.centre || _enumVertical == ItiTextAlignment.justify)
-                {
-                    _enumVertical = ItiTextAlignment.left;
-                }
-                if (_enumHorzontal == ItiTextAlignment.centre || _enumHorzontal == ItiTextAlignment.justify)
-                {
-                    _enumHorzontal = ItiTextAlignment.left;
-                }
-            }
-        }
 
-        /// <summary>
-        /// The finalizer frees the native font handles by hand; each handle is set to zero after
-        /// deletion so it cannot be deleted twice.
-        /// </summary>
-        ~ItiRect()
-        {
-            if (m_listFontBound != null)
-            {
-                m_listFontBound.Clear();
-            }
-            m_listFontBound = null;
-            if (m_listFontColor != null)
-            {
-                m_listFontColor.Clear();
-            }
-            m_listFontColor = null;
-            if (m_listFontName != null)
-            {
-                m_listFontName.Clear();
-            }
-            m_listFontName = null;
-            if (m_listFontSize != null)
-            {
-                m_listFontSize.Clear();
-            }
-            m_listFontSize = null;
-            if (m_rtlistClips != null)
-            {
-                m_rtlistClips.Clear();
-            }
-            m_rtlistClips = null;
-            if (m_listFontStyle != null)
-            {
-                m_listFontStyle.Clear();
-            }
-            m_listFontStyle = null;
-            if (m_rtlistFixClips != null)
-            {
-                m_rtlistFixClips.Clear();
-            }
-            m_rtlistFixClips = null;
-            if (_defaultfont != null)
-            {
-                if (_defaultfont.hFont != IntPtr.Zero)
-                {
-                    GDI.DeleteObject(_defaultfont.hFont);
-                    _defaultfont.hFont = IntPtr.Zero;
-                }
-                _defaultfont = null;
-            }
-            if (m_listTempFont != null)
-            {
-                foreach (var itiFont in m_listTempFont)
-                {
-                    if (itiFont.hFont != IntPtr.Zero)
-                    {
-                        GDI.DeleteObject(itiFont.hFont);
-                        itiFont.hFont = IntPtr.Zero;
-                    }
-                }
-
-                m_listTempFont.Clear();
-            }
-            m_listTempFont = null;
-
-            if (m_grpOneself != null)
-            {
-                m_grpOneself.Dispose();
-            }
-            m_grpOneself = null;
-        }
-
-        [OnDeserializing]
-        private void OnDeserializing(StreamingContext context)
-        {
-        }
-
+        // 역직렬화 이후
         [OnDeserialized]
         private void OnDeserialized(StreamingContext context)
         {
@@ -464,6 +356,7 @@ namespace BelneTo.Objects
             Refresh(); //刷新文字框大小及显示
         }
 
+        // 직렬화 이전
         [OnSerializing]
         private void OnSerializing(StreamingContext context)
         {
@@ -472,11 +365,10 @@ namespace BelneTo.Objects
             _format = MakingFormatString();
         }
 
-        [OnSerialized]
-        private void OnSerialized(StreamingContext context)
-        {
-        }
 
+        /// <summary>
+        /// 개체의 속성 중 지정하고자 하는 셀의 칼럼을 가져오거나 설정하는 역활을 한다.
+        /// </summary>
         public int TableFieldIndex
         {
             get { return _tablefieldindex; }

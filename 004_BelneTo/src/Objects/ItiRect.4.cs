@@ -308,6 +308,10 @@ namespace BelneTo.Objects
         #endregion
 
         #region --- Graphics ---
+		/// <summary>
+		/// The Graphics object is cached until DisposeGraphics is called. With no open document,
+		/// such as command-line processing, it comes from a hidden Form.
+		/// </summary>
 		private Graphics GetGraphics()
 		{
 			// The Graphics is created once and cached until DisposeGraphics. Callers must not
@@ -323,13 +327,6 @@ namespace BelneTo.Objects
 				}
 			}
 			return m_grpOneself;
-		}
-		private void DisposeGraphics()
-		{
-			if(m_grpOneself != null) {
-				m_grpOneself.Dispose();
-				m_grpOneself = null;
-			}
 		}
         #endregion
 
@@ -751,180 +748,9 @@ namespace BelneTo.Objects
             get { return _tablefixcolindex; }
         }
 
-        /// <summary>
-        /// 개체의 속성 중 지정하고자 하는 셀의 행을 가져오거나 설정하는 역활을 한다.
-        /// </summary>
-        public int TableRowIndex
-        {
-            set { _tablerowindex = value; }
-            get { return _tablerowindex; }
-        }
-
-        /// <summary>
-        /// 개체의 속성 중 지정하고자 하는 셀의 칼럼을 가져오거나 설정하는 역활을 한다.
-        /// </summary>
-		public int TableFieldIndex
-		{
-			set
-			{
-				try
-				{
-					FarPoint.Win.Spread.FpSpread fpSpread =
-						!ItiApp.IsProcessCommandLine
-							? ItiApp.MainFrame.GetSpread()
-							: ItiApp.fpSpread;
-					FarPoint.Win.Spread.SheetView spSheet = GetTableSheet();
-
-					if (spSheet == null || value > spSheet.ColumnCount - 1) value = -1;
-
-					// Column 0 and all negative values count as "no field", which matches TextMode
-					// testing _tablefieldindex > 0. Clearing a field that was set restores the
-					// user text, or else an empty text in the first character's font.
-					if (!(value > 0))
-					{
-						if (!(_tablefieldindex < 0))
-						{
-							_tablefieldindex = -1;
-							if (_usertext != null && _usertext != "") TextFormat = _usertext;
-							else TextFormat = MakingFormatText("", GetFirstFontSize(), GetFirstFontStyle(),
-								GetFirstFontName(), GetFirstFontColor());
-						}
-						_tablefieldindex = -1;
-						_tablerowindex = -1;
-						return;
-					}
-					else
-					{
-						// The current text is saved as user text only when first entering field
-						// mode and not from date mode. This lets clearing the field bring it back.
-						if (_text != "" && _tablefieldindex == -1 && !(TextMode == ItiRectTextMode.Date))
-						{
-							_usertext = OriginalText();
-						}
-					}
-
-					_tablefieldindex = -1;
-					_formula = "";
-					_datetimeformat = "";
-
-					// An unset row, or one past the last row holding data, falls back to the
-					// sheet's active row.
-					if (_tablerowindex < 0) _tablerowindex = spSheet.ActiveRowIndex;
-					if (_tablerowindex > spSheet.GetLastNonEmptyRow(NonEmptyItemFlag.Data)) _tablerowindex = spSheet.ActiveRowIndex;
-
-					ItiApp.m_nBeginRow = _tablerowindex;
-
-					_tablefieldindex = value;
-					string sText = "";
-					try
-					{
-						if (UseFixCell)
-						{
-							sText = Convert.ToString(spSheet.GetValue(_tablefixrowindex, _tablefixcolindex));
-						}
-						else
-						{
-							sText = Convert.ToString(spSheet.GetValue(_tablerowindex, value));
-						}
-
-						// Formatting datetime string
-						if (this.SPDateFormat && sText.Trim().CompareTo("") != 0)
-						{
-							DateTime dtOrigin = parseDateFormatString(sText, this.SPDateFormatBefore);
-							DateTime dtOriginWithoutTime = new DateTime(dtOrigin.Year, dtOrigin.Month, dtOrigin.Day);
 
 
-							// 1970-01-01 stands for a value that was not a real date, so it is
-							// shown unformatted.
-							if (this.SPDateFormatAfter.Trim().CompareTo("") != 0 &&
-							    !(dtOriginWithoutTime.Year == 1970 && dtOriginWithoutTime.Month == 1 && dtOriginWithoutTime.Day == 1)) // 1970-01-01는 날짜 타입이 되지 않은 경우 생성되는 대표 값이다. 따라서 이 경우에는 반영하지 않는다.
-							{
-								sText = getDateFormatString(dtOriginWithoutTime, this.SPDateFormatAfter);
-							}
 
-						}
-
-                        if (_is_trimmed)
-                            sText = sText.Trim();
-                    }
-					catch (Exception err)
-					{
-						sText = err.Message;
-						_usertext = _text;
-
-						// When reading the cell fails, the object's current text is shown and kept
-						// as user text.
-						sText = _text;
-
-                        if (_is_trimmed)
-                            sText = sText.Trim();
-                    }
-
-                    // Calc. or compute inserted value.;
-                    if (UseInsertion && TableFieldIndex != -1)
-					{
-						// SpinInsertionPre and SpinInsertionSuf are 1-based inclusive character
-						// positions. For example, "ABCDEFG" with Pre 3 and Suf 5 gives
-						// Substring(2, 3), which is "CDE". Text shorter than Pre, or under 2
-						// characters, becomes empty.
-						if (sText.Length < SpinInsertionPre || sText.Length < 2)
-						{
-							sText = "";
-						}
-						else
-							sText = sText.Substring(Math.Max(0, SpinInsertionPre - 1), Math.Min((sText.Length - SpinInsertionPre) + 1, SpinInsertionSuf - SpinInsertionPre + 1));
-						TextFormat = UnifiedTextFormat(sText);
-					}
-
-					// Prefix and suffix are added only for non-numeric cells in field mode.
-					if (UsePreSuffix && !IsTableCellNumber && (TableFieldIndex != -1))
-					{
-						sText = PrefixText + sText + SuffixText;
-						TextFormat = UnifiedTextFormat(sText);
-						// Just TextField Can calculate Insert, UsePre Suffix
-					}
-
-					if (NumericConvertState != CONVERT_HALF2FULL.NOCONV)
-						sText = ConvertNumberToHalfOrFull(sText, (int)NumericConvertState);
-					double dValue = 0.0;
-					// Commas are removed only when the whole text parses as a number and comma
-					// display is off.
-					if (double.TryParse(sText, out dValue))		// if there's no comma --> no comma by default--
-					{
-						if (m_bUseComma == false)
-						{
-							sText = sText.Replace(",", "");
-						}
-					}
-					TextFormat = UnifiedTextFormat(sText);
-				}
-				catch (Exception ex)
-				{
-					// Every failure is logged before ThrowOutException.
-					ItiApp.WriteEVNETECLogFile(ex.ToString());
-					ThrowOutException();
-				}
-			}
-			get { return _tablefieldindex; }
-		}
-
-
-		/// <summary>
-		/// 개체의 속성 중 우리가 원하는 값을 가져오거나 설정하는 역활을 한다.
-		/// </summary>
-		public ItiRectTextMode TextMode
-		{
-			get
-			{
-				// Modes are checked by priority: field, then fixed cell, then formula, then date.
-				// Text is the default.
-				if (_tablefieldindex > 0) return ItiRectTextMode.Field;
-				if (_useFixCell) return ItiRectTextMode.FixedCell;
-				if (_formula != "") return ItiRectTextMode.Formula;
-				if (_datetimeformat != "") return ItiRectTextMode.Date;
-				return ItiRectTextMode.Text;
-			}
-		}
 
 		#endregion
 

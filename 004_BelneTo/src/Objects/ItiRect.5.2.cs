@@ -475,6 +475,10 @@ namespace BelneTo.Objects
             }
         }
 
+        /// <summary>
+        /// With auto size, the font is resized and then laid out. Otherwise the per-character
+        /// bounds are measured before the region check and the layout.
+        /// </summary>
         public void BackgroundResized()
         {
             // Auto-size mode picks the font size itself, so the region is not re-fitted to
@@ -492,141 +496,5 @@ namespace BelneTo.Objects
             ArrangeText();
         }
 
-        private void MeasureFontSize()
-        {
-            // Measuring needs text and per-character font data; an empty font-size list leaves
-            // m_listFontBound cleared.
-            if (_text.Length < 1) { return; }
-            Graphics grp = GetGraphics();
-            if (grp == null) return;
-            IntPtr hdc = IntPtr.Zero;
-            try
-            {
-                if (!ItiDocument.DisplaySystemPixelUnit)
-                {
-                    grp.PageUnit = GraphicsUnit.Point;
-                }
-                else
-                {
-                    grp.PageUnit = GraphicsUnit.Pixel;
-                }
-                grp.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                RectangleF curTextBound;
-                curTextBound = new RectangleF();
-                m_listFontBound.Clear();
-                if (m_listFontSize.Count <= 0)
-                {
-                    return;
-                }
-                hdc = grp.GetHdc();
-
-                RECT rect;
-                XFORM lpxf;
-                if (ItiApp.IsProcessCommandLine)
-                {
-                    lpxf.eM11 = ItiApp.itiDoc.TabDocument.m_fZoom;
-                    lpxf.eM22 = ItiApp.itiDoc.TabDocument.m_fZoom;
-                }
-                else
-                {
-                    lpxf.eM11 = m_pDocument.m_fZoom;
-                    lpxf.eM22 = m_pDocument.m_fZoom;
-                }
-                lpxf.eDx = 0.0f;
-                lpxf.eDy = 0.0f;
-                lpxf.eM12 = 0.0f;
-                lpxf.eM21 = 0.0f;
-
-                int k;
-                // A newline takes the size of the character after it, so an empty line's height
-                // follows the next line's font; a run of consecutive newlines keeps its own sizes.
-                for (k = 0; k < _text.Length - 1; ++k)
-                {
-                    if (_text.Substring(k, 1) == "\n" && _text.Substring(k + 1, 1) != "\n")
-                    {
-                        m_listFontSize[k] = m_listFontSize[k + 1];
-                    }
-                }
-
-                int i = 0;
-                // Fonts from m_listTempFont are reused when present; note they are deleted here
-                // too, and their hFont is zeroed.
-                ItiFont curFont = (m_listTempFont != null && m_listTempFont.Count > i) ? m_listTempFont[i] : ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]);
-                IntPtr oldFont = (IntPtr)GDI.SelectObject(hdc, curFont.hFont);
-                for (k = 0; k < _text.Length; ++k)
-                {
-                    rect.left = 0;
-                    rect.right = 0;
-                    rect.top = 0;
-                    rect.bottom = 0;
-                    if ((m_listFontName[i] != m_listFontName[k]) || (m_listFontSize[i] != m_listFontSize[k]) || (m_listFontStyle[i] != m_listFontStyle[k]))
-                    {
-                        i = k;
-                        GDI.SelectObject(hdc, oldFont);
-                        GDI.DeleteObject(curFont.hFont);
-                        curFont.hFont = IntPtr.Zero;
-                        curFont = (m_listTempFont != null && m_listTempFont.Count > k) ? m_listTempFont[k] : ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[k], Convert.ToInt32(m_listFontSize[k]), m_listFontStyle[k]);
-                        oldFont = (IntPtr)GDI.SelectObject(hdc, curFont.hFont);
-                    }
-
-                    // DT_CALCRECT only measures into rect and draws nothing; rect is reset to zero
-                    // before each call.
-                    User.DrawTextW(hdc, _text.Substring(k, 1), 1, ref rect, (uint)(DrawTextFormatFlags.DT_CALCRECT | DrawTextFormatFlags.DT_NOPREFIX));
-                    curTextBound.Width = rect.right;
-                    curTextBound.Height = rect.bottom;
-
-                    // Width is capped at height so that wide glyphs take at most a square cell.
-                    if (curTextBound.Width > curTextBound.Height)
-                    {
-                        curTextBound.Width = curTextBound.Height;
-                    }
-
-                    // In vertical layout the measured axes swap.
-                    if (_bvertical)
-                    {
-                        float f = curTextBound.Width;
-                        curTextBound.Width = curTextBound.Height;
-                        curTextBound.Height = f;
-                    }
-
-                    if (_text.Substring(k, 1) == "\n")
-                    {
-                        // A newline takes up no advance along the line and half a glyph across it,
-                        // so a line break adds half a line of space.
-                        m_listFontBound.Add(new RectangleF(curTextBound.Left, curTextBound.Top, _bvertical ? curTextBound.Width / (float)2.0 : 0.0f, _bvertical ? 0.0f : curTextBound.Height / (float)2.0));
-                    }
-                    else
-                    {
-                        m_listFontBound.Add(curTextBound);
-                    }
-
-                }
-
-                GDI.SelectObject(hdc, oldFont);
-                GDI.DeleteObject(curFont.hFont);
-                curFont.hFont = IntPtr.Zero;
-
-                lpxf.eDx = 0.0f;
-                lpxf.eDy = 0.0f;
-                lpxf.eM11 = 1.0f;
-                lpxf.eM22 = 1.0f;
-                GDI.SetWorldTransform(hdc, ref lpxf);
-                GDI.SetGraphicsMode(hdc, Convert.ToInt32(ItiGraphicsMode.GM_COMPATIBLE));
-                grp.ReleaseHdc(hdc);
-                hdc = IntPtr.Zero;
-            }
-            catch (System.Exception e)
-            {
-                ItiApp.WriteEVNETECLogFile(e.ToString());
-                ThrowOutException();
-            }
-            finally
-            {
-                if (hdc != IntPtr.Zero)
-                {
-                    grp.ReleaseHdc(hdc);
-                }
-            }
-        }
     }
 }

@@ -1,6 +1,4 @@
 using FarPoint.Win.Spread;
-using ItiLib;
-using BelneTo.Mail;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,8 +7,6 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using BelneTo.Win32;
 using static BelneTo.Win32.GDIPlus;
-using BelneTo.Native;
-using MLIB;
 using System.Text.RegularExpressions;
 
 namespace BelneTo.Objects
@@ -26,10 +22,6 @@ namespace BelneTo.Objects
         /// </summary>
         public ItiCurrencySign m_enumCurrencyIdx = (ItiCurrencySign)ItiRegistry.Default.Currency;
 
-        public ItiNumPoint m_enumNumPoint = (ItiNumPoint)ItiRegistry.Default.DecimalPoint;
-        public ItiRoundMethod m_enumRound = (ItiRoundMethod)ItiRegistry.Default.DecimalRound;
-        public bool m_bUseComma = ItiRegistry.Default.Use1000;
-        public bool m_bIsNumber = false;
         /// <summary>
         /// Older files that lack this field still load, and the field is left at its default.
         /// </summary>
@@ -44,12 +36,6 @@ namespace BelneTo.Objects
         #region etc
         // 폰트 스타일
         List<FontStyle> m_listFontStyle = new List<FontStyle>();
-        // 버전 2.4.2 - 기본폰트
-        [NonSerialized]
-        ItiFont _defaultfont = ItiFont.CreateItiFont(ItiRegistry.Default.FontName, Convert.ToInt32(ItiRegistry.Default.FontSize), ItiRegistry.Default.FontStyle);
-        float _defaultfontsize = ItiRegistry.Default.FontSize;
-        string _defaultfontname = ItiRegistry.Default.FontName;
-        FontStyle _defaultfontstyle = ItiRegistry.Default.FontStyle;
         #endregion
 
         #region ### 각종 리스트 ###
@@ -94,17 +80,12 @@ namespace BelneTo.Objects
         #endregion
 
         #region * 2016.10.11 - 내용 분산해서 출력하기 기능 추가
-        int _numPerRows = ItiRegistry.Default.DefaultNumPerRows;
-        int _numOfRows = ItiRegistry.Default.DefaultNumOfRows;
         #endregion
 
-        [NonSerialized]
-        bool _isForUserText = false;
 
         #region 2015.03.13 - * 2.18 특정 문자 숨기기
         [OptionalField(VersionAdded = 8)] // 버전 호환성을 위해, 버전번호를 꼭 붙여주어야 한다.
         bool _useHideChar = false;
-        string _hideText = "";
         #endregion
 
         #region 2015.07.27 - 구조체 복사 개선
@@ -115,8 +96,6 @@ namespace BelneTo.Objects
         #endregion
 
         #region 2015.08.18 - 출력 문자열 앞, 뒤에 #문자열# 형식의 포맷 지원
-        [OptionalField(VersionAdded = 7)] // 버전 호환성을 위해, 버전번호를 꼭 붙여주어야 한다.
-        bool _usePreSuffix = false;
 
         /// 셀 사이즈와 폰트에 맞게 출력물의 문자가 강제로 끊어서 출력하는 옵션. 영문 내용의 출력시 셀 사이즈에 맞지 않는 문자는 출력이 되지 않을 수도 있음. 
         /// 주의해서 사용할 것!
@@ -146,10 +125,7 @@ namespace BelneTo.Objects
         [OptionalField(VersionAdded = 6)]
         int _defaultshiftdatetime = ItiRegistry.Default.DefaultShiftDateTime;
         [OptionalField(VersionAdded = 6)]
-        bool _defaultdateformatstate = false;
-        [OptionalField(VersionAdded = 6)]
         string _defaultdateformat = "";
-        string _datetimeformat = "";
         [OptionalField(VersionAdded = 6)]
         string _datetimeformatstyle = "";
         #endregion
@@ -159,19 +135,14 @@ namespace BelneTo.Objects
 
         #region 2017.04.27 - 문자를 고정폭으로 출력하기 위한 문자열 추가
         [OptionalField(VersionAdded = 9)]
-        bool _bSPDateFormat = false;
-        [OptionalField(VersionAdded = 9)]
         string _strSPDateFormatBefore = "";
         [OptionalField(VersionAdded = 9)]
         string _strSPDateFormatAfter = "";
         #endregion
 
 
-        [NonSerialized]
-        public bool m_bIsCellAndMoving = false;
 
 
-        public bool m_bHideZero = ItiRegistry.Default.HideZero;
         // TripleP4 에서 수총하여도 텍스트를 출력하지 않는 경우가 있어 작업자가 수정을 하였어도 수정되지 않은 상태로 출력하도록 함수를 삽입함.
         [NonSerialized]
         public bool m_bInputTextStatus = false;
@@ -190,13 +161,9 @@ namespace BelneTo.Objects
 
         // 개체를 생성시 기본값으로 생성하도록 설정값 가져오는 코드
         bool _bnowrap = ItiRegistry.Default.NoWrap;
-        bool _bautofontsize = ItiRegistry.Default.FontAutoSize;
-        bool _bvertical = ItiRegistry.Default.StringVertical;
 
         // 버전 2.15.1 - 배경색 설정 추가
         public bool m_bNoBackColor = ItiRegistry.Default.NoBackColor;
-        public bool m_bNoBackInPrint = ItiRegistry.Default.NoBackInPrint;
-        public bool m_bNotPrinted = ItiRegistry.Default.IsPrinted;
 
         // 버전 2.1.4 - frame mask 색상 지원
         public Color EdgeColor = Color.FromArgb(255, 147, 147, 147);
@@ -224,12 +191,10 @@ namespace BelneTo.Objects
         public string m_strNumerical = "";
 
         #region 직렬화 목록
-        string _format = "";
         #region 2015.03.31 - 폼률 지원
         [OptionalField(VersionAdded = 5)] // 버전 호환성을 위해, 버전번호를 꼭 붙여주어야 한다.
         string _formulaText = "";
         #endregion
-        string _formula = "";
 
         /// <summary>
         /// Margin7 is not a rectangle. It holds the four paddings: X is left, Y is top, Width is
@@ -237,17 +202,11 @@ namespace BelneTo.Objects
         /// </summary>
         [OptionalField(VersionAdded = 7)] // 버전 호환성을 위해, 버전번호를 꼭 붙여주어야 한다.
         RectangleF Margin7 = new RectangleF(ItiRegistry.Default.PaddingLeft, ItiRegistry.Default.PaddingTop, ItiRegistry.Default.PaddingRight, ItiRegistry.Default.PaddingBottom);
-        Padding _pdMargin = new Padding(0);
         #endregion
 
         #region Private Variables
         [NonSerialized]
-        Graphics m_grpOneself = null;
-        [NonSerialized]
         RectangleF m_rtTxtBound = new RectangleF();
-        // 폰트 배치에 관한 변수들
-        ItiTextAlignment _enumHorzontal = (ItiTextAlignment)ItiRegistry.Default.AlignTextHorizon;
-        ItiTextAlignment _enumVertical = (ItiTextAlignment)ItiRegistry.Default.AlignTextVertical;
         // 버전 2.3.7 - 줄간격 조절 변수
         float _linespace = ItiRegistry.Default.LineSpace;
         // 버전 2.3.7 - 자간 조절 변수
@@ -268,17 +227,10 @@ namespace BelneTo.Objects
         int _tablefieldindex = -1;
         #endregion
 
-        public int m_nIndex = -1;
 
-        [NonSerialized]
-        int m_nColumns = 0;
 
-        [NonSerialized]
-        int m_nRows = 0;
 
-        List<ItiFont> m_listTempFont = null;
-        [NonSerialized]
-        bool m_bIsOverRegion = false; // 2017.03.14 - 새로운 필드 추가
+// 2017.03.14 - 새로운 필드 추가
 
         // 필드 앞/뒤로 접두, 접미사 입력 기능 추가
         public ItiRect(BelneTo.ItiDocument itiDoc) : base(itiDoc)
@@ -372,238 +324,24 @@ namespace BelneTo.Objects
         {
         }
 
-        // 역직렬화 이후
-        [OnDeserialized()]
-        void OnDeserialized(StreamingContext context)
-        {
-            // 4.0 이상의 버전에서 2.0 이하의 버전을 로딩하여 착안한 방식
-            if (!(m_nIndex == -1))
-            {
-                // The old index field is moved into _nIndex and reset to -1. A later save then
-                // never carries both, and -1 means nothing to move.
-                _nIndex = m_nIndex;
-                m_nIndex = -1;
-            }
-
             #region 2014.11.15 - 빈 Name string 에 대하여 대응 방식 수정 (Null 만 대응하던 방식을 Empty 를 포함하도록 조정)
-            if (Name == "")
-            {
-                // An empty name becomes the rect default prefix plus the index, for example prefix
-                // + "3". A null name is not caught by this test.
-                Name = ObjectDefaultNameArrray[(int)ItiObjectType.itirect] + Index.ToString();
-            }
             #endregion
-
-
             #region 2014.02.26 - 이진파일 호환성 지원용 코드
-            // (_ptfcenter.IsNull) => 버전 2.0 에서의 직렬화 개체를 3.01 에서 로딩하는 경우에 대응하는 방식
-            if (_ptfcenter.IsEmpty && !Region.IsEmpty)
-            {
-                // The center and size are rebuilt from Region. A region at (10,20) of size 100x40
-                // gives center (60,40) and size 100x40.
-                _ptfcenter = new PointF(Region.Left + (Region.Width / 2), Region.Top + (Region.Height / 2));
-                _szfsize = new SizeF(Region.Width, Region.Height);
-                _is_printed = true;
-            }
             #endregion
-
             #region 2014.02.27 - Hide text
-            // Files without the hide array give null here. An empty array keeps later indexing
-            // code from needing null checks.
-            if (m_hideTextArray == null) m_hideTextArray = new bool[] { };
             #endregion
-
-
             #region 2015.08.18 , 2015.08.21 - 출력 문자열 앞, 뒤에 #문자열# 형식의 포맷 지원
-            // Older files can yield null for these strings.
-            if ((object)_prefixText == null) _prefixText = "";
-            if ((object)_suffixText == null) _suffixText = "";
             #endregion
-
-            // 여기에 ItiDocument 가 Null 로 나오는 경우에 대한 방식을 재 지정함
-            if (m_pDocument == null)
-                m_pDocument = ItiApp.IsProcessCommandLine ? ItiApp.itiDoc.TabDocument : ItiApp.MainFrame.Document;
-
-
             #region 2014.08.05 - I/O 를 통하여 데이터를 송신할 때 정보를 점검하는 코드가 많아 강제 보정하게함
-            // Row counts read as 0 are raised to 1, so at least one row and one item per row
-            // exist.
-            if (_numOfRows == 0) _numOfRows = 1;
-            if (_numPerRows == 0) _numPerRows = 1;
             #endregion
-
-            // Every load resets the edge alpha to 100, while new objects start at 255.
-            EdgeColor = Color.FromArgb(100, 147, 147, 147);
-
-
             #region 버전 2.4.3 - 폰트에 대한 문제 해결
-            if (m_listFontStyle != null && m_listFontSize != null && m_listFontBound != null && m_listFontName != null
-                && m_listFontColor != null && (object)_text != null && m_strNumerical != "" && _defaultfont != null)
-            {
-                // 버전 2.4.3 - 기본 폰트, 기본 폰트 사이즈, 기본 폰트 이름, 기본 폰트 색상을 필수 값으로 처리합니다
-                _defaultfontstyle = GetFirstFontStyle();
-                _defaultfontname = GetFirstFontName();
-                _defaultfontsize = GetFirstFontSize();
-                if (_defaultfont != null)
-                {
-                    if (_defaultfont.hFont != IntPtr.Zero)
-                    {
-                        // The GDI handle is deleted before the reference is dropped. Otherwise the
-                        // handle stays allocated until the finalizer runs, or forever if the font
-                        // object is lost.
-                        GDI.DeleteObject(_defaultfont.hFont);
-                        _defaultfont.hFont = IntPtr.Zero;
-                    }
-                    _defaultfont = null;
-                }
-                // The "@" prefix asks GDI for the vertical form of the face. Convert.ToInt32
-                // rounds the float size half to even, so 10.5 becomes 10 and 11.5 becomes 12.
-                _defaultfont = ItiFont.CreateItiFont((_bvertical ? "@" : "") + _defaultfontname, Convert.ToInt32(_defaultfontsize), _defaultfontstyle);
-                colorDefault = GetFirstFontColor();
-            }
-            else
-            {
-                if (m_listFontStyle == null) m_listFontStyle = new List<FontStyle>();
-                if (m_listFontSize == null) m_listFontSize = new List<float>();
-                if (m_listFontBound == null) m_listFontBound = new List<RectangleF>();
-                if (m_listFontName == null) m_listFontName = new List<string>();
-                if (m_listFontColor == null) m_listFontColor = new List<Color>();
                 #region 버전 2.21.1 - 인식률 30% 수치 향상 시키는 부분
-                if (m_rtlistClips == null) m_rtlistClips = new List<RectangleF>();
-                if (m_rtlistFixClips == null) m_rtlistFixClips = new List<RectangleF>();
-                if (_defaultfontstyle == null) _defaultfontstyle = ItiRegistry.Default.FontStyle;
-                // A saved size of 0 falls back to the registry font size, so the font below is
-                // never created at size 0.
-                if (_defaultfontsize == 0) _defaultfontsize = ItiRegistry.Default.FontSize;
-                if (_defaultfontname == null) _defaultfontname = ItiRegistry.Default.FontName;
-                if (_defaultfont != null)
-                {
-                    if (_defaultfont.hFont != IntPtr.Zero)
-                    {
-                        GDI.DeleteObject(_defaultfont.hFont);
-                        _defaultfont.hFont = IntPtr.Zero;
-                    }
-                    _defaultfont = null;
-                }
-                // The default font is always recreated on this path, from the repaired name, size
-                // and style.
-                _defaultfont = ItiFont.CreateItiFont((_bvertical ? "@" : "") + _defaultfontname, Convert.ToInt32(_defaultfontsize), _defaultfontstyle);
-                if (colorDefault == null) colorDefault = ItiRegistry.Default.FontColor;
                 #endregion
-                // _text and _usertext are not serialized and come back null after load. They must
-                // be made empty before ParsingFormatString and the number check use them.
-                if (_text == null || _text == "") _text = "";
-                if (_usertext == null || _usertext == "") _usertext = "";
-                if (m_strNumerical == null || m_strNumerical == "") m_strNumerical = "";
-
-                // Parsing runs before SetEmptyedDefaultFont and the comma step, which read what it
-                // restores.
-                ParsingFormatString();
-
-                SetEmptyedDefaultFont();
-
-                // 2012.01.25 - m_strNumerical 에 들어갈 문자 규칙 재설정
-                if (m_bUseComma)
-                {
-                    string strTempNum = "";
-                    // Commas are stripped and any leading currency sign from CurrencySign is
-                    // removed, so "1,200" is tested as "1200".
-                    strTempNum = _text.Replace(",", "");
-                    if (m_enumCurrencyIdx != ItiCurrencySign.None)
-                    {
-                        for (int i = 0; i < CurrencySign.Length; i++)
-                            if (strTempNum.StartsWith(Convert.ToString(CurrencySign[i])))
-                                strTempNum = strTempNum.Substring(Convert.ToString(CurrencySign[i]).Length);
-                    }
-
-                    // A stored numerical string is kept. It is filled from the text only when
-                    // empty.
-                    if (ItiApp.IsNumeric(strTempNum, true) && m_strNumerical == "") m_strNumerical = strTempNum;
-                }
-
-                FpSpread fp = ItiApp.IsProcessCommandLine ? ItiApp.fpSpread : ItiApp.MainFrame.GetSpread();
-                // With a table field index above 0 and no spread, table or sheet, loading returns
-                // here. The formula clean-up, the version clamp and Refresh below are then skipped
-                // for this object.
-                if (_tablefieldindex > 0)
-                {
-                    if ((fp == null || m_pDocument.m_itiTable == null) || (fp != null && m_pDocument.m_itiTable.m_sheet == null))
-                        return;
-                }
-            }
             #endregion
-
-            // 버전 2.15.1 - 배경색 설정 추가
-            if (ItiApp.TPVersion == ItiVersion.TP4 && m_bNoBackColor) IsNoBackColor = true;
-
-
             #region 2015.09.30 - SuffixText 에 대한 입력이 안되는 버그 수정
-            if (Formula != "" && (FormulaText == "" || FormulaText == null))
-            {
-                // Older files hold only Formula. FormulaText is derived from it once, while it is
-                // empty.
-                FormulaText = Formula;
-                // z+n3-n5+(z+n7) or n3+n4+n5 => @n3+@n4+@n5 => "n3"+"n4"+"n5"
-                // z 는 합계, n 은 주소
-                Regex r = new Regex(@"(?<name>[a-zA-Z]+)(?<index>\d+)");
-                MatchCollection m = r.Matches(Formula);
-                foreach (Match item in m)
-                {
-                    string name = item.Groups["name"].Value;
-                    string index = item.Groups["index"].Value;
-
-                    // Only letter-plus-digit tokens match. A bare "z" stays as it is. With the
-                    // rect name prefix P, "n3+n4" becomes "\"P3\"+\"P4\"" and "a12" becomes
-                    // "\"a12\"".
-                    FormulaText = FormulaText.Replace(item.Value, name == "n" ? ("\"" + ObjectDefaultNameArrray[(int)ItiObjectType.itirect] + index + "\"") : ("\"" + item.Value + "\""));
-                }
-
-            }
-
-            if (_formula != "")
-            {
-                // Full-width and symbol operators are mapped to ASCII so the formula uses only * /
-                // + - ( ).
-                _formula = _formula.Replace("×", "*");
-                _formula = _formula.Replace("÷", "/");
-                _formula = _formula.Replace("＋", "+");
-                _formula = _formula.Replace("－", "-");
-                _formula = _formula.Replace("（", "(");
-                _formula = _formula.Replace("）", ")");
-            }
-
-            if (FormulaText != null && FormulaText != "")
-            {
-                FormulaText = FormulaText.Replace("×", "*");
-                FormulaText = FormulaText.Replace("÷", "/");
-                FormulaText = FormulaText.Replace("＋", "+");
-                FormulaText = FormulaText.Replace("－", "-");
-                FormulaText = FormulaText.Replace("（", "(");
-                FormulaText = FormulaText.Replace("）", ")");
-            }
             #endregion
-
-
             #region 2015.05.14 - TP3 에서 연계 불가능하도록 조치
-            // Before TP7, distribution is forced to one item per row. Margin7 is also rebuilt from
-            // _pdMargin, so any saved Margin7 is replaced.
-            if (ItiApp.TPVersion < ItiVersion.TP7)
-            {
-                _numPerRows = 1;
-                Margin7 = new RectangleF(_pdMargin.Left, _pdMargin.Top, _pdMargin.Right, _pdMargin.Bottom);
-            }
             #endregion
-
-            // Refresh runs last, after every field has been repaired.
-            Refresh();
-        }
-        // 직렬화 이전
-        [OnSerializing()]
-        void OnSerializing(StreamingContext context)
-        {
-            // 2015.07.29 - 직렬화 된 버전의 형태를 수정 조치
-            _format = MakingFormatString();
-        }
         // 직렬화 이후
         [OnSerialized()]
         void OnSerialized(StreamingContext context)

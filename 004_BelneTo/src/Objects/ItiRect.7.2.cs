@@ -300,6 +300,9 @@ namespace BelneTo.Objects
         }
 
 
+        /// <summary>
+        /// 文字列から数式に変換する
+        /// </summary>
         public void RefreshFormula()
         {
             try

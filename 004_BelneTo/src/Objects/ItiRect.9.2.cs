@@ -4,41 +4,19 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BelneTo.WinPrint;
 using BelneTo.PropSheet;
 
 namespace BelneTo.Objects
 {
     partial class ItiRect : ItiDrawObject
     {
-        public FontStyle GetFirstFontStyle()
-        {
-            if (m_listFontStyle.Count > 0)
-                return m_listFontStyle[0];
-            return _defaultfontstyle;
-        }
 
-        public float GetFirstFontSize()
-        {
-            if (m_listFontSize.Count > 0)
-                return m_listFontSize[0];
-            return _defaultfontsize;
-        }
 
-        public string GetFirstFontName()
-        {
-            if (m_listFontName.Count > 0)
-                return m_listFontName[0];
-            return _defaultfontname;
-        }
 
-        public Color GetFirstFontColor()
-        {
-            if (m_listFontColor.Count > 0)
-                return m_listFontColor[0];
-            return colorDefault;
-        }
 
+        /// <summary>
+        /// 첫 글자의 폰트로 디폴트 폰트를 다시 만듭니다.
+        /// </summary>
         public void SetEmptyedDefaultFont()
         {
             // The GDI handle of the old default font is deleted before a new font is created, so
@@ -77,150 +55,8 @@ namespace BelneTo.Objects
             return true;
         }
 
-        /// <summary>
-        /// Returns "" for null or empty input without touching the font lists. Otherwise the
-        /// per-character font lists are replaced, so any earlier mixed formatting is lost.
-        /// </summary>
-        public string UnifiedTextFormat(string strText)
-        {
-            if (strText == "" || strText == null)
-                return "";
-            if (_defaultfont == null)
-                SetEmptyedDefaultFont();
-            string strName = m_listFontName.Count > 0 ? m_listFontName[0] : _defaultfontname;
-            Color color = m_listFontColor.Count > 0 ? m_listFontColor[0] : colorDefault;
-            FontStyle style = m_listFontStyle.Count > 0 ? m_listFontStyle[0] : _defaultfontstyle;
-            float size = m_listFontSize.Count > 0 ? m_listFontSize[0] : _defaultfontsize;
-            m_listFontName.Clear();
-            m_listFontColor.Clear();
-            m_listFontStyle.Clear();
-            m_listFontSize.Clear();
-            // One name, colour, style and size entry per character of strText, all taken from the
-            // first entry (or the defaults when the lists are empty), so the whole string is
-            // formatted with a single font.
-            for (int i = 0; i < strText.Length; i++)
-            {
-                m_listFontName.Add(strName);
-                m_listFontColor.Add(color);
-                m_listFontStyle.Add(style);
-                m_listFontSize.Add(size);
-            }
-            string strTemp = _text;
-            // Temporarily swaps the given string into _text so MakingFormatString works on it,
-            // then puts the previous text back before returning.
-            _text = strText;
 
-            string strResult = MakingFormatString();
 
-            _text = strTemp;
-            return strResult;
-        }
-
-        public string OriginalText()
-        {
-            if (TextMode == ItiRectTextMode.Formula)
-            {
-                if (_formula == "")
-                    return TextFormat;
-
-                // The prefix and suffix are added only for a field-bound box whose table cell is
-                // not numeric.
-                if (UsePreSuffix && !IsTableCellNumber && TableFieldIndex != -1)
-                {
-                    return UnifiedTextFormat(PrefixText + m_strNumerical + SuffixText);
-                }
-                return UnifiedTextFormat(m_strNumerical);
-            }
-            else if (TextMode == ItiRectTextMode.Date)
-            {
-                return TextFormat;
-            }
-            else if (TextMode == ItiRectTextMode.Text)
-            {
-                if (m_strNumerical != null && m_strNumerical != "")
-                    return UnifiedTextFormat(m_strNumerical);
-                return TextFormat;
-            }
-            else
-            {
-                // In command-line processing there is no main frame, so the shared spread instance
-                // is used instead.
-                var spread = ItiApp.IsProcessCommandLine == false ? ItiApp.MainFrame.GetSpread() : ItiApp.fpSpread;
-                if (spread.Sheets.Count < 1) return _text;
-
-                FarPoint.Win.Spread.SheetView sheetview = GetTableSheet();
-                if (sheetview == null || _tablefieldindex > (sheetview.ColumnCount - 1)) return _text;
-
-                // A row index past the end of the sheet is reset to the active row only while a
-                // label table is being force-edited. In any other case the stored index is passed
-                // to GetValue unchanged.
-                if (_tablerowindex >= sheetview.RowCount)
-                {
-                    if(IsInLabelTable && ItiApp.MainFrame.ForcedEdit_LabelTable != null)
-                    {
-                        // This updates the stored row index as a side effect, so later calls read
-                        // the active row directly.
-                        _tablerowindex = sheetview.ActiveRow.Index;
-                        return Convert.ToString(sheetview.GetValue(sheetview.ActiveRow.Index, _tablefieldindex));
-                    }
-                }
-
-                return Convert.ToString(sheetview.GetValue(_tablerowindex, _tablefieldindex));
-            }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            // The disposed flag makes repeated calls do nothing.
-            if (!disposed)
-            {
-                if (m_listFontBound != null)
-                    m_listFontBound.Clear();
-                m_listFontBound = null;
-
-                if (m_listFontColor != null)
-                    m_listFontColor.Clear();
-                m_listFontColor = null;
-
-                if (m_listFontName != null)
-                    m_listFontName.Clear();
-                m_listFontName = null;
-
-                if (m_listFontSize != null)
-                    m_listFontSize.Clear();
-                m_listFontSize = null;
-
-                if (m_rtlistClips != null)
-                    m_rtlistClips.Clear();
-                m_rtlistClips = null;
-
-                if (m_rtlistFixClips != null)
-                    m_rtlistFixClips.Clear();
-                m_rtlistFixClips = null;
-
-                if (m_listFontStyle != null)
-                    m_listFontStyle.Clear();
-                m_listFontStyle = null;
-
-                // Temporary fonts may share objects. The hFont check makes sure each GDI handle is
-                // deleted only once.
-                if (m_listTempFont != null)
-                {
-                    foreach (ItiFont font in m_listTempFont)
-                    {
-                        if (font.hFont != IntPtr.Zero)
-                        {
-                            Win32.GDI.DeleteObject(font.hFont);
-                            font.hFont = IntPtr.Zero;
-                        }
-                    }
-                    m_listTempFont.Clear();
-                }
-                m_listTempFont = null;
-
-                disposed = true;
-            }
-        }
 
         #region 문자관련 프로퍼티
         /// <summary>
@@ -247,40 +83,6 @@ namespace BelneTo.Objects
             return false;
         }
 
-        public static bool RemoveFormatNumber(ref string _format, bool bIsNumber)
-        {
-            String format = _format;
-
-            // Returns false and leaves _format untouched for non-numbers or non-numeric text. On
-            // success, _format gets the text with the currency sign and backslashes removed.
-            if (bIsNumber == false) return false;
-
-            // Every currency sign is checked in turn, so several leading signs can be removed one
-            // after another.
-            for (int i = 0; i < CurrencySign.Length; i++)
-            {
-                if (format.StartsWith(Convert.ToString(CurrencySign[i])))
-                {
-                    format = format.Substring(Convert.ToString(CurrencySign[i]).Length);
-                }
-            }
-
-            format = format.Replace("\\", "");
-
-            if (ItiApp.IsNumeric(format, true) == false) return false;
-            double dblValue = 0.0;
-            try
-            {
-                Double.TryParse(format, out dblValue);
-            }
-            catch
-            {
-                return false;
-            }
-
-            _format = format;
-            return true;
-        }
 
         /// <summary>
         /// Wraps each cell variable whose cell has a fixed decimal-place setting in FLOOR, CEILING
@@ -465,94 +267,6 @@ namespace BelneTo.Objects
 
         #region 오버라이드 가능한 메소드
 
-        /// <summary>
-        /// After the base resize, builds temporary GDI fonts, lays the text out again, and then
-        /// frees those fonts. With auto font size the font size is recalculated first. Without it,
-        /// sizes are measured and the region is confirmed before layout.
-        /// </summary>
-        public override void Resize(ItiEnumResize m_itiResizeState, PointF ptMouseDown, PointF ptMousePoint, int nIsMovingMode)
-        {
-            base.Resize(m_itiResizeState, ptMouseDown, ptMousePoint, nIsMovingMode);
-
-            if (_bautofontsize)
-            {
-                AutoSizingFont();
-                m_listTempFont = null;
-                if (m_listFontSize.Count > 0)
-                {
-                    m_listTempFont = new List<ItiFont>();
-                    // Consecutive characters with the same size, name and style share one ItiFont
-                    // object, so a run of same-styled text creates one GDI font. This loop reads
-                    // every font list at each index of _text, so each list must have at least
-                    // _text.Length entries.
-                    for (int i = 0; i < _text.Length; i++)
-                    {
-                        if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
-                        {
-                            m_listTempFont.Add(m_listTempFont[i - 1]);
-                        }
-                        else
-                        {
-                            m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
-                        }
-                    }
-                }
-                ArrangeText();
-                if (m_listTempFont != null)
-                {
-                    // Shared fonts appear several times in the list. Zeroing hFont after deletion
-                    // keeps the same handle from being deleted twice.
-                    foreach (ItiFont font in m_listTempFont)
-                    {
-                        if (font.hFont != IntPtr.Zero)
-                        {
-                            Win32.GDI.DeleteObject(font.hFont);
-                            font.hFont = IntPtr.Zero;
-                        }
-                    }
-                    m_listTempFont.Clear();
-                }
-                m_listTempFont = null;
-            }
-            else
-            {
-                m_listTempFont = null;
-                if (m_listFontSize.Count > 0)
-                {
-                    m_listTempFont = new List<ItiFont>();
-                    for (int i = 0; i < _text.Length; i++)
-                    {
-                        if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
-                        {
-                            m_listTempFont.Add(m_listTempFont[i - 1]);
-                        }
-                        else
-                        {
-                            m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
-                        }
-                    }
-                }
-                if (_bautofontsize == false)
-                {
-                    MeasureFontSize();
-                    ConfirmRegion();
-                    ArrangeText();
-                }
-                if (m_listTempFont != null)
-                {
-                    foreach (ItiFont font in m_listTempFont)
-                    {
-                        if (font.hFont != IntPtr.Zero)
-                        {
-                            Win32.GDI.DeleteObject(font.hFont);
-                            font.hFont = IntPtr.Zero;
-                        }
-                    }
-                    m_listTempFont.Clear();
-                }
-                m_listTempFont = null;
-            }
-        }
 
         public override RectangleF Region
         {
@@ -642,92 +356,6 @@ namespace BelneTo.Objects
             }
         }
 
-        public override SizeF Size
-        {
-            get
-            {
-                return _szfsize;
-            }
-            set
-            {
-                // An unchanged size returns early, before the base setter and the font rebuild.
-                if (_szfsize == value) return;
-
-                base.Size = value;
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    m_listTempFont = null;
-                    if (m_listFontSize.Count > 0)
-                    {
-                        m_listTempFont = new List<ItiFont>();
-                        for (int i = 0; i < _text.Length; i++)
-                        {
-                            if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
-                            {
-                                m_listTempFont.Add(m_listTempFont[i - 1]);
-                            }
-                            else
-                            {
-                                m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
-                            }
-                        }
-                    }
-                    ArrangeText();
-                    if (m_listTempFont != null)
-                    {
-                        foreach (ItiFont font in m_listTempFont)
-                        {
-                            if (font.hFont != IntPtr.Zero)
-                            {
-                                Win32.GDI.DeleteObject(font.hFont);
-                                font.hFont = IntPtr.Zero;
-                            }
-                        }
-                        m_listTempFont.Clear();
-                    }
-                    m_listTempFont = null;
-                }
-                else
-                {
-                    m_listTempFont = null;
-                    if (m_listFontSize.Count > 0)
-                    {
-                        m_listTempFont = new List<ItiFont>();
-                        for (int i = 0; i < _text.Length; i++)
-                        {
-                            if (i >= 1 && m_listFontSize[i] == m_listFontSize[i - 1] && m_listFontName[i] == m_listFontName[i - 1] && m_listFontStyle[i] == m_listFontStyle[i - 1])
-                            {
-                                m_listTempFont.Add(m_listTempFont[i - 1]);
-                            }
-                            else
-                            {
-                                m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
-                            }
-                        }
-                    }
-                    if (_bautofontsize == false)
-                    {
-                        MeasureFontSize();
-                        ConfirmRegion();
-                        ArrangeText();
-                    }
-                    if (m_listTempFont != null)
-                    {
-                        foreach (ItiFont font in m_listTempFont)
-                        {
-                            if (font.hFont != IntPtr.Zero)
-                            {
-                                Win32.GDI.DeleteObject(font.hFont);
-                                font.hFont = IntPtr.Zero;
-                            }
-                        }
-                        m_listTempFont.Clear();
-                    }
-                    m_listTempFont = null;
-                }
-            }
-        }
         #endregion 오버라이드 가능한 메소드
     }
 }

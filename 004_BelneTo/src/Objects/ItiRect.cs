@@ -9,10 +9,7 @@ namespace BelneTo.Objects
     [Serializable]
     internal partial class ItiRect : ItiDrawObject
     {
-        [NonSerialized]
-        public const string CurrencySign = "?$?€";
 
-        private bool m_bIsOverflow = false;
 
         public bool IsInLabelTable
         {
@@ -35,89 +32,8 @@ namespace BelneTo.Objects
 
             }
         }
-        public int DefaultFontSizeMin
-        {
-            get { return _defaultfontsizeautomin; }
-            // The stored size is clamped to 1..999, so 0 becomes 1 and 1500 becomes 999.
-            set { _defaultfontsizeautomin = Math.Min(999, Math.Max(1, value)); ItiApp.MainFrame.TextEditor.DefaultFontSizeMin = value; }
-        }
-        public int DefaultFontSizeMax
-        {
-            get { return _defaultfontsizeautomax; }
-            set { _defaultfontsizeautomax = Math.Min(999, Math.Max(1, value)); ItiApp.MainFrame.TextEditor.DefaultFontSizeMax = value; }
-        }
-        public bool IsFixCharNum
-        {
-            get { return _fixCharNum; }
-            set
-            {
-                _fixCharNum = value;
-                // MassSize divides by both counts, so zeros are raised to 1 whenever the grid is
-                // switched on or off.
-                if (_numOfRows == 0) _numOfRows = 1;
-                if (_numPerRows == 0) _numPerRows = 1;
 
-                // The editor is not updated when running from the command line.
-                if (!ItiApp.IsProcessCommandLine) ItiApp.MainFrame.TextEditor.IsFixCharNum = value;
 
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    ArrangeText();
-                }
-                else
-                {
-                    MeasureFontSize();
-                    ConfirmRegion();
-                    ArrangeText();
-                }
-            }
-        }
-
-        public int NumPerRows
-        {
-            get { return _numPerRows; }
-            set
-            {
-                // No clamp here; a 0 stays until IsFixCharNum is set again.
-                _numPerRows = value;
-                ItiApp.MainFrame.TextEditor.NumPerRows = value;
-                ValidateText();
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    ArrangeText();
-                }
-                else
-                {
-                    MeasureFontSize();
-                    ConfirmRegion();
-                    ArrangeText();
-                }
-            }
-        }
-
-        public int NumOfRows
-        {
-            get { return _numOfRows; }
-            set
-            {
-                _numOfRows = value;
-                ItiApp.MainFrame.TextEditor.NumOfRows = value;
-                ValidateText();
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    ArrangeText();
-                }
-                else
-                {
-                    MeasureFontSize();
-                    ConfirmRegion();
-                    ArrangeText();
-                }
-            }
-        }
 
         /// <summary>
         /// Size of one cell of the fixed character grid: the box minus its margins, divided by the
@@ -153,26 +69,6 @@ namespace BelneTo.Objects
 
         }
 
-        public bool UseHideChar
-        {
-            get { return _useHideChar; }
-            set
-            {
-                _useHideChar = value;
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    ArrangeText();
-                    ConfirmRegion();
-                }
-                else
-                {
-                    MeasureFontSize();
-                    ArrangeText();
-                    ConfirmRegion();
-                }
-            }
-        }
 
         public string HideText
         {
@@ -209,32 +105,6 @@ namespace BelneTo.Objects
             }
         }
 
-        /// <summary>
-        /// Tests the given row of the bound column. Only field indexes above 0 are read; 0 and -1
-        /// return false. A missing sheet or any exception while reading also returns false.
-        /// </summary>
-        public bool IsTableCellNum(int nRow)
-        {
-            if (_tablefieldindex > 0)
-            {
-                FpSpread spread = !ItiApp.IsProcessCommandLine ? ItiApp.MainFrame.GetSpread() : ItiApp.fpSpread;
-                SheetView sheet = GetTableSheet();
-                if (sheet is null) return false;
-                string strVal = "";
-                try
-                {
-                    strVal = Convert.ToString(sheet.GetValue(nRow, _tablefieldindex));
-                    if (_is_trimmed)
-                        strVal = strVal.Trim();
-                    return ItiApp.IsNumeric(strVal, true);
-                }
-                catch (Exception)
-                {
-                    return false;
-                }
-            }
-            else return false;
-        }
 
         public bool IsTableCellNumber
         {
@@ -265,6 +135,9 @@ namespace BelneTo.Objects
             }
         }
 
+        /// <summary>
+        /// 修飾文字列（前・後）
+        /// </summary>
         public bool UsePreSuffix
         {
             get { return _usePreSuffix; }
@@ -330,64 +203,7 @@ namespace BelneTo.Objects
             }
         }
 
-        public string PrefixText
-        {
-            get { return _prefixText; }
-            set
-            {
-                if (IsTableCellNumber || TableFieldIndex == -1)
-                {
-                    _prefixText = value;
-                    return;
-                }
 
-
-                _prefixText = value;
-
-                TableFieldIndex = TableFieldIndex;
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    ArrangeText();
-                }
-                else
-                {
-                    MeasureFontSize();
-                    ConfirmRegion();
-                    ArrangeText();
-                }
-            }
-        }
-
-        public string SuffixText
-        {
-            get { return _suffixText; }
-            set
-            {
-                // During cloning the suffix is also only stored.
-                if (IsCloning || IsTableCellNumber || TableFieldIndex == -1)
-                {
-                    _suffixText = value;
-                    return;
-                }
-
-
-                _suffixText = value;
-
-                TableFieldIndex = TableFieldIndex;
-                if (_bautofontsize)
-                {
-                    AutoSizingFont();
-                    ArrangeText();
-                }
-                else
-                {
-                    MeasureFontSize();
-                    ConfirmRegion();
-                    ArrangeText();
-                }
-            }
-        }
 
         public bool UseInsertion
         {
@@ -421,11 +237,6 @@ namespace BelneTo.Objects
 
         public int SpinInsertionPre { get { return _spininsertionpre; } set { _spininsertionpre = value; } }
         public int SpinInsertionSuf { get { return _spininsertionsuf; } set { _spininsertionsuf = value; } }
-        /// <summary>
-        /// True when the measured text bound is wider or taller than the box. Assignments are
-        /// ignored.
-        /// </summary>
-        public bool GetRangeState { get { return m_rtTxtBound.Width > _szfsize.Width || m_rtTxtBound.Height > _szfsize.Height; } set { } }
         public bool DefaultShiftDateTimeState
         {
             get { return _defaultshiftdatetimestate; }
@@ -477,112 +288,8 @@ namespace BelneTo.Objects
             }
         }
 
-        /// <summary>
-        /// Same era selection as DefaultShiftDateTimeState, using the new offset. The offset is
-        /// stored even under CopyFormat.
-        /// </summary>
-        public int DefaultShiftDateTime
-        {
-            get { return _defaultshiftdatetime; }
-            set
-            {
-                _defaultshiftdatetime = value;
-                if (CopyFormat) return;
-                DateTime dt = DateTime.Now;
-                dt = dt.AddDays(value);
-                int nYear = dt.Year;
-                int nMonth = dt.Month;
-                int nDay = dt.Day;
 
-                if (nYear < 1868)//明治(1868年10月23日 - 1912年7月30日)
-                {
-                    LoadDateTimeFormatList(value, "明治");
-                }
-                else if (nYear < 1912 || nYear == 1912 && nMonth < 7 || nYear == 1912 && nMonth == 7 && nDay < 30)
-                {
-                    LoadDateTimeFormatList(value, "明治" + String.Format("{0:D}", nYear - 1868 + 1));
-                }
-                else if (nYear < 1926 || nYear == 1926 && nMonth < 12 || nYear == 1926 && nMonth == 12 && nDay < 25)
-                {
-                    LoadDateTimeFormatList(value, "大正" + String.Format("{0:D}", nYear - 1912 + 1));
-                }
-                else if (nYear < 1989 || nYear == 1989 && nMonth == 1 && nDay < 8)
-                {
-                    LoadDateTimeFormatList(value, "昭和" + String.Format("{0:D}", nYear - 1926 + 1));
-                }
-                else if (nYear < 2019 || nYear == 2019 && nMonth < 5)
-                {
-                    LoadDateTimeFormatList(value, "平成" + String.Format("{0:D}", nYear - 1989 + 1));
-                }
-                else
-                {
-                    LoadDateTimeFormatList(value, "令和" + String.Format("{0:D}", nYear - 2019 + 1));
-                }
-            }
-        }
-        public bool DefaultDateFormatState { get { return _defaultdateformatstate; } set { _defaultdateformatstate = value; } }
-        public string DefaultDateFormat { get { return _defaultdateformat; } set { _defaultdateformat = value; } }
 
-        /// <summary>
-        /// A non-empty style makes the box a date stamp. It unbinds the table field and formula and
-        /// shows today's date, shifted by the default offset only while that state is on. An empty
-        /// style restores the saved user text. Under CopyFormat the style is only stored.
-        /// </summary>
-        public string DateTimeFormatStyle
-        {
-            get { return _datetimeformatstyle; }
-            set
-            {
-                if (CopyFormat)
-                {
-                    _datetimeformatstyle = value;
-                }
-                else if (value != "")
-                {
-                    if (TextMode != ItiRectTextMode.Date)
-                    {
-                        // The flag is raised only around the TextFormat read and cleared right
-                        // after. It is true only when a table field is bound.
-                        _isForUserText = _tablefieldindex != -1;
-                        _usertext = TextFormat;
-                        _isForUserText = false;
-                    }
-
-                    _tablefieldindex = -1;
-                    _formula = "";
-                    _datetimeformatstyle = value;
-                    DateTime datetimeformat = DateTime.Now;
-                    if (_defaultshiftdatetimestate)
-                    {
-                        datetimeformat = DateTime.Now.AddDays(_defaultshiftdatetime);
-                    }
-                    string datetimeformatstring = getDateFormatString(datetimeformat, _datetimeformatstyle);
-                    if (TextMode != ItiRectTextMode.Date && datetimeformatstring != _text)//不是元々の日時スタンプのとき
-                    {
-                        // Reached when the box is not in Date mode and its text differs from the
-                        // stamp. The style is dropped and the text is kept as user text. The table
-                        // field and formula stay cleared, so _isForUserText is false on this
-                        // capture.
-                        _datetimeformatstyle = "";
-                        _isForUserText = _tablefieldindex != -1;
-                        _usertext = TextFormat;
-                        _isForUserText = false;
-                    }
-                    else TextFormat = datetimeformatstring;
-                }
-                else
-                {
-                    _datetimeformatstyle = value;
-                    // The saved user text comes back only when the style is set to empty.
-                    TextFormat = _usertext;
-                }
-            }
-        }
-
-        public bool TypographyUseState { get { return _typographyUseState; } set { _typographyUseState = value; ArrangeText(); } }
-        public bool SPDateFormat { get { return _bSPDateFormat; } set { _bSPDateFormat = value; } }
-        public string SPDateFormatBefore { get { return _strSPDateFormatBefore; } set { _strSPDateFormatBefore = value; } }
-        public string SPDateFormatAfter { get { return _strSPDateFormatAfter; } set { _strSPDateFormatAfter = value; } }
         /// <summary>
         /// Applies the font, colour, alignment, padding and writing-mode settings found in an
         /// inline style string. Each property is found by its first occurrence anywhere in strTemp.

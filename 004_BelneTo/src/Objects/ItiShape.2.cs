@@ -1,4 +1,3 @@
-using BelneTo.Utility;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

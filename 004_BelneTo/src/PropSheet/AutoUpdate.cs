@@ -16,7 +16,7 @@ using System.Windows.Forms;
 
 namespace BelneTo.PropSheet
 {
-	public class AutoUpdate : Form
+	public partial class AutoUpdate : Form
 	{
 		private Button btn_download;
 
@@ -24,7 +24,6 @@ namespace BelneTo.PropSheet
 
 		private CheckBox chk_notshow;
 
-		public bool bClose;
 
 		private Button btn_close;
 
@@ -34,95 +33,15 @@ namespace BelneTo.PropSheet
 
 		private IContainer components;
 
-		public AutoUpdate()
-		{
-			InitializeComponent();
-		}
 
 		private static bool CheckValidationResult(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
 		{
 			return errors == SslPolicyErrors.None;
 		}
 
-		private void AutoUpdate_Load(object sender, EventArgs e)
-		{
-			try
-			{
-				// Relative path, so it resolves against the current working directory rather than
-				// StartupPath.
-				FileStream fileStream = File.OpenRead("config.ini");
-				StreamReader configReader = new StreamReader(fileStream, Encoding.UTF8);
-				string text;
-				string requestUriString = "https://";
-				while ((text = configReader.ReadLine()) != null)
-				{
-					if (text.IndexOf("domain=") >= 0)
-					{
-						requestUriString += text.Replace("domain=", "");
-						requestUriString += "/";
-					}
-					else if (text.IndexOf("url=") >= 0)
-					{
-						requestUriString += text.Replace("url=", "");
-						requestUriString += "/";
-					}
-				}
-				requestUriString += "itiproversion.txt";
-				ServicePointManager.SecurityProtocol = (SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12);
-				// Replaces the process-wide certificate check: any SSL policy error rejects the
-				// connection, for every later request in the process too.
-				ServicePointManager.ServerCertificateValidationCallback = CheckValidationResult;
-				HttpWebResponse httpWebResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(requestUriString)).GetResponse();
-				Stream responseStream = httpWebResponse.GetResponseStream();
-				StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
-				string text2 = "";
-				string text3 = "更新内容:\r\n";
-				while ((text = streamReader.ReadLine()) != null)
-				{
-					if (text.IndexOf("[version]") >= 0)
-					{
-						text2 = text.Replace("[version]=", "");
-					}
-					else if (text.IndexOf("[comment]") >= 0)
-					{
-						text3 += text.Replace("[comment]=", "");
-						text3 += "\r\n";
-					}
-					else
-					{
-						text3 += text.Replace("[comment]=", "");
-						text3 += "\r\n";
-					}
-				}
-				string text4 = Application.ProductVersion;
-				streamReader.Close();
-				httpWebResponse.Close();
-				// Setting Checked here raises CheckedChanged, which writes the same value back.
-				chk_notshow.Checked = AutoValue.AutoUpdateNotShow;
-				txt_comment.Text = text3.ToString();
-			}
-			catch (Exception)
-			{
-				Close();
-			}
-		}
 
-		private void btn_download_Click(object sender, EventArgs e)
-		{
-			Process.Start(Application.StartupPath + "\\ItiproUpdater.exe", " update");
-			bClose = true;
-			Application.Exit();
-		}
 
-		private void chk_notshow_CheckedChanged(object sender, EventArgs e)
-		{
-			AutoValue.AutoUpdateNotShow = chk_notshow.Checked;
-		}
 
-		private void btn_close_Click(object sender, EventArgs e)
-		{
-			Close();
-		}
 
 		private void AutoUpdate_Shown(object sender, EventArgs e)
 		{

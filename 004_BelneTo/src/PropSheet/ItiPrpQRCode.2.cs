@@ -16,11 +16,9 @@ namespace BelneTo.PropSheet
 	/// Property panel for ItiQRCode objects. PropertyContainer hands the tab control to the host,
 	/// and edits apply to every selected QR code at once.
 	/// </summary>
-	public class ItiPrpQRCode : Form, InterfaceObjectProperty
+	public partial class ItiPrpQRCode : Form, InterfaceObjectProperty
 	{
-		private string strTxtName;
 
-		[NonSerialized] private bool lastNoLink;
 
 		private IContainer components;
 		private CheckBox chk_fix;
@@ -47,67 +45,15 @@ namespace BelneTo.PropSheet
 
 		private List<ItiQRCode> m_listSelectedQRCode = new List<ItiQRCode>();
 
-		public ItiPrpQRCode()
-		{
-			InitializeComponent();
 
-			BelneToLib.ResetControlFont(this);
-			BelneToLib.ResetControlPosition(this);
 
-			LoadTableColumnLabel();
-			RefreshPreview();
-		}
+
+
+
 
 		/// <summary>
-		/// The rotation controls live on form_view_fixsub. Each of these properties is null while
-		/// that form does not exist.
+		/// 共通コントロールの状態を変更する
 		/// </summary>
-		private NumericUpDownEx num_curl
-		{
-			get
-			{
-				if(ItiApp.MainFrame.form_view_fixsub != null)
-				{
-					return ItiApp.MainFrame.form_view_fixsub.num_curl;
-				}
-
-				return null;
-			}
-		}
-
-		private Button btn_rotate_CW
-		{
-			get
-			{
-				if(ItiApp.MainFrame.form_view_fixsub != null)
-				{
-					return ItiApp.MainFrame.form_view_fixsub.btn_rotate_CW;
-				}
-
-				return null;
-			}
-		}
-
-		private Button btn_rotate_W
-		{
-			get
-			{
-				if(ItiApp.MainFrame.form_view_fixsub != null)
-				{
-					return ItiApp.MainFrame.form_view_fixsub.btn_rotate_W;
-				}
-
-				return null;
-			}
-		}
-
-		public bool IsLoading { get; set; }
-
-		public Control PropertyContainer
-		{
-			get { return this.tabQRCode; }
-		}
-
 		public void UpdateControls()
 		{
 			// With nothing selected, the controls keep their previous state.
@@ -204,326 +150,12 @@ namespace BelneTo.PropSheet
 		{
 		}
 
-		public void txt_name_TextChanged(object sender, EventArgs e)
-		{
-		}
 
-		public void txt_name_GotFocus(object sender, EventArgs e)
-		{
-			// Kept so a rejected name can be restored when focus leaves.
-			strTxtName = ItiApp.MainFrame.form_property.txt_name.Text;
-		}
 
-		public void txt_name_LostFocus(object sender, EventArgs e)
-		{
-			if(ItiApp.MainFrame == null)
-			{
-				return;
-			}
 
-			// The name is validated against the document only when the field loses focus.
-			bool result = ItiApp.MainFrame.Document.IsNameChangable(m_listSelectedQRCode[0], ItiApp.MainFrame.form_property.txt_name.Text);
 
-			if(!result)
-			{
-				ItiApp.MainFrame.form_property.txt_name.Text = strTxtName;
-			}
-		}
 
-		public void txt_name_KeyDown(object sender, KeyEventArgs e)
-		{
-			if(e.KeyCode == Keys.Return)
-			{
-				// Moving focus away raises LostFocus, which runs the name check.
-				tabQRCode.Focus();
-				e.Handled = false;
-			}
-		}
 
-		private void EnableControl(bool bState)
-		{
-			IsLoading = true;
-
-			chkLinkTable.Enabled = bState;
-			cmbLinkTable.Enabled = bState;
-
-			IsLoading = false;
-		}
-
-		public void RestoreProperties()
-		{
-			IsLoading = true;
-
-			m_listSelectedQRCode.Clear();
-			foreach(ItiDrawObject obj in ItiApp.MainFrame.View.SelctedObjectAll)
-			{
-				if(obj is ItiQRCode)
-				{
-					m_listSelectedQRCode.Add((ItiQRCode)obj);
-				}
-			}
-
-			if(m_listSelectedQRCode.Count > 1)
-			{
-				ItiApp.MainFrame.form_property.txt_name.Text = "";
-			}
-			else
-			{
-				ItiApp.MainFrame.form_property.txt_name.Text = m_listSelectedQRCode[0].Name;
-			}
-
-			FpSpread spread;
-
-			if(m_listSelectedQRCode.Count > 0)
-			{
-				spread = ItiApp.MainFrame.GetSpread();
-
-				if(spread == null || spread.Sheets.Count != 1)
-				{
-					this.chkLinkTable.CheckState = CheckState.Unchecked;
-
-					this.chkLinkTable.Enabled = false;
-					this.cmbLinkTable.Enabled = false;
-				}
-				else
-				{
-					this.chkLinkTable.Enabled = true;
-					this.cmbLinkTable.Enabled = true;
-					// A field index of -1 marks an unlinked object.
-					if(m_listSelectedQRCode[0].TableFieldIndex > -1)
-					{
-						this.chkLinkTable.CheckState = CheckState.Checked;
-					}
-					else
-					{
-						this.chkLinkTable.CheckState = CheckState.Unchecked;
-					}
-				}
-
-				// Text and level are loaded only for a single object that is not still being
-				// created. Otherwise the panel keeps its current values.
-				if(m_listSelectedQRCode[0].m_bIsCreating == false && m_listSelectedQRCode.Count == 1)
-				{
-					// Assigning SelectedIndex and Text raises their change handlers when the value
-					// differs. Neither handler checks IsLoading, so both run here with the stored
-					// values.
-					m_curnEccLevel = this.cmbEccLevel.SelectedIndex = m_listSelectedQRCode[0].m_nEccLevel;
-					this.m_curQRCodeEccLevel = m_listSelectedQRCode[0].m_QRCodeEccLevel;
-					m_curQRCodeText = this.txtQRCodeText.Text = m_listSelectedQRCode[0].m_QRCodeText;
-					RefreshPreview();
-				}
-			}
-			else
-			{
-				return;
-			}
-
-			bool bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i].IsPrinted != m_listSelectedQRCode[i - 1].IsPrinted)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i].IsLink != m_listSelectedQRCode[i - 1].IsLink)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i - 1].SetLockRegion != m_listSelectedQRCode[i].SetLockRegion)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-
-			if(bIsEqual)
-			{
-				chk_fix.CheckState = m_listSelectedQRCode[0].SetLockRegion == true ? CheckState.Checked : CheckState.Unchecked;
-			}
-
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i - 1].IsNoBackColor != m_listSelectedQRCode[i].IsNoBackColor)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i - 1].m_colorTrans != m_listSelectedQRCode[i].m_colorTrans)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i - 1].m_shapClip != m_listSelectedQRCode[i].m_shapClip)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i - 1].m_nNumStar != m_listSelectedQRCode[i].m_nNumStar)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i - 1].SetLockRegion != m_listSelectedQRCode[i].SetLockRegion)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-
-			bIsEqual = true;
-
-			for(int i = 1; i < m_listSelectedQRCode.Count; i++)
-			{
-				if(m_listSelectedQRCode[i].Curl != m_listSelectedQRCode[i - 1].Curl)
-				{
-					bIsEqual = false;
-					break;
-				}
-			}
-
-			if(bIsEqual)
-			{
-				num_curl.Value = Convert.ToDecimal(m_listSelectedQRCode[0].Curl);
-
-				IsLoading = true;
-
-				num_curl.Text = num_curl.Value.ToString();
-			}
-			else if(m_listSelectedQRCode.Count > 1)
-			{
-				IsLoading = true;
-
-				num_curl.Value = Convert.ToDecimal(m_listSelectedQRCode[0].Curl);
-
-				IsLoading = true;
-
-				// Blank text shows mixed angles, while Value holds the first object's angle.
-				num_curl.Text = "";
-			}
-
-			LoadTableColumnLabel();
-
-			bool bLink = false;
-
-			if(chkLinkTable.Enabled)
-			{
-				foreach(ItiQRCode qrcode in m_listSelectedQRCode)
-				{
-					if(qrcode.IsLink)
-					{
-						bLink = false;
-						break;
-					}
-				}
-			}
-
-			if(lastNoLink != bLink)
-			{
-				if(bLink == true)
-				{
-					lastNoLink = bLink;
-					EnableControl(false);
-				}
-			}
-
-			if(lastNoLink != bLink)
-			{
-				lastNoLink = bLink;
-				EnableControl(true);
-			}
-
-			IsLoading = false;
-
-			UpdateControls();
-		}
-
-		private void LoadTableColumnLabel()
-		{
-			this.cmbLinkTable.Items.Clear();
-			FpSpread spread = ItiApp.MainFrame.GetSpread();
-
-			if(spread == null || spread.Sheets.Count != 1)
-			{
-				this.chkLinkTable.Enabled = false;
-				this.cmbLinkTable.Enabled = false;
-				return;
-			}
-
-			this.chkLinkTable.Enabled = true;
-			this.cmbLinkTable.Enabled = true;
-
-			// 表のフィールド名を設定
-			string strLabel = "";
-			// Starts at column 1, so combo item 0 is column 1. TableFieldIndex relies on this
-			// offset.
-			for(int col = 1; col < spread.Sheets[0].ColumnCount; col++)
-			{
-				strLabel = spread.Sheets[0].Columns.Get(col).Label;
-
-				if(strLabel.Length < 1)
-				{
-					// A column without a label falls back to the text in the first header row.
-					strLabel = (string)spread.Sheets[0].ColumnHeader.Cells.Get(0, col).Value;
-				}
-
-				int nCount = 0;
-				for(int i = 0; i < this.cmbLinkTable.Items.Count; i++)
-				{
-					if(this.cmbLinkTable.Items[i].ToString() == strLabel)
-					{
-						nCount++;
-					}
-				}
-
-				// A repeated label gets a suffix with the number of identical items already
-				// listed. Two columns labelled "Name" appear as "Name" and "Name(1)".
-				if(nCount > 0)
-				{
-					strLabel = strLabel + "(" + nCount + ")";
-				}
-
-				this.cmbLinkTable.Items.Add(strLabel);
-			}
-		}
 
 		public Type GetOwnerItiDrawObjectType()
 		{
@@ -564,66 +196,7 @@ namespace BelneTo.PropSheet
 			num_curl.Focus();
 		}
 
-		private void chk_print_CheckedChanged(object sender, EventArgs e)
-		{
-			if(IsLoading)
-			{
-				return;
-			}
 
-			foreach(ItiQRCode picture in m_listSelectedQRCode)
-			{
-				picture.IsPrinted = chk_print.Checked;
-			}
-
-			if(ItiApp.MainFrame.form_view_objects != null)
-			{
-				ItiApp.MainFrame.form_view_objects.Restore();
-			}
-
-			if(ItiApp.MainFrame.form_view_fixsub != null)
-			{
-				ItiApp.MainFrame.form_view_fixsub.Restore();
-			}
-
-			ItiApp.MainFrame.Workspace.Invalidate();
-			ItiApp.MainFrame._iti6document.IsModified = true;
-
-			ItiApp.MainFrame.UpdateToolStrip();
-		}
-
-		private void chk_fix_CheckedChanged(object sender, EventArgs e)
-		{
-			if(IsLoading)
-			{
-				return;
-			}
-
-			foreach(ItiQRCode picture in m_listSelectedQRCode)
-			{
-				picture.SetLockRegion = chk_fix.Checked;
-			}
-
-			if(ItiApp.MainFrame.form_view_objects != null)
-			{
-				ItiApp.MainFrame.form_view_objects.Restore();
-			}
-
-			if(ItiApp.MainFrame.form_view_fixsub != null)
-			{
-				ItiApp.MainFrame.form_view_fixsub.Restore();
-			}
-
-			ItiApp.MainFrame.Workspace.Invalidate();
-
-			ItiApp.MainFrame._iti6document.IsModified = true;
-
-			ItiApp.MainFrame.UpdateToolStrip();
-
-			ItiApp.MainFrame.ShowProperty();
-
-			UpdateControls();
-		}
 
 		private void cmbEccLevel_SelectedIndexChanged(object sender, EventArgs e)
 		{
@@ -682,43 +255,12 @@ namespace BelneTo.PropSheet
 			}
 		}
 
-		private void txtQRCodeText_KeyDown(object sender, KeyEventArgs e)
-		{
-		}
 
 		private void txtQRCodeText_Leave(object sender, EventArgs e)
 		{
 			this.m_curQRCodeText = this.txtQRCodeText.Text;
 		}
 
-		private void txtQRCodeText_TextChanged(object sender, EventArgs e)
-		{
-			if(this.m_curQRCodeText.CompareTo(this.txtQRCodeText.Text) != 0)
-			{
-				var eccLevel
-					= (this.m_curQRCodeEccLevel == "L") ? QRCodeGenerator.ECCLevel.L
-					  : (this.m_curQRCodeEccLevel == "M") ? QRCodeGenerator.ECCLevel.M
-					  : (this.m_curQRCodeEccLevel == "Q") ? QRCodeGenerator.ECCLevel.Q
-					  : QRCodeGenerator.ECCLevel.H;
-				var qrGenerator = new QRCodeGenerator();
-				if(qrGenerator.QRCodeTextCheck(this.txtQRCodeText.Text, eccLevel, false) == false)
-				{
-					MessageBox.Show("設定可能な文字数を超えているため、QRコードを作成できません。"
-						, Application.ProductName
-						, MessageBoxButtons.OK
-						, MessageBoxIcon.Information);
-					this.txtQRCodeText.Focus();
-					// Restoring the old text raises TextChanged again. The text then equals
-					// m_curQRCodeText, so the check is skipped and the rest of this method runs
-					// with the old text.
-					this.txtQRCodeText.Text = this.m_curQRCodeText;
-					return;
-				}
-			}
-			this.m_curQRCodeText = this.txtQRCodeText.Text;
-			this.RefreshPreview();
-			QRCodeTextChanged();
-		}
 
 		private void txtQRCodeText_KeyUp(object sender, KeyEventArgs e)
 		{
@@ -768,154 +310,9 @@ namespace BelneTo.PropSheet
 			}
 		}
 
-		private void ItiPrpQRCode_Load(object sender, EventArgs e)
-		{
-		}
 
-		private void RefreshPreview()
-		{
-			String qrCodeText = this.m_curQRCodeText;
-			String eccLevel = this.m_curQRCodeEccLevel;
-			var _eccLevel
-				= (eccLevel == "L") ? QRCodeGenerator.ECCLevel.L
-				  : (eccLevel == "M") ? QRCodeGenerator.ECCLevel.M
-				  : (eccLevel == "Q") ? QRCodeGenerator.ECCLevel.Q
-				  : QRCodeGenerator.ECCLevel.H;
 
-			var qrGenerator = new QRCodeGenerator();
-			// When the text does not fit, the previous preview image is kept.
-			if(qrGenerator.QRCodeTextCheck(qrCodeText, _eccLevel, false) == false)
-			{
-				MessageBox.Show("設定可能な文字数を超えているため、QRコードを作成できません。"
-					, Application.ProductName
-					, MessageBoxButtons.OK
-					, MessageBoxIcon.Stop);
-				this.txtQRCodeText.Focus();
-				return;
-			}
 
-			var qrCodeData = qrGenerator.CreateQrCode(qrCodeText, _eccLevel);
-			var qrCode = new QRCode(qrCodeData);
-			// Draws 20 pixels per module, and the picture box stretches the result to 120 x 120. A
-			// 21-module code with QRCoder's default 4-module quiet zone on each side gives 29 x 20
-			// = 580 pixels.
-			Bitmap qrCodeImage = qrCode.GetGraphic(20, Color.Black, Color.White);
-
-			// The old bitmap is disposed before it is replaced so each refresh releases its GDI
-			// resources.
-			if(this.picQRCodePreview.Image != null)
-			{
-				this.picQRCodePreview.Image.Dispose();
-			}
-			this.picQRCodePreview.Image = (Image)qrCodeImage;
-		}
-
-		private void ReloadQRCodeObject()
-		{
-			foreach(ItiQRCode qrcode in m_listSelectedQRCode)
-			{
-				qrcode.m_QRCodeEccLevel = m_curQRCodeEccLevel;
-				qrcode.m_nEccLevel = m_curnEccLevel;
-				qrcode.m_QRCodeText = m_curQRCodeText;
-				// The cached image is disposed and cleared so no object keeps a bitmap made from
-				// the old text or level.
-				if(qrcode.m_QRCodeImage != null)
-				{
-					qrcode.m_QRCodeImage.Dispose();
-				}
-				qrcode.m_QRCodeImage = null;
-			}
-
-			ItiApp.MainFrame.Workspace.Invalidate();
-			ItiApp.MainFrame.RefreshObjects(false);
-		}
-
-		private void chkLinkTable_CheckedChanged(object sender, EventArgs e)
-		{
-			if(IsLoading == true)
-			{
-				return;
-			}
-
-			bool bIsChanged = false;
-
-			if(chkLinkTable.Checked == false)
-			{
-				if(cmbLinkTable.Items.Count > 0)
-				{
-					cmbLinkTable.SelectedIndex = 0;
-				}
-
-				Region region = new Region();
-				foreach(ItiQRCode qrcode in m_listSelectedQRCode)
-				{
-					if(qrcode.IsLink != chkLinkTable.Checked)
-					{
-						bIsChanged = true;
-					}
-
-					// -1 is the unlinked marker that RestoreProperties tests.
-					qrcode.TableFieldIndex = -1;
-					qrcode.IsLink = chkLinkTable.Checked;
-
-					region.Union(qrcode.ClipRegion());
-				}
-
-				ItiApp.MainFrame.Workspace.Invalidate(region);
-			}
-			else
-			{
-				IsLoading = false;
-
-				if(ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-				{
-					ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-				}
-
-				if(ItiApp.MainFrame.GetSpread().ActiveSheet != null)
-				{
-					Region region = new Region();
-					foreach(ItiQRCode qrcode in m_listSelectedQRCode)
-					{
-						if(qrcode.IsLink != chkLinkTable.Checked)
-						{
-							bIsChanged = true;
-						}
-
-						qrcode.IsLink = chkLinkTable.Checked;
-						// The row follows the main frame's active row. A negative index, meaning
-						// no active row, is replaced by 0.
-						qrcode.TableRowIndex = ItiApp.MainFrame.nActiveRowIdx;
-						if(qrcode.TableRowIndex < 0)
-						{
-							qrcode.TableRowIndex = 0;
-						}
-
-						// Uses the same item-to-column mapping as
-						// cmbLinkTable_SelectedIndexChanged: item index + 1.
-						qrcode.TableFieldIndex = cmbLinkTable.SelectedIndex + 1;
-
-						region.Union(qrcode.ClipRegion());
-					}
-
-					ItiApp.MainFrame.Workspace.Invalidate(region);
-				}
-			}
-
-			if(bIsChanged)
-			{
-				ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-			}
-
-			ItiApp.MainFrame._iti6document.IsModified = true;
-
-			ItiApp.MainFrame.UpdateToolStrip();
-
-			ItiApp.MainFrame.RefreshObjectRectList();
-
-			// Re-reads the selection so the panel reflects the new link state.
-			RestoreProperties();
-		}
 
 		private void cmbLinkTable_SelectedIndexChanged(object sender, EventArgs e)
 		{
@@ -965,11 +362,6 @@ namespace BelneTo.PropSheet
 			}
 		}
 
-		private void tabQRCode_Enter(object sender, EventArgs e)
-		{
-			ItiApp.MainFrame.bIsPropertyPanelFocused = true;
-			ItiApp.MainFrame.bIsTablePanelFocused = true;
-		}
 
 		private void tabQRCode_Leave(object sender, EventArgs e)
 		{

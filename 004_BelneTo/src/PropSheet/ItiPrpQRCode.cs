@@ -18,13 +18,6 @@ namespace BelneTo.PropSheet
     /// </summary>
     public partial class ItiPrpQRCode : Form4Prop, InterfaceObjectProperty
     {
-        /// <summary>
-        /// Index into cmbEccLevel (0 = L, 1 = M, 2 = Q, 3 = H). The default 1 must stay in step
-        /// with the default letter "M" below.
-        /// </summary>
-        public int m_curnEccLevel = 1;
-        public string m_curQRCodeText = "";
-        public string m_curQRCodeEccLevel = "M";
 
         string strTxtName = "";
 
@@ -33,7 +26,6 @@ namespace BelneTo.PropSheet
         /// </summary>
         private int m_nTableRowIndex = -1;
 
-        private List<ItiQRCode> m_listSelectedQRCode = new List<ItiQRCode>();
         bool m_bCodeText_KeyDown = false;
 
         [NonSerialized()]
@@ -114,99 +106,9 @@ namespace BelneTo.PropSheet
             get { return this.panel1; }
         }
 
-        /// <summary>
-        /// 共通コントロールの状態を変更する
-        /// </summary>
-        public void UpdateControls()
-        {
-            // The rest indexes element 0, so it must not run with an empty selection.
-            if (this.m_listSelectedQRCode.Count == 0)
-                return;     // 選択なしの場合は処理を飛ばす
-
-            // 強制ラベル型式編集時の設定
-            if (ItiApp.MainFrame.ForcedEdit_LabelTable != null)
-            {
-                if (ItiApp.MainFrame.form_view_fixsub != null)
-                    ItiApp.MainFrame.form_view_fixsub.txt_name.Enabled = false;
-            }
-            else
-            {
-                if (ItiApp.MainFrame.form_view_fixsub != null)
-                    ItiApp.MainFrame.form_view_fixsub.txt_name.Enabled = (this.m_listSelectedQRCode.Count == 1);
-            }
-
-            bool bIsLinkAll = false;
-            foreach (var item in this.m_listSelectedQRCode)
-            {
-                // 選択中に連結状態にならない
-                if (item.IsLink)
-                {
-                    bIsLinkAll = false;
-                    break;
-                }
-            }
-
-            FpSpread spd = ItiApp.MainFrame.GetSpread();
-
-            bool bIsLink = true;
-            bool bIsTableColumn = true;
-
-            // Comparing each object with the one before it is enough to tell whether all agree.
-            // With one object the loop is skipped and both flags stay true.
-            for (int no = 1; no < this.m_listSelectedQRCode.Count; no++)
-            {
-                bIsLink = bIsLink && (this.m_listSelectedQRCode[no].IsLink == this.m_listSelectedQRCode[no - 1].IsLink);
-                bIsTableColumn = bIsTableColumn && (this.m_listSelectedQRCode[no].TableFieldIndex == this.m_listSelectedQRCode[no - 1].TableFieldIndex);
-
-            }
-
-            // Linking is offered only when exactly one sheet exists.
-            if (spd == null || spd.Sheets.Count != 1)
-            {
-                this.chkLinkTable.Enabled = false;
-                this.cmbLinkTable.Enabled = false;
-            }
-            else
-            {
-                // IsLoading stops the link handlers from writing these programmatic changes back
-                // to the objects.
-                IsLoading = true;
-
-                if (bIsLink)
-                    {
-                    this.chkLinkTable.Enabled = !bIsLinkAll;
-                    this.chkLinkTable.Selected = this.m_listSelectedQRCode[0].IsLink;
-                    this.cmbLinkTable.Enabled = this.m_listSelectedQRCode[0].IsLink;
-                    if (bIsTableColumn)
-                        this.cmbLinkTable.SelectedIndex = this.m_listSelectedQRCode[0].TableFieldIndex > 0 ? this.m_listSelectedQRCode[0].TableFieldIndex - 1 : 0;
-                    else
-                        this.cmbLinkTable.SelectedIndex = -1;
-                }
-                else
-                {
-                    this.chkLinkTable.Enabled = !bIsLinkAll;
-                    this.cmbLinkTable.Enabled = true;
-                    this.chkLinkTable.Selected = true;
-                    this.cmbLinkTable.SelectedIndex = -1;
-                }
-
-                IsLoading = false;
-            }
-
-            IsLoading = true;
-            // Rotation and scale are disabled while the lock is on or when the first selected
-            // object belongs to a group.
-            this.btn_rotate_CW.Enabled =
-            this.btn_rotate_W.Enabled =
-            this.num_curl.Enabled = (!this.chk_fix.Checked && (!this.m_listSelectedQRCode[0].m_bIsGroupMember));
-            IsLoading = false;
-        }
         #endregion
 
         #region プロパティの値表示
-        public void VisibleChanged(bool bShow)
-        {
-        }
         #endregion
 
         #region オブジェクト固有処理
@@ -562,38 +464,6 @@ namespace BelneTo.PropSheet
         #endregion
 
         #region オブジェクト固有の回転関連
-        public Type GetOwnerItiDrawObjectType()
-        {
-            return typeof(ItiQRCode);
-        }
-        public void num_curl_ValueChanged(object sender, EventArgs e)
-        {
-            if (this.IsLoading)
-                return;
-
-            // Wraps the angle by one turn: 370 becomes 10 and -30 becomes 330.
-            if (num_curl.Value >= 360)
-                num_curl.Value -= 360;
-
-            if (num_curl.Value < 0)
-                num_curl.Value = 360 + num_curl.Value;
-
-            ItiQRCode qr = null;
-
-            foreach (var item in m_listSelectedQRCode)
-            {
-                qr = (ItiQRCode)item;
-                qr.Curl = Convert.ToSingle(num_curl.Value);
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate();
-
-            ItiApp.MainFrame.RefreshProperty();
-
-            ItiApp.MainFrame.UpdateSaveBtn(true);
-
-            num_curl.Focus();
-        }
 
         private void chk_print_CheckedChanged(object sender, EventArgs e)
         {
@@ -638,70 +508,6 @@ namespace BelneTo.PropSheet
             this.UpdateControls();
         }
 
-        private void cmbEccLevel_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (cmbEccLevel.SelectedIndex <= -1)
-                return;
-
-            // The first character of each item is the level letter, e.g. "Q（高）" gives "Q".
-            string str = cmbEccLevel.SelectedItem.ToString().Substring(0, 1);
-
-            // The length check runs only when the letter changes. Restoring m_curnEccLevel below
-            // re-raises this handler with the old letter, which equals m_curQRCodeEccLevel and so
-            // passes straight through.
-            if (m_curQRCodeEccLevel.CompareTo(str) != 0)
-            {
-                // Any letter other than L, M or Q maps to H.
-                QRCoder.QRCodeGenerator.ECCLevel currentEccLevel =
-                            str == "L" ? QRCoder.QRCodeGenerator.ECCLevel.L
-                                        : str == "M" ? QRCoder.QRCodeGenerator.ECCLevel.M
-                                        : str == "Q" ? QRCoder.QRCodeGenerator.ECCLevel.Q
-                                        : QRCoder.QRCodeGenerator.ECCLevel.H;
-
-                QRCoder.QRCodeGenerator qrGenerator = new QRCoder.QRCodeGenerator();
-
-                if (qrGenerator.QRCodeTextCheck(m_curQRCodeText, currentEccLevel) == false)
-                {
-                    DialogResult ret = MessageBox.Show("設定可能な文字数を超えているため、QRコードを作成できません。",
-                                Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-
-                    cmbEccLevel.Focus();
-                    cmbEccLevel.SelectedIndex = this.m_curnEccLevel;
-                    return;
-                }
-            }
-
-            bool bIsChanged = false;
-
-            m_curnEccLevel = cmbEccLevel.SelectedIndex;
-            m_curQRCodeEccLevel = cmbEccLevel.SelectedItem.ToString().Substring(0, 1);
-
-            foreach (var item in m_listSelectedQRCode)
-            {
-                if (item.m_QRCodeEccLevel != m_curQRCodeEccLevel)
-                {
-                    bIsChanged = true;
-                }
-            }
-
-            if (bIsChanged)
-            {
-                // The undo entry is added before the preview and the objects are rewritten.
-                ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-
-                // プレビュー書き換え
-                RefreshPreview();
-
-                // オブジェクトの再生成
-                ReloadQRCodeObject();
-            }
-            else
-            {
-                // 表示の更新
-                ItiApp.MainFrame.Workspace.Invalidate();
-                ItiApp.MainFrame.RefreshObjects(false);
-            }
-        }
 
         /// <summary>
         /// Marks the next text change as typed; QRCodeTextChanged consumes the flag.
@@ -711,10 +517,6 @@ namespace BelneTo.PropSheet
             m_bCodeText_KeyDown = true;
         }
 
-        private void txtQRCodeText_Leave(object sender, EventArgs e)
-        {
-            m_curQRCodeText = txtQRCodeText.Text;
-        }
 
         private void txtQRCodeText_TextChanged(object sender, EventArgs e)
         {
@@ -752,73 +554,7 @@ namespace BelneTo.PropSheet
             QRCodeTextChanged();
         }
 
-        private void txtQRCodeText_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                e.Handled = false;
-            }
-        }
 
-        private void QRCodeTextChanged()
-        {
-            bool bIsChanged = false;
-            bool bIsLink = false;
-
-            int nRow = 0;
-            int nFID = 0;
-            int nRowIndex = 0;
-
-            foreach (var item in m_listSelectedQRCode)
-            {
-                if (item.m_QRCodeText != m_curQRCodeText)
-                {
-                    bIsChanged = true;
-                }
-
-                // Only the first linked object supplies the row and column that receive the text.
-                if (item.IsLink && bIsLink == false)
-                {
-                    bIsLink = true;
-
-                    // A key press marks the change as typed; only then is that object's row reset
-                    // to the row captured in RestoreProperties. The flag is cleared only when a
-                    // linked object is found.
-                    if (m_bCodeText_KeyDown)
-                    {
-                        item.TableRowIndex = m_nTableRowIndex;
-                        m_bCodeText_KeyDown = false;
-                    }
-
-                    nRowIndex = item.TableRowIndex;
-                    nFID = item.TableFieldIndex;
-
-                }
-            }
-
-            if (bIsChanged)
-            {
-                // Added ahead of the cell write and ReloadQRCodeObject.
-                ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-
-                if (bIsLink)
-                {
-                    FpSpread spd = ItiApp.MainFrame.GetSpread();
-
-                    // The write is skipped when the row or column lies outside the first sheet.
-                    if (spd.Sheets.Count > 0 && spd.Sheets[0].ColumnCount > nFID && spd.Sheets[0].RowCount > nRowIndex)
-                    {
-                        spd.Sheets[0].Cells[nRowIndex, nFID].Value = m_curQRCodeText;
-                    }
-                }
-
-                ReloadQRCodeObject();
-            }
-            else
-            {
-                ItiApp.MainFrame.Workspace.Invalidate();
-            }
-        }
 
         #endregion
 
@@ -980,52 +716,6 @@ namespace BelneTo.PropSheet
             }
         }
 
-        private void cmbLinkTable_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (this.IsLoading)
-                return;
-
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-            {
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-            }
-
-            bool bIsChanged = false;
-
-            System.Drawing.Region rg = new System.Drawing.Region();
-
-            // オブジェクトの列に値を設定
-            foreach (var item in m_listSelectedQRCode)
-            {
-                // Row and field are written to every selected object, linked or not. IsLink is
-                // left unchanged here.
-                if (item.TableFieldIndex != this.cmbLinkTable.SelectedIndex + 1)
-                    bIsChanged = true;
-
-
-                item.TableRowIndex = ItiApp.MainFrame.nActiveRowIdx;
-
-                if (item.TableRowIndex < 0)
-                    item.TableRowIndex = 0;
-
-                item.TableFieldIndex = this.cmbLinkTable.SelectedIndex + 1;
-
-                rg.Union(item.ClipRegion());
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate(rg);
-            ItiApp.MainFrame.RefreshObjectRectList();
-
-            if (bIsChanged)
-            {
-                ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-
-                RestoreProperties();
-                RefreshPreview();
-
-                ItiApp.MainFrame.UpdateToolStrip();
-            }
-        }
 
         private void tabQRCode_Enter(object sender, EventArgs e)
         {
@@ -1034,10 +724,5 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.bIsTablePanelFocused = true;
         }
 
-        private void tabQRCode_Leave(object sender, EventArgs e)
-        {
-            ItiApp.MainFrame.bIsPropertyPanelFocused = false;
-            ItiApp.MainFrame.bIsTablePanelFocused = false;
-        }
     }
 }

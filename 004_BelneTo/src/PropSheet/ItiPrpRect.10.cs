@@ -1,8 +1,5 @@
-using BarCoder.Qr;
 using Itipro;
-using Itipro.communication;
 using Itipro.dialogs;
-using Itipro.etc;
 using QRCoder;
 using System;
 using System.ComponentModel;

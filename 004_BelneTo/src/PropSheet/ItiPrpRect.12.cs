@@ -11,7 +11,6 @@ namespace BelneTo.PropSheet
     internal partial class ItiPrpRect  : Form , InterfaceObjectProperty
     {     
         #region 変数
-        private float fPrevFontSize = 1;
         private string str_old_formula = "";
         private string strPrefx = "";
         private string strD8Express = "(（*＊）)";
@@ -19,6 +18,9 @@ namespace BelneTo.PropSheet
         private Keys[] ShiftKeys = new Keys[] { Keys.OemMinus, Keys.OemPeriod, Keys.OemQuestion };
         #endregion
 
+        /// <summary>
+        /// These return null until form_view_fixsub exists, so callers must check.
+        /// </summary>
         private NumericUpDownEx num_curl
         {
             get
@@ -26,22 +28,6 @@ namespace BelneTo.PropSheet
                 // Returns null while form_view_fixsub does not exist, so callers must check for
                 // null before use.
                 if (ItiApp.MainFrame.form_view_fixsub != null) return ItiApp.MainFrame.form_view_fixsub.num_curl;
-                return null;
-            }
-        }
-        private Button btn_rotate_CW
-        {
-            get
-            {
-                if (ItiApp.MainFrame.form_view_fixsub != null) return ItiApp.MainFrame.form_view_fixsub.btn_rotate_CW;
-                return null;
-            }
-        }
-        private Button btn_rotate_W
-        {
-            get
-            {
-                if (ItiApp.MainFrame.form_view_fixsub != null) return ItiApp.MainFrame.form_view_fixsub.btn_rotate_W;
                 return null;
             }
         }

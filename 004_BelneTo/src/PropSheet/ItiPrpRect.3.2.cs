@@ -8,15 +8,16 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
 using BelneTo.Extension;
-using BelneTo.Hikitsugi;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
-using BelneTo.DataAccess;
 
 namespace BelneTo.PropSheet
 {
 	internal partial class ItiPrpRect : Form, InterfaceObjectProperty
 	{
+		///<summary>
+		///上マージン
+		///<summary>
 		private void numTop_ValueChanged(object sender, System.EventArgs e)
 		{
 			if (IsLoading) return;
@@ -50,119 +51,9 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
 		}
 
-		private void numBottom_ValueChanged(object sender, System.EventArgs e)
-		{
-			if (IsLoading) return;
 
-			RectangleF rect;
-			if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-			{
-				ItiEditBox edit = ItiApp.MainFrame.TextEditor;
-				rect = edit.GetMargin();
-				// Bottom padding is held in Height of the margin rectangle.
-				rect.Height = convertVResolution(Convert.ToSingle(numBottom.Value), false);
-				edit.SetMargin(rect);
-			}
-			else
-			{
-				Region region = new Region();
-				foreach(ItiRect rt in m_itiListRect)
-				{
-					rect = rt.GetMargin();
-					rect.Height = convertVResolution(Convert.ToSingle(numBottom.Value), false);
-					rt.SetMargin(rect);
-					region.Union(rt.ClipRegion());
-				}
-                ItiApp.MainFrame.Workspace.Invalidate(region);
-			}
-			ItiRegistry.AutoValue.PaddingBottom = Convert.ToSingle(numBottom.Value);
 
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-		}
 
-		private void numRight_LostFocus(object sender, EventArgs e)
-		{
-			// A numeric box left blank shows its current Value again, so it never keeps empty
-			// text.
-			if (((Control)sender).Text == "")
-			{
-				if (sender is System.Windows.Forms.NumericUpDown)
-					((Control)sender).Text = Convert.ToString((sender as System.Windows.Forms.NumericUpDown).Value);
-				else if (sender is NumericUpDownEx)
-					((Control)sender).Text = Convert.ToString((sender as NumericUpDownEx).Value);
-			}
-		}
-
-		public void num_curl_ValueChanged(object sender, EventArgs e)
-		{
-			if (IsLoading) return;
-
-			// The angle is kept in [0, 360): 370 becomes 10 and -30 becomes 330. Each write
-			// re-enters this handler, which then finds the value already in range.
-			if (num_curl.Value >= 360)
-			{
-				num_curl.Value = num_curl.Value - 360;
-			}
-
-			if (num_curl.Value < 0)
-			{
-				num_curl.Value = 360 + num_curl.Value;
-			}
-
-			ItiRect rt = null;
-			foreach (ItiDrawObject rt2 in m_itiListRect)
-			{
-				rt = (ItiRect)rt2;
-				rt.Curl = Convert.ToSingle(num_curl.Value);
-			}
-
-			ItiApp.MainFrame.Workspace.Invalidate();
-
-			// The flag tells RefreshProperty that the angle came from this box; focus is then
-			// returned to it because the refresh can move it.
-			ItiApp.MainFrame.m_bItiRectIsRotatingByAngleNumeric = true;
-			ItiApp.MainFrame.RefreshProperty();
-            ItiApp.MainFrame.UpdateSaveBtn(true);
-            num_curl.Focus();
-		}
-
-		private void radioButtonFontDirectVertical_Click(object sender, EventArgs e)
-		{
-			if (IsLoading) return;
-
-			// Clicking a radio button that is already checked raises no CheckedChanged, so both
-			// buttons are set here and the handler acts on Click.
-			radioButtonFontDirectVertical.Checked = true;
-			if (radioButtonFontDirectNormal.Checked == radioButtonFontDirectVertical.Checked)
-				radioButtonFontDirectNormal.Checked = !radioButtonFontDirectVertical.Checked;
-
-			// While the inline editor is open, only the editor changes; no undo, default or
-			// modified flag is recorded.
-			if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-			{
-				ItiApp.MainFrame.TextEditor.Vertical = radioButtonFontDirectVertical.Checked;
-				return;
-			}
-
-			if (ItiApp.IsPreviewObjectPanel == false)
-				ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-
-			Region region = new Region();
-			foreach (ItiRect rt in m_itiListRect)
-			{
-				rt.Vertical = radioButtonFontDirectVertical.Checked;
-				region.Union(rt.ClipRegion());
-			}
-
-			ItiApp.MainFrame.Workspace.Invalidate(region);
-			ItiRegistry.AutoValue.StringVertical = radioButtonFontDirectVertical.Checked;
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            // The alignment buttons are reloaded because in vertical text they stand for other
-            // sides.
-            this.RestoreProperties(); //縦書にすれば左寄せと表示されるため
-            ItiApp.MainFrame.UpdateToolStrip();
-		}
 
 		private void radioButtonFontDirectNormal_Click(object sender, EventArgs e)
 		{
@@ -195,14 +86,6 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
 		}
 
-		private void rd_num_full_CheckedChanged(object sender, EventArgs e)
-		{
-			if (IsLoading) return;
-			// When the half-width button is disabled, digit width does not apply, so a state
-			// change made by the form itself is ignored.
-			if (rd_num_half.Enabled == false) return;
-			makeNumToFullHalf((rd_num_full.Checked ? CONVERT_HALF2FULL.full : CONVERT_HALF2FULL.half));
-		}
 
 		private void rd_h_left_CheckedChanged(object sender, System.EventArgs e)
 		{
@@ -300,28 +183,6 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
 		}
 
-		private void comboBoxUseDateFormat_SelectedIndexChanged(object sender, System.EventArgs e)
-		{
-			if (IsLoading) return;
-
-			if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-				ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-
-			if (comboBoxUseDateFormat.SelectedIndex >= 0)
-			{
-				checkBoxUseDateFormat.CheckState = CheckState.Checked;
-				Region region = new Region();
-				foreach (ItiRect rt in m_itiListRect)
-				{
-					rt.DateTimeFormat = ItiRect.ListDateTimeFormat[comboBoxUseDateFormat.SelectedIndex];
-					region.Union(rt.ClipRegion());
-				}
-
-				ItiApp.MainFrame.Workspace.Invalidate(region);
-                ItiApp.MainFrame._iti6document.IsModified = true;
-                ItiApp.MainFrame.UpdateToolStrip();
-			}
-		}
 
 		private void comboBoxField_SelectionChangeCommitted(object sender, EventArgs e)
 		{
@@ -330,47 +191,8 @@ namespace BelneTo.PropSheet
 			bIsUserMouseClick = true;
 		}
 
-		private void comboBoxField_SelectedIndexChanged(object sender, System.EventArgs e)
-		{
-			if (IsLoading) return;
-			if(bIsUserMouseClick == false) return;
-            bIsUserMouseClick = false;
 
-			if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-				ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
 
-			Region region = new Region();
-			foreach(ItiRect rt in m_itiListRect)
-			{
-				// A negative active row, meaning no row is selected, is stored as row 0.
-				rt.TableRowIndex = ItiApp.MainFrame.nActiveRowIdx;
-				if(rt.TableRowIndex < 0)
-					rt.TableRowIndex = 0;
-	            // Field indices start at 1 because column 0 of the sheet is skipped when the list
-	            // is built: list entry 0 is sheet column 1.
-	            rt.TableFieldIndex = comboBoxField.SelectedIndex + 1;
-	            region.Union(rt.ClipRegion());
-			}
-
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-
-            ItiApp.MainFrame.Workspace.Invalidate(region);
-            ItiApp.MainFrame.RefreshObjectRectList();
-		}
-
-		private void comboBoxFontName_GotFocus(object sender, EventArgs e)
-		{
-			strFontName = comboBoxFontName.Text;
-		}
-
-		private void comboBoxFontName_LostFocus(object sender, EventArgs e)
-		{
-			// Typed text that is not an installed font name is reverted to the name held when
-			// focus arrived.
-			if (comboBoxFontName.Items.Contains(comboBoxFontName.Text) == false)
-				comboBoxFontName.Text = strFontName;
-		}
 
 		private void comboBoxFontName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -423,42 +245,11 @@ namespace BelneTo.PropSheet
 			}
 		}
 
-		private void comboBoxFontName_KeyDown(object sender, KeyEventArgs e)
-		{
-			this.bIsUserMouseClick = true;
-			// Return applies a typed font name that raised no selection event.
-			if (e.KeyCode == Keys.Return)
-				this.comboBoxFontName_SelectedIndexChanged(sender, e);
-		}
 
-		private void comboBoxFontName_SelectionChangeCommitted(object sender, EventArgs e)
-		{
-			bIsUserMouseClick = true;
-		}
 
-		private void comboBoxFontSize_KeyDown(object sender, KeyEventArgs e)
-		{
-			this.bIsUserMouseClick = true;
-			if (e.KeyCode == Keys.Return)
-				setComboBoxFontSize(0, true); //by user
-		}
 		
-		private void comboBoxFontSize_GotFocus(object sender, EventArgs e)
-		{
-            // The size of the first selected box is kept on focus; an empty selection list throws
-            // here.
-            fPrevFontSize = m_itiListRect[0].fontSize;
-		}
 
-		private void comboBoxFontSize_LostFocus(object sender, EventArgs e)
-		{
-			setComboBoxFontSize(0, true); //by user
-		}
 
-		private void comboBoxFontSize_SelectionChangeCommitted(object sender, EventArgs e)
-		{
-			bIsUserMouseClick = true;
-		}
 
 		private void comboBoxFontSize_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -547,28 +338,8 @@ namespace BelneTo.PropSheet
 			fIncrement += (Math.Abs(fIncrement) / fIncrement) * (float)0.5;
 		}
 
-		public void txt_name_TextChanged(object sender, System.EventArgs e)
-		{
-		}
 
-		public void txt_name_GotFocus(object sender, System.EventArgs e)
-		{
-			strTxtName = ItiApp.MainFrame.form_property.txt_name.Text;
-		}
 
-		public void txt_name_LostFocus(object sender, System.EventArgs e)
-		{
-			if (ItiApp.MainFrame == null || ItiApp.MainFrame.Document == null)
-				return;
-
-			// Only the first selected object is checked for a usable name; a refused name restores
-			// the text held on focus.
-			bool bIsValid = ItiApp.MainFrame.Document.IsNameChangable(m_itiListRect[0], ItiApp.MainFrame.form_property.txt_name.Text);
-			if (bIsValid == false)
-			{
-				ItiApp.MainFrame.form_property.txt_name.Text = strTxtName;
-			}
-		}
 
 		public void txt_name_KeyDown(object sender, KeyEventArgs e)
 		{
@@ -606,102 +377,11 @@ namespace BelneTo.PropSheet
 			setComboBoxFontSize(-1, true); //by user
 		}
 
-		private void btnFontSizeIncrease_MouseDown(object sender, MouseEventArgs e)
-		{
-			if ((Button)sender == btnFontSizeDecrease) fIncrement = (float)-0.5;
-			else fIncrement = (float)0.5;
-			tmTickValue.Enabled = true;
-		}
 
-		private void btnFontSizeIncrease_MouseUp(object sender, MouseEventArgs e)
-		{
-			fIncrement = (float)0.0;
-			tmTickValue.Enabled = false;
-		}
 
-		private ItiTextAlignment GetAlignHorizonal()
-		{
-			if (rd_v_bottom.Checked == true) return ItiTextAlignment.right;
-			if (rd_v_top.Checked == true) return ItiTextAlignment.left;
-			if (rd_v_center.Checked == true) return ItiTextAlignment.centre;
-			if (rd_v_justify.Checked == true) return ItiTextAlignment.justify;
-			return ItiTextAlignment.none;
-		}
 
-		private ItiTextAlignment GetAlignVertical()
-		{
-			if (rd_h_right.Checked == true) return ItiTextAlignment.right;
-			if (rd_h_left.Checked == true) return ItiTextAlignment.left;
-			if (rd_h_center.Checked == true) return ItiTextAlignment.centre;
-			if (rd_h_justify.Checked == true) return ItiTextAlignment.justify;
-			return ItiTextAlignment.none;
-		}
 
-		private List<ItiRect> GetSelectedObjects()
-		{
-			BelneTo.MainFrame main = ItiApp.MainFrame;
-			if (main == null) return null;
 
-			List<ItiRect> itiListRect = new List<ItiRect>();
-			foreach (ItiDrawObject rect in main.View.SelctedObjectAll)
-			{
-				if (rect is ItiRect)
-					itiListRect.Add(rect as ItiRect);
-			}
-
-			// With no text boxes selected, null is returned, not an empty list.
-			if (itiListRect.Count < 1) return null;
-			return itiListRect;
-		}
-
-		private void LoadFontInfo()
-		{
-			ItiEditBox edit = ItiApp.MainFrame.TextEditor;
-			IsLoading = true;
-			if (edit.Visible && edit.State == EDITOR_STATE.EDITING)
-			{
-				try
-				{
-					// Entries 3 to 6 give bold, italic, underline and strike: below 0 means mixed
-					// across the selection, 0 off and above 0 on.
-					int[] iRetVal = edit.IsSameFontFormat();
-		
-					if (iRetVal[3] < 0)
-						checkBoxFontBold.CheckState = CheckState.Indeterminate;
-					else
-						checkBoxFontBold.CheckState = (iRetVal[3] > 0 ? CheckState.Checked : CheckState.Unchecked);
-				
-					if (iRetVal[4] < 0)
-						checkBoxFontItalic.CheckState = CheckState.Indeterminate;
-					else
-						checkBoxFontItalic.CheckState = (iRetVal[4] > 0 ? CheckState.Checked : CheckState.Unchecked);
-				
-					if (iRetVal[5] < 0)
-						checkBoxFontUnderline.CheckState = CheckState.Indeterminate;
-					else
-						checkBoxFontUnderline.CheckState = (iRetVal[5] > 0 ? CheckState.Checked : CheckState.Unchecked);
-				
-					if (iRetVal[6] < 0)
-						checkBoxFontStrike.CheckState = CheckState.Indeterminate;
-					else
-						checkBoxFontStrike.CheckState = (iRetVal[6] > 0 ? CheckState.Checked : CheckState.Unchecked);
-
-					comboBoxFontName.Text = edit.GetSelectionFontName();
-					float fFontSize = edit.GetSelectionFontSize();
-					// A size of 0 or less means mixed sizes and leaves the box blank.
-					if (fFontSize > 0)
-					    comboBoxFontSize.Text = Convert.ToString(fFontSize);
-                    else
-                        comboBoxFontSize.Text = "";
-
-					labelFontColor.BackColor = edit.GetSelectionFontColor();
-				}
-				catch (Exception ex)
-				{
-					ItiApp.WriteBJYLogFile(ex.ToString());
-				}
-			}
-		}
 
 		private void makeNumToFullHalf(CONVERT_HALF2FULL chfState)
 		{
@@ -713,68 +393,7 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
 		}
 
-		private void LoadTableData()
-		{
-			comboBoxField.Items.Clear();
-			FpSpread tblSpread = ItiApp.MainFrame.GetSpread();
 
-			// Linking needs exactly one sheet; otherwise the link box is cleared and disabled.
-			if (tblSpread == null || tblSpread.Sheets.Count != 1)
-			{
-				this.checkBoxLinkTable.Enabled = false;
-				if (this.checkBoxLinkTable.Enabled == false)
-				{//スプレッドが表示されていない(被害図)場合、リンクチェックボックスはアンチェック
-					bool bOldVal = IsLoading;
-					// IsLoading is raised only if the box was already unchecked, so unchecking a
-					// checked box still runs its handler; the earlier value is then restored.
-					IsLoading = (checkBoxLinkTable.CheckState == CheckState.Unchecked);
-					checkBoxLinkTable.CheckState = CheckState.Unchecked;
-					IsLoading = bOldVal;
-				}
-				comboBoxField.Enabled = false;
-				return;
-			}
 
-			string strTitleName;
-			this.checkBoxLinkTable.Enabled = true;
-			strTitleName = "";
-			// Column 0 is skipped. A column without a label takes the text of its first header
-			// row.
-			for (int count = 1; count < tblSpread.Sheets[0].ColumnCount; count++)
-			{
-				strTitleName = tblSpread.Sheets[0].Columns.Get(count).Label;
-				if (strTitleName.Length < 1)
-				    strTitleName = (string)tblSpread.Sheets[0].ColumnHeader.Cells.Get(0, count).Value;
-				int nSameCnt = 0;
-				// The suffix counts earlier columns whose label equals this title, so repeated
-				// names read "Name", "Name(1)", "Name(2)".
-				for (int cnt2 = 0; cnt2 < comboBoxField.Items.Count; cnt2++)
-				{
-					if (tblSpread.Sheets[0].Columns.Get(cnt2 + 1).Label == strTitleName) nSameCnt++;
-				}
-				if (nSameCnt > 0) strTitleName += "(" + nSameCnt + ")";
-				comboBoxField.Items.Add(strTitleName);
-			}
-		}
-
-		private void SetAlignVertical(ItiTextAlignment itiTextAlignment)
-		{
-			IsLoading = true;
-			rd_v_bottom.Checked = (itiTextAlignment == ItiTextAlignment.right);
-			rd_v_top.Checked = (itiTextAlignment == ItiTextAlignment.left);
-			rd_v_center.Checked = (itiTextAlignment == ItiTextAlignment.centre);
-			rd_v_justify.Checked = (itiTextAlignment == ItiTextAlignment.justify);
-			IsLoading = false;
-		}
-
-		private void SetAlignHorizonal(ItiTextAlignment itiTextAlignment)
-		{
-			IsLoading = true;
-			rd_h_right.Checked = (itiTextAlignment == ItiTextAlignment.right);
-			rd_h_left.Checked = (itiTextAlignment == ItiTextAlignment.left);
-			rd_h_center.Checked = (itiTextAlignment == ItiTextAlignment.centre);
-			rd_h_justify.Checked = (itiTextAlignment == ItiTextAlignment.justify);
-			IsLoading = false;
-		}
     }
 }

@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Linq;
 using FarPoint.Win.Spread;
 using BelneTo.Extension;
-using BelneTo.ToolControls;
 using BelneTo.Objects;
 using BelneTo.MainClasses;
-using BelneTo.ToolControls.BarColorPicker;
-using Jalrelin.PlugIn.Spider.VisualElement;
 using System.Drawing.Drawing2D;
 
 namespace BelneTo.PropSheet
@@ -63,63 +60,6 @@ namespace BelneTo.PropSheet
             UpdateControls();
             numericUpDownShiftDate.Focus();
         }
-        private void checkBoxUseDateFormatStyle_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading == true)
-                return;
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-
-            foreach (var rect in m_itiListRect)
-            {
-                rect.DefaultDateFormatState = checkBoxUseDateFormatStyle.CheckState == CheckState.Checked;
-                if (m_itiListRect.Count == 1)
-                {
-                    if (checkBoxUseDateFormat.CheckState == CheckState.Checked && comboBoxUseDateFormat.SelectedIndex >= 0 && !rect.DefaultDateFormatState)
-                    {
-                        rect.DateTimeFormat = ItiRect.ListDateTimeFormat[comboBoxUseDateFormat.SelectedIndex];
-                    }
-                    else
-                    {
-                        rect.DateTimeFormatStyle = txtUseDateFormatStyle.Text;
-                    }
-                }
-                else
-                {
-                    if (!rect.DefaultDateFormatState)
-                    {
-                        rect.DateTimeFormat = rect.DateTimeFormat;
-                    }
-                    else
-                    {
-                        rect.DateTimeFormatStyle = rect.DateTimeFormatStyle;
-                    }
-                }
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            UpdateControls();
-        }
-        private void txtUseDateFormatStyle_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading == true)
-                return;
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-
-            foreach (var rect in m_itiListRect)
-            {
-                // The text is stored both as the default format and as the active style.
-                rect.DefaultDateFormat = txtUseDateFormatStyle.Text;
-                rect.DateTimeFormatStyle = txtUseDateFormatStyle.Text;
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
 
         /// <summary>
         /// 將系統使用的單位[像素、點]，轉換成目前文件的[公釐、公分、英吋、像素、點]
@@ -149,28 +89,6 @@ namespace BelneTo.PropSheet
 
             // The result is rounded to one decimal place, so converting back and forth can drift
             // by up to 0.05 of a unit.
-            return Convert.ToSingle(Math.Round(fICONVALUE, 1));
-        }/// <summary>
-         /// 將系統使用的單位[像素、點]，轉換成目前文件的[公釐、公分、英吋、像素、點]
-         /// </summary>
-         /// <param name="bPrev">將目前文件的單位，轉換成[像素、點]</param>
-         /// <param name="fVRes">目前文件的單位數值</param>
-         /// <returns></returns>
-        public float convertVResolution(float fVRes, bool bPrev = false)
-        {
-            float fICONVALUE = 0;
-            // 求每吋有幾個DPI
-            float fvDPI = (float)Math.Ceiling(ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution);
-
-            switch (ItiApp.MainFrame._iti6document.m_enumPUnit)
-            {
-                case ItiUnit.Centimeter: fICONVALUE = bPrev == false ? fVRes / 2.54f * fvDPI : fVRes * 2.54f / fvDPI; break;
-                case ItiUnit.Inch: fICONVALUE = bPrev == false ? fVRes * fvDPI : fVRes / fvDPI; break;
-                case ItiUnit.Milimeter: fICONVALUE = bPrev == false ? fVRes / 25.4f * fvDPI : fVRes * 25.4f / fvDPI; break;
-                case ItiUnit.Pixel: fICONVALUE = fVRes; break;
-                case ItiUnit.Point: fICONVALUE = bPrev == false ? fVRes / 72.0f * fvDPI : fVRes * 72.0f / fvDPI; break;
-            }
-
             return Convert.ToSingle(Math.Round(fICONVALUE, 1));
         }
 
@@ -392,46 +310,6 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame._iti6document.IsModified = true;
             ItiRegistry.AutoValue.DefaultNumOfRows = Convert.ToInt32(numericUpDownNumsOfRows.Value);
         }
-        private void checkBoxTypography_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading == true)
-                return;
-            if (!ItiApp.IsPreviewObjectPanel)
-            {
-                // 做記錄Undo/Redo
-                ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, Int32.MaxValue);
-            }
-            foreach (var tab in m_itiListRect)
-            {
-                tab.TypographyUseState = this.checkBoxTypography.CheckState == CheckState.Checked;
-                if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-                {
-
-                    ItiApp.MainFrame.TextEditor.TypographyUseState = tab.TypographyUseState;
-                    ItiApp.MainFrame.TextEditor.Focus();
-                    ItiApp.MainFrame.TextEditor.Invalidate();
-                }
-            }
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            ItiRegistry.AutoValue.PropTypographyUseState = checkBoxTypography.Checked;
-            UpdateControls();
-        }
-        private void checkBoxHideChar_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading == true)
-                return;
-            foreach (var tab in m_itiListRect)
-            {
-                tab.UseHideChar = checkBoxHideChar.Checked;
-            }
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-
-            UpdateControls();
-        }
         private void textBoxHideChar_TextChanged(object sender, EventArgs e)
         {
             if (IsLoading == true)
@@ -512,10 +390,6 @@ namespace BelneTo.PropSheet
             // value.
             strPrefx = "";
         }
-        private void textBoxPrefix_GotFocus(object sender, EventArgs e)
-        {
-            strPrefx = (sender as TextBox).Text;			//暫存內容
-        }
         private void textBoxPrefix_TextChanged(object sender, EventArgs e)
         {
             if (IsLoading == true)
@@ -532,22 +406,6 @@ namespace BelneTo.PropSheet
             // on at the end.
             textBoxPrefix.Focus();
             textBoxPrefix.Select(textBoxPrefix.Text.Length, 0);
-        }
-        private void textBoxSuffix_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading == true)
-                return;
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-
-            foreach (var tab in m_itiListRect)
-            {
-                tab.SuffixText = textBoxSuffix.Text;
-            }
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            textBoxSuffix.Focus();
-            textBoxSuffix.Select(textBoxSuffix.Text.Length, 0);
         }
 
         /// <summary>
@@ -601,24 +459,6 @@ namespace BelneTo.PropSheet
                 rect.TableFieldIndex = rect.TableFieldIndex;
             }
 
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
-        private void textBoxFormatBefore_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading == true)
-                return;
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-            foreach (var tab in m_itiListRect)
-            {
-                tab.SPDateFormatBefore = textBoxFormatBefore.Text;
-                tab.SPDateFormatAfter = textBoxFormatAfter.Text;
-
-                // The same self-assignment runs the setter again with the new before/after texts.
-                tab.TableFieldIndex = tab.TableFieldIndex;
-            }
             ItiApp.MainFrame.Workspace.Invalidate();
             ItiApp.MainFrame._iti6document.IsModified = true;
             ItiApp.MainFrame.UpdateToolStrip();

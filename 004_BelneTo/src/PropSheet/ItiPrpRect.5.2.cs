@@ -202,54 +202,6 @@ namespace BelneTo.PropSheet
             }
         }
 
-        /// <summary>
-        /// 演算子変更が起きたら　計算式テクストボックスをリセットする
-        /// </summary>
-        private void txtFormula_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-                return;
-
-            txtFormula.Font = Font;
-            if (bIsChanged)
-            {
-                bIsChanged = false;
-                // The character just typed sits one place before the caret. When the caret is at 0
-                // this gives -1, Substring throws, and the empty catch leaves the text as it is.
-                int iCaretPos = txtFormula.SelectionStart - 1;
-                try
-                {
-                    string strOpString = txtFormula.Text.Substring(iCaretPos, 1);
-                    int iOpIndex = strD8Express.IndexOf(strOpString);
-                    // Indexes 0 to 5 of strD8Express are taken in pairs, a half-width and a
-                    // full-width form of one symbol, and each pair is replaced by its half-width
-                    // ASCII character.
-                    if (iOpIndex >= 0 && iOpIndex <= 1) // ( と  （
-                        txtFormula.Text = txtFormula.Text.Substring(0, iCaretPos) + '(' + txtFormula.Text.Substring(iCaretPos + 1, txtFormula.Text.Length - iCaretPos - 1);
-                    else if (iOpIndex >= 2 && iOpIndex <= 3)// * と ＊
-                        txtFormula.Text = txtFormula.Text.Substring(0, iCaretPos) + '*' + txtFormula.Text.Substring(iCaretPos + 1, txtFormula.Text.Length - iCaretPos - 1);
-                    else if (iOpIndex >= 4 && iOpIndex <= 5)// ) と ）
-                        txtFormula.Text = txtFormula.Text.Substring(0, iCaretPos) + ')' + txtFormula.Text.Substring(iCaretPos + 1, txtFormula.Text.Length - iCaretPos - 1);
-                    // Setting Text sends the caret back to the start, so it is put back just after
-                    // the replaced character.
-                    if (iOpIndex > -1)
-                        txtFormula.SelectionStart = iCaretPos + 1;
-                }
-                catch { }
-            }
-
-            string str = txtFormula.Text;
-            if (IsLoading)
-            {
-                txtFormula.Text = NomalizeFormula(str, false);
-                return;
-            }
-            bIsChanged = false;
-            // Any edit made outside loading marks the document as modified, so the tool strip has
-            // to be refreshed as well.
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
 
         /// <summary>
         /// [Return]確定 と演算子キーの入力を捕捉する
@@ -392,75 +344,6 @@ namespace BelneTo.PropSheet
 
         }
 
-        /// <summary>
-        /// 一文字消去
-        /// </summary>
-        private void btnBack_Click(object sender, EventArgs e)
-        {
-            string strtxtformula = txtFormula.Text;
-            if (strtxtformula.Length < 1)
-            {
-                txtFormula.Focus();
-                return;
-            }
-            int isel = txtFormula.SelectionStart;
-            // Nothing lies before the caret, so there is nothing to erase.
-            if (isel <= 0)
-                return;
-            if (txtFormula.SelectedText.Length != 0)
-            {
-                strtxtformula = strtxtformula.Remove(txtFormula.SelectionStart, txtFormula.SelectionLength);
-            }
-            else
-            {
-                // With no selection, a lone operator or closing bracket just before the caret is
-                // removed as one character; anything else is removed as a whole term.
-                bool isNeedRemove = this.IsLastOperator(this.txtFormula.Text.Substring(isel - 1, 1));
-                isNeedRemove = isNeedRemove || strBracketClose.IndexOf(this.txtFormula.Text.Substring(isel - 1, 1)) != -1; // 直前の文字が演算子か閉じ括弧なら
-                if (isNeedRemove)
-                {
-                    strtxtformula = this.txtFormula.Text.Substring(0, isel - 1) + this.txtFormula.Text.Substring(isel);
-                    isel--;
-                }
-                else
-                {
-                    // Move the caret right past the rest of the current number or name, stopping
-                    // at a closing bracket, at an operator ahead, or once the character just
-                    // before the caret is an operator, so that a whole term is removed at once.
-                    while (isel < this.txtFormula.Text.Length &&
-                        strBracketClose.IndexOf(this.txtFormula.Text[isel]) < 0 && !this.IsLastOperator(this.txtFormula.Text.Substring(isel, 1)) && isel > 0 && strOperator.IndexOf(this.txtFormula.Text.Substring(isel - 1, 1)) == -1)
-                    {
-                        isel++;
-                    }
-                    int tmpIsel = isel;
-                    strtxtformula = this.txtFormula.Text.Substring(0, isel);
-                    if (this.IsLastOperator(strtxtformula))
-                    {
-                        strtxtformula = strtxtformula.Substring(0, strtxtformula.Length - 1);
-                        isel--;
-                    }
-                    else if (strtxtformula.Substring(strtxtformula.Length - 1, 1).IndexOf(strBracketClose) != -1)
-                    {
-                        strtxtformula = strtxtformula.Substring(strtxtformula.Length - 1, 1);
-                    }
-                    else
-                    {
-                        // Cut back to just after the last operator or bracket before the caret;
-                        // with none of them, delIdx is -1 and the whole prefix goes. For "A1+B23"
-                        // with the caret at the end, delIdx is 2 and "A1+" is left.
-                        int delIdx = Math.Max(Math.Max(strtxtformula.LastIndexOfAny(this.strOperator.ToCharArray()), strtxtformula.LastIndexOfAny(strBracketOpen.ToCharArray())), strtxtformula.LastIndexOfAny(strBracketClose.ToCharArray()));
-                        strtxtformula = strtxtformula.Substring(0, delIdx + 1);
-                        isel = delIdx + 1;
-                    }
-                    strtxtformula += this.txtFormula.Text.Substring(tmpIsel);
-                }
-            }
-            this.txtFormula.Text = strtxtformula;
-            this.txtFormula.SelectionStart = isel;
-            this.txtFormula.Focus();
-            if (this.txtFormula.Text == string.Empty)
-                this.m_bInputSettle = true;  //キーボード入力状態を確定ボタン押下待ちに
-        }
 
         /// <summary>
         /// 入力ボタンの処理
@@ -618,62 +501,7 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();//ステータスバー更新
         }
 
-        /// <summary>
-        /// 計算式編集チェックボックスの処理
-        /// </summary>
-        private void chk_edit_formula_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-                return;
-            if (chk_edit_formula.Checked)
-            {
-                str_old_formula = txtFormula.Text;
-                UpdateControls();
-                ItiApp.MainFrame.UpdateToolStrip();//ステータスバー更新
-                txtFormula.Focus();
-                txtFormula.SelectionStart = txtFormula.Text.Length;
-                txtFormula.SelectionLength = 0;
-            }
-            else
-            {
-                // Unchecking by the user outside loading is undone here, so the box can only be
-                // cleared by cancel, by confirm, or by loading a selection.
-                IsLoading = true;
-                chk_edit_formula.Checked = true;
-                txtFormula.Focus();//これをしないとチェックの戻り先を見失うので必ず残す
-                IsLoading = false;
-            }
-        }
 
-        /// <summary>
-        /// 千単位にするチェックボックスの処理
-        /// </summary>
-        private void chk1000_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-                return;
-            // Hide the cell text editor first. If it is still editing after that, nothing is
-            // applied, so no text being typed there gets a format change half way through.
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-            {
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-                ItiApp.MainFrame.TextEditor.Enabled = false;
-                ItiApp.MainFrame.TextEditor.Visible = false;
-            }
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-                return;
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-            foreach (ItiRect itirect in m_itiListRect)
-            {
-                itirect.m_bUseComma = chk1000.Checked;
-                itirect.Refresh();
-            }
-            // The choice is also saved as the default for new cells.
-            ItiRegistry.AutoValue.Use1000 = chk1000.Checked;
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame.UpdateToolStrip();//ステータスバー更新
-        }
 
         /// <summary>
         /// 通貨記号チェックボックスの処理
@@ -707,60 +535,7 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
         }
 
-        /// <summary>
-        /// 0を表示しないチェックボックスの処理
-        /// </summary>
-        private void chkZeroShow_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-                return;
 
-            // The preview panel records no undo step, but the rects are still changed.
-            if (!ItiApp.IsPreviewObjectPanel)
-            {
-                BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-            }
-            foreach (ItiRect itirect in m_itiListRect)
-            {
-                itirect.m_bHideZero = chkZeroShow.Checked;
-                itirect.Refresh();
-                itirect.MakeFormatNumber();
-            }
-            ItiRegistry.AutoValue.HideZero = chkZeroShow.Checked;
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame.UpdateToolStrip();//ステータスバー更新
-        }
-
-        /// <summary>
-        /// 小数点桁数を設定する
-        /// </summary>
-        private void cmbDecimalNum_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-                return;
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-            {
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-                ItiApp.MainFrame.TextEditor.Enabled = false;
-                ItiApp.MainFrame.TextEditor.Visible = false;
-            }
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
-                return;
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-            foreach (ItiRect itirect in m_itiListRect)
-            {
-                // The combo index is cast straight to the enum. A -1 from a mixed selection is
-                // only reached if the event fires while IsLoading is false.
-                itirect.m_enumNumPoint = (ItiNumPoint)cmbDecimalNum.SelectedIndex;
-                itirect.Refresh();
-                itirect.MakeFormatNumber();
-            }
-            ItiRegistry.AutoValue.DecimalPoint = cmbDecimalNum.SelectedIndex;
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            ItiApp.MainFrame.FormulaRefresh();
-        }
 
         /// <summary>
         /// 丸め方を設定する

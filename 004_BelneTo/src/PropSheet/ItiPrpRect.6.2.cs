@@ -11,7 +11,6 @@ using System.Drawing;
 
 using BelneTo.Objects;
 using BelneTo.MainClasses;
-using BelneTo.Parsing;
 using System.Xml.Linq;
 
 namespace BelneTo.PropSheet
@@ -55,6 +54,11 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
         }
 
+        /// <summary>
+        /// List items look like "Name = value". The name ends two characters before "=", so "Price
+        /// = 120" gives Price. The operand around the caret, bounded by the nearest operator or
+        /// bracket on each side, is replaced by the quoted name.
+        /// </summary>
         private void lstRectObject_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             try
@@ -103,14 +107,6 @@ namespace BelneTo.PropSheet
             }
         }
 
-        /// <summary>
-        /// MatchEvaluator for the cell pattern: replaces each match with only its "cell" group, so
-        /// a token such as "tA1" becomes "A1".
-        /// </summary>
-        public static string getCellName(Match m)
-        {
-            return m.Groups["cell"].Value;
-        }
 
         /// <summary>
         /// Turns a formula whose references are wrapped in double quotes into the stored form.
@@ -282,85 +278,6 @@ namespace BelneTo.PropSheet
             }
         }
 
-        /// <summary>
-        /// Adds a "label-or-name = value" line to the reference list, but only for boxes that are
-        /// not the ones being edited, so a box never lists itself. Linked table cells show a
-        /// cleaned-up number, and other boxes read their value from the formula sheet.
-        /// </summary>
-        private void InsertItemsToList(ItiRect itiRect)
-        {
-            string strValue = "";
-            bool boolUnityFomulaName = (itiRect.m_TableCellLabel != null && itiRect.m_TableCellLabel != "");
-            SheetView mySheet = (ItiApp.IsProcessCommandLine == false) ? (ItiApp.MainFrame.SheetForFormula) : (ItiApp.fpSheetForFormula);
-            if (itiRect.m_TableCellLabel != null && itiRect.m_TableCellLabel != "" && itiRect.IsInLabelTable == false)
-            {
-                if (itiRect.NoLinkData)
-                {
-                    strValue = "0";
-                }
-                else if (itiRect.m_strNumerical != null && itiRect.m_strNumerical != "")
-                {
-                    // Commas and currency signs are removed so the number can be used in a
-                    // formula, e.g. "¥0,120.50" becomes "120.5".
-                    strValue = itiRect.Text.Replace(",", "");
-                    for (int i = 0; i < "¥$£€".Length; i++)
-                    {
-                        strValue = strValue.Replace(Convert.ToString("¥$£€"[i]), "");
-                    }
-
-                    int idx = 0;
-                    // The loop stops before the last character, so "000" becomes "0" rather than
-                    // empty.
-                    while (idx < strValue.Length - 1 && strValue[idx] == '0')
-                    {
-                        idx++;
-                    }
-                    strValue = strValue.Substring(idx);
-                    if (strValue.Contains('.'))
-                    {
-                        // Trailing zeros are trimmed only when there is a decimal point, so "1200"
-                        // keeps its zeros while "1.500" becomes "1.5".
-                        idx = strValue.Length - 1;
-                        while (idx >= 1 && strValue[idx] == '0')
-                        {
-                            idx--;
-                        }
-                        strValue = strValue.Substring(0, idx + 1);
-                    }
-                    if(strValue == "")
-                    {
-                        strValue = "0.0";
-                    }
-                    if (strValue[0] == '.')
-                    {
-                        strValue = "0" + strValue;
-                    }
-                    if (strValue[strValue.Length-1] == '.')
-                    {
-                        strValue = strValue.Substring(0, strValue.Length-1);
-                    }
-                    // Zero is shown as "0.0", apparently so it still reads as a number. "0.000"
-                    // ends up here as well, after being cut to "0." and then "0".
-                    if(strValue == "0")
-                    {
-                        strValue = "0.0";
-                    }
-                }
-                else
-                {
-                    strValue = itiRect.Text;
-                }
-            }
-            else
-            {
-                // Each box's value is kept in the formula sheet at row Index-1, in column 499 for
-                // label-table boxes and 500 for the others.
-                strValue = Convert.ToString(mySheet.GetValue(itiRect.Index - 1, (itiRect.IsInLabelTable ? 499 : 500)));
-                strValue = strValue.Replace("^ú^", "\"");
-            }
-            if (m_itiListRect.IndexOf(itiRect) < 0)
-                lstRectObject.Items.Add((boolUnityFomulaName ? itiRect.m_TableCellLabel : itiRect.Name) + " = " + strValue);
-        }
 
         /// <summary>
         /// True when the formula ends with an operator or an open bracket, which is a point where
@@ -532,146 +449,14 @@ namespace BelneTo.PropSheet
             return InputSign.Error;
         }
 
-        /// <summary>
-        /// Decides whether a token may follow the formula prefix: Add, Replace (an operand or
-        /// operator takes the place of the one before it) or Not. Any other case, or an exception,
-        /// falls back to Add.
-        /// </summary>
-        private ActionAdd CanInput(string strParsing, string p)
-        {
-            if (strParsing.Length < 1)
-            {
-                if (IsOperator(p) != InputSign.Error) return ActionAdd.Add;
-                return ActionAdd.Not;
-            }
 
-            if (p.Length < 1) return ActionAdd.Not;
 
-            try
-            {
-                bool bLastOperator = IsLastOperator(strParsing);
-                switch (IsOperator(p))
-                {
-                    case InputSign.Operator:
-                        // Two operators in a row are not allowed, so a new operator takes the
-                        // place of the one before it.
-                        if (bLastOperator) return ActionAdd.Replace;
-                        return ActionAdd.Add;
-
-                    case InputSign.OpenBracket:
-                        if (bLastOperator)
-                        {
-                            if (strBracketOpen.IndexOf(strParsing.Substring(strParsing.Length - 1, 1)) != -1)
-                                return ActionAdd.Add;
-                            if (strBracketClose.IndexOf(strParsing.Substring(strParsing.Length - 1, 1)) != -1)
-                                return ActionAdd.Not;
-                            return ActionAdd.Add;
-                        }
-                        return ActionAdd.Not;
-
-                    case InputSign.CloseBracket:
-                        // A close bracket may follow only an operand, and only while more brackets
-                        // are open than closed.
-                        if (!bLastOperator)
-                        {
-                            //閉じかっこの数をカウントして、差を判定する
-                            int nOpenBracket = 0, nCloseBracket = 0;
-                            foreach (char x in strParsing.ToCharArray())
-                            {
-                                if (strBracketOpen.IndexOf(Convert.ToString(x)) != -1) nOpenBracket++;
-                                if (strBracketClose.IndexOf(Convert.ToString(x)) != -1) nCloseBracket++;
-
-                            }
-                            if (nOpenBracket > nCloseBracket)
-                                return ActionAdd.Add;
-                            else
-                                return ActionAdd.Not;
-                        }
-                        return ActionAdd.Not;
-
-                    case InputSign.Number:
-                        if (bLastOperator)
-                            return ActionAdd.Add;
-                        else
-                            return ActionAdd.Replace;
-                }
-            }
-            catch (Exception ex)
-            {
-                ItiApp.WriteBJYLogFile(ex.ToString());
-            }
-            return ActionAdd.Add;
-        }
-
-        private void ItiPrpRect_Load(object sender, EventArgs e)
-        {
-
-            cmb_class.Items.Clear();
-
-            cmb_class.Items.Add(ItiRegistry.AutoValue.WordListFavouriteAName);
-            cmb_class.Items.Add(ItiRegistry.AutoValue.WordListFavouriteBName);
-            cmb_class.Items.Add(ItiRegistry.AutoValue.WordListFavouriteCName);
-            cmb_class.Items.Add(ItiRegistry.AutoValue.WordListFavouriteDName);
-            cmb_class.SelectedIndex = 0;
-
-            LoadWordList();
-            ItiApp.MainFrame.wnd_favourite = this;
-        }
-
-        /// <summary>
-        /// Saves the list box back into whichever of the four favourite groups is selected. An
-        /// index outside 0–3 saves nothing.
-        /// </summary>
-        private void ItiPrpRect_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            StringCollection list = null;
-
-            switch (cmb_class.SelectedIndex)
-            {
-                case 0:
-                    list = ItiRegistry.AutoValue.WordListFavouriteA;
-                    break;
-                case 1:
-                    list = ItiRegistry.AutoValue.WordListFavouriteB;
-                    break;
-                case 2:
-                    list = ItiRegistry.AutoValue.WordListFavouriteC;
-                    break;
-                case 3:
-                    list = ItiRegistry.AutoValue.WordListFavouriteD;
-                    break;
-                default:
-                    return;
-            }
-
-            // The stored group is rebuilt from the list box, and this is the only place where
-            // reordering with the up and down buttons is saved.
-            list.Clear();
-            for (int i = 0; i < listFaboriteWords.Items.Count; i++)
-            {
-                list.Add(Convert.ToString(listFaboriteWords.Items[i]));
-            }
-        }
 
         private void ItiPrpRect_FormClosed(object sender, FormClosedEventArgs e)
         {
             ItiApp.MainFrame.wnd_favourite = null;
         }
 
-        public void LoadWordList()
-        {
-            //履歴を更新する
-            listbxStrHistory.Items.Clear();
-            foreach (string strStr in ItiRegistry.AutoValue.WordListRecent)
-            {
-                listbxStrHistory.Items.Add(strStr.Replace("\n", "").Replace("\r", ""));
-            }
-
-            // After this point the flag is only set, and the recent list is rebuilt on every call.
-            if (m_bLoadedWordList) return;
-
-            m_bLoadedWordList = true;
-        }
 
         private void buttonHistoryDelete_Click(object sender, EventArgs e)
         {
@@ -684,234 +469,10 @@ namespace BelneTo.PropSheet
             listbxStrHistory.Items.RemoveAt(nIndex);
         }
 
-        private void btnClearHistory_Click(object sender, EventArgs e)
-        {
-            if (DialogResult.Yes != MessageBox.Show(BelneTo.Properties.Resources.ConfirmClearRecentWord, System.Windows.Forms.Application.ProductName, MessageBoxButtons.YesNo)) return;
-            ItiRegistry.AutoValue.WordListRecent.Clear();
-            listbxStrHistory.Items.Clear();
-            UpdateControls();
-        }
-
-        private void buttonHistoryInput_Click(object sender, EventArgs e)
-        {
-            if (listbxStrHistory.SelectedIndex < 0)
-            {
-                UpdateControls();
-                return;
-            }
-
-            bool bValueSet = false;
-            string strWord = listbxStrHistory.Text;
-            strWord = strWord.Replace("\r", "").Replace("\n", "");
-            if (strWord.Length < 1) return;
-
-            ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, Int32.MaxValue);
 
 
-            ItiEditBox textEditor = ItiApp.MainFrame.TextEditor;
-            if (textEditor.State == EDITOR_STATE.EDITING)
-            {
-                // TextFormat is saved before Formula is cleared and then written back, in case
-                // clearing the formula changes the format.
-                string strTextFormat = textEditor.m_itiRect.TextFormat;
-                textEditor.m_itiRect.Formula = "";
-                textEditor.m_itiRect.TextFormat = strTextFormat;
-                textEditor.AppendText("\n" + strWord);
-                bValueSet = true;
-            }
-            else
-            {
-                List<ItiRect> listSelectedObjects = GetSelectedObjects();
-                if (listSelectedObjects == null) return;
-                Region myrect = new Region();
-
-                foreach (ItiRect rect in listSelectedObjects)
-                {
-                    string strValue = rect.Text;
-                    string strTextFormat = rect.TextFormat;
-
-                    string strPrefix = rect.PrefixText;
-                    string strSuffix = rect.SuffixText;
-                    int nPrefixLength = rect.PrefixText.Length;
-                    int nSuffixLength = rect.SuffixText.Length;
-
-                    // Removes the prefix where the value begins in the format string, and then the
-                    // suffix, so that only the core text format is left.
-                    if (strValue.StartsWith(strPrefix))
-                        strTextFormat = strTextFormat.Remove(strTextFormat.Length - strValue.Length, nPrefixLength);
-
-                    if (strValue.EndsWith(strSuffix))
-                        strTextFormat = strTextFormat.Remove(strTextFormat.Length - nSuffixLength, nSuffixLength);
-
-                    // A numeric box is changed back to a plain format without comma or currency
-                    // before text is added to it.
-                    if (rect.m_strNumerical != "")
-                    {
-                        strTextFormat = rect.UnifiedTextFormat(rect.m_strNumerical);
-                        rect.m_bUseComma = false;
-                        rect.m_enumCurrencyIdx = ItiCurrencySign.None;
-                    }
-
-                    rect.Formula = "";
-                    rect.TextFormat = strTextFormat;
-
-                    // An empty box gets the phrase alone. Otherwise the phrase starts a new line.
-                    if (rect.Text.Length < 1) rect.AddText(strWord);
-                    else rect.AddText(Environment.NewLine + strWord);
-                    myrect.Union(rect.ClipRegion());
-                    bValueSet = true;
-                }
-                ItiApp.MainFrame.Workspace.Invalidate(myrect);
-            }
-            if (bValueSet)
-            {
-                if (ItiApp.MainFrame.form_view_text_object != null) ItiApp.MainFrame.form_view_text_object.Restore();
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
-
-        private void buttonCommonInput_Click(object sender, EventArgs e)
-        {
-            if (listFaboriteWords.SelectedIndex < 0)
-            {
-                UpdateControls();
-                return;
-            }
-
-            bool bValueSet = false;
-            string strWord = listFaboriteWords.Text;
-            strWord = strWord.Replace("\r", "").Replace("\n", "");
-            if (strWord.Length < 1) return;
-            ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, Int32.MaxValue);
-
-            ItiEditBox textEditor = ItiApp.MainFrame.TextEditor;
-            if (textEditor.State == EDITOR_STATE.EDITING)
-            {
-                string strTextFormat = textEditor.m_itiRect.TextFormat;
-                textEditor.m_itiRect.Formula = "";
-                textEditor.m_itiRect.TextFormat = strTextFormat;
-                textEditor.AddText(strWord);
-                bValueSet = true;
-            }
-            else
-            {
-                List<ItiRect> listSelectedObjects = GetSelectedObjects();
-                if (listSelectedObjects == null) return;
-                Region myrect = new Region();
-
-                foreach (ItiRect rect in listSelectedObjects)
-                {
-                    string strValue = rect.Text;
-                    string strTextFormat = rect.TextFormat;
-
-                    string strPrefix = rect.PrefixText;
-                    string strSuffix = rect.SuffixText;
-                    int nPrefixLength = rect.PrefixText.Length;
-                    int nSuffixLength = rect.SuffixText.Length;
-
-                    if (strValue.StartsWith(strPrefix))
-                        strTextFormat = strTextFormat.Remove(strTextFormat.Length - strValue.Length, nPrefixLength);
-
-                    if (strValue.EndsWith(strSuffix))
-                        strTextFormat = strTextFormat.Remove(strTextFormat.Length - nSuffixLength, nSuffixLength);
-
-                    if (rect.m_strNumerical != "")
-                    {
-                        strTextFormat = rect.UnifiedTextFormat(rect.m_strNumerical);
-                        rect.m_bUseComma = false;
-                        rect.m_enumCurrencyIdx = ItiCurrencySign.None;
-                    }
-
-                    rect.Formula = "";
-                    rect.TextFormat = strTextFormat;
-
-                    if (rect.Text.Length < 1) rect.AddText(strWord);
-                    else rect.AddText(Environment.NewLine + strWord);
-                    myrect.Union(rect.ClipRegion());
-                    bValueSet = true;
-                }
-                ItiApp.MainFrame.Workspace.Invalidate(myrect);
-            }
-            if (bValueSet)
-            {
-                if (ItiApp.MainFrame.form_view_text_object != null) ItiApp.MainFrame.form_view_text_object.Restore();
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
-
-        private void buttonCommonAdd_Click(object sender, EventArgs e)
-        {
-
-            try
-            {
-                StringCollection list = null;
-                switch (cmb_class.SelectedIndex)
-                {
-                    case 0:
-                        list = ItiRegistry.AutoValue.WordListFavouriteA;
-                        break;
-                    case 1:
-                        list = ItiRegistry.AutoValue.WordListFavouriteB;
-                        break;
-                    case 2:
-                        list = ItiRegistry.AutoValue.WordListFavouriteC;
-                        break;
-                    case 3:
-                        list = ItiRegistry.AutoValue.WordListFavouriteD;
-                        break;
-                    default:
-                        return;
-                }
 
 
-                m_strSettleText = "";
-
-                InputSettleText dialog = new InputSettleText("");
-                dialog.ShowDialog(this);
-
-                // The dialog returns its text through m_strSettleText, which is cleared first so
-                // that an empty result means cancelled.
-                if (m_strSettleText != "")
-                {
-                    list.Add(m_strSettleText);
-                    listFaboriteWords.Items.Add(m_strSettleText);
-                }
-            }
-            catch (Exception ex)
-            {
-                ItiApp.WriteBJYLogFile(ex.ToString());
-            }
-        }
-
-        private void buttonCommonDelete_Click(object sender, EventArgs e)
-        {
-            int nIndex = listFaboriteWords.SelectedIndex;
-            if (nIndex < 0) return;
-
-            StringCollection list = null;
-            switch (cmb_class.SelectedIndex)
-            {
-                case 0:
-                    list = ItiRegistry.AutoValue.WordListFavouriteA;
-                    break;
-                case 1:
-                    list = ItiRegistry.AutoValue.WordListFavouriteB;
-                    break;
-                case 2:
-                    list = ItiRegistry.AutoValue.WordListFavouriteC;
-                    break;
-                case 3:
-                    list = ItiRegistry.AutoValue.WordListFavouriteD;
-                    break;
-                default:
-                    return;
-            }
-
-            list.RemoveAt(nIndex);
-            listFaboriteWords.Items.RemoveAt(nIndex);
-        }
 
         private void buttonCommonEdit_Click(object sender, EventArgs e)
         {
@@ -966,24 +527,6 @@ namespace BelneTo.PropSheet
             }
         }
 
-        private void btn_move_word_up_Click(object sender, EventArgs e)
-        {
-
-            int currentSelectedPosition = listFaboriteWords.SelectedIndex;
-
-            if (currentSelectedPosition < 1)
-            {
-                return;
-            }
-
-            // Only the list box is swapped here. The stored group picks up the new order when the
-            // form closes.
-            object strMov = listFaboriteWords.Items[currentSelectedPosition];
-            listFaboriteWords.Items[currentSelectedPosition] = listFaboriteWords.Items[currentSelectedPosition - 1];
-            listFaboriteWords.Items[currentSelectedPosition - 1] = strMov;
-            listFaboriteWords.SelectedIndex = currentSelectedPosition - 1;
-            UpdateControls();
-        }
 
         private void btn_move_word_down_Click(object sender, EventArgs e)
         {
@@ -1033,47 +576,8 @@ namespace BelneTo.PropSheet
 
         }
 
-        private void listStrHistory_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-            buttonHistoryInput_Click(sender, e);
-        }
-
-        private void listFaboriteWords_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-            buttonCommonInput_Click(sender, e);
-        }
-
-        public void UpdateControlsOfFavouriteWnd()
-        {
-            btnClearHistory.Enabled = ItiRegistry.AutoValue.WordListRecent.Count > 0;
-            buttonHistoryDelete.Enabled = listbxStrHistory.SelectedIndex >= 0;
-
-            buttonCommonInput.Enabled = listFaboriteWords.SelectedIndex >= 0;
-            buttonCommonEdit.Enabled = listFaboriteWords.SelectedIndex >= 0;
-            buttonCommonDelete.Enabled = listFaboriteWords.SelectedIndex >= 0;
-
-            bool Is_selected_Rect = false;
-
-            foreach (ItiDrawObject obj in ItiApp.MainFrame.View.SelctedObjectAll)
-            {
-                if (obj is ItiRect)
-                {
-                    Is_selected_Rect = true;
-                    break;
-                }
-            }
-
-            // Inserting needs both a selected phrase and at least one selected text box, which
-            // overrides the setting made above.
-            buttonHistoryInput.Enabled = listbxStrHistory.SelectedIndex < 0 ? false : Is_selected_Rect;
-            buttonCommonInput.Enabled = listFaboriteWords.SelectedIndex < 0 ? false : Is_selected_Rect;
 
 
-
-            btn_move_word_up.Enabled = listFaboriteWords.SelectedIndex > 0 && listFaboriteWords.SelectedIndex < listFaboriteWords.Items.Count;
-            btn_move_word_down.Enabled = listFaboriteWords.SelectedIndex >= 0 && listFaboriteWords.SelectedIndex < listFaboriteWords.Items.Count - 1;
-
-        }
 
         /// <summary>
         /// The panel opens without taking focus, so the editor behind it keeps keyboard input.

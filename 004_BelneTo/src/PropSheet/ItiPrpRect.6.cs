@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Itipro.dialogs;
 using Itipro.@extension;
-using BelneTo.CommonUtility;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.Properties;
@@ -73,36 +72,6 @@ namespace BelneTo.PropSheet {
             ItiApp.SetOpLogs(ItiEnumOpLog.TB_TEXT_vertical_or_horizontal);
         }
 
-        private void radioButtonFontDirectNormal_Click(object sender, EventArgs e) {
-            if (IsLoading)
-                return;
-
-            radioButtonFontDirectNormal.Checked = true;
-            if (radioButtonFontDirectVertical.Checked == radioButtonFontDirectNormal.Checked)
-                radioButtonFontDirectVertical.Checked = !radioButtonFontDirectNormal.Checked;
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING) {
-                ItiApp.MainFrame.TextEditor.Vertical = !radioButtonFontDirectNormal.Checked;
-            } else {
-                if (!ItiApp.IsPreviewObjectPanel)
-                    ItiUndoRedoAction.Add(ItiApp.MainFrame.Document);
-
-                var dirtyRegion = new Region();
-                foreach (var vItiObject in m_itiListRect) {
-                    vItiObject.Vertical = !radioButtonFontDirectNormal.Checked;
-                    dirtyRegion.Union(vItiObject.ClipRegion());
-                }
-                ItiApp.MainFrame.Workspace.Invalidate(dirtyRegion);
-                ItiRegistry.AutoValue.StringVertical = !radioButtonFontDirectNormal.Checked;
-                ItiApp.MainFrame._iti6document.IsModified = true;
-
-                // property windowをupdateする
-                RestoreProperties();
-
-                ItiApp.MainFrame.UpdateToolStrip();
-            }
-
-            ItiApp.SetOpLogs(ItiEnumOpLog.TB_TEXT_vertical_or_horizontal);
-        }
 
         private void rd_num_full_CheckedChanged(object sender, EventArgs e) {
             if (IsLoading)
@@ -133,108 +102,7 @@ namespace BelneTo.PropSheet {
             makeNumToFullHalf(rd_num_full.Checked ? CONVERT_HALF2FULL.full : (rd_num_half.Checked ? CONVERT_HALF2FULL.half : CONVERT_HALF2FULL.hanza));
         }
 
-        private void rd_h_left_CheckedChanged(Object sender, EventArgs e) {
-            if (IsLoading)
-                return;
 
-            // An open text editor is closed before the whole box is realigned.
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING) {
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-            }
-            ItiTextAlignment itiTextAlign;
-            // The alignment is chosen by control Name, so these strings must match the designer
-            // names. Any other sender returns before anything changes.
-            switch (((Control) sender).Name) {
-                case "rd_h_left":
-                    itiTextAlign = ItiTextAlignment.left;
-                    break;
-                case "rd_h_center":
-                    itiTextAlign = ItiTextAlignment.centre;
-                    break;
-                case "rd_h_right":
-                    itiTextAlign = ItiTextAlignment.right;
-                    break;
-                case "rd_h_justify":
-                    itiTextAlign = ItiTextAlignment.justify;
-                    break;
-                default:
-                    itiTextAlign = ItiTextAlignment.none;
-                    break;
-            }
-            if (itiTextAlign == ItiTextAlignment.none)
-                return;
-
-            // Justified text or a fixed character count sets the spacing itself, so the letter
-            // spacing control is disabled.
-            if (itiTextAlign == ItiTextAlignment.justify || checkBoxFixCharNum.Checked == true) {
-                numericUpDownLetterDistance.Enabled = false;
-            } else {
-                numericUpDownLetterDistance.Enabled = true;
-            }
-            SetAlignHorizonal(itiTextAlign);
-            if (!ItiApp.IsPreviewObjectPanel)
-                ItiUndoRedoAction.Add(ItiApp.MainFrame.Document);
-
-            var dirtyRegion = new Region();
-            foreach (var vItiObject in m_itiListRect) {
-                vItiObject.AlignTextHorizon = itiTextAlign;
-                dirtyRegion.Union(vItiObject.ClipRegion());
-            }
-            ItiApp.MainFrame.Workspace.Invalidate(dirtyRegion);
-            ItiRegistry.AutoValue.AlignTextHorizon = (int)itiTextAlign;
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
-
-        private void rd_v_top_CheckedChanged(Object sender, EventArgs e) {
-            if (IsLoading)
-                return;
-
-            if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING) {
-                ItiApp.MainFrame.TextEditor.State = EDITOR_STATE.HIDE;
-            }
-            ItiTextAlignment itiTextAlign;
-            switch (((Control) sender).Name) {
-                case "rd_v_top":
-                    // Vertical alignment reuses the horizontal enum. Top is stored as left, bottom
-                    // as right and middle as centre, and the registry keeps the int of that value.
-                    itiTextAlign = ItiTextAlignment.left;
-                    break;
-                case "rd_v_center":
-                    itiTextAlign = ItiTextAlignment.centre;
-                    break;
-                case "rd_v_bottom":
-                    itiTextAlign = ItiTextAlignment.right;
-                    break;
-                case "rd_v_justify":
-                    itiTextAlign = ItiTextAlignment.justify;
-                    break;
-                default:
-                    itiTextAlign = ItiTextAlignment.none;
-                    break;
-            }
-            if (itiTextAlign == ItiTextAlignment.none)
-                return;
-
-            if (itiTextAlign == ItiTextAlignment.justify || checkBoxFixCharNum.Checked == true) {
-                numericUpDownLineSpace.Enabled = false;
-            } else {
-                numericUpDownLineSpace.Enabled = true;
-            }
-            SetAlignVertical(itiTextAlign);
-            if (!ItiApp.IsPreviewObjectPanel)
-                ItiUndoRedoAction.Add(ItiApp.MainFrame.Document);
-
-            var dirtyRegion = new Region();
-            foreach (var vItiObject in m_itiListRect) {
-                vItiObject.AlignTextVertical = itiTextAlign;
-                dirtyRegion.Union(vItiObject.ClipRegion());
-            }
-            ItiApp.MainFrame.Workspace.Invalidate(dirtyRegion);
-            ItiRegistry.AutoValue.AlignTextVertical = (int)itiTextAlign;
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
 
         private void comboBoxUseDateFormat_SelectedIndexChanged(Object sender, EventArgs e) {
             if (IsLoading)
@@ -258,9 +126,6 @@ namespace BelneTo.PropSheet {
             }
         }
 
-        private void comboBoxField_SelectionChangeCommitted(object sender, EventArgs e) {
-            bIsUserMouseClick = true;
-        }
         private void comboBoxField_SelectedIndexChanged(Object sender, EventArgs e) {
             if (IsLoading)
                 return;
@@ -296,46 +161,6 @@ namespace BelneTo.PropSheet {
             if (!comboBoxFontName.Items.Contains(comboBoxFontName.Text))
                 comboBoxFontName.Text = strFontName;
         }
-        private void comboBoxFontName_SelectedIndexChanged(object sender, EventArgs e) {
-            if (!bIsUserMouseClick)
-                return;
-            bIsUserMouseClick = false;
-            try {
-                if (m_itiListRect.Count == 0)
-                    return;
-                // An empty name is ignored silently. An unknown name shows a message and changes
-                // nothing.
-                if (comboBoxFontName.Text == "")
-                    return;
-                if (!comboBoxFontName.Items.Contains(comboBoxFontName.Text)) {
-                    MessageBox.Show(Resources.InvalidFontName, Application.ProductName);
-                    return;
-                }
-                strFontName = comboBoxFontName.Text;
-                if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING) {
-                    // The editor gets both the base font name and the selection font name.
-                    ItiApp.MainFrame.TextEditor.SetFontName(strFontName);
-                    ItiApp.MainFrame.TextEditor.SetSelectionFontName(strFontName);
-                } else {
-                    if (!ItiApp.IsPreviewObjectPanel)
-                        ItiUndoRedoAction.Add(ItiApp.MainFrame.Document);
-
-                    var dirtyRegion = new Region();
-                    foreach (var vItiObject in m_itiListRect) {
-                        vItiObject.fontName = strFontName;
-                        dirtyRegion.Union(vItiObject.ClipRegion());
-                    }
-                    ItiApp.MainFrame._iti6document.IsModified = true;
-                    ItiApp.MainFrame.UpdateToolStrip();
-                    ItiApp.MainFrame.Workspace.Invalidate(dirtyRegion);
-                }
-                // The default for new boxes is updated in both the editing and the non-editing
-                // case.
-                ItiRegistry.AutoValue.FontName = strFontName;
-            } catch (Exception ex) {
-                ItiApp.WriteBJYLogFile(ex.ToString());
-            }
-        }
         private void comboBoxFontName_KeyDown(Object sender, KeyEventArgs e) {
             // Any key counts as a user change. Return applies the name at once, because typing
             // raises no SelectionChangeCommitted.
@@ -363,62 +188,6 @@ namespace BelneTo.PropSheet {
         private void comboBoxFontSize_SelectionChangeCommitted(object sender, EventArgs e) {
             bIsUserMouseClick = true;
         }
-        private void comboBoxFontSize_SelectedIndexChanged(object sender, EventArgs e) {
-            if (IsLoading)
-                return;
-
-            IsLoading = false;
-            if (!bIsUserMouseClick)
-                return;
-
-            bIsUserMouseClick = false;
-            setComboBoxFontSize(0, true);
-        }
-        public void labelFontColor_Click(object sender, EventArgs e) {
-            ColorDialog dlgolor = new ColorDialog();
-            dlgolor.Color = labelFontColor.BackColor;
-            dlgolor.CustomColors = ItiApp.MainFrame.userCustomColors;
-            if (dlgolor.ShowDialog(ItiApp.MainFrame) == DialogResult.OK) {
-                if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING) {
-                    ItiApp.MainFrame.TextEditor.SetSelectionFontColor(dlgolor.Color);
-                    if (ItiApp.MainFrame.TextEditor.m_itiRect != null) {
-                        ItiEditBox vEdit = ItiApp.MainFrame.TextEditor;
-                        // The box keeps its stored text attributes in step with the first run of
-                        // the editor.
-                        vEdit.m_itiRect.UpdateUserText(vEdit.GetFirstFontSize(), vEdit.GetFirstFontStyle(), vEdit.GetFirstFontName(), vEdit.GetFirstFontColor());
-                    }
-                    labelFontColor.BackColor = dlgolor.Color;
-                    ItiRegistry.AutoValue.FontColor = dlgolor.Color;
-                } else {
-                    Region dirtyRegion = new Region();
-                    foreach (ItiRect vItiObject in m_itiListRect) {
-                        vItiObject.fontColor = dlgolor.Color;
-                        vItiObject.UpdateUserText(vItiObject.GetFirstFontSize(), vItiObject.GetFirstFontStyle(), vItiObject.GetFirstFontName(), vItiObject.GetFirstFontColor());
-                        dirtyRegion.Union(vItiObject.ClipRegion());
-                    }
-                    labelFontColor.BackColor = dlgolor.Color;
-                    ItiRegistry.AutoValue.FontColor = dlgolor.Color;
-                    ItiApp.MainFrame._iti6document.IsModified = true;
-                    ItiApp.MainFrame.UpdateToolStrip();
-                    ItiApp.MainFrame.Workspace.Invalidate(dirtyRegion);
-                }
-            }
-            // The custom colours are written back even when the dialog is cancelled, so colours
-            // defined in it are kept.
-            ItiApp.MainFrame.userCustomColors = dlgolor.CustomColors;
-        }
-        private void tmTickValue_Tick(object sender, EventArgs e) {
-            // Auto size takes over sizing, so the repeat stops.
-            if (checkBoxFontSizeAuto.Checked) {
-                tmTickValue.Enabled = false;
-            } else {
-                setComboBoxFontSize(fIncrement, false);
-                bIsUserMouseClick = true;
-                // Math.Abs(f)/f is the sign, ±1, so each tick grows the step by 0.5 in the same
-                // direction: 0.5, 1.0, 1.5, or -0.5, -1.0, -1.5.
-                fIncrement += Math.Abs(fIncrement) / fIncrement * 0.5f;
-            }
-        }
         public void txt_name_TextChanged(Object sender, EventArgs e) {
 
         }
@@ -437,22 +206,6 @@ namespace BelneTo.PropSheet {
             if (!bChanged)
                 ItiApp.MainFrame.form_view_fixsub.txt_name.Text = strTxtName;
         }
-        public void txt_name_KeyDown(Object sender, KeyEventArgs e) {
-            if (e.KeyCode == Keys.Return) {
-                panelEx4Rect.Focus();
-                e.Handled = false;
-            }
-        }
-        private void tabPage_1_Enter(Object sender, EventArgs e) {
-
-            ItiApp.MainFrame.bIsPropertyPanelFocused = true;
-            ItiApp.MainFrame.bIsTablePanelFocused = true;
-        }
-        private void tabPage_1_Leave(Object sender, EventArgs e) {
-
-            ItiApp.MainFrame.bIsPropertyPanelFocused = false;
-            ItiApp.MainFrame.bIsTablePanelFocused = false;
-        }
         private void dtformathelp_Click(object sender, EventArgs e) {
             try {
                 // The date format guide is a PDF in the program folder. Failure to open it is only
@@ -461,18 +214,6 @@ namespace BelneTo.PropSheet {
             } catch (Exception ex) {
                 ItiApp.WriteBJYLogFile(ex.Message);
             }
-        }
-        private void btnFontSizeIncrease_Click(Object sender, EventArgs e) {
-            if (checkBoxFontSizeAuto.Checked)
-                return;
-            bIsUserMouseClick = true;
-            setComboBoxFontSize(1, true);
-        }
-        private void btnFontSizeDecrease_Click(Object sender, EventArgs e) {
-            if (checkBoxFontSizeAuto.Checked)
-                return;
-            bIsUserMouseClick = true;
-            setComboBoxFontSize(-1, true);
         }
         private void btnFontSizeIncrease_MouseDown(Object sender, MouseEventArgs e) {
             // One handler serves both buttons. The sign of fIncrement picks the direction and the
@@ -571,14 +312,6 @@ namespace BelneTo.PropSheet {
             }
         }
 
-        private void makeNumToFullHalf(CONVERT_HALF2FULL chfState) {
-            foreach (ItiRect item in m_itiListRect) {
-                item.NumericConvertState = chfState;
-            }
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
 
         private void LoadTableData() {
             FpSpread spread = ItiApp.MainFrame.GetSpread();

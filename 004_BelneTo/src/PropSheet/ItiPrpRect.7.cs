@@ -55,38 +55,6 @@ namespace BelneTo.PropSheet
             if(checkBoxShiftDate.Checked) ItiApp.SetOpLogs(BelneTo.ItiEnumOpLog.TB_TEXT_adding_and_subtracting_dates);
         }
 
-        private void numericUpDownShiftDate_ValueChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING)
-            {
-                ItiApp.MainFrame.TextEditor.State = BelneTo.Objects.EDITOR_STATE.HIDE;
-            }
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.DefaultShiftDateTime = (int)numericUpDownShiftDate.Value;
-                if (m_itiListRect.Count == 1)
-                {
-                    if (checkBoxUseDateFormat.Selected && comboBoxUseDateFormat.SelectedIndex >= 0 && !pRect.DefaultDateFormatState)
-                        pRect.DateTimeFormat = BelneTo.Objects.ItiRect.ListDateTimeFormat[comboBoxUseDateFormat.SelectedIndex];
-                    else
-                        pRect.DateTimeFormatStyle = txtUseDateFormatStyle.Text;
-
-                }
-                else
-                {
-                    if (!pRect.DefaultDateFormatState) pRect.DateTimeFormat = pRect.DateTimeFormat;
-                    else pRect.DateTimeFormatStyle = pRect.DateTimeFormatStyle;
-                }
-            }
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            UpdateControls();
-
-            // Focus is returned to the spinner after the redraw and UpdateControls.
-            numericUpDownShiftDate.Focus();
-        }
 
 
         private void checkBoxUseDateFormatStyle_CheckedChanged(object sender, EventArgs e)
@@ -142,30 +110,6 @@ namespace BelneTo.PropSheet
 
         #region 位置サイズ
         /// <summary>
-        /// Converts a horizontal length between the document unit and pixels of the background
-        /// image. bPrev false gives unit to pixels, true gives pixels to unit. For example, at 300
-        /// dpi, 25.4 mm gives 25.4 / 25.4 * 300 = 300 px, and 300 px with bPrev gives 300 * 25.4 /
-        /// 300 = 25.4 mm. Pixel ignores bPrev, and a unit not listed gives 0.
-        /// </summary>
-        public float convertHResolution(float fHRes, bool bPrev = false)
-        {
-            float resHMm = 0;
-            // The resolution is rounded up to a whole number, so 299.9994 dpi is used as 300.
-            float resHRI = (float)Math.Ceiling(ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution);
-            switch (ItiApp.MainFrame._iti6document.m_enumPUnit)
-            {
-                case BelneTo.ItiUnit.Centimeter: resHMm = !bPrev ? ((fHRes / (float)2.54) * resHRI) : (fHRes * (float)2.54) / resHRI; break;
-                case BelneTo.ItiUnit.Inch: resHMm = !bPrev ? (fHRes * resHRI) : (fHRes / resHRI); break;
-                case BelneTo.ItiUnit.Milimeter: resHMm = !bPrev ? ((fHRes / (float)25.4) * resHRI) : (fHRes * (float)25.4) / resHRI; break;
-                case BelneTo.ItiUnit.Pixel: resHMm = fHRes; break;
-                case BelneTo.ItiUnit.Point: resHMm = !bPrev ? ((fHRes / (float)72) * resHRI) : (fHRes * (float)72) / resHRI; break;
-            }
-
-            // The result is rounded to one decimal place, so converting a value and back may not
-            // return it exactly.
-            return Convert.ToSingle(Math.Round(resHMm, 1));
-        }
-        /// <summary>
         /// Same as convertHResolution but uses the vertical resolution, which can differ from the
         /// horizontal one.
         /// </summary>
@@ -189,266 +133,15 @@ namespace BelneTo.PropSheet
 
 
         #region 文字数固定
-        private void checkBoxFixCharNum_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading)
-            {
-                csFixCharNum = checkBoxFixCharNum.Selected;
-                return;
-            }
-            else{
-                // csFixCharNum holds the last applied state. While loading it is only recorded.
-                // Afterwards any repeated event for a state already applied returns here, so there
-                // is no second message, undo entry or rect update.
-                if (csFixCharNum == checkBoxFixCharNum.Selected) return;
-                // The combined message is shown only when table linking is on as well. Any answer
-                // other than Yes clears the box and applies nothing.
-                if (checkBoxPreSuffix.Selected && checkBoxFixCharNum.Selected && checkBoxLinkTable.Selected)
-                {
-                    if (MessageBox.Show(BelneTo.Properties.Resources.ConflictWithRowColStrictAndPresuffix, System.Windows.Forms.Application.ProductName, MessageBoxButtons.YesNo) != DialogResult.Yes)
-                    {
-                        checkBoxFixCharNum.Selected = false;
-                        return;
-                    }
-                }
-
-                IsLoading = true;
-                if (checkBoxFixCharNum.Selected)
-                {
-                    checkBoxPreSuffix.Checked = false;
-                    textBoxPrefix.Enabled = checkBoxPreSuffix.Checked;
-                    textBoxSuffix.Enabled = checkBoxPreSuffix.Checked;
-                    labelSuffix.Enabled = checkBoxPreSuffix.Checked;
-                }
-                IsLoading = false;
-                csFixCharNum = checkBoxFixCharNum.Selected;
-            }
-
-            numericUpDownNumsPerRow.Enabled = checkBoxFixCharNum.Checked;
-            numericUpDownNumsOfRows.Enabled = checkBoxFixCharNum.Checked;
-
-            // The undo snapshot is taken before any rect changes. The preview panel records no
-            // undo.
-            if (!ItiApp.IsPreviewObjectPanel) BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.IsFixCharNum = checkBoxFixCharNum.Selected;
-                if (checkBoxFixCharNum.Selected)
-                {
-                    // Zero counts as unset and takes the registry default, so a fixed layout never
-                    // has zero characters or lines.
-                    if (pRect.NumPerRows == 0) pRect.NumPerRows = ItiRegistry.Default.DefaultNumPerRows;
-                    if (pRect.NumOfRows == 0) pRect.NumOfRows = ItiRegistry.Default.DefaultNumOfRows;
-                    // Setting Value here raises numericUpDownNumsPerRow_ValueChanged while
-                    // IsLoading is false. That handler writes the value to every selected rect and
-                    // to ItiRegistry.AutoValue, not only to pRect.
-                    numericUpDownNumsPerRow.Value = (decimal)pRect.NumPerRows;
-                    numericUpDownNumsOfRows.Value = (decimal)pRect.NumOfRows;
-                    //行数固定の時は揃え方が調整される
-                    if (pRect.AlignTextHorizon == BelneTo.Objects.ItiTextAlignment.justify
-                        || pRect.AlignTextHorizon == BelneTo.Objects.ItiTextAlignment.centre)
-                    {
-                        pRect.AlignTextHorizon = BelneTo.Objects.ItiTextAlignment.left;
-                        SetAlignHorizonal(pRect.AlignTextHorizon);
-                    }
-                    if (pRect.AlignTextVertical == BelneTo.Objects.ItiTextAlignment.justify
-                        || pRect.AlignTextVertical == BelneTo.Objects.ItiTextAlignment.centre)
-                    {
-                        pRect.AlignTextVertical = BelneTo.Objects.ItiTextAlignment.left;
-                        SetAlignVertical(pRect.AlignTextVertical);
-                    }
-                    pRect.UsePreSuffix = false;
-                }
-            }
-            if (checkBoxFixCharNum.Selected)
-            {
-                rd_h_justify.Enabled = false; rd_v_justify.Enabled = false;
-                rd_h_center.Enabled = false; rd_v_center.Enabled = false;
-            }
-            else
-            {
-                rd_h_justify.Enabled = true; rd_v_justify.Enabled = true;
-                rd_h_center.Enabled = true; rd_v_center.Enabled = true;
-            }
-
-            // No-wrap cannot be changed while the font size is automatic, unless counts are fixed.
-            checkBoxNoWrap.Enabled = !checkBoxFontSizeAuto.Checked || checkBoxFixCharNum.Checked;
-            if (!checkBoxNoWrap.Enabled)
-            {
-                bool olderIsLoading = IsLoading;
-                IsLoading = !checkBoxNoWrap.Selected;
-                IsLoading = olderIsLoading;
-            }
-            // Line-break processing needs no-wrap, a fixed font size and free counts.
-            checkBoxTypography.Enabled = !checkBoxFontSizeAuto.Checked && checkBoxNoWrap.Checked && !checkBoxFixCharNum.Checked ? true : false;
-            if (!checkBoxTypography.Enabled) 
-            {
-                bool tmp = IsLoading;
-                IsLoading = !checkBoxTypography.Selected;
-                IsLoading = tmp;
-            }
-
-            // Line and letter spacing follow from justify or fixed counts, so they are not
-            // editable then.
-            if (rd_v_justify.Checked || checkBoxFixCharNum.Checked) numericUpDownLineSpace.Enabled = false;
-            else numericUpDownLineSpace.Enabled = true;
-
-            if (rd_h_justify.Checked || checkBoxFixCharNum.Checked) numericUpDownLetterDistance.Enabled = false;
-            else numericUpDownLetterDistance.Enabled = true;
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING) ItiApp.MainFrame.TextEditor.State = BelneTo.Objects.EDITOR_STATE.CANDIDATING;
-            //編集矩形再描画
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            // Kept in ItiRegistry.AutoValue. The operation is logged only when turned on, as in
-            // the other handlers.
-            ItiRegistry.AutoValue.IsFixCharNum = checkBoxFixCharNum.Checked;
-            if (checkBoxFixCharNum.Checked) ItiApp.SetOpLogs(BelneTo.ItiEnumOpLog.TB_TEXT_fixed_number_of_characters_and_lines);
-
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.CANDIDATING && !ItiApp.IsPreviewObjectPanel)
-            {
-                if (ItiApp.MainFrame.View.m_itiCreateOption != BelneTo.ItiEnumCreateOption.select)
-                {
-                    ItiApp.MainFrame.View.m_itiCreateOption = BelneTo.ItiEnumCreateOption.select;
-                    ItiApp.MainFrame.UpdateToolStrip();
-                    ItiApp.MainFrame.ToolBackground.Invalidate();
-                }    
-                else
-                    ItiApp.MainFrame.TextEditor.Focus();
-            }
-        }
 
         #endregion
 
         #region 文字数・行数
-        private void numericUpDownNumsPerRow_ValueChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            // Values of 1000 and above become 999, and a negative value wraps from 1000, so -1
-            // gives 999. Assigning Value re-enters this handler. The inner call applies the value
-            // in range, then this call applies it again.
-            if (numericUpDownNumsPerRow.Value >= 1000) numericUpDownNumsPerRow.Value = 999;
-            if (numericUpDownNumsPerRow.Value < 0) numericUpDownNumsPerRow.Value = 1000 + numericUpDownNumsPerRow.Value;
 
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.NumPerRows = (int)numericUpDownNumsPerRow.Value;
-                // While the text editor is open, it gets the new count as well so the text being
-                // edited reflows at once.
-                if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING)
-                {
-                    ItiApp.MainFrame.TextEditor.NumPerRows = (int)numericUpDownNumsPerRow.Value;
-                    ItiApp.MainFrame.TextEditor.Focus();
-                    ItiApp.MainFrame.TextEditor.Invalidate();
-                }
-                else
-                {
-                    pRect.NumPerRows = (int)numericUpDownNumsPerRow.Value;
-                }
-            }
-            // The editor is left in CANDIDATING after the change.
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING) ItiApp.MainFrame.TextEditor.State = BelneTo.Objects.EDITOR_STATE.CANDIDATING;
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            // The value is kept in ItiRegistry.AutoValue along with the rects.
-            ItiRegistry.AutoValue.DefaultNumPerRows = Convert.ToInt32(numericUpDownNumsPerRow.Value);
-        }
-
-        private void numericUpDownNumsOfRows_ValueChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            if (numericUpDownNumsOfRows.Value >= 1000) numericUpDownNumsOfRows.Value = 999;
-            if (numericUpDownNumsPerRow.Value < 0) numericUpDownNumsOfRows.Value = 1000 + numericUpDownNumsOfRows.Value;
-
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.NumOfRows = (int)numericUpDownNumsOfRows.Value;
-                if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING)
-                {
-                    ItiApp.MainFrame.TextEditor.NumOfRows = (int)numericUpDownNumsOfRows.Value;
-                    ItiApp.MainFrame.TextEditor.Focus();
-                    ItiApp.MainFrame.TextEditor.Invalidate();
-                }
-                else
-                {
-                    pRect.NumOfRows = (int)numericUpDownNumsOfRows.Value;
-                }
-            }
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING) ItiApp.MainFrame.TextEditor.State = BelneTo.Objects.EDITOR_STATE.CANDIDATING;
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiRegistry.AutoValue.DefaultNumOfRows = Convert.ToInt32(numericUpDownNumsOfRows.Value);
-        }
         #endregion
 
         #region 文頭文末文字
-        private void checkBoxPreSuffix_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            // Turning pre/suffix on while counts are fixed needs confirmation. Any answer other
-            // than Yes clears the box and leaves the rects unchanged.
-            if (checkBoxFixCharNum.Selected && checkBoxPreSuffix.Selected)
-            {
-                if (MessageBox.Show(BelneTo.Properties.Resources.ConflictWithRowColStrict, System.Windows.Forms.Application.ProductName, MessageBoxButtons.YesNo) != DialogResult.Yes)
-                {
-                    checkBoxPreSuffix.Selected = false;
-                    return;
-                }
-            }
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING)
-            {
-                ItiApp.MainFrame.TextEditor.State = BelneTo.Objects.EDITOR_STATE.HIDE;
-            }
-            if (!ItiApp.IsPreviewObjectPanel) BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.UsePreSuffix = checkBoxPreSuffix.Selected;
-            }
-            //文頭文末文字をチェックしている場合文字数固定を無効にする
-            if (checkBoxPreSuffix.Selected)
-            {
-                checkBoxFixCharNum.Checked = false;
-            }
-            else
-            {
-                checkBoxFixCharNum.Enabled = true;
-            }
 
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            UpdateControls();
-            if(checkBoxPreSuffix.Checked) ItiApp.SetOpLogs(BelneTo.ItiEnumOpLog.TB_TEXT_add_characters_to_the_beginning_and_end_of_sentences);
-        }
-
-        /// <summary>
-        /// Shared by the prefix and suffix boxes and told apart by Name. TextChanged has already
-        /// written every keystroke with no undo entry, so the text from focus time (strPrefx) is
-        /// put back first, the undo snapshot is taken, and then the new text is applied again.
-        /// Undoing thus returns to the text before editing. This runs only when the text changed
-        /// while pre/suffix is on, and never in the preview panel.
-        /// </summary>
-        private void textBoxPrefix_LostFocus(object sender, EventArgs e)
-        {            
-            if (strPrefx != (sender as TextBox).Text && checkBoxPreSuffix.Checked)
-            {
-                if (!ItiApp.IsPreviewObjectPanel)
-                {
-                    foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-                    {
-                        if ((sender as TextBox).Name == "textBoxSuffix") pRect.SuffixText = strPrefx;
-                        else pRect.PrefixText = strPrefx;
-                    }
-                    BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
-                    foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-                    {
-                        if ((sender as TextBox).Name == "textBoxSuffix") pRect.SuffixText = (sender as TextBox).Text;
-                        else pRect.PrefixText = (sender as TextBox).Text;
-                    }
-                }
-            }
-            // Cleared on every focus loss, so a stale value never carries over to the next focus.
-            strPrefx = "";
-        }
 
         /// <summary>
         /// Records the text at focus time so LostFocus can tell whether it changed and can restore
@@ -459,25 +152,6 @@ namespace BelneTo.PropSheet
             strPrefx = (sender as TextBox).Text;            
         }
 
-        private void textBoxPrefix_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING)
-                ItiApp.MainFrame.TextEditor.State = BelneTo.Objects.EDITOR_STATE.HIDE;
-
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.PrefixText = textBoxPrefix.Text;
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-
-            // Focus and caret are put back at the end so typing continues after the redraw.
-            textBoxPrefix.Focus();
-            textBoxPrefix.Select(textBoxPrefix.Text.Length, 0);
-        }
 
         private void textBoxSuffix_TextChanged(object sender, EventArgs e)
         {
@@ -537,55 +211,10 @@ namespace BelneTo.PropSheet
             if(checkBoxHideChar.Checked) ItiApp.SetOpLogs(BelneTo.ItiEnumOpLog.TB_TEXT_hide_specified_characters);
         }
 
-        private void textBoxHideChar_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.HideText = textBoxHideChar.Text;
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
         #endregion
 
-        /// <summary>
-        /// Showing the panel fills the font list and reloads the values, and hiding it runs the
-        /// closing logic.
-        /// </summary>
-        public void VisibleChanged(bool bShow)
-        {
-            if (bShow)
-            {
-                ItiPrpRect_InitFontCombo();
-                ItiPrpRect_Load(null, null);
-            }
-            else ItiPrpRect_FormClosing(null, null);
-        }
 
         #endregion
-        private void checkBoxUseSPDateFormat_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-
-            // The before and after patterns are editable only while conversion is on.
-            textBoxFormatBefore.Enabled = textBoxFormatAfter.Enabled = checkBoxUseSPDateFormat.Selected;
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.SPDateFormat = checkBoxUseSPDateFormat.Selected;
-                pRect.SPDateFormatBefore = textBoxFormatBefore.Text;
-                pRect.SPDateFormatAfter = textBoxFormatAfter.Text;
-                // Assigned to itself so the setter runs again after the format fields change.
-                pRect.TableFieldIndex = pRect.TableFieldIndex;
-            }
-
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            if (checkBoxUseSPDateFormat.Checked) ItiApp.SetOpLogs(BelneTo.ItiEnumOpLog.TB_TEXT_convert_date_format);
-        }
 
         private void textBoxFormatBefore_TextChanged(object sender, EventArgs e)
         {
@@ -607,23 +236,6 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
         }
 
-        private void textBoxFormatAfter_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            if (ItiApp.MainFrame.TextEditor.State == BelneTo.Objects.EDITOR_STATE.EDITING)
-            {
-                ItiApp.MainFrame.TextEditor.State = BelneTo.Objects.EDITOR_STATE.HIDE;
-            }
-            foreach (BelneTo.Objects.ItiRect pRect in m_itiListRect)
-            {
-                pRect.SPDateFormatBefore = textBoxFormatBefore.Text;
-                pRect.SPDateFormatAfter = textBoxFormatAfter.Text;
-                pRect.TableFieldIndex = pRect.TableFieldIndex;
-            }
-            ItiApp.MainFrame.Workspace.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
 
 
         #region ItiRect Property Tab

@@ -6,7 +6,6 @@ using BelneTo;
 using BelneTo.Objects;
 using BelneTo.MainClasses;
 using BelneTo.ItiRegistry;
-using BelneTo.Database;
 using BelneTo.Properties;
 using BelneTo.Extension;
 
@@ -392,6 +391,10 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.wnd_favourite = this;
         }
 
+        /// <summary>
+        /// Saves the list box back into whichever of the four favourite groups is selected. An
+        /// index outside 0–3 saves nothing.
+        /// </summary>
         private void ItiPrpRect_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             System.Collections.Specialized.StringCollection scFavourite = null;
@@ -423,18 +426,7 @@ namespace BelneTo.PropSheet
             }
         }
 
-        private void ItiPrpRect_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
-        {
-            ItiApp.MainFrame.wnd_favourite = null;
-        }
 
-        /// <summary>
-        /// The palette is shown without being activated, so the window that has focus keeps it.
-        /// </summary>
-        protected override bool ShowWithoutActivation
-        {
-            get { return true; }
-        }
 
         public void LoadWordList()
         {
@@ -449,19 +441,6 @@ namespace BelneTo.PropSheet
             this.m_bLoadedWordList = true;
         }
 
-        private void buttonHistoryDelete_Click(object sender, System.EventArgs e)
-        {
-            //一覧から削除し、
-            int iSel = this.listbxStrHistory.SelectedIndex;
-            if (iSel < 0) return;
-            System.Collections.Specialized.StringCollection sc = AutoValue.WordListRecent;
-            // The list box is filled from WordListRecent in the same order by LoadWordList, so one
-            // index addresses both. The collection entry is removed first, then the list item.
-            sc.RemoveAt(iSel);
-            //画面からも削除する
-            this.listbxStrHistory.Items.RemoveAt(iSel);
-
-        }
 
         private void btnClearHistory_Click(object sender, System.EventArgs e)
         {
@@ -705,38 +684,6 @@ namespace BelneTo.PropSheet
 
         }
 
-        private void buttonCommonEdit_Click(object sender, System.EventArgs e)
-        {
-            if (this.listFaboriteWords.SelectedIndex < 0) return;
-
-            m_strSettleText = "";
-            InputSettleText dialog = new InputSettleText((string)this.listFaboriteWords.Items[this.listFaboriteWords.SelectedIndex]);
-            dialog.ShowDialog(this);
-            // An empty result leaves the entry unchanged, so an entry cannot be edited down to
-            // empty; Delete is the way to remove it.
-            if (m_strSettleText != "")
-            {
-                this.listFaboriteWords.Items[this.listFaboriteWords.SelectedIndex] = m_strSettleText;
-                System.Collections.Specialized.StringCollection scFavourite = null;
-                switch (this.cmb_class.SelectedIndex)
-                {
-                    case 0:
-                        scFavourite = AutoValue.WordListFavouriteA;
-                        break;
-                    case 1:
-                        scFavourite = AutoValue.WordListFavouriteB;
-                        break;
-                    case 2:
-                        scFavourite = AutoValue.WordListFavouriteC;
-                        break;
-                    case 3:
-                        scFavourite = AutoValue.WordListFavouriteD;
-                        break;
-                    default: return;
-                }
-                scFavourite[this.listFaboriteWords.SelectedIndex] = m_strSettleText;
-            }
-        }
 
         /// <summary>
         /// Only the list box items are swapped. The favourite collection keeps its old order until
@@ -756,41 +703,7 @@ namespace BelneTo.PropSheet
             UpdateControls();
         }
 
-        private void btn_move_word_down_Click(object sender, System.EventArgs e)
-        {
-            int iSel = this.listFaboriteWords.SelectedIndex;
-            // Covers no selection and the last entry, which has nothing below it.
-            if (iSel < 0 || iSel >= this.listFaboriteWords.Items.Count - 1) return;
-            object obj = this.listFaboriteWords.Items[iSel];
-            this.listFaboriteWords.Items[iSel] = this.listFaboriteWords.Items[iSel + 1];
-            this.listFaboriteWords.Items[iSel + 1] = obj;
-            this.listFaboriteWords.SelectedIndex = iSel + 1;
 
-            UpdateControls();
-        }
-
-        private void btn_edit_class_Click(object sender, System.EventArgs e)
-        {
-            Itipro.dialogs.Commons.EditFavouriteClassNamesWnd wnd = new Itipro.dialogs.Commons.EditFavouriteClassNamesWnd();
-            wnd.ClassName_A = AutoValue.WordListFavouriteAName;
-            wnd.ClassName_B = AutoValue.WordListFavouriteBName;
-            wnd.ClassName_C = AutoValue.WordListFavouriteCName;
-            wnd.ClassName_D = AutoValue.WordListFavouriteDName;
-            // The names are written back only when the dialog returns OK.
-            if (wnd.ShowDialog(this) == DialogResult.OK)
-            {
-                AutoValue.WordListFavouriteAName = wnd.ClassName_A;
-                AutoValue.WordListFavouriteBName = wnd.ClassName_B;
-                AutoValue.WordListFavouriteCName = wnd.ClassName_C;
-                AutoValue.WordListFavouriteDName = wnd.ClassName_D;
-                int index = this.cmb_class.SelectedIndex;
-                // Reruns the load handler to rebuild the four group names in the combo. That
-                // resets the selection to the first group and refills the history, so the previous
-                // selection is restored afterwards.
-                this.ItiPrpRect_Load(null, null);
-                this.cmb_class.SelectedIndex = index;
-            }
-        }
         
         private void listStrHistory_MouseDoubleClick(object sender, MouseEventArgs e)
         {

@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using FarPoint.Excel;
 using BelneTo.Extension;
 using BelneTo.Objects;
-using BelneTo.Resources;
 
 namespace BelneTo.PropSheet
 {
@@ -46,6 +45,11 @@ namespace BelneTo.PropSheet
             refreshFontsizeComboText();
         }
 
+        /// <summary>
+        /// Rebuilds m_listFieldOrder (every listed field) and m_listSelectOrder (checked fields)
+        /// from the checked list as it now stands. It then carries column widths and first-row cell
+        /// rects over from the old selection. Entries are one-based positions in listTableColLabel.
+        /// </summary>
         private void MakeFieldOrdder()
         {
             try
@@ -183,6 +187,12 @@ namespace BelneTo.PropSheet
             }
         }
 
+        /// <summary>
+        /// With false, sums the sheet's preferred column widths; with true, gives every row and
+        /// column the size in numericHeight and numericWidth. Both write cumulative edges (height
+        /// 10 over 3 rows gives 10, 20, 30) and then resize the region to the last edges. At least
+        /// one selected column and one row are needed, since the last element is read.
+        /// </summary>
         private void MakeRegionFitwithCellSize(bool isSetCellSize)
         {
             if (!isSetCellSize)
@@ -219,6 +229,10 @@ namespace BelneTo.PropSheet
             m_itiLink.Region = new System.Drawing.RectangleF(m_itiLink.Region.X, m_itiLink.Region.Y, newWidth, newHeight);
         }
 
+        /// <summary>
+        /// Item 0 is 全体 (whole table) and item n is the n-th selected column. This is why the
+        /// handlers use SelectedIndex - 1 as the column and treat -1 as all columns.
+        /// </summary>
         void MakeColumnFieldCombobox()
         {
             try
@@ -259,6 +273,9 @@ namespace BelneTo.PropSheet
             }
         }
 
+        /// <summary>
+        /// IsLoading is held while the boxes change, then the result is applied once.
+        /// </summary>
         void buttonDeSelectAll_Click(object sender, EventArgs ea)
         {
             this.IsLoading = true;
@@ -378,6 +395,11 @@ namespace BelneTo.PropSheet
             }
         }
 
+        /// <summary>
+        /// bLoadingPage2 makes this page's value-changed handlers return while the lists and combo
+        /// are rebuilt. The finally block clears both flags, even on the early return.
+        /// MakeFieldOrdder must run first because the combo is built from m_listSelectOrder.
+        /// </summary>
         void tabControl_SelectedIndexChanged(object sender, EventArgs ea)
         {
             try
@@ -436,6 +458,9 @@ namespace BelneTo.PropSheet
             }
         }
 
+        /// <summary>
+        /// The texts are remembered on focus so that LostFocus can restore any box left blank.
+        /// </summary>
         private void numericWidth_GotFocus(object sender, EventArgs e)
         {
             // The current texts are kept so that a field left blank can be restored when focus
@@ -445,18 +470,11 @@ namespace BelneTo.PropSheet
             strFontName = comboBoxFontName.Text;
         }
 
-        private void numericWidth_LostFocus(object sender, EventArgs e)
-        {
-            if (numericWidth.Text == "" && strCellWidth != "")
-                numericWidth.Text = strCellWidth;
 
-            if (numericHeight.Text == "" && strCellHeight != "")
-                numericHeight.Text = strCellHeight;
-
-            if (comboBoxFontName.Text == "" && strFontName != "")
-                comboBoxFontName.Text = strFontName;
-        }
-
+        /// <summary>
+        /// Enter applies the typed value at once; reading NumericUpDown.Value parses pending edit
+        /// text.
+        /// </summary>
         private void numericWidth_KeyDown(object sender, KeyEventArgs e)
         {
             // Return applies the typed value at once, without waiting for the spin control to
@@ -465,139 +483,9 @@ namespace BelneTo.PropSheet
                 numericWidth_ValueChanged(sender, new System.EventArgs());
         }
 
-        private void numericWidth_ValueChanged(object sender, EventArgs ea)
-        {
-            if (bLoadingPage2) return;
 
-            try
-            {
-                // -1 means "all columns" (combo item 0). Otherwise this is the 0-based selected
-                // column.
-                int nLen = comboColumn.SelectedIndex - 1;
-                int nWidth = Convert.ToInt32(numericWidth.Value);
-                if (nLen < 0)
-                {
-                    for (int i = 0; i < m_itiLink.m_listSelectOrder.Count; ++i)
-                    {
-                        // The edges are cumulative, so an equal width w gives edges w, 2w, 3w.
-                        m_itiLink.m_listWidth[i] = i == 0 ? nWidth : m_itiLink.m_listWidth[i - 1] + nWidth;
-                    }
-                }
-                else
-                {
-                    // Only this column's edge moves. The following columns' edges are not shifted
-                    // here.
-                    m_itiLink.m_listWidth[nLen] = nLen == 0 ? nWidth :
-                        m_itiLink.m_listWidth[nLen - 1] + nWidth;
-                }
 
-                m_itiLink.UpdateCellRegion(false);
-                numericWidth.Text = Convert.ToString(nWidth);
-                if (m_itiLink.m_bIsGroupMember)
-                {
-                    ((ItiGroup)(m_itiLink.m_itiGroupParent)).CalcGroupRegion();
-                }
 
-                ItiApp.MainFrame.Workspace.Invalidate();
-                UpdateControls();
-                ItiApp.MainFrame._iti6document.IsModified = true;
-                ItiApp.MainFrame.UpdateToolStrip();
-            }
-            catch (Exception ee)
-            {
-                ItiApp.WriteBJYLogFile(ee.ToString());
-            }
-        }
-
-        private void numericHeight_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-                numericHeight_ValueChanged(sender, new System.EventArgs());
-        }
-
-        private void numericHeight_ValueChanged(object sender, EventArgs ea)
-        {
-            if (bLoadingPage2) return;
-
-            try
-            {
-                int nHeight = Convert.ToInt32(numericHeight.Value);
-                for (int i = 0; i < m_itiLink.m_nNumRows; i++)
-                {
-                    // Row heights are stored as cumulative bottom edges, in the same way as the
-                    // column widths.
-                    m_itiLink.m_listHeight[i] = i == 0 ? nHeight : m_itiLink.m_listHeight[i - 1] + nHeight;
-                }
-                m_itiLink.UpdateCellRegion(false);
-                numericHeight.Text = Convert.ToString(nHeight);
-                if (m_itiLink.m_bIsGroupMember)
-                {
-                    ((ItiGroup)(m_itiLink.m_itiGroupParent)).CalcGroupRegion();
-                }
-
-                ItiApp.MainFrame.Workspace.Invalidate();
-                UpdateControls();
-                ItiApp.MainFrame._iti6document.IsModified = true;
-                ItiApp.MainFrame.UpdateToolStrip();
-            }
-            catch (ArgumentOutOfRangeException ee)
-            {
-                ItiApp.WriteBJYLogFile(ee.ToString());
-            }
-            catch (Exception ee)
-            {
-                ItiApp.WriteBJYLogFile(ee.ToString());
-            }
-        }
-
-        private void numericLineSpaceACell_ValueChanged(object sender, EventArgs ea)
-        {
-            if (bLoadingPage2) return;
-
-            try
-            {
-                // 記入間隔
-                int i = comboColumn.SelectedIndex - 1;
-                ItiRect rect;
-                int numSelect = m_itiLink.m_listSelectOrder.Count;
-                int nSpace = Convert.ToInt32(numericLineSpaceACell.Value);
-                var reg = new Region();
-                if (i < 0)
-                {
-                    for (int n = 0; n < m_itiLink.m_listLinkRect.Count; n++)
-                    {
-                        rect = m_itiLink.m_listLinkRect[n] as ItiRect;
-                        rect.LineSpace = nSpace;
-                        reg.Union(rect.ClipRegion());
-                    }
-                }
-                else
-                {
-                    for (int n = 0; n < m_itiLink.m_nNumRows; n++)
-                    {
-                        // Link rects are stored row by row, so cell (row n, column i) is at n *
-                        // number of selected columns + i.
-                        rect = m_itiLink.m_listLinkRect[(n * numSelect) + i] as ItiRect;
-                        rect.LineSpace = nSpace;
-                        reg.Union(rect.ClipRegion());
-                    }
-                }
-
-                if (m_itiLink.IsGeneralizedFontSize)
-                {
-                    m_itiLink.GeneralizeFontSize(true);
-                }
-
-                UpdateControls();     // fixed err for disappear of the end marker
-                ItiApp.MainFrame.Workspace.Invalidate(reg);
-                ItiApp.MainFrame._iti6document.IsModified = true;
-                ItiApp.MainFrame.UpdateToolStrip();
-            }
-            catch (Exception e)
-            {
-                ItiApp.WriteBJYLogFile(e.ToString());
-            }
-        }
 
         private void numericLineSpace_ValueChanged(object sender, EventArgs ea)
         {
@@ -685,161 +573,10 @@ namespace BelneTo.PropSheet
             UpdateControls();
         }
 
-        private void numericDistanceALetter_ValueChanged(object sender, EventArgs ea)
-        {
-            if (bLoadingPage2) return;
 
-            try
-            {
-                // 文字間隔
-                int i = comboColumn.SelectedIndex - 1;
-                ItiRect rect;
-                int numSelect = m_itiLink.m_listSelectOrder.Count;
-                int nSpace = Convert.ToInt32(numericDistanceALetter.Value);
-                var reg = new Region();
-                if (i < 0)
-                {
-                    for (int n = 0; n < m_itiLink.m_listLinkRect.Count; n++)
-                    {
-                        rect = m_itiLink.m_listLinkRect[n] as ItiRect;
-                        rect.CharDistance = nSpace;
-                        reg.Union(rect.ClipRegion());
-                    }
-                }
-                else
-                {
-                    for (int n = 0; n < m_itiLink.m_nNumRows; n++)
-                    {
-                        rect = m_itiLink.m_listLinkRect[(n * numSelect) + i] as ItiRect;
-                        rect.CharDistance = nSpace;
-                        reg.Union(rect.ClipRegion());
-                    }
-                }
 
-                if (m_itiLink.IsGeneralizedFontSize)
-                {
-                    // The cell regions are refreshed before font sizes are generalized, so the
-                    // sizes are fitted to the new spacing.
-                    m_itiLink.UpdateCellRegion(true);
-                    m_itiLink.GeneralizeFontSize(true);
-                }
 
-                UpdateControls();     // fixed err for disappear of the end marker
-                ItiApp.MainFrame.Workspace.Invalidate(reg);
-                ItiApp.MainFrame._iti6document.IsModified = true;
-                ItiApp.MainFrame.UpdateToolStrip();
-            }
-            catch (Exception e)
-            {
-                ItiApp.WriteBJYLogFile(e.ToString());
-            }
-        }
 
-        private void numericEdgeSize_ValueChanged(object sender, EventArgs ea)
-        {
-            if (IsLoading) return;
-
-            m_itiLink.m_nWeightTextureLine = Convert.ToInt32(numericEdgeSize.Value);
-            m_itiLink.Invalidate();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            UpdateControls();
-        }
-
-        private void numericRowNumPerPage_ValueChanged(object sender, EventArgs e)
-        {
-            if (this.IsLoading == true) return;
-
-            ItiTableLink tableLink = null;
-            // Rows per page is applied to every table link in the document, not only the one this
-            // page edits.
-            foreach (ItiDrawObject obj in ItiApp.MainFrame.Document.m_listObjects)
-            {
-                if (obj is ItiTableLink)
-                {
-                    tableLink = obj as ItiTableLink;
-                    if (tableLink != null)
-                    {
-                        int nNumRows = tableLink.m_nNumRows;
-                        int nRows = Convert.ToInt32(numericRowNumPerPage.Value);
-                        // A typed value can exceed the spin limit, so it is clamped and written
-                        // back with IsLoading set to avoid re-entry.
-                        if (nRows > this.numericRowNumPerPage.Maximum)
-                        {
-                            nRows = Convert.ToInt32(this.numericRowNumPerPage.Maximum);
-                            this.IsLoading = true;
-                            numericRowNumPerPage.setValue(nRows);
-                            this.IsLoading = false;
-                        }
-                        tableLink.m_nNumRows = nRows;
-                        // The region height is split evenly, so row edges are (i + 1) times the
-                        // region height divided by the row count. For example, 300 over 4 rows
-                        // gives 75, 150, 225, 300.
-                        float newHeight = tableLink.Region.Height / tableLink.m_nNumRows;
-                        tableLink.m_listHeight.Clear();
-                        for (int i = 0; i < tableLink.m_nNumRows; ++i)
-                        {
-                            tableLink.m_listHeight.Add((i + 1) * newHeight);
-                        }
-                        tableLink.RegulateItiRectCount();
-                        tableLink.UpdateCellRegion(false);
-                        tableLink.BeginRow = tableLink.BeginRow;
-                        tableLink.Invalidate();
-
-                        // When rows shrink, the sheet cells of the removed rows get an empty
-                        // formula and the value "0". The column is the 1-based column number minus
-                        // 1.
-                        if (nNumRows > tableLink.m_nNumRows)
-                        {
-                            //削除された行の値もクリアする
-                            FarPoint.Win.Spread.SheetView sheet
-                            = ItiApp.IsProcessCommandLine
-                            ? ItiApp.fpSheetForFormula
-                            : ItiApp.MainFrame.SheetForFormula;
-                            for (int i = tableLink.m_nNumRows; i < nNumRows; ++i)
-                            {
-                                for (int j = 0; j < tableLink.m_listSelectOrder.Count; ++j)
-                                {
-                                    try
-                                    {
-                                        sheet.SetFormula(i, tableLink.m_listSelectOrder[j] - 1, "");
-                                        sheet.SetValue(i, tableLink.m_listSelectOrder[j] - 1, (object)"0");
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        ItiApp.WriteBJYLogFile(ex.ToString());
-                                    }
-                                }
-                            }
-                        }
-                        tableLink = null;
-                    }
-                }
-            }
-
-            UpdateControls();
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
-
-        private void numericRowNumPerPage_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && (sender as Control).Text == "")
-            {
-                (sender as Control).Text = Convert.ToString((sender as NumericUpDown).Value);
-            }
-        }
-
-        private void numericRowNumPerPage_LostFocus(object sender, EventArgs e)
-        {
-            if ((sender as Control).Text == "")
-            {
-                if (sender is NumericUpDown)
-                    (sender as Control).Text = Convert.ToString((sender as NumericUpDown).Value);
-                else if (sender is NumericUpDownEx)
-                    (sender as Control).Text = Convert.ToString((sender as NumericUpDownEx).Value);
-            }
-        }
 
         private void num_clarity_ValueChanged(object sender, EventArgs e)
         {
@@ -859,6 +596,10 @@ namespace BelneTo.PropSheet
             ItiApp.MainFrame.UpdateToolStrip();
         }
 
+        /// <summary>
+        /// Shared by numLeft, numRight, numTop and numBottom; the sender picks the side. The
+        /// RectangleF holds four margins: X is left, Width is right, Y is top, Height is bottom.
+        /// </summary>
         void numLeft_ValueChanged(object sender, EventArgs e)
         {
             if (bLoadingPage2) return;

@@ -6,8 +6,6 @@ using Jalrelin.extension;
 using BelneTo.Extension;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
-using BelneTo.Resources;
-using BelneTo.PropSheetHandling;
 using MagicLibrary;
 
 namespace BelneTo.PropSheet

@@ -12,15 +12,11 @@ namespace BelneTo.PropSheet
     {
         private ItiTableLink m_itiLink = null;
         private List<string> listTableColLabel = new List<string>();
-        private int nPreviousIdx = -1;
         private bool bIsExpand = false;
-        private bool bItemChecked = false;
         private string strTxtName = null;
         private float fIncrement = 1;
-        private bool bIsUserMouseClick = false;
         private string strCellWidth = null;
         private string strCellHeight = null;
-        private string strFontName = null;
         private float fPrevFontSize = 1f;
         private bool bLoadingPage2 = true;
 
@@ -85,8 +81,6 @@ namespace BelneTo.PropSheet
         private NumericUpDownEx numTop;
         private NumericUpDownEx numRight;
         private NumericUpDownEx numLeft;
-        private TrackBar track_clarity;
-        private NumericUpDownEx num_clarity;
         private TabPageEx tabPage3;
         private ComboBox comboColTable3;
         private ComboBox cmbCurrency;
@@ -137,7 +131,6 @@ namespace BelneTo.PropSheet
         private Panel panel11;
         private Label labelFontStyle;
         private PictureBox labelFontStyle_Background;
-        private Button button2;
         private Panel panel14;
         private Label labelFontDirection;
         private PictureBox labelFontDirection_Background;

@@ -14,99 +14,17 @@ namespace BelneTo.PropSheet
 {
 	internal partial class ItiPrpTableLink : Form , InterfaceObjectProperty
 	{
-		bool bLoadingPage2 = true;
-		bool bIsExpand = false;
-		private List<string> listTableColLabel = new List<string>();
-		ItiTableLink m_itiLink;
-		string strTxtName;
-		string strCellWidth;
-		string strCellHeight;
 		string strFontName;
 		bool bLoading;
-		bool bItemChecked = false;
-		int nPreviousIdx = -1;
-		float fIncrement = 0.0f;
 		bool bIsUserMouseClick = false;
 
-		private System.ComponentModel.IContainer components = null;
-		private CheckBox checkBoxLinkTable;
-		private CheckBox checkBoxNotPrint;
-		private CheckBox checkBoxNoBackground;
-		private NumericUpDownEx numericUpDownLetterDistance;
-		private NumericUpDownEx numericUpDownLineSpace;
-		private ComboBox comboBoxField;
-		private ComboBox comboBoxAlignVer;
-		private ComboBox comboBoxAlignHor;
-		private CheckedListBox checkedListTableField;
-		private NumericUpDownEx numericCharDistance;
-		private NumericUpDownEx numericLineSpace;
-		private Label labelEdgeColor;
-		private NumericUpDownEx numericEdgeSize;
-		private RadioButton radioButtonFontDirectVertical;
-		private RadioButton radioButtonFontDirectNormal;
-		private NumericUpDownEx numericDistanceALetter;
-		private NumericUpDownEx numericLineSpaceACell;
-		private NumericUpDown numericHeight;
-		private NumericUpDown numericWidth;
-		private ComboBox comboColumn;
-		private CheckBox chk_print;
-		private Label labelFontColor;
-		private ComboBox comboBoxFontSize;
-		private ComboBox comboBoxFontName;
-		private ToolTipEx toolTip;
-		private System.Windows.Forms.Timer tmTickValue;
-		private NumericUpDownEx numericUpDownLimitMax;
-		private NumericUpDownEx numericUpDownLimitMin;
-		private NumericUpDownEx numericRowNumPerPage;
-		private CheckBox chk_fix;
-		private NumericUpDownEx numBottom;
-		private NumericUpDownEx numRight;
-		private NumericUpDownEx numTop;
-		private NumericUpDownEx numLeft;
-		private ComboBox cmbCurrency;
-		private ComboBox comboNumPoint;
-		private ComboBox comboRound;
-		private RadioButton rdHaldecNum;
-		private RadioButton rdFullNum;
 		private RadioButton rdHanzaNum;
-		private Panel panel1;
-		private PanelEx panel2;
 		private Panel tmpPanelMain;
 		private Panel panel23;
-		private TransButton rd_v_justify;
-		private Panel panel22;
-		private TransButton rd_v_bottom;
-		private Panel panel19;
-		private TransButton rd_h_justify;
-		private Panel panel21;
-		private TransButton rd_v_center;
-		private Panel panel18;
-		private TransButton rd_h_right;
-		private Panel panel20;
-		private TransButton rd_v_top;
 		private Panel panel17;
-		private TransButton rd_h_center;
-		private Panel panel16;
-		private TransButton rd_h_left;
-		private Panel panel15;
-		private Panel panel14;
 		private LabelEx labelEx13;
-		private Panel panel13;
 		private TransButton button2;
-		private Panel panel12;
-		public TransButton checkBoxUnderline;
-		private Panel panel11;
-		public TransButton checkBoxFontStrike;
-		private Panel panel10;
-		public TransButton checkBoxFontItalic;
-		private Panel panel9;
-		public TransButton checkBoxFontBold;
-		private Panel panel5;
-		public TransButton checkBoxFontSizeAuto;
-		public TransButton btnFontSizeIncrease;
-		public TransButton btnFontSizeDecrease;
 		private Panel panel33;
-		private TransButton checkBoxFontSizeAutoLimit;
 		private Label label9;
 		private LabelEx labelEx19;
 		private LabelEx labelEx20;
@@ -117,13 +35,9 @@ namespace BelneTo.PropSheet
 		private LabelEx labelEx26;
 		private Panel tmpPanelSet;
 		private Panel panel43;
-		private TransButton chkHalfFullNum;
 		private Panel panel42;
-		private TransButton chkZeroShow;
 		private Panel panel41;
-		private TransButton checkUseThousandSign;
 		private Panel panel40;
-		private TransButton checkUseCurrecySign;
 		private LabelEx labelEx29;
 		private LabelEx labelEx30;
 		private LabelEx labelEx31;
@@ -137,83 +51,20 @@ namespace BelneTo.PropSheet
 		private LabelEx labelEx39;
 		private Label label34;
 		private Label label35;
-		private Panel panel3;
 		private LabelEx tabSet;
 		private LabelEx tabVIew;
 		private LabelEx labelEx18;
 		private LabelEx labelEx16;
-		private Panel panel4;
-		private TransButton chk_generalize_fontsize;
 		private LabelEx labelEx1;
-		private Panel panel6;
-		private TransButton chkTrim;
-		private Panel panel8;
-		private Panel panel7;
 		private Panel panel44;
 		private Panel panel25;
-		private TransButton checkNoBackPrint;
 		private Panel panel24;
-		private TransButton checkEdge;
 		private Panel panel26;
-		private TransButton buttonSelectAll;
-		private TransButton buttonBackward;
-		private TransButton buttonForward;
-		private TransButton buttonSelectReversal;
-		private TransButton buttonDeSelectAll;
 		private Panel panel27;
-		private TransButton button1;
 		private LabelEx tabStyle;
 		private LabelEx labelEx2;
 
-		public ItiPrpTableLink()
-		{
-			// InitForm must run after InitializeComponent, because it walks the panels that this
-			// call creates.
-			InitializeComponent();
-			this.InitForm("tmpPanelMain");
-			BelneToLib.ResetControlFont(this);
-			BelneToLib.ResetControlPosition(this);
-
-			comboBoxFontSize.Items.Clear();
-			// Sizes are listed in the order m_nlistFontSize holds them, each as its integer text.
-			foreach ( int i in ItiObjectView.m_nlistFontSize )
-			{
-				comboBoxFontSize.Items.Add(Convert.ToString(i));
-			}
-
-			ItiApp.WriteBJYLogFile("<< IPTL-1-2(S)");
-			comboBoxFontName.Items.Clear();
-			
-			// Adds one item per character of the literal, each followed by "1234". A
-			// four-character literal gives four items.
-			for (int i = 0; i < "?$?€".Length; i++)
-				cmbCurrency.Items.Add(Convert.ToString("?$?€"[i].ToString() + "1234"));
-			
-			ItiApp.WriteBJYLogFile(">> IPTL-1(E)");
-		}
 		
-		private void refreshFontsizeComboText()
-		{
-			// Index 0 or no selection means all columns. The box shows the size only when every
-			// column has exactly the same float value, and is left blank otherwise.
-			if (comboColumn.SelectedIndex == -1 || comboColumn.SelectedIndex == 0)
-			{
-				bool b = true;
-				float f = this.m_itiLink.m_listLinkRect[0].fontSize;
-				// Compares only the first Count / m_nNumRows rects, which are taken as one row
-				// with one rect per column. For example, 12 rects in 3 rows compares indices 0 to
-				// 3. m_nNumRows must be nonzero and the list must not be empty.
-				for (int i = 1; i < this.m_itiLink.m_listLinkRect.Count / this.m_itiLink.m_nNumRows; i++)
-				{
-					ItiRect r = this.m_itiLink.m_listLinkRect[i];
-					if (f != r.fontSize) b = false;
-				}
-				if (b) comboBoxFontSize.Text = Convert.ToString(f);
-				else comboBoxFontSize.Text = "";
-			}
-			else
-				comboBoxFontSize.Text = Convert.ToString(this.m_itiLink.m_listLinkRect[comboColumn.SelectedIndex - 1].fontSize);
-		}
 
 
 
@@ -321,6 +172,5 @@ namespace BelneTo.PropSheet
 					(ctrl as LabelEx).LabelEx_MouseLeave(sender, e);
 			}
 		}
-		float fPrevFontSize = 1.0f;
 	}
 }

@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Drawing.Text;
 using System.Drawing.Printing;
 using System.ComponentModel;
-using Jalrelin.dialogs.Properties;
 using BelneTo.Extension;
 using BelneTo.Objects;
 using System.Xml.Linq;
@@ -18,13 +17,11 @@ namespace BelneTo.PropSheet
 	/// <summary>
 	/// SetDefaultProperty の概要の説明です。
 	/// </summary>
-	public class SetDefaultProperty : System.Windows.Forms.Form
+	public partial class SetDefaultProperty : System.Windows.Forms.Form
 	{
 
 		private System.Windows.Forms.RadioButton radioButtonAutoSettings;
 		private System.Windows.Forms.RadioButton radioButtonManualSettings;
-		private NumericUpDownEx numericUpDownLetterDistance;
-		private NumericUpDownEx numericUpDownLineSpace;
 
 		private System.Windows.Forms.ComboBox comboBoxAlignVer;
 		private System.Windows.Forms.ComboBox comboBoxAlignHor;
@@ -85,8 +82,6 @@ namespace BelneTo.PropSheet
 		private System.Windows.Forms.Label label24;
 		private System.Windows.Forms.Label label23;
 		private System.Windows.Forms.CheckBox checkBoxFontSizeAutoLimit;
-		private NumericUpDownEx numericUpDownLimitMax;
-		private NumericUpDownEx numericUpDownLimitMin;
 		private System.Windows.Forms.RadioButton rdCreateBack;
 		private System.Windows.Forms.RadioButton rdCreateFront;
 		private System.Windows.Forms.ComboBox comboBoxUnit;
@@ -105,8 +100,6 @@ namespace BelneTo.PropSheet
 		private System.Windows.Forms.Label label16;
 		private System.Windows.Forms.Label label15;
 		private System.Windows.Forms.Button btnClearHistory;
-		private NumericUpDownEx numericUpDownNumsOfRows;
-		private NumericUpDownEx numericUpDownNumsPerRow;
 		private System.Windows.Forms.Label labelOfRows;
 		private System.Windows.Forms.Label labelPerRow;
 		private System.Windows.Forms.CheckBox checkBoxFixCharNum;
@@ -153,7 +146,6 @@ namespace BelneTo.PropSheet
 		private System.Windows.Forms.Label label28;
 		private System.Windows.Forms.TabPage tabPage6;
 		private System.Windows.Forms.ComboBox comboBoxUseDateFormat;
-		private System.ComponentModel.IContainer components = null;
 
 		/// <summary>
 		/// Builds the font-size, date-format and installed-font lists; the stored values are filled
@@ -532,19 +524,6 @@ namespace BelneTo.PropSheet
 			bIsLoad = false;
 		}
 
-		void load_tabpage4()
-		{
-			// 自動保存タブ
-			bIsLoad = true;
-			checkAutoSave.Checked = BelneTo.ItiRegistry.Default.AutoSave;
-			numericUpDownAutoSaveTime.Value = Convert.ToInt32(BelneTo.ItiRegistry.Default.AutoSaveTime);
-			checkAutosaveClean.Checked = BelneTo.ItiRegistry.Default.AutoSaveClean;
-			numericUpDownAutoSaveCleanTime.Value = Convert.ToInt32(BelneTo.ItiRegistry.Default.AutoSaveCleanTime);
-			textAutoSavePath.Text = BelneTo.ItiRegistry.Default.AutoSavePath;
-			checkSaveNoReplace.Checked = BelneTo.ItiRegistry.Default.SaveNoReplace;
-			bIsLoad = false;
-
-		}
 
 		void load_tabpage5()
 		{
@@ -909,11 +888,6 @@ namespace BelneTo.PropSheet
 			return false;
 		}
 
-		private void radioButtonAutoSettings_CheckedChanged(object sender, System.EventArgs e)
-		{
-			if(bIsLoad) return;
-			UpdateControl();
-		}
 
 		private void labelFontColor_Click(object sender, System.EventArgs e)
 		{
@@ -928,67 +902,18 @@ namespace BelneTo.PropSheet
 			ItiApp.MainFrame.userCustomColors = dlg.CustomColors;
 		}
 
-		private void lalSelectColor_Click(object sender, EventArgs e)
-		{
-			ColorDialog dlg = new ColorDialog();
-			dlg.Color = this.lalSelectColor.BackColor;
-			dlg.CustomColors = ItiApp.MainFrame.userCustomColors;
-			if(dlg.ShowDialog(ItiApp.MainFrame) == DialogResult.OK) 
-			{
-				lalSelectColor.BackColor = dlg.Color;
-			}
-			ItiApp.MainFrame.userCustomColors = dlg.CustomColors;
-			UpdateApplyBtn();
-		}
 
-		private void num_grid_h_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyData != Keys.Return) return;
 
-			// GetValueInPixel reads the document's unit, so it is swapped to the combo's unit for
-			// the conversion and restored straight after. This leaves the document unit unchanged.
-			ItiUnit saveUnit = ItiApp.MainFrame._iti6document.m_enumUnit;
-			ItiApp.MainFrame._iti6document.m_enumUnit = (ItiUnit)comboBoxUnit.SelectedIndex;
-
-			ptTempGridSize = ItiDocument.GetValueInPixel(new PointF(Convert.ToSingle(num_grid_h.Value), Convert.ToSingle(num_grid_v.Value)));
-
-			ItiApp.MainFrame._iti6document.m_enumUnit = saveUnit;
-			UpdateApplyBtn();
-		}
-
-		PointF prevGridVal = PointF.Empty;
 		private void num_grid_h_GotFocus(object sender, System.EventArgs e)
 		{
 			prevGridVal = new PointF(Convert.ToSingle(num_grid_h.Value), Convert.ToSingle(num_grid_v.Value));
 		}
 
-		private void num_grid_h_LostFocus(object sender, System.EventArgs e)
-		{
-			ItiUnit saveUnit = ItiApp.MainFrame._iti6document.m_enumUnit;
-			ItiApp.MainFrame._iti6document.m_enumUnit = (ItiUnit)comboBoxUnit.SelectedIndex;
-
-			ptTempGridSize = ItiDocument.GetValueInPixel(new PointF(Convert.ToSingle(num_grid_h.Value), Convert.ToSingle(num_grid_v.Value)));
-
-			ItiApp.MainFrame._iti6document.m_enumUnit = saveUnit;
-			// Apply is enabled only when either grid value differs from what it held when focus
-			// arrived.
-			if (prevGridVal.X != Convert.ToSingle(num_grid_h.Value) || prevGridVal.Y != Convert.ToSingle(num_grid_v.Value)) UpdateApplyBtn();
-		}
-
-		private void numericUpDownLineSpace_ValueChanged(object sender, System.EventArgs e)
-		{
-			UpdateApplyBtn();
-		}
 
 
-		private void checkBoxIsUsingCurrencySign_CheckedChanged(object sender, System.EventArgs e)
-		{
-			// Turning the sign on with no symbol selected picks the first symbol, so Currency is
-			// not saved as -1 while the sign is on.
-			if(checkBoxIsUsingCurrencySign.Checked) comboBoxCurrencySymbol.SelectedIndex = Math.Max(0, comboBoxCurrencySymbol.SelectedIndex);
-			comboBoxCurrencySymbol.Enabled = checkBoxIsUsingCurrencySign.Checked;
-		}
 
+
+		// （新規）オブジェクト整列設定
 		private void chk_show_location_ref_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if(bIsLoad) return;
@@ -1007,11 +932,6 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		private void chk_Show_StartWindow_CheckedChanged(object sender, System.EventArgs e)
-		{
-			if(bIsLoad) return;
-			UpdateApplyBtn();
-		}
 
 		private void chkUseVirtualGuide_CheckedChanged(object sender, System.EventArgs e)
 		{
@@ -1044,102 +964,7 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		private void btnImportString_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				OpenFileDialog dlg = new OpenFileDialog();
-				dlg.Filter = Properties.Resources.FilterXML;
-				dlg.InitialDirectory = ItiRegistry.AutoValue.PreviousXMLPath;
-				if (dlg.ShowDialog(ItiApp.MainFrame) != DialogResult.OK) return;
-				// Stored without a trailing backslash, unlike PreviousFilePath.
-				ItiRegistry.AutoValue.PreviousXMLPath = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
 
-				XElement xe = XElement.Load(dlg.FileName);
-
-				var Errors = from el in xe.Elements("A") select el;
-				foreach (var el in Errors)
-				{
-					// Adds only values not already in the list, compared exactly, so existing
-					// entries and their order are kept. The root element's attributes are not
-					// read.
-					if (ItiRegistry.AutoValue.WordListFavouriteA.IndexOf(el.Value) == -1)
-						ItiRegistry.AutoValue.WordListFavouriteA.Add(el.Value);
-				}
-				Errors = from el in xe.Elements("B") select el;
-				foreach (var el in Errors)
-				{
-					if (ItiRegistry.AutoValue.WordListFavouriteB.IndexOf(el.Value) == -1)
-						ItiRegistry.AutoValue.WordListFavouriteB.Add(el.Value);
-				}
-				Errors = from el in xe.Elements("C") select el;
-				foreach (var el in Errors)
-				{
-					if (ItiRegistry.AutoValue.WordListFavouriteC.IndexOf(el.Value) == -1)
-						ItiRegistry.AutoValue.WordListFavouriteC.Add(el.Value);
-				}
-				Errors = from el in xe.Elements("D") select el;
-				foreach (var el in Errors)
-				{
-					if (ItiRegistry.AutoValue.WordListFavouriteD.IndexOf(el.Value) == -1)
-						ItiRegistry.AutoValue.WordListFavouriteD.Add(el.Value);
-				}
-
-				MessageBox.Show(Properties.Resources.RegExpImportComplete, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-
-				ItiApp.MainFrame.m_prpRect.UpdateFavoriteList();
-
-			}
-			catch (Exception ex)
-			{
-				// Failures in opening or parsing are only logged; the user sees no message.
-				ItiApp.WriteBJYLogFile(ex.ToString());
-			}
-		}
-
-		private void btnExportString_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				SaveFileDialog dlg = new SaveFileDialog();
-				dlg.Filter = Properties.Resources.FilterXML;
-				dlg.FileName = "定型文";
-				dlg.InitialDirectory = ItiRegistry.AutoValue.PreviousXMLPath;
-				if (dlg.ShowDialog(ItiApp.MainFrame) != DialogResult.OK) return;
-				ItiRegistry.AutoValue.PreviousXMLPath = dlg.FileName.Substring(0, dlg.FileName.LastIndexOf("\\"));
-
-				XElement xe = new XElement("定型文");
-				xe.Add(new XAttribute("ProductName", Application.ProductName));
-				xe.Add(new XAttribute("ProductVersion", Application.ProductVersion));
-
-				for (int i = 0; i < ItiRegistry.AutoValue.WordListFavouriteA.Count; i++)
-				{
-					xe.Add(new XElement("A", ItiRegistry.AutoValue.WordListFavouriteA[i]));
-				}
-				for (int i = 0; i < ItiRegistry.AutoValue.WordListFavouriteB.Count; i++)
-				{
-					xe.Add(new XElement("B", ItiRegistry.AutoValue.WordListFavouriteB[i]));
-				}
-				for (int i = 0; i < ItiRegistry.AutoValue.WordListFavouriteC.Count; i++)
-				{
-					xe.Add(new XElement("C", ItiRegistry.AutoValue.WordListFavouriteC[i]));
-				}
-				for (int i = 0; i < ItiRegistry.AutoValue.WordListFavouriteD.Count; i++)
-				{
-					xe.Add(new XElement("D", ItiRegistry.AutoValue.WordListFavouriteD[i]));
-				}
-
-				xe.Save(dlg.FileName);
-
-				xe.RemoveAll();
-				xe = null;
-				MessageBox.Show(Properties.Resources.RegExpExportComplete, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-			}
-			catch (Exception ex)
-			{
-				ItiApp.WriteBJYLogFile(ex.ToString());
-			}
-		}
 
 		/// <summary>
 		/// Closes only when apply_settings succeeds; on failure the dialog stays open for
@@ -1154,13 +979,7 @@ namespace BelneTo.PropSheet
 			}
 		}
 
-		private void btn_apply_Click(object sender, EventArgs e)
-		{
-			// After a successful apply nothing is pending, so Apply goes back to disabled.
-			if(apply_settings()) btn_apply.Enabled = false;
-		}
 
-		float fPrevFontSize = 1.0f;
 		private void comboBoxFontSize_GotFocus(object sender, EventArgs e)
 		{
 			try
@@ -1209,15 +1028,11 @@ namespace BelneTo.PropSheet
 			bIsLoad = false;
 		}
 
-		private void comboBoxFontSize_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.Return)
-			{
-				// Enter runs the same validation as leaving the box.
-				comboBoxFontSize_LostFocus(sender, new EventArgs());
-			}
-		}
 
+		/// <summary>
+		/// This handler is shared by several combo boxes. Apply is enabled only when the text
+		/// differs from the value captured on Click.
+		/// </summary>
 		private void comboBoxAlignHor_SelectedValueChanged(object sender, EventArgs e)
 		{
 			// Index 3, 均等割り付け, disables letter distance here and line space in the vertical combo.
@@ -1232,17 +1047,7 @@ namespace BelneTo.PropSheet
 			if( sender is ComboBox && this.strPrevValue != ((ComboBox)sender).Text ) UpdateApplyBtn();
 		}
 
-		private void comboBoxAlignVer_SelectedValueChanged(object sender, EventArgs e)
-		{
-			if(comboBoxAlignVer.SelectedIndex == 3) 
-				numericUpDownLineSpace.Enabled = false;
-			else
-				numericUpDownLineSpace.Enabled = true;
 
-			if (sender is ComboBox && this.strPrevValue != ((ComboBox)sender).Text) UpdateApplyBtn();
-		}
-
-		string strPrevValue = "";
 		private void comboBoxNumOfDecimalPoint_Click(object sender, EventArgs e)
 		{
 			if (sender is ComboBox)
@@ -1251,6 +1056,7 @@ namespace BelneTo.PropSheet
 			}
 		}
 
+		// 属性変更時の動作
 		private void comboBoxUnit_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (bIsLoad) return;
@@ -1280,13 +1086,6 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		private void comboBoxPUnit_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			if (bIsLoad) return;
-			// Writes the document's m_enumPUnit at once, without waiting for OK or Apply.
-			ItiApp.MainFrame._iti6document.m_enumPUnit = (ItiUnit)comboBoxPUnit.SelectedIndex;
-			UpdateApplyBtn();
-		}
 
 		private void comboBoxUseDateFormat_SelectedIndexChanged(object sender, EventArgs e)
 		{
@@ -1298,34 +1097,17 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		private void checkBoxFontSizeAutoLimit_CheckedChanged(object sender, EventArgs e)
-		{
-			label23.Enabled = label24.Enabled = numericUpDownLimitMin.Enabled = numericUpDownLimitMax.Enabled = checkBoxFontSizeAutoLimit.Checked;
-			UpdateApplyBtn();
-		}
 
-		private void checkBoxFixCharNum_CheckedChanged(object sender, EventArgs e)
-		{
-			lblRow.Enabled = labelOfRows.Enabled = numericUpDownNumsOfRows.Enabled
-				= labelPerRow.Enabled = numericUpDownNumsPerRow.Enabled
-				= checkBoxFixCharNum.Checked;
-			UpdateApplyBtn();
-		}
 
 		private void checkBoxShowSize_CheckedChanged(object sender, EventArgs e)
 		{
 			UpdateApplyBtn();
 		}
 
-		private void numericUpDownLimitMin_ValueChanged(object sender, EventArgs e)
-		{
-			// Keeps Min at or below Max by pulling Min down. It is also wired to
-			// numericUpDownNumsPerRow, but only the limit pair is compared.
-			if (numericUpDownLimitMax.Value < numericUpDownLimitMin.Value) numericUpDownLimitMin.Value = numericUpDownLimitMax.Value;
 
-			UpdateApplyBtn();
-		}
-
+		/// <summary>
+		/// This keeps LimitMax ≥ LimitMin by raising LimitMax when it falls below.
+		/// </summary>
 		private void numericUpDownLimitMax_ValueChanged(object sender, EventArgs e)
 		{
 			// Keeps Max at or above Min by pulling Max up. It is also wired to
@@ -1350,9 +1132,6 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		private void checkBoxTypography_CheckedChanged(object sender, EventArgs e)
-		{
-		}
 
 		private void textBoxCantStartLine_TextChanged(object sender, EventArgs e)
 		{
@@ -1369,12 +1148,6 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		private void radioDefaultToLast_CheckedChanged(object sender, EventArgs e)
-		{
-			UpdateApplyBtn();
-			if (radioDefaultToLast.Checked) btnBrowseDefaultPath.Enabled = txtDefaultPath.Enabled = false;
-			else btnBrowseDefaultPath.Enabled = txtDefaultPath.Enabled = true;
-		}
 		private void radioDefaultToSave_CheckedChanged(object sender, EventArgs e)
 		{
 			UpdateApplyBtn();
@@ -1384,47 +1157,8 @@ namespace BelneTo.PropSheet
 			else btnBrowseDefaultPath.Enabled = txtDefaultPath.Enabled = true;
 		}
 
-		private void btnClearHistory_Click(object sender, EventArgs e)
-		{
-			// Clears the shared recent-file list, then refreshes the main frame and the start-up
-			// dialog if one is open.
-			ItiRegistry.AutoValue.RecentFileList.Clear();
-			ItiApp.MainFrame.UpdateRecentFileList("");
-			btnClearHistory.Enabled = false;
-			if (ItiApp.MainFrame.startupdlg != null)
-			{
-				ItiApp.MainFrame.startupdlg.UpdateControls();
-			}
-		}
 
-		private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			// Index 2 is tabPage3, the page holding btnClearHistory. The button is enabled only
-			// when there is history to clear.
-			if (tabControl.SelectedIndex == 2)
-			{
-				if (ItiRegistry.AutoValue.RecentFileList.Count > 0) btnClearHistory.Enabled = true;
-				else btnClearHistory.Enabled = false;
-			}
-		}
 
-		private void btnBrowseDefaultPath_Click(object sender, EventArgs e)
-		{
-			FolderBrowserDialog dlg = new FolderBrowserDialog();
-			if (dlg.ShowDialog() == DialogResult.OK)
-			{
-				string tmpPath = dlg.SelectedPath;
-				if (!System.IO.Directory.Exists(tmpPath))
-				{
-					MessageBox.Show(Properties.Resources.PathInvalidOther, Application.ProductName);
-					return;
-				}
-				// Adds the separator unless SelectedPath already ends in one, as a drive root
-				// does; for example, "D:\data" becomes "D:\data\".
-				if (tmpPath.Last() != '\\') tmpPath += "\\";
-				this.txtDefaultPath.Text = tmpPath;
-			}
-		}
 
 		private void txtDefaultPath_TextChanged(object sender, EventArgs e)
 		{
@@ -1475,21 +1209,6 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		private void btnAutoSavePathBrowse_Click(object sender, EventArgs e)
-		{
-			FolderBrowserDialog dlg = new FolderBrowserDialog();
-			if (dlg.ShowDialog() == DialogResult.OK)
-			{
-				string tmpPath = dlg.SelectedPath;
-				if (!System.IO.Directory.Exists(tmpPath))
-				{
-					MessageBox.Show(Properties.Resources.PathInvalidOther, Application.ProductName);
-					return;
-				}
-				if (tmpPath.Last() != '\\') tmpPath += "\\";
-				this.textAutoSavePath.Text = tmpPath;
-			}
-		}
 
 		private void checkSaveNoReplace_CheckedChanged(object sender, EventArgs e)
 		{
@@ -1511,15 +1230,11 @@ namespace BelneTo.PropSheet
 			UpdateApplyBtn();
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 
+		/// <summary>
+		/// デザイナー サポートに必要なメソッドです。
+		/// このメソッドの内容をコード エディターで変更しないでください。
+		/// </summary>
 		private void InitializeComponent()
 		{
 			System.Windows.Forms.GroupBox groupBox2;

@@ -1,15 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Jalrelin.Dialogs;
-using Jalrelin.Object;
 using Jalrelin;
-using Jalrelin.Vessel;
-using Jalrelin.Figure;
-using Jalrelin.Shape;
-using Jalrelin.Element.Shape;
-using Jalrelin.Element.Display;
-using TORVOVAN.task;
-using Jalrelin.Element.Hardware;
 
 namespace BelneTo.PropSheet
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Itipro.dialogs.Background;
 using BelneTo.MainClasses;
 using BelneTo.Properties;
 using static Itipro.extension.AdjustBackImageExt;

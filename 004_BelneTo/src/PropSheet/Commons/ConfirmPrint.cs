@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using BelneTo.MainClasses;
 using System.Collections.Generic;
-using Jalrelin.Extension;
 using BelneTo.Properties;
 
 

@@ -16,12 +16,12 @@ namespace BelneTo.PropSheet.Commons
 {
     public partial class InputFavouriteWordsWnd : Form
     {
-        public InputFavouriteWordsWnd()
-        {
-            InitializeComponent();
-            MainClasses.BelneToLib.ResetControlFont(this);
-        }
 
+        /// <summary>
+        /// Combo items go in as groups A to D, so index 0 to 3 means groups A to D in every switch
+        /// on cmb_class below. Setting SelectedIndex raises SelectedIndexChanged, which fills the
+        /// stock phrase list for that group.
+        /// </summary>
         private void InputFavouriteWordsWnd_Load( object sender, EventArgs e )
         {
             cmb_class.Items.Clear();
@@ -36,43 +36,6 @@ namespace BelneTo.PropSheet.Commons
             LoadWordList();
         }
 
-        /// <summary>
-        /// Move up and move down reorder only the list box, so this copy is what stores the new
-        /// order. Only the group selected at closing is written back.
-        /// </summary>
-        private void InputFavouriteWordsWnd_FormClosing( object sender, FormClosingEventArgs e )
-        {
-            StringCollection list = null;
-            switch ( cmb_class.SelectedIndex )
-            {
-                case 0:
-                    list = AutoValue.WordListFavouriteA;
-                    break;
-
-                case 1:
-                    list = AutoValue.WordListFavouriteB;
-                    break;
-
-                case 2:
-                    list = AutoValue.WordListFavouriteC;
-                    break;
-
-                case 3:
-                    list = AutoValue.WordListFavouriteD;
-                    break;
-
-                default:
-                    return;
-            }
-
-            // List box items were loaded with CR and LF removed, so the shown group's words are
-            // saved back without line breaks.
-            list.Clear();
-            for ( int i = 0; i < listFaboriteWords.Items.Count; i ++ )
-            {
-                list.Add( Convert.ToString( listFaboriteWords.Items[i] ) );
-            }
-        }
 
         private void InputFavouriteWordsWnd_FormClosed( object sender, FormClosedEventArgs e )
         {
@@ -80,22 +43,6 @@ namespace BelneTo.PropSheet.Commons
             ItiApp.MainFrame.wnd_favourite = null;
         }
 
-        public void LoadWordList()
-        {
-            listbxStrHistory.Items.Clear();
-            foreach ( string str in AutoValue.WordListRecent )
-            {
-                // CR and LF are removed only for display. The stored history entries keep theirs.
-                listbxStrHistory.Items.Add( str.Replace( "\n", "" ).Replace( "\r", "" ) );
-            }
-
-            if ( m_bLoadedWordList )
-            {
-                return;
-            }
-
-            m_bLoadedWordList = true;
-        }
 
         /// <summary>
         /// 履歴から削除
@@ -117,6 +64,7 @@ namespace BelneTo.PropSheet.Commons
             listbxStrHistory.Items.RemoveAt( idx );
         }
 
+        //最近使った文字列クリア
         private void btnClearHistory_Click( object sender, EventArgs e )
         {
             // History is cleared only after the user answers Yes.
@@ -226,84 +174,13 @@ namespace BelneTo.PropSheet.Commons
             ItiApp.MainFrame.UpdateToolStrip();
         }
 
-        private void buttonCommonInput_Click( object sender, EventArgs e )
-        {
-            if ( listFaboriteWords.SelectedIndex < 0 )
-            {
-                UpdateControls();
-                return;
-            }
 
-            bool bEditing = false;
-            string value = listFaboriteWords.Text;
-            // Line breaks are removed before insertion. A word that is empty after this inserts
-            // nothing.
-            value = value.Replace( "\r", "" ).Replace( "\n", "" );
-            if ( value.Length < 1 )
-            {
-                return;
-            }
-
-            ItiUndoRedoAction.Add( ItiApp.MainFrame.Document, 0, Int32.MaxValue );
-            ItiEditBox edit = ItiApp.MainFrame.TextEditor;
-            if ( edit.State == EDITOR_STATE.EDITING )
-            {
-                // 編集中だった場合、枠の修飾文字列を全置換えして文字変更
-                string strTextFormat = edit.m_itiRect.TextFormat;
-                edit.m_itiRect.Formula = "";
-                edit.m_itiRect.TextFormat = strTextFormat;
-
-                edit.AddText( value );
-                bEditing = true;
-            }
-            else
-            {
-                List<ItiRect> rects = GetSelectedObjects();
-                if ( rects == null )
-                {
-                    return;
-                }
-
-                Region rgt = new Region();
-                foreach ( ItiRect rect in rects )
-                {
-                    string strTextFormat = rect.TextFormat;
-
-                    if ( rect.m_strNumerical != "" )
-                    {
-                        // 金額枠
-                        strTextFormat = rect.UnifiedTextFormat( rect.m_strNumerical );
-                        rect.m_bUseComma = false;
-                        rect.m_enumCurrencyIdx = ItiCurrencySign.None;
-                    }
-
-                    rect.Formula = "";
-                    rect.TextFormat = strTextFormat;
-
-                    if ( rect.Text.Length < 1 )
-                    {
-                        rect.AddText( value );
-                    }
-                    else
-                    {
-                        rect.AddText( Environment.NewLine + value );
-                    }
-
-                    rgt.Union( rect.ClipRegion() );
-                    bEditing = true;
-                }
-                ItiApp.MainFrame.Workspace.Invalidate( rgt );
-            }
-
-            if ( bEditing && ItiApp.MainFrame.form_view_text_object != null )
-            {
-                ItiApp.MainFrame.form_view_text_object.Restore();
-            }
-            ItiApp.MainFrame._iti6document.IsModified = true;
-
-            ItiApp.MainFrame.UpdateToolStrip();
-        }
-
+        /////////////////////////////////////////////////////////
+        ///
+        ///                コンテンツの追加
+        ///
+        /////////////////////////////////////////////////////////
+        //登録<-
         private void buttonCommonAdd_Click( object sender, EventArgs e )
         {
             try
@@ -352,6 +229,7 @@ namespace BelneTo.PropSheet.Commons
             }
         }
 
+        //削除<-
         private void buttonCommonDelete_Click( object sender, EventArgs e )
         {
             int idx = listFaboriteWords.SelectedIndex;
@@ -390,50 +268,8 @@ namespace BelneTo.PropSheet.Commons
             listFaboriteWords.Items.RemoveAt( idx );
         }
 
-        private void buttonCommonEdit_Click( object sender, EventArgs e )
-        {
-            if ( listFaboriteWords.SelectedIndex < 0 )
-            {
-                return;
-            }
 
-            // Cleared for the same reason as in the add handler. If it is empty after the dialog,
-            // the item is left unchanged.
-            m_strSettleText = "";
-            InputSettleText wnd = new InputSettleText( (string)listFaboriteWords.Items[listFaboriteWords.SelectedIndex] );
-            wnd.ShowDialog( this );
-
-            if ( m_strSettleText != "" )
-            {
-                listFaboriteWords.Items[listFaboriteWords.SelectedIndex] = m_strSettleText;
-
-                StringCollection list = null;
-
-                switch ( cmb_class.SelectedIndex )
-                {
-                    case 0:
-                        list = AutoValue.WordListFavouriteA;
-                        break;
-
-                    case 1:
-                        list = AutoValue.WordListFavouriteB;
-                        break;
-
-                    case 2:
-                        list = AutoValue.WordListFavouriteC;
-                        break;
-
-                    case 3:
-                        list = AutoValue.WordListFavouriteD;
-                        break;
-
-                    default:
-                        return;
-                }
-                list[listFaboriteWords.SelectedIndex] = m_strSettleText;
-            }
-        }
-
+        //リストを上に移動
         private void btn_move_word_up_Click( object sender, EventArgs e )
         {
             int idx = listFaboriteWords.SelectedIndex;
@@ -452,6 +288,7 @@ namespace BelneTo.PropSheet.Commons
             UpdateControls();
         }
 
+        //リストを下に移動
         private void btn_move_word_down_Click( object sender, EventArgs e )
         {
             int idx = listFaboriteWords.SelectedIndex;
@@ -468,45 +305,12 @@ namespace BelneTo.PropSheet.Commons
             UpdateControls();
         }
 
-        private void btn_edit_class_Click( object sender, EventArgs e )
-        {
-            EditFavouriteClassNamesWnd wnd = new EditFavouriteClassNamesWnd();
-            wnd.ClassName_A = AutoValue.WordListFavouriteAName;
-            wnd.ClassName_B = AutoValue.WordListFavouriteBName;
-            wnd.ClassName_C = AutoValue.WordListFavouriteCName;
-            wnd.ClassName_D = AutoValue.WordListFavouriteDName;
-            if ( wnd.ShowDialog( this ) == DialogResult.OK )
-            {
-                AutoValue.WordListFavouriteAName = wnd.ClassName_A;
-                AutoValue.WordListFavouriteBName = wnd.ClassName_B;
-                AutoValue.WordListFavouriteCName = wnd.ClassName_C;
-                AutoValue.WordListFavouriteDName = wnd.ClassName_D;
-
-                // Reloading clears the combo box and reselects the first group, which refills the
-                // favourites list. Restoring the saved index then refills it with the group that
-                // was shown.
-                int backup = cmb_class.SelectedIndex;
-
-                InputFavouriteWordsWnd_Load( null, null );
-                cmb_class.SelectedIndex = backup;
-            }
-        }
 
         #region フォーム・コントロール イベント
 
-        private void btn_cancel_2_Click( object sender, EventArgs e )
-        {
-            // Close raises FormClosing, which saves the shown group, and FormClosed, which clears
-            // the main frame's reference, before the form is disposed.
-            Close();
-            Dispose( true );
-        }
 
-        private void listStrHistory_MouseDoubleClick( object sender, MouseEventArgs e )
-        {
-            buttonHistoryInput_Click( sender, e );
-        }
 
+        //固定文字入力
         private void listFaboriteWords_MouseDoubleClick( object sender, MouseEventArgs e )
         {
             buttonCommonInput_Click( sender, e );
@@ -514,35 +318,6 @@ namespace BelneTo.PropSheet.Commons
 
         #endregion
 
-        public void UpdateControls()
-        {
-            btnClearHistory.Enabled = AutoValue.WordListRecent.Count > 0;
-            buttonHistoryDelete.Enabled = listbxStrHistory.SelectedIndex >= 0;
-
-            buttonCommonInput.Enabled = listFaboriteWords.SelectedIndex >= 0;
-            buttonCommonEdit.Enabled = listFaboriteWords.SelectedIndex >= 0;
-            buttonCommonDelete.Enabled = listFaboriteWords.SelectedIndex >= 0;
-
-            bool bTextObjSelected = false;
-            foreach ( ItiDrawObject obj in ItiApp.MainFrame.View.SelctedObjectAll )
-            {
-                if ( obj is ItiRect )
-                {
-                    bTextObjSelected = true;
-                    break;
-                }
-            }
-
-            // These override the settings above. Input also needs at least one ItiRect selected in
-            // the view.
-            buttonHistoryInput.Enabled = listbxStrHistory.SelectedIndex < 0 ? false : bTextObjSelected;
-            buttonCommonInput.Enabled = listFaboriteWords.SelectedIndex < 0 ? false : bTextObjSelected;
-
-            // Move up needs an index of 1 or more. Move down needs one below Count - 1, so with 5
-            // items, index 4 (the last) disables it.
-            btn_move_word_up.Enabled = listFaboriteWords.SelectedIndex > 0 && listFaboriteWords.SelectedIndex < listFaboriteWords.Items.Count;
-            btn_move_word_down.Enabled = listFaboriteWords.SelectedIndex >= 0 && listFaboriteWords.SelectedIndex < listFaboriteWords.Items.Count - 1;
-        }
 
         /// <summary>
         /// Returns the selected ItiRect objects, or null when there is no main frame or none are
@@ -573,10 +348,6 @@ namespace BelneTo.PropSheet.Commons
             return ret;
         }
 
-        /// <summary>
-        /// Static, so the value is shared across instances and can be set from outside this form.
-        /// </summary>
-        internal static string m_strSettleText = "";
 
         /// <summary>
         /// The window is shown without taking activation from the window that has it.
@@ -589,6 +360,9 @@ namespace BelneTo.PropSheet.Commons
             }
         }
 
+        /// <summary>
+        /// The list is rebuilt from the stored group, so it matches that group's order and count.
+        /// </summary>
         private void cmb_class_SelectedIndexChanged( object sender, EventArgs e )
         {
             // Clearing first means an index of -1, which is hit while the combo box itself is

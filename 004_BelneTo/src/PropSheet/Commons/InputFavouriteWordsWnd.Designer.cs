@@ -2,21 +2,16 @@ namespace BelneTo.PropSheet.Commons
 {
     partial class InputFavouriteWordsWnd
     {
-        private System.ComponentModel.IContainer components = null;
 
         private bool m_bLoadedWordList;
 
-        protected override void Dispose( bool disposing )
-        {
-            if ( disposing && ( components != null ) )
-            {
-                components.Dispose();
-            }
-            base.Dispose( disposing );
-        }
 
         #region Windows フォーム デザイナで生成されたコード
 
+        /// <summary>
+        /// デザイナ サポートに必要なメソッドです。このメソッドの内容を
+        /// コード エディタで変更しないでください。
+        /// </summary>
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( InputFavouriteWordsWnd ) );
@@ -350,29 +345,5 @@ namespace BelneTo.PropSheet.Commons
 
         #endregion
 
-        private System.Windows.Forms.ListBox listbxStrHistory;
-        private System.Windows.Forms.ListBox listFaboriteWords;
-        private System.Windows.Forms.TabControl tab_favourite;
-        private System.Windows.Forms.TabPage tabpage_history;
-        private System.Windows.Forms.TabPage tabpage_favourite;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Button btnClearHistory;
-        private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.Button btn_cancel;
-        private System.Windows.Forms.Button buttonHistoryInput;
-        private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.Button btn_edit_class;
-        private System.Windows.Forms.ComboBox cmb_class;
-        private System.Windows.Forms.Panel panel4;
-        private System.Windows.Forms.Button btn_move_word_down;
-        private System.Windows.Forms.Button btn_move_word_up;
-        private System.Windows.Forms.Panel panel5;
-        private System.Windows.Forms.Panel panel6;
-        private System.Windows.Forms.Button btn_cancel_2;
-        private System.Windows.Forms.Button buttonCommonInput;
-        private System.Windows.Forms.Button buttonCommonEdit;
-        private System.Windows.Forms.Button buttonCommonAdd;
-        private System.Windows.Forms.Button buttonCommonDelete;
-        private System.Windows.Forms.Button buttonHistoryDelete;
     }
 }

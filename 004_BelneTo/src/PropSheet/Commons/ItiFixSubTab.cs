@@ -7,20 +7,15 @@ using System.Drawing.Drawing2D;
 using BelneTo.Objects;
 using BelneTo.Extension;
 using System.Xml.Linq;
-using BelneTo.PropSheet.General;
 using System.Resources;
 using BelneTo.PropSheet;
 
 namespace BelneTo.PropSheet.Commons
 {
-    public class ItiFixSubTab : FormEx
+    public partial class ItiFixSubTab : FormEx
     {
         #region Field Values
 
-        /// <summary>
-        /// Upper bound, in pixels, for entered positions and sizes after unit conversion.
-        /// </summary>
-        public const float MaxLength = 100000.0f;
         public TextBoxEx txt_name;
         private TextBoxEx numericWidth;
         private TextBoxEx numericHeight;
@@ -48,28 +43,9 @@ namespace BelneTo.PropSheet.Commons
         public Jalrelin.extension.TransButton btn_rotate_W;
         private System.Windows.Forms.Panel panel8;
         public Jalrelin.extension.TransButton btn_rotate_CW;
-        /// <summary>
-        /// Pixel size of the first selected object, used as the aspect-ratio reference while the
-        /// lock is on.
-        /// </summary>
-        private SizeF szOldSize = new SizeF();
-        /// <summary>
-        /// Field text captured on focus. It is compared on commit to skip unchanged values and
-        /// restored when a field is emptied.
-        /// </summary>
-        string sPrevWidth = "";
-        string sPrevHeight = "";
-        string sPrevX = "";
-        string sPrevY = "";
-        /// <summary>
-        /// Raised while fields are set from code, so the change handlers do not write back to
-        /// objects.
-        /// </summary>
-        public bool IsLoading = false;
         private Jalrelin.extension.LabelEx labelEx5;
         private Jalrelin.extension.LabelEx labelEx4;
         private System.ComponentModel.IContainer components = null;
-        private System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BelneTo.MainFrame));
 
         #endregion //Field Values
 
@@ -81,72 +57,13 @@ namespace BelneTo.PropSheet.Commons
             MainClasses.BelneToLib.ResetControlFont(this);
         }
 
-        public void UpdateControls()
-        {
-        }
 
         #region Change px, mm, cm, pt, in
 
-        /// <summary>
-        /// With bPrev false, converts a value in the document unit to pixels using the background
-        /// image's horizontal DPI. With bPrev true, converts pixels back to the unit. At 96 DPI,
-        /// 2.54 cm becomes 96 px and 96 px becomes 2.54 cm. The result is rounded to two decimals,
-        /// and a unit not listed gives 0.
-        /// </summary>
-        public float convertHResolution(float fHRes, bool bPrev = false)
-        {
-            float newRes = 0;
-            switch (ItiApp.MainFrame._iti6document.m_enumUnit)
-            {
-                case ItiUnit.Centimeter: newRes = (bPrev == true) ? (float)(fHRes * 2.54 / ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution) : (float)(fHRes / 2.54 * ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution); break;
-                case ItiUnit.Inch: newRes = (bPrev == true) ? fHRes / ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution : fHRes * ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution; break;
-                case ItiUnit.Milimeter: newRes = (bPrev == true) ? (float)(fHRes * 25.4 / ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution) : (float)(fHRes / 25.4 * ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution); break;
-                case ItiUnit.Pixel: newRes = fHRes; break;
-                case ItiUnit.Point: newRes = (bPrev == true) ? (float)(fHRes * 72.0 / ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution) : (float)(fHRes / 72.0 * ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution); break;
-            }
-            return Convert.ToSingle(Math.Round(newRes, 2));
-        }
 
-        /// <summary>
-        /// Same as convertHResolution but uses the vertical DPI, so Y and height go through this
-        /// method and X and width through the horizontal one.
-        /// </summary>
-        public float convertVResolution(float fVRes, bool bPrev = false)
-        {
-            float newRes = 0;
-            switch (ItiApp.MainFrame._iti6document.m_enumUnit)
-            {
-                case ItiUnit.Centimeter: newRes = (bPrev == true) ? (float)(fVRes * 2.54 / ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution) : (float)(fVRes / 2.54 * ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution); break;
-                case ItiUnit.Inch: newRes = (bPrev == true) ? fVRes / ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution : fVRes * ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution; break;
-                case ItiUnit.Milimeter: newRes = (bPrev == true) ? (float)(fVRes * 25.4 / ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution) : (float)(fVRes / 25.4 * ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution); break;
-                case ItiUnit.Pixel: newRes = fVRes; break;
-                case ItiUnit.Point: newRes = (bPrev == true) ? (float)(fVRes * 72.0 / ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution) : (float)(fVRes / 72.0 * ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution); break;
-            }
-            return Convert.ToSingle(Math.Round(newRes, 2));
-        }
 
         #endregion //Change px, mm, cm, pt, in
 
-        /// <summary>
-        /// Each reset runs with IsLoading raised so the change handlers do not write an empty value
-        /// to objects. Labels and panels are skipped, so controls nested in panels are not reached
-        /// by the loop. checkMatainRate is disabled explicitly, and the rotate buttons follow
-        /// num_curl through num_curl_EnabledChanged.
-        /// </summary>
-        private void DisableCtrls()
-        {
-            checkMatainRate.Enabled = false;
-            foreach (Control c in tmpPanelMain.Controls)
-            {
-                if (c is System.Windows.Forms.Label || c is System.Windows.Forms.Panel) continue;
-                IsLoading = true;
-                if (c is TextBox) ((TextBox)c).Text = "";
-                else if (c is CheckBox) ((CheckBox)c).Checked = false;
-                else if (c is NumericUpDownEx) ((NumericUpDownEx)c).Value = 0;
-                c.Enabled = false;
-                IsLoading = false;
-            }
-        }
 
         #region UI
         //--------------------------BEGIN PositionSize----------------------------------
@@ -204,6 +121,10 @@ namespace BelneTo.PropSheet.Commons
             txtCtrl.Enabled = isEnabled;
         }
 
+        /// <summary>
+        /// Fills the boxes from the selection. An empty selection clears and disables every
+        /// non-label control.
+        /// </summary>
         public void LoadSizeInfo()
         {
             bool flag = true;
@@ -338,14 +259,6 @@ namespace BelneTo.PropSheet.Commons
                 return 0;
         }
 
-        private void checkMatainRate_CheckedChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            SetChangedToObject(0);
-            ItiApp.MainFrame._iti6document.IsModified = true;
-            ItiApp.MainFrame.UpdateToolStrip();
-            ItiApp.MainFrame.RefreshProperty();
-        }
 
         private void numericX_KeyDown(object sender, KeyEventArgs e)
         {
@@ -398,111 +311,11 @@ namespace BelneTo.PropSheet.Commons
             }
         }
 
-        private void numericX_GotFocus(object sender, EventArgs e)
-        {
-            try
-            {
-                if (((System.Windows.Forms.Control)sender).Name == "numericX") sPrevX = ((System.Windows.Forms.Control)sender).Text;
-                else if (((System.Windows.Forms.Control)sender).Name == "numericY") sPrevY = ((System.Windows.Forms.Control)sender).Text;
-                else if (((System.Windows.Forms.Control)sender).Name == "numericWidth") sPrevWidth = ((System.Windows.Forms.Control)sender).Text;
-                else sPrevHeight = ((System.Windows.Forms.Control)sender).Text;
-            }
-            catch
-            {
-                // "-100000" marks a failed capture, and the restore paths turn it back into an
-                // empty field.
-                if (((System.Windows.Forms.Control)sender).Name == "numericX") sPrevX = "-100000";
-                else if (((System.Windows.Forms.Control)sender).Name == "numericY") sPrevY = "-100000";
-                else if (((System.Windows.Forms.Control)sender).Name == "numericWidth") sPrevWidth = "-100000";
-                else sPrevHeight = "-100000";
-            }
-        }
 
-        /// <summary>
-        /// Losing focus commits the field like Enter does, and any error is swallowed.
-        /// </summary>
-        private void numericX_LostFocus(object sender, EventArgs e)
-        {
-            if (((System.Windows.Forms.Control)sender).Text == "")
-            {
-                if (((System.Windows.Forms.Control)sender).Name == "numericX") ((System.Windows.Forms.Control)sender).Text = sPrevX == "-100000" ? "" : sPrevX;
-                else if (((System.Windows.Forms.Control)sender).Name == "numericY") ((System.Windows.Forms.Control)sender).Text = sPrevY == "-100000" ? "" : sPrevY;
-                else if (((System.Windows.Forms.Control)sender).Name == "numericHeight") ((System.Windows.Forms.Control)sender).Text = sPrevHeight == "-100000" ? "" : sPrevHeight;
-                else ((System.Windows.Forms.Control)sender).Text = sPrevWidth == "-100000" ? "" : sPrevWidth;
-            }
-            else
-            {
-                try
-                {
-                    SetChangedToObject(getChangeID(sender));
-                    ItiApp.MainFrame._iti6document.IsModified = true;
-                    ItiApp.MainFrame.UpdateToolStrip();
-                }
-                catch
-                {
-                }
-            }
-        }
 
-        /// <summary>
-        /// With the aspect ratio locked, height follows width using szOldSize in pixels: an old
-        /// size of 200×100 px with width typed as 300 gives height 150. IsLoading is raised around
-        /// the write so numericHeight_TextChanged does not answer back. While unlocked, szOldSize
-        /// tracks the current pair, so the ratio that gets locked is the last one entered.
-        /// Unparsable text, including empty text, throws and is ignored.
-        /// </summary>
-        private void numericWidth_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            try
-            {
-                float ratio = convertHResolution(Convert.ToSingle(numericWidth.Text));
-                if (checkMatainRate.Checked)
-                {
-                    IsLoading = true;
-                    numericHeight.Text = Convert.ToString(convertVResolution(ratio * szOldSize.Height / szOldSize.Width, true));
-                    IsLoading = false;
-                }
-                else szOldSize = new SizeF(convertHResolution(Convert.ToSingle(numericWidth.Text)), convertVResolution(Convert.ToSingle(numericHeight.Text)));
-            }
-            catch
-            {
-            }
-        }
 
-        /// <summary>
-        /// Mirrors numericWidth_TextChanged, with width following height.
-        /// </summary>
-        private void numericHeight_TextChanged(object sender, EventArgs e)
-        {
-            if (IsLoading) return;
-            try
-            {
-                float ratio = convertVResolution(Convert.ToSingle(numericHeight.Text));
-                if (checkMatainRate.Checked)
-                {
-                    IsLoading = true;
-                    numericWidth.Text = Convert.ToString(convertHResolution(ratio * szOldSize.Width / szOldSize.Height, true));
-                    IsLoading = false;
-                }
-                else szOldSize = new SizeF(convertHResolution(Convert.ToSingle(numericWidth.Text)), convertVResolution(Convert.ToSingle(numericHeight.Text)));
-            }
-            catch
-            {
-            }
-        }
 
-        private void tabPage_Size_Enter(object sender, EventArgs e)
-        {
-            ItiApp.MainFrame.bIsPropertyPanelFocused = true;
-            ItiApp.MainFrame.bIsTablePanelFocused = false;
-        }
 
-        private void tabPage_Size_Leave(object sender, EventArgs e)
-        {
-            ItiApp.MainFrame.bIsPropertyPanelFocused = false;
-            ItiApp.MainFrame.bIsTablePanelFocused = false;
-        }
         //---------------------END PositionSize--------------------
         #endregion UI
 
@@ -560,154 +373,7 @@ namespace BelneTo.PropSheet.Commons
             return true;
         }
 
-        /// <summary>
-        /// Applies the edited field to every selected object. An undo snapshot is always taken,
-        /// even when the text fails to parse and nothing changes. Errors are written to the log
-        /// file and not shown.
-        /// </summary>
-        private void SetChangedToObject(int changeID)
-        {
-            if (changeID == -1) return;
-            try
-            {
-                PointF PinScaler = new PointF(0, 0);
-                float fTemp;
-                bool bChangeLocX = false, bChangeLocY = false;
-                bool bChangeSizeX = false, bChangeSizeY = false;
-                bool bLabelsLimitExceeded = false;
 
-                if (changeID == 1)
-                {
-                    if (Single.TryParse(numericX.Text, out fTemp))
-                    {
-                        fTemp = convertHResolution(fTemp);
-                        // Converted values are capped at MaxLength pixels, and sizes below 1 px
-                        // are raised to 1 further down.
-                        if (fTemp > MaxLength) fTemp = MaxLength;
-                        bChangeLocX = true;
-                        PinScaler.X = fTemp;
-                    }
-                }
-                if (changeID == 2)
-                {
-                    if (Single.TryParse(numericY.Text, out fTemp))
-                    {
-                        fTemp = convertVResolution(fTemp);
-                        if (fTemp > MaxLength) fTemp = MaxLength;
-                        bChangeLocY = true;
-                        PinScaler.Y = fTemp;
-                    }
-                }
-
-                PointF ptScale = new PointF();
-                if (changeID == 3 || changeID == 17) //Width or LockRate
-                {
-                    if (Single.TryParse(numericWidth.Text, out fTemp))
-                    {
-                        fTemp = convertHResolution(fTemp);
-                        if (fTemp > MaxLength) fTemp = MaxLength;
-                        bChangeSizeX = true; ptScale.X = fTemp;
-                    }
-                }
-                if (changeID == 4 || changeID == 17) //Height or LockRate
-                {
-                    if (Single.TryParse(numericHeight.Text, out fTemp))
-                    {
-                        fTemp = convertVResolution(fTemp);
-                        if (fTemp > MaxLength) fTemp = MaxLength;
-                        bChangeSizeY = true; ptScale.Y = fTemp;
-                    }
-                }
-
-                SizeF ScaleValue = new SizeF(ptScale.X, ptScale.Y);
-                // Only sizes are floored to 1; positions are not.
-                if (ScaleValue.Width < 1f) ScaleValue.Width = 1f;
-                if (ScaleValue.Height < 1f) ScaleValue.Height = 1f;
-                MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, Int32.MaxValue);
-
-                if (changeID == 0) //--LockRate
-                {
-                    foreach (ItiDrawObject obj in ItiApp.MainFrame.View.SelctedObjectAll)
-                    {
-                        obj.SetLockRate = checkMatainRate.Checked;
-                    }
-                }
-                else if (changeID == 1 || changeID == 2) //--X or Y
-                {
-                    foreach (ItiDrawObject obj in ItiApp.MainFrame.View.SelctedObjectAll)
-                    {
-                        RectangleF OldRegion = new RectangleF(obj.Region.Location, obj.Region.Size);
-                        // For line shapes the typed Y is taken as the bottom end, so the region is
-                        // placed its Height above it.
-                        if (obj is ItiShape && ((ItiShape)obj).m_shape == ItiKindShape.line)
-                            obj.Region = new RectangleF(new PointF((bChangeLocX ?
-                            PinScaler.X : obj.Region.X), bChangeLocY ?
-                            PinScaler.Y - obj.Region.Height : obj.Region.Y), obj.Region.Size);
-                        else obj.Region = new RectangleF(new PointF((bChangeLocX ?
-                            PinScaler.X : obj.Region.X), bChangeLocY ?
-                            PinScaler.Y : obj.Region.Y), obj.Region.Size);
-
-                        // A move that would take the object out of the edited label cell is undone
-                        // by restoring its old region.
-                        bLabelsLimitExceeded = checkLabelSize(obj, false);
-                        if (bLabelsLimitExceeded) obj.Region = new RectangleF(OldRegion.Location, OldRegion.Size);
-
-                        // After a child moves, the parent group's bounds are recomputed, with
-                        // m_bChildResize set only around that assignment.
-                        if (obj.m_bIsGroupMember && obj.m_itiGroupParent != null)
-                        {
-                            ItiGroup ig = obj.m_itiGroupParent as ItiGroup;
-                            ig.m_bChildResize = true;
-                            ig.Region = ItiApp.MainFrame.View.CalcGroupRegion(ig.m_listGroupObject);
-                            ig.m_bChildResize = false;
-                        }
-                    }
-                }
-                else
-                {
-                    foreach (ItiDrawObject obj in ItiApp.MainFrame.View.SelctedObjectAll)
-                    {
-                        if (obj.CanRotate)
-                            obj.Size = new SizeF((ScaleValue.Width > 0.01 & bChangeSizeX) ?
-                                ScaleValue.Width : obj.Size.Width, (ScaleValue.Height > 0.01 & bChangeSizeY) ?
-                                ScaleValue.Height : obj.Size.Height);
-
-                        else obj.Region = new RectangleF(obj.Region.Location, new SizeF((ScaleValue.Width > 0.01 & bChangeSizeX) ?
-                            ScaleValue.Width : obj.Region.Width, (ScaleValue.Height > 0.01 & bChangeSizeY) ?
-                            ScaleValue.Height : obj.Region.Height));
-
-                        // The flag is overwritten for every object, so it holds the result for the
-                        // last one processed.
-                        bLabelsLimitExceeded = checkLabelSize(obj);
-
-                        // Same group bounds refresh as in the move branch.
-                        if (obj.m_bIsGroupMember && obj.m_itiGroupParent != null)
-                        {
-                            ItiGroup ig = obj.m_itiGroupParent as ItiGroup;
-                            ig.m_bChildResize = true;
-                            ig.Region = ItiApp.MainFrame.View.CalcGroupRegion(ig.m_listGroupObject);
-                            ig.m_bChildResize = false;
-                        }
-                    }
-                }
-
-                ItiApp.MainFrame.Workspace.Invalidate();
-                // Reloads the fields so they show the clamped or restored values.
-                if (bLabelsLimitExceeded) LoadSizeInfo();
-            }
-            catch (Exception e)
-            {
-                ItiApp.WriteBJYLogFile(e.ToString());
-            }
-        }
-
-        public void Restore()
-        {
-            if (ItiApp.MainFrame.Document == null) return;
-            IsLoading = true;
-
-            IsLoading = false;
-        }
 
         /// <summary>
         /// Closing is always cancelled, so the form instance is kept and reused. The position is
@@ -739,11 +405,6 @@ namespace BelneTo.PropSheet.Commons
             Restore();
         }
 
-        private void ItiFixSubTab_VisibleChanged(object sender, EventArgs e)
-        {
-            if (Visible)
-                TopMost = ItiRegistry.AutoValue.ShowAtTop;
-        }
 
         /// <summary>
         /// Passes the angle change only to the first visible property panel. If that panel is none
@@ -802,22 +463,7 @@ namespace BelneTo.PropSheet.Commons
             num_curl.Value = dVal;
         }
 
-        private void btn_rotate_W_Click(object sender, EventArgs e)
-        {
-            // Steps to the next multiple of 90 strictly above the current angle. For example, 0
-            // gives 90, 45 gives 90, and 270 gives 360, which wraps to 0.
-            decimal dVal = Math.Floor(((num_curl.Value + 90) / 90)) * 90;
-            if (dVal >= 360) dVal -= 360;
-            if (dVal < 0) dVal = 360 + dVal;
-            MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, Int32.MaxValue);
-            num_curl.Value = dVal;
-        }
 
-        private void num_curl_EnabledChanged(object sender, EventArgs e)
-        {
-            btn_rotate_CW.Enabled = num_curl.Enabled;
-            btn_rotate_W.Enabled = num_curl.Enabled;
-        }
 
         private void ItiFixSubTab_Move(object sender, EventArgs e)
         {

@@ -1,4 +1,3 @@
-using BelneTo.Plus;
 using BelneToLib =  BelneTo.MainClasses.BelneToLib;
 
 using BelneTo.Properties;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BelneToLib =  BelneTo.MainClasses.BelneToLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
-using BelneTo.Plus;
 
 namespace BelneTo.PropSheet.Commons
 {

@@ -1,4 +1,3 @@
-using BelneTo.Plus;
 namespace BelneTo.PropSheet.Commons
 {
     partial class OcrTemplateDataMsg

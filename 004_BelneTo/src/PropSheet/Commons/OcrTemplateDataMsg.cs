@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using BelneTo.Plus;
 namespace BelneTo.PropSheet.Commons
 {
     public partial class OcrTemplateDataMsg : Form

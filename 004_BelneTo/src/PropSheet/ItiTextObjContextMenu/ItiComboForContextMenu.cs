@@ -1,10 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SeldeDor;
-using SeldeDor.Visual.Managment;
-using SeldeDor.Logic;
-using SeldeDor.Debug;
-using BelneTo.Controls.Behavers;
 
 
 namespace BelneTo.PropSheet.ItiTextObjContextMenu
