@@ -13,7 +13,6 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 using System.IO;
 using BelneTo.PropSheet.Commons;
-using PrintDialog = Itipro.extension.ItiCtrls.Printing.PrintDialog;
 using BelneTo.Objects;
 using System.Xml.Linq;
 

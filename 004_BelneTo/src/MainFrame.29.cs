@@ -24,7 +24,6 @@ using Itipro.dialogs;
 using Itipro.extension;
 using NTwain.Data;
 using NTwain;
-using TypeConverter = BelneTo.MainClasses.TypeConverter;
 
 namespace BelneTo
 {

@@ -18,7 +18,6 @@ using RibbonStyle;
 using RibbonStyle.Backstage;
 using System;
 using System.Collections.Generic;
-using System.Command_line_parameter;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;

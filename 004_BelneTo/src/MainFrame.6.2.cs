@@ -17,7 +17,6 @@ using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
 using BelneTo.Extension;
 using FarPoint.Win.Spread.Model;
-using bjymodel = BelneTo.ItiUserAccessData.BJY_model;
 using FarPoint.Win.Spread;
 using System.Data;
 using BelneTo.Objects;

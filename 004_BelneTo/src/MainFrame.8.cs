@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static MagicLibrary.CashChange;
 namespace BelneTo
 {
 internal partial class MainFrame : Form, IMessageFilter

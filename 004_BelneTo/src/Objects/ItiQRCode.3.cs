@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 
 using BelneTo;
-using MessageBoxButtons=Itipro.MessageBoxButtons;
-using MessageBox=Itipro.MessageBox;
-using MessageBoxIcon=Itipro.MessageBoxIcon;
 using DialogResult=System.Windows.Forms.DialogResult;
 
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BelneTo.MainClasses;
 using BelneTo.Extension;
 using BelneTo.Objects;
-using static BelneTo.MainClasses.Functions;
 
 namespace BelneTo.PropSheet
 {

@@ -1,4 +1,3 @@
-using BelneToLib =  BelneTo.MainClasses.BelneToLib;
 
 using BelneTo.Properties;
 
