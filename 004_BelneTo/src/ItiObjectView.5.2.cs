@@ -1,6 +1,7 @@
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
+using BelneTo.PropSheet.ItiRectSet;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -5,8 +5,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System.Reflection.Emit;
 using Microsoft.Win32;
-using TabStripControlLibrary;
-using MagicLibrary;
 using BelneTo.PropSheet;
 using BelneTo.MainClasses;
 using BelneTo.Objects;

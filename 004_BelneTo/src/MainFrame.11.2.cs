@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BelneTo.Properties;
 using BelneTo.PropSheet;
 using ItiFont;
-using MagicLibrary;
 using BelneTo.Objects;
 using System.Security.Cryptography;
 using BelneTo.MainClasses;

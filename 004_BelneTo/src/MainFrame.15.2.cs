@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using BelneTo.Properties;
-using MagicLibrary;
 using System.Xml.Linq;
 using Application = System.Windows.Forms.Application;
 using Clipboard = System.Windows.Forms.Clipboard;

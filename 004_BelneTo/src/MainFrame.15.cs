@@ -1,4 +1,3 @@
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Win32;
 using FarPoint.Spread;
 using FarPoint.Spread.CellType;
@@ -11,8 +10,6 @@ using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.Properties;
 using BelneTo.PropSheet.Commons;
-using MagicLibrary;
-using MozBar;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using Crownwood.Magic.Menus;
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Common;
 using Crownwood.Magic.Collections;           
 using Crownwood.Magic.Controls;

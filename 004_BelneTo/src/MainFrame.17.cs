@@ -13,7 +13,6 @@ using BelneTo.PropSheet.TableView;
 using BelneTo.Properties;
 
 using FarPoint.CalcEngine;
-using MagicLibrary;
 using FarPoint.Win.Spread.DrawingSpace;
 using FarPoint.Win;
 

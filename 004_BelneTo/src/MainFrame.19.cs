@@ -10,7 +10,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using MagicLibrary;
 using BelneTo.PropSheet.Commons;
 using BelneTo.PropSheet;
 using FarPoint.Win.Spread.CellType;

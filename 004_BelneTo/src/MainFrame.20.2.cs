@@ -13,7 +13,6 @@ using System.Xml.Linq;
 
 using Crownwood.Magic.Common;
 using Crownwood.Magic.Controls;
-using Crownwood.Magic.Docking;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

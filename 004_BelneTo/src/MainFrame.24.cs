@@ -15,7 +15,6 @@ using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
 
 using Itipro.extension;
-using MagicLibrary;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;
 

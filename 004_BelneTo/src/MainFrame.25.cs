@@ -13,7 +13,6 @@ using FarPoint.Win.Spread.Model;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
-using MagicLibrary;
 using OutOfMemoryException = System.OutOfMemoryException;
 using Timer = System.Windows.Forms.Timer;
 using System.Xml.Linq;

@@ -5,7 +5,6 @@ using Itipro.extension;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet.Commons;
-using MagicLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

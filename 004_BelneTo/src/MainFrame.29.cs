@@ -10,7 +10,6 @@ using System.Timers;
 using System.Threading;
 using Crownwood.Magic.Common;
 using Crownwood.Magic.Controls;
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Menus;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

@@ -9,7 +9,6 @@ using BelneTo.PropSheet;
 using Itipro.extension;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using MagicLibrary;
 using System.Linq;
 
 namespace BelneTo

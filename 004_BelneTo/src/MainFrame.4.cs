@@ -9,17 +9,22 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using BarCoder;
+using EzBarCode_DotNet;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using BelneTo.Extension;
 using BelneTo.MainClasses;
+using BelneTo.me;
+using BelneTo.Model;
 using BelneTo.Objects;
+using BelneTo.Softek;
 using MagicLibrary;
 using NTwain.Data;
 using QRCoder;
 using Crownwood.Magic.Controls;
+using Twain;
 
 namespace BelneTo
 {

@@ -1,5 +1,4 @@
 using BarCoder;
-using Crownwood.Magic.Docking;
 using FarPoint.Win.Spread;
 using BelneTo.Dialogs;
 using BelneTo.MainClasses;

@@ -5,8 +5,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Crownwood.Magic.Commands;
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Menus;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Win32;

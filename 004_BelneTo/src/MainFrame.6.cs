@@ -19,8 +19,6 @@ using BelneTo.PropSheet.Commons;
 using NTwain;
 using AForge.Imaging.Filters;
 using System.Xml.Linq;
-using TabStripControlLibrary;
-using MozBar;
 
 namespace BelneTo
 {

@@ -1,6 +1,4 @@
-using Crownwood.Magic.Commands;
 using Crownwood.Magic.Controls;
-using Crownwood.Magic.Docking;
 using System;
 using Itipro.extension;
 using System.Collections.Generic;

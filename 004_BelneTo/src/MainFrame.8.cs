@@ -4,7 +4,6 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Design;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.UpgradeSupport;
-using MagicLibrary;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using TabStripControlLibrary;
-using MyTabPage = TabStripControlLibrary.TabPage;
 using Crownwood.Magic.Controls;
 using Itipro.extension;
 using BelneTo.Extension;

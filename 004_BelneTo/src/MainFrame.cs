@@ -4,8 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using MagicLibrary;
-using TabStripControlLibrary;
 
 using BelneTo.MainClasses;
 using BelneTo.Objects;

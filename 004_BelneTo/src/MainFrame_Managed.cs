@@ -1,4 +1,3 @@
-using MagicLibrary;
 using System.Collections.Generic;
 using System;
 using FarPoint.Win.Spread.CellType;

@@ -5,10 +5,12 @@ using System.Windows.Forms;
 
 using BelneTo.PropSheet;
 using BelneTo;
+using BelneTo.Dialog;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.UndoRedo;
+using History;
 using System.Runtime.Serialization;
 
 namespace BelneTo.Objects

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using FarPoint.Win.Spread;
 using BelneTo.PropSheet.Commons;
+using BelneTo.Objects.Serialization;
 using System.Runtime.Serialization;
 
 namespace BelneTo.Objects

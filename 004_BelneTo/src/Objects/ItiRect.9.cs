@@ -8,6 +8,11 @@ using FarPoint.Win.Spread.DrawingSpace;
 using QRCoder;
 using BarCoder;
 
+using BelneTo.Dialog;
+using BelneTo.Objects.Legend;
+using BelneTo.Objects.Specific;
+using BelneTo.ObjectsSet;
+using BelneTo.oem;
 
 namespace BelneTo.Objects
 {

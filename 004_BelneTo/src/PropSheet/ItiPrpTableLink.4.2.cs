@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BelneTo.MainClasses;
-using MagicLibrary;
 using BelneTo.Extension;
 using BelneTo.Objects;
 

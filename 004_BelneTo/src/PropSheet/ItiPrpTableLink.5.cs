@@ -6,7 +6,6 @@ using Jalrelin.extension;
 using BelneTo.Extension;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
-using MagicLibrary;
 
 namespace BelneTo.PropSheet
 {

@@ -14,7 +14,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.CellType;
 using Itipro.extension;
-using MagicLibrary;
 
 
 namespace BelneTo.PropSheet.Commons
