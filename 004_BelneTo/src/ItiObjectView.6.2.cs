@@ -199,7 +199,7 @@ namespace BelneTo
                             qrc.m_QRCodeImage.Dispose();
                         }
                         // 20 pixels are drawn per QR module.
-                        qrc.m_QRCodeImage = code.GetGraphic(20, Color.Black, Color.White);
+                        qrc.m_QRCodeImage = code.GetGraphic(20, Color.Black, Color.White, true);
                         break;
 
                     case ItiEnumCreateOption.createShap:

@@ -665,7 +665,7 @@ namespace BelneTo
 
                         // The argument 20 is pixels per module, so a 21-module code is 420 pixels
                         // across before any quiet zone.
-                        itiQRCode.m_QRCodeImage = qrCode.GetGraphic(20, Color.Black, Color.White);
+                        itiQRCode.m_QRCodeImage = qrCode.GetGraphic(20, Color.Black, Color.White, true);
 
                         Document.m_listObjects.Add(itiQRCode);
                         itiQRCode.m_bIsCreating = true;

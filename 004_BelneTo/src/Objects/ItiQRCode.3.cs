@@ -335,7 +335,7 @@ namespace BelneTo.Objects
                 QRCodeGenerator qrGenerator = new QRCodeGenerator();
                 QRCodeData qrCodeData1 = qrGenerator.CreateQrCode(qrcodetext, eccLevel, false);
                 QRCode qrCode1 = new QRCode(qrCodeData1);
-                m_QRCodeImage = qrCode1.GetGraphic(20, Color.Black, Color.White);
+                m_QRCodeImage = qrCode1.GetGraphic(20, Color.Black, Color.White, true);
             }
 
             

@@ -594,7 +594,7 @@ namespace BelneTo.PropSheet
             {
                 // 20 pixels per module. The 120 x 120 picture box stretches the bitmap down to
                 // fit.
-                Bitmap bmp = qrCode.GetGraphic(20, Color.Black, Color.White);
+                Bitmap bmp = qrCode.GetGraphic(20, Color.Black, Color.White, true);
 
                 // The previous bitmap is disposed before the new one takes its place, so each
                 // refresh leaves one preview image alive.
