@@ -313,6 +313,19 @@ public enum ItiVersion
     TB_PaperResize,
     TB_SaveInk,
     M_contextColumnPageGroup,
+    S_enter_the_automatic_information_entry_mode,
+    S_enter_the_mode_to_draw_barcode_and_verification_objects,
+    S_enter_the_mode_to_draw_barcode_objects,
+    S_enter_the_mode_to_draw_checkbox_objects,
+    S_enter_the_mode_to_draw_figure_objects,
+    S_enter_the_mode_to_draw_image_objects,
+    S_enter_the_mode_to_draw_label_table_linker_objects,
+    S_enter_the_mode_to_draw_qrcode_objects,
+    S_enter_the_mode_to_draw_table_link_objects,
+    S_enter_the_mode_to_draw_table_objects,
+    S_semi_automatic_drawing_mode,
+    // A pending operation already recorded: SetOpLogs writes nothing for it.
+    Ignored = -1,
 }
 
 /// <summary>

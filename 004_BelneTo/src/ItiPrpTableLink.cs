@@ -632,7 +632,7 @@ namespace BelneTo
             /// </summary>
             private void btnFontSizeIncrease_MouseDown(object sender, MouseEventArgs e)
             {
-                if ((Jalrelin.extension.TransButton)sender == btnFontSizeDecrease)
+                if ((Itipro.extension.TransButton)sender == btnFontSizeDecrease)
                 {
                     fIncrement = -0.5f;
                 }

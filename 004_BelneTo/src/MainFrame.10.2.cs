@@ -304,6 +304,12 @@ namespace BelneTo
 
 
 
+  
+    // MainFrame is an IMessageFilter that no code adds to the application, so it filters nothing.
+    public bool PreFilterMessage(ref Message m)
+    {
+      return false;
+    }
   }
 
 }

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BelneTo.Properties;
 using BelneTo.PropSheet;
-using ItiFont;
 using BelneTo.Objects;
 using System.Security.Cryptography;
 using BelneTo.MainClasses;

@@ -316,7 +316,7 @@ namespace BelneTo
 
             string path = ItiRegistry.AutoValue.PreviousFilePath;
             if ( !File.Exists(ItiRegistry.AutoValue.PreviousFilePath) && !Directory.Exists(ItiRegistry.AutoValue.PreviousFilePath) )
-                path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + @"\" + BelneTo.MainClasses.ItiApp.ApplicationCompanyName + @"\" + BelneTo.MainClasses.ItiApp.ApplicationProductName + @"\";
+                path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + @"\" + BelneTo.ItiApp.ApplicationCompanyName + @"\" + BelneTo.ItiApp.ApplicationProductName + @"\";
             // Everything after the last backslash is cut off, so a remembered file
             // "C:\Docs\form.tpx" gives the folder "C:\Docs\". The fallback path already ends with
             // a backslash and stays whole.
@@ -634,7 +634,7 @@ namespace BelneTo
                 if ( Directory.Exists(Path.GetDirectoryName(ItiRegistry.AutoValue.PreviousFilePath)) )
                     strFileName = Path.GetDirectoryName(ItiRegistry.AutoValue.PreviousFilePath) + @"\";
                 else
-                    strFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + @"\" + BelneTo.MainClasses.ItiApp.ApplicationCompanyName + @"\" + BelneTo.MainClasses.ItiApp.ApplicationProductName + @"\";
+                    strFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + @"\" + BelneTo.ItiApp.ApplicationCompanyName + @"\" + BelneTo.ItiApp.ApplicationProductName + @"\";
             }
 
             #region call extended dialog
@@ -773,7 +773,7 @@ namespace BelneTo
                 if (Directory.Exists(Path.GetDirectoryName(ItiRegistry.AutoValue.PreviousFilePath)))
                     strFileName = Path.GetDirectoryName(ItiRegistry.AutoValue.PreviousFilePath) + @"\";
                 else
-                    strFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + @"\" + BelneTo.MainClasses.ItiApp.ApplicationCompanyName + @"\" + BelneTo.MainClasses.ItiApp.ApplicationProductName + @"\";
+                    strFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + @"\" + BelneTo.ItiApp.ApplicationCompanyName + @"\" + BelneTo.ItiApp.ApplicationProductName + @"\";
             }
 
             #region call extended dialog

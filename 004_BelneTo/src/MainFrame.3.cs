@@ -1,12 +1,7 @@
 using BarCoder;
 using Crownwood.Magic.Controls;
 using FarPoint.Win.Spread;
-using Itipro.@communication;
-using Itipro.@extension;
-using Itipro.@global;
-using Itipro.@interface;
 using Jalrelin.resources;
-using Itipro.@web;
 using Itipro.dialogs;
 using BelneTo.Extension;
 using BelneTo.MainClasses;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
-using Jalrelin.extension;
 using Jalrelin.resources;
 using BelneTo;
 using BelneTo.PropSheet;
@@ -441,7 +440,7 @@ namespace BelneTo
             }
         }
         //trackbar
-        public Jalrelin.extension.ItiToolStripTrackerBar ToolBackgroundTrackerBar
+        public Itipro.extension.ItiToolStripTrackerBar ToolBackgroundTrackerBar
         {
             get
             {
@@ -1357,7 +1356,7 @@ namespace BelneTo
             }
         }
         //trackbar
-        public Jalrelin.extension.ItiToolStripTrackerBar ToolTableTrackerBar
+        public Itipro.extension.ItiToolStripTrackerBar ToolTableTrackerBar
         {
             // The table track bar is read through the current table zoom panel, so it is null
             // whenever that panel is missing for CurrentPage.

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Jalrelin.dialogs;
-using Jalrelin.extension;
 using Jalrelin.resources.Properties;
 using BelneTo.MainClasses;
 using BelneTo.PropSheet.Commons;

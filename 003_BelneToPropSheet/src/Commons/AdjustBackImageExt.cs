@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Jalrelin.dialogs;
 using Jalrelin.resources.Properties;
 using BelneTo.Extension;
-using ItiUnit=BelneTo.PropSheet.ItiUnit;
+using ItiUnit=BelneTo.ItiUnit;
 using BelneTo.MainClasses;
 
 namespace BelneTo.PropSheet.Commons

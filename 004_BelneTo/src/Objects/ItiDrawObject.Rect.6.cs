@@ -14,6 +14,7 @@ using QRCoder;
 using System.Linq;
 using FarPoint.Excel;
 using FarPoint.Win.Spread;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

@@ -12,6 +12,7 @@ using FarPoint.Win.Spread;
 
 using BelneTo.MainClasses;
 using BelneTo.Dialogs;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {	

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Globalization;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

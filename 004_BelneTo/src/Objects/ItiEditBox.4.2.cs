@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Win32;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

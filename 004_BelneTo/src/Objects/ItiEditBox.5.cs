@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BelneTo.MainClasses;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

@@ -14,6 +14,7 @@ namespace BelneTo.Objects
     using Win32;
     using BelneTo.MainClasses;
     using System.Linq;
+    using ItiProLib.Types;
 
     internal partial class ItiEditBox : Control, ICloneable
     {

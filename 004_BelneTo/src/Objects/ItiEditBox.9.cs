@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using BelneTo.Dialogs;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

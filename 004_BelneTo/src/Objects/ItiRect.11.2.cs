@@ -7,7 +7,6 @@ using Jalrelin;
 
 namespace BelneTo.Objects
 {
-    [Serializable]
     partial class ItiRect : ItiDrawObject
     {
         #region ItiDrawObject メンバ

@@ -13,6 +13,7 @@ using FarPoint.Win.Spread.CellType;
 
 using BelneTo;
 using BelneTo.PropSheet;
+using ItiProLib.Types;
 
 #endregion
 

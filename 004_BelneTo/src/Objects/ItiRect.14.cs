@@ -11,6 +11,7 @@ using System.Globalization;
 // 正規表現
 // 加計コード変換
 using BelneTo;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

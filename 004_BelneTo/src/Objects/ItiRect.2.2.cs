@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using System.Globalization;
 
 
-using Jalrelin.extension;
 using Jalrelin.dialogs;
 using Jalrelin.resources;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using BelneTo.Properties;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using FarPoint.Win.Spread;
 using Win32;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

@@ -10,6 +10,7 @@ using System.Linq;
 
 using Win32;
 using Itipro;
+using ItiProLib.Types;
 
 
 namespace BelneTo.Objects

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BelneTo.Win32;
+using ItiProLib.Types;
 namespace BelneTo.Objects
 {
     partial class ItiRect : ItiDrawObject

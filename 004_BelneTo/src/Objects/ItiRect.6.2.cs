@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Jalrelin;
 using Win32;
 using BelneTo.PropSheet;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

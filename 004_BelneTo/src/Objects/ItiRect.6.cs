@@ -7,6 +7,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using Itipro.extension;
 using Jalrelin.resources;
+using ItiProLib.Types;
 namespace BelneTo.Objects
 {
     partial class ItiRect :	ItiDrawObject

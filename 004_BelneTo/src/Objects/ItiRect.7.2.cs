@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using BelneTo;
 using BelneTo.PropSheet;
 using Win32;
+using ItiProLib.Types;
 
 // 文本框对象
 namespace BelneTo.Objects

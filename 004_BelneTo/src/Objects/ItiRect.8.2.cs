@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

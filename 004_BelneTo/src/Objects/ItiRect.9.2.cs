@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BelneTo.PropSheet;
+using ItiProLib.Types;
 
 namespace BelneTo.Objects
 {

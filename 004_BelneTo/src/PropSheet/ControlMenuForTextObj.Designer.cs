@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Jalrelin.extension;
+using Itipro.extension;
 using BelneTo.Extension;
 using BelneTo.MainClasses;
 using BelneTo.PropSheet.ItiTextObjContextMenu;
@@ -68,8 +68,8 @@ namespace BelneTo.PropSheet
             this.tmTickValue = new System.Windows.Forms.Timer(this.components);
             this.checkBoxFontSizeAuto = new System.Windows.Forms.CheckBox();
             this.comboBoxFontSize = new BelneTo.Extension.NumericUpDownEx();
-            this.chk_fix = new Jalrelin.extension.TransButton();
-            this.chk_print = new Jalrelin.extension.TransButton();
+            this.chk_fix = new Itipro.extension.TransButton();
+            this.chk_print = new Itipro.extension.TransButton();
             label4 = new System.Windows.Forms.Label();
             label5 = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownLineSpace)).BeginInit();

@@ -16,7 +16,7 @@ namespace BelneTo.PropSheet
 	/// Property panel for ItiQRCode objects. PropertyContainer hands the tab control to the host,
 	/// and edits apply to every selected QR code at once.
 	/// </summary>
-	public partial class ItiPrpQRCode : Form, InterfaceObjectProperty
+	public partial class ItiPrpQRCode : Form4Prop, InterfaceObjectProperty
 	{
 
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using BelneTo.Extension;
 using BelneTo.Objects;
 using BelneTo.MainClasses;
+using ItiProLib.Types;
 
 namespace BelneTo.PropSheet
 {

@@ -9,10 +9,6 @@ namespace BelneTo.PropSheet
 	partial class ItiPrpRect : System.Windows.Forms.Form, InterfaceObjectProperty
 	{
 
-		/// <summary>
-		/// Builds the panel's controls; rd_v_bottom's setup continues in InitializeComponentPart2,
-		/// so keep those calls last.
-		/// </summary>
 		private void InitializeComponent()
 		{
             this.components = new System.ComponentModel.Container();

@@ -21,13 +21,13 @@ namespace BelneTo.PropSheet
         float fIncrement = 0;
 
         private List<Control> lstControl1 = new List<Control>();
-        private List<Jalrelin.extension.LabelEx> lstLabel1 = new List<Jalrelin.extension.LabelEx>();
+        private List<Itipro.extension.LabelEx> lstLabel1 = new List<Itipro.extension.LabelEx>();
         private List<Control> lstControl2 = new List<Control>();
-        private List<Jalrelin.extension.LabelEx> lstLabel2 = new List<Jalrelin.extension.LabelEx>();
+        private List<Itipro.extension.LabelEx> lstLabel2 = new List<Itipro.extension.LabelEx>();
         private List<Control> lstControl3 = new List<Control>();
-        private List<Jalrelin.extension.LabelEx> lstLabel3 = new List<Jalrelin.extension.LabelEx>();
+        private List<Itipro.extension.LabelEx> lstLabel3 = new List<Itipro.extension.LabelEx>();
         private List<Control> lstControl4 = new List<Control>();
-        private List<Jalrelin.extension.LabelEx> lstLabel4 = new List<Jalrelin.extension.LabelEx>();
+        private List<Itipro.extension.LabelEx> lstLabel4 = new List<Itipro.extension.LabelEx>();
 
         [NonSerialized]
         private bool lastNoLink = false;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace BelneTo.PropSheet
 {
-    internal partial class ItiPrpRect : System.Windows.Forms.Form, BelneTo.InterfaceObjectProperty
+    internal partial class ItiPrpRect : System.Windows.Forms.Form, BelneTo.PropSheet.InterfaceObjectProperty
     {
         #region  
         private void checkBoxShiftDate_CheckedChanged(object sender, EventArgs e)

@@ -2,15 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Itipro.magicProp;
-using Itipro.utils;
-using BelneTo.AppManager;
-using BelneTo.ApplicationUtility;
-using BelneTo.dialogs;
 using BelneTo.Extension;
-using BelneTo.ItiCtlObject;
 using BelneTo.Properties;
-using BelneTo.resUtility;
 
 namespace BelneTo.PropSheet
 {

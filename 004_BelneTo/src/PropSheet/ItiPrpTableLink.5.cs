@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Jalrelin.extension;
+using Itipro.extension;
 using BelneTo.Extension;
 using BelneTo.MainClasses;
 using BelneTo.Objects;
+using ItiProLib.Types;
 
 namespace BelneTo.PropSheet
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using BelneTo.Extension;
 using BelneTo.Objects;
+using ItiProLib.Types;
 
 namespace BelneTo.PropSheet
 {

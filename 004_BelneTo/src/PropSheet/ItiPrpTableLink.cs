@@ -8,7 +8,7 @@ using BelneTo;
 using BelneTo.Objects;
 using BelneTo.MainClasses;
 using BelneTo.Extension;
-using Jalrelin.extension;
+using Itipro.extension;
 
 namespace BelneTo.PropSheet
 {

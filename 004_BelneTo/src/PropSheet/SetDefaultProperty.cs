@@ -11,6 +11,7 @@ using BelneTo.Extension;
 using BelneTo.Objects;
 using System.Xml.Linq;
 using System.Linq;
+using ItiProLib.Types;
 
 namespace BelneTo.PropSheet
 {

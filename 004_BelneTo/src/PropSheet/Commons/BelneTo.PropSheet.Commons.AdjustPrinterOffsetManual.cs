@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using BelneTo.MainClasses;
 using BelneTo.Properties;
-using static Itipro.extension.AdjustBackImageExt;
+using static BelneTo.PropSheet.Commons.AdjustBackImageExt;
 
 namespace BelneTo.PropSheet.Commons
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using AForge.Imaging.Filters;
 using AForge;
-using Jalrelin.extension;
 using Jalrelin.resources;
 using QRCoder;
 

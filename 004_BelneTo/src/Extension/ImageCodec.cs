@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text;
+
+namespace BelneTo.Extension
+{
+    /// <summary>
+    /// Reads and writes background images by file extension, with the file dialog filters.
+    /// </summary>
+    public static class ImageCodec
+    {
+        public const string DecodeFilterString =
+            "すべての画像ﾌｧｲﾙ(*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff;*.pdf;)|*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff;*.pdf|" +
+            "BMP Files(*.bmp)|*.bmp|GIF Files(*.gif)|*.gif|JPG Files(*.jpg)|*.jpg|JPEG Files(*.jpeg)|*.jpeg|PNG Files(*.png)|*.png|" +
+            "TIF Files(*.tif)|*.tif|TIFF Files(*.tiff)|*.tiff|PDF Files(*.pdf)|*.pdf|すべてのﾌｧｲﾙ (*.*)|*.*";
+
+        public const string EncodeFilterString =
+            "BMP Files(*.bmp)|*.bmp|GIF Files(*.gif)|*.gif|JPG Files(*.jpg)|*.jpg|JPEG Files(*.jpeg)|*.jpeg|PNG Files(*.png)|*.png|" +
+            "TIF Files(*.tif)|*.tif|TIFF Files(*.tiff)|*.tiff|すべてのﾌｧｲﾙ (*.*)|*.*";
+
+        /// <summary>
+        /// Loads an image file, keeping its pixel format and DPI and leaving the file unlocked.
+        /// A PDF gives the first JPEG page image it holds, as scanners write.
+        /// </summary>
+        public static Bitmap Decode(string path)
+        {
+            byte[] data = File.ReadAllBytes(path);
+            if (path.ToLower().EndsWith(".pdf")) data = FirstJpegInPdf(data);
+            // GDI+ reads from the stream for the bitmap's lifetime, so it stays open.
+            return new Bitmap(new MemoryStream(data));
+        }
+
+        private static byte[] FirstJpegInPdf(byte[] pdf)
+        {
+            string s = Encoding.GetEncoding(28591).GetString(pdf);
+            int f = s.IndexOf("/DCTDecode");
+            if (f < 0) throw new NotSupportedException("PDF without a JPEG page image");
+            int start = s.IndexOf("stream", f) + 6;
+            while (s[start] == '\r' || s[start] == '\n') start++;
+            int end = s.IndexOf("endstream", start);
+            byte[] jpg = new byte[end - start];
+            Array.Copy(pdf, start, jpg, 0, jpg.Length);
+            return jpg;
+        }
+
+        /// <summary>Saves bmp in the format its extension names; PNG when unknown.</summary>
+        public static void Encode(Bitmap bmp, string path)
+        {
+            ImageFormat fmt = ImageFormat.Png;
+            switch (Path.GetExtension(path).ToLower())
+            {
+                case ".bmp": fmt = ImageFormat.Bmp; break;
+                case ".gif": fmt = ImageFormat.Gif; break;
+                case ".jpg":
+                case ".jpeg": fmt = ImageFormat.Jpeg; break;
+                case ".tif":
+                case ".tiff": fmt = ImageFormat.Tiff; break;
+            }
+            bmp.Save(path, fmt);
+        }
+    }
+}
