@@ -1,0 +1,47 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace BelneTo.MainClasses
+{
+    /// <summary>
+    /// Tool strip that can fill its background with a vertical gradient from white to its
+    /// BackColor instead of the renderer's background.
+    /// </summary>
+    public class CustomToolStrip : ToolStrip
+    {
+        private bool gradientBack;
+
+        public CustomToolStrip(bool gradientBack)
+        {
+            this.gradientBack = gradientBack;
+        }
+
+        /// <summary>
+        /// Whether the background is drawn as a gradient.
+        /// </summary>
+        public bool GradientBack
+        {
+            get { return gradientBack; }
+            set
+            {
+                gradientBack = value;
+                Invalidate();
+            }
+        }
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            if (!gradientBack || Width <= 0 || Height <= 0)
+            {
+                base.OnPaintBackground(e);
+                return;
+            }
+            using (LinearGradientBrush brush = new LinearGradientBrush(ClientRectangle,
+                Color.White, BackColor, LinearGradientMode.Vertical))
+            {
+                e.Graphics.FillRectangle(brush, ClientRectangle);
+            }
+        }
+    }
+}
