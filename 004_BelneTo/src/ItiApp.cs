@@ -191,7 +191,7 @@ namespace BelneTo
                 {
                     if (sb.Length > 0)
                         sb.Append("\r\n");
-                    sb.Append(family.Name).Append(",1");
+                    sb.Append(family.Name).Append(":1");
                 }
             }
             return sb.ToString();

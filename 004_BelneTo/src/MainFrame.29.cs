@@ -19,6 +19,7 @@ using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;
+using BelneTo.PropSheet.Common;
 using Itipro.dialogs;
 using Itipro.extension;
 using NTwain.Data;

@@ -19,6 +19,7 @@ using BelneTo.PropSheet.Commons;
 using Encoding = System.Text.Encoding;
 using RectangleF = System.Drawing.RectangleF;
 using FarPoint.Win.Spread.Model;
+using BelneTo.MainClasses.MainFrame;
 
 namespace BelneTo
 {

@@ -720,6 +720,199 @@ namespace BelneTo.PropSheet
 
         #region IObjectProperty メンバ
 
+        /// <summary>読み込み中フラグ: 立っている間はコントロールの変更を矩形へ書き戻さない</summary>
+        public bool IsLoading
+        {
+            get { return bLoading; }
+            set { bLoading = value; }
+        }
+
+        /// <summary>パネルの取得: panel1</summary>
+        public Control PropertyContainer
+        {
+            get { return panel1; }
+        }
+
+        /// <summary>対象となる描画オブジェクトの型の取得: ItiRect</summary>
+        public Type GetOwnerItiDrawObjectType()
+        {
+            return typeof(ItiRect);
+        }
+
+        /// <summary>
+        /// 選択中の文字オブジェクトの属性値に合わせてコントロールの表示を更新する。値が揃わない
+        /// 項目は空欄、-1 または Indeterminate で表示する
+        /// </summary>
+        public void RestoreProperties()
+        {
+            List<ItiRect> listRect = GetSelectedObjects();
+            // Without a text object the last list stays, and only the enabled states are renewed.
+            if (listRect == null)
+            {
+                UpdateControls();
+                return;
+            }
+            IsLoading = true;
+            bIsUserMouseClick = false;
+            try
+            {
+                // LoadFormulaInfo sets m_itiListRect, which IsSame and GetCheckState read.
+                LoadFormulaInfo(listRect);
+                LoadTableData();
+                ItiRect r0 = listRect[0];
+                if (ItiApp.MainFrame.form_view_fixsub != null)
+                {
+                    ItiApp.MainFrame.form_view_fixsub.txt_name.Text = listRect.Count > 1 ? "" : r0.Name;
+                    SetValue(num_curl, Convert.ToDecimal(r0.Curl));
+                }
+
+                #region 書式
+                comboBoxFontName.Text = IsSame(r => r.fontName) ? r0.fontName : "";
+                comboBoxFontSize.Text = IsSame(r => r.fontSize) ? Convert.ToString(r0.fontSize) : "";
+                labelFontColor.BackColor = IsSame(r => r.fontColor) ? r0.fontColor : Color.FromArgb(0, 0, 0, 0);
+                checkBoxFontBold.CheckState = GetCheckState(r => (r.fontStyle & FontStyle.Bold) != 0);
+                checkBoxFontItalic.CheckState = GetCheckState(r => (r.fontStyle & FontStyle.Italic) != 0);
+                checkBoxFontUnderline.CheckState = GetCheckState(r => (r.fontStyle & FontStyle.Underline) != 0);
+                checkBoxFontStrike.CheckState = GetCheckState(r => (r.fontStyle & FontStyle.Strikeout) != 0);
+                checkBoxFontSizeAuto.CheckState = GetCheckState(r => r.FontAutoSize);
+                // Both alignment setters clear IsLoading on exit; LoadFontInfo raises it again and,
+                // while the editor is open, shows the font of its selection instead.
+                SetAlignHorizonal(IsSame(r => r.AlignTextHorizon) ? r0.AlignTextHorizon : ItiTextAlignment.none);
+                SetAlignVertical(IsSame(r => r.AlignTextVertical) ? r0.AlignTextVertical : ItiTextAlignment.none);
+                LoadFontInfo();
+                bool bSameDirect = IsSame(r => r.Vertical);
+                radioButtonFontDirectVertical.Checked = bSameDirect && r0.Vertical;
+                radioButtonFontDirectNormal.Checked = bSameDirect && !r0.Vertical;
+                checkBoxNoWrap.CheckState = GetCheckState(r => !r.NoWrap);
+                checkBoxTypography.CheckState = GetCheckState(r => r.TypographyUseState);
+                checkBoxFixCharNum.CheckState = GetCheckState(r => r.IsFixCharNum);
+                SetValue(numericUpDownNumsPerRow, r0.NumPerRows);
+                SetValue(numericUpDownNumsOfRows, r0.NumOfRows);
+                SetValue(numericUpDownLetterDistance, (decimal)convertHResolution(r0.CharDistance, true));
+                SetValue(numericUpDownLineSpace, (decimal)convertVResolution(r0.LineSpace, true));
+                RectangleF margin = r0.GetMargin();
+                SetValue(numLeft, (decimal)convertHResolution(margin.X, true));
+                SetValue(numTop, (decimal)convertVResolution(margin.Y, true));
+                SetValue(numRight, (decimal)convertHResolution(margin.Width, true));
+                SetValue(numBottom, (decimal)convertVResolution(margin.Height, true));
+                #endregion
+
+                #region 文字列設定
+                checkBoxPreSuffix.CheckState = GetCheckState(r => r.UsePreSuffix);
+                textBoxPrefix.Text = IsSame(r => r.PrefixText) ? r0.PrefixText : "";
+                textBoxSuffix.Text = IsSame(r => r.SuffixText) ? r0.SuffixText : "";
+                checkBoxHideChar.CheckState = GetCheckState(r => r.UseHideChar);
+                textBoxHideChar.Text = IsSame(r => r.HideText) ? r0.HideText : "";
+                checkBoxNoBackground.CheckState = GetCheckState(r => r.m_bNoBackInPrint);
+                chk_trim.CheckState = GetCheckState(r => r.Trim);
+                chk_Half_Fulll_Num.CheckState = GetCheckState(r => r.NumericConvertState != CONVERT_HALF2FULL.NONE);
+                rd_num_full.Checked = r0.NumericConvertState == CONVERT_HALF2FULL.FULL;
+                rd_num_half.Checked = r0.NumericConvertState == CONVERT_HALF2FULL.HALF;
+                rd_num_hanza.Checked = r0.NumericConvertState == CONVERT_HALF2FULL.HANZA;
+                chkInsertionBase.CheckState = GetCheckState(r => r.UseInsertion);
+                SetValue(spinInsertionSuf, r0.SpinInsertionSuf);
+                SetValue(spinInsertionPre, r0.SpinInsertionPre);
+                #endregion
+
+                #region 日付
+                checkBoxUseDateFormat.CheckState = GetCheckState(r => !string.IsNullOrEmpty(r.DateTimeFormat));
+                SetIndex(comboBoxUseDateFormat, IsSame(r => r.DateTimeFormat) ? ItiRect.ListDateTimeFormat.IndexOf(r0.DateTimeFormat) : -1);
+                checkBoxUseDateFormatStyle.CheckState = GetCheckState(r => r.DefaultDateFormatState);
+                txtUseDateFormatStyle.Text = r0.DefaultDateFormat;
+                checkBoxShiftDate.CheckState = GetCheckState(r => r.DefaultShiftDateTimeState);
+                SetValue(numericUpDownShiftDate, r0.DefaultShiftDateTime);
+                checkBoxUseSPDateFormat.CheckState = GetCheckState(r => r.SPDateFormat);
+                textBoxFormatBefore.Text = r0.SPDateFormatBefore;
+                textBoxFormatAfter.Text = r0.SPDateFormatAfter;
+                #endregion
+
+                #region 表データとリンク
+                // A field index above 0 is a linked column; combo item i is column i + 1.
+                checkBoxLinkTable.CheckState = GetCheckState(r => r.TableFieldIndex > 0);
+                SetIndex(comboBoxField, IsSame(r => r.TableFieldIndex) ? r0.TableFieldIndex - 1 : -1);
+                chkFixedPhrase.CheckState = GetCheckState(r => r.UseFixCell);
+                SetIndex(cmbTableCol, r0.UseFixCell ? r0.TableFixColIndex - 1 : -1);
+                SetIndex(cmbTableRow, r0.UseFixCell ? r0.TableFixRowIndex : -1);
+                #endregion
+            }
+            catch (Exception ex)
+            {
+                ItiApp.WriteBJYLogFile(ex.ToString());
+            }
+            IsLoading = false;
+            UpdateControls();
+        }
+
+        /// <summary>
+        /// 選択中の文字オブジェクトとチェック状態に合わせてコントロールの有効/無効を更新する
+        /// </summary>
+        public void UpdateControls()
+        {
+            UpdateControlsOfFavouriteWnd();
+            if (m_itiListRect == null || m_itiListRect.Count == 0) return;
+
+            if (ItiApp.MainFrame.form_view_fixsub != null)
+            {
+                // 複数選択の場合は名前の入力を不可にする
+                ItiApp.MainFrame.form_view_fixsub.txt_name.Enabled = ItiApp.MainFrame.ForcedEdit_LabelTable == null && m_itiListRect.Count == 1;
+                // 回転の操作は固定・グループ時は無効
+                num_curl.Enabled = btn_rotate_CW.Enabled = btn_rotate_W.Enabled = !m_itiListRect[0].SetLockRegion && !m_itiListRect[0].m_bIsGroupMember;
+            }
+            // The same rules the check handlers apply when they change.
+            bool bAuto = checkBoxFontSizeAuto.Checked;
+            bool bFix = checkBoxFixCharNum.Checked;
+            comboBoxFontSize.Enabled = btnFontSizeIncrease.Enabled = btnFontSizeDecrease.Enabled = !bAuto;
+            checkBoxNoWrap.Enabled = !bAuto || bFix;
+            checkBoxTypography.Enabled = !bAuto && !checkBoxNoWrap.Checked && !bFix;
+            numericUpDownNumsPerRow.Enabled = numericUpDownNumsOfRows.Enabled = bFix;
+            rd_h_justify.Enabled = rd_v_justify.Enabled = rd_h_center.Enabled = rd_v_center.Enabled = !bFix;
+            numericUpDownLineSpace.Enabled = !rd_v_justify.Checked && !bFix;
+            numericUpDownLetterDistance.Enabled = !rd_h_justify.Checked && !bFix;
+            textBoxPrefix.Enabled = textBoxSuffix.Enabled = checkBoxPreSuffix.Checked;
+            textBoxHideChar.Enabled = checkBoxHideChar.Checked;
+            rd_num_full.Enabled = rd_num_half.Enabled = rd_num_hanza.Enabled = chk_Half_Fulll_Num.Checked;
+            spinInsertionPre.Enabled = spinInsertionSuf.Enabled = chkInsertionBase.Checked;
+            comboBoxUseDateFormat.Enabled = !checkBoxLinkTable.Checked;
+            txtUseDateFormatStyle.Enabled = checkBoxUseDateFormatStyle.Checked;
+            numericUpDownShiftDate.Enabled = checkBoxShiftDate.Checked;
+            textBoxFormatBefore.Enabled = textBoxFormatAfter.Enabled = checkBoxUseSPDateFormat.Checked;
+            comboBoxField.Enabled = checkBoxLinkTable.Enabled && checkBoxLinkTable.Checked;
+            cmbTableCol.Enabled = cmbTableRow.Enabled = chkFixedPhrase.Enabled && chkFixedPhrase.Checked;
+            cmbCurrency.Enabled = chkCurrency.Checked;
+            // The calculator works only while the formula is being edited.
+            panel39.Enabled = lstRectObject.Enabled = btn_cancel.Enabled = chk_edit_formula.Checked;
+            txtFormula.ReadOnly = !chk_edit_formula.Checked;
+        }
+
+        /// <summary>選択中の全矩形で値が同じか</summary>
+        private bool IsSame<T>(Func<ItiRect, T> getValue)
+        {
+            for (int i = 1; i < m_itiListRect.Count; i++)
+            {
+                if (!Equals(getValue(m_itiListRect[i]), getValue(m_itiListRect[0]))) return false;
+            }
+            return true;
+        }
+
+        /// <summary>全矩形で同じならその状態、揃わなければ Indeterminate</summary>
+        private CheckState GetCheckState(Func<ItiRect, bool> getValue)
+        {
+            if (!IsSame(getValue)) return CheckState.Indeterminate;
+            return getValue(m_itiListRect[0]) ? CheckState.Checked : CheckState.Unchecked;
+        }
+
+        /// <summary>範囲内に収めて値を表示する</summary>
+        private static void SetValue(NumericUpDown num, decimal value)
+        {
+            num.Value = Math.Max(num.Minimum, Math.Min(num.Maximum, value));
+        }
+
+        /// <summary>項目がなければ未選択(-1)にする</summary>
+        private static void SetIndex(ComboBox combo, int index)
+        {
+            combo.SelectedIndex = index < combo.Items.Count ? Math.Max(index, -1) : -1;
+        }
+
         public void UpdateControlsOfFavouriteWnd()
         {
             //更新ボタン系

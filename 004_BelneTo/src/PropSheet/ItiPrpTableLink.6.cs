@@ -204,7 +204,7 @@ namespace BelneTo.PropSheet
                     int nEnterIdx = 0;
                     while (strFontList.Length > 0)
                     {
-                        // Each line has the form "face,charset", and lines are separated by CRLF.
+                        // Each line has the form "face:charset", and lines are separated by CRLF.
                         nEnterIdx = strFontList.IndexOf("\r\n");
                         if (nEnterIdx < 0)
                         {
@@ -215,7 +215,7 @@ namespace BelneTo.PropSheet
                         string strFontItem = strFontList.Substring(0, nEnterIdx);
                         if (strFontItem.Length > 0)
                         {
-                            int nCommaIdx = strFontItem.IndexOf(",");
+                            int nCommaIdx = strFontItem.LastIndexOf(":");
                             if (nCommaIdx >= 0)
                             {
                                 string strFaceName = strFontItem.Substring(0, nCommaIdx);

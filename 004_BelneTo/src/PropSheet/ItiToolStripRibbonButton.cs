@@ -59,6 +59,20 @@ namespace BelneTo.PropSheet {
             }
         }
         /// <summary>
+        /// The inner button's checked state; RedrawCheckedState shows it.
+        /// </summary>
+        public bool Checked {
+            get {
+                return ribbonButton.Checked;
+            }
+            set {
+                ribbonButton.Checked = value;
+            }
+        }
+        public void RedrawCheckedState() {
+            ribbonButton.RedrawCheckedState();
+        }
+        /// <summary>
         /// Write-only; sets the tip shown over the disabled button.
         /// </summary>
         public string TipString {

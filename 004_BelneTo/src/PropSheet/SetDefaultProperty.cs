@@ -247,8 +247,8 @@ namespace BelneTo.PropSheet
 					string strCharset = ItiApp.GetEnumFontFamilies();
 					int nEndIdx = 0;
 					ItiApp.WriteBJYLogFile("<< SetDefaultProperty Constructor-Font analyzing");
-					// Parses lines of the form "name,charset" separated by "\r\n"; for example,
-					// "FontA,0\r\nFontB,1" yields FontA and FontB. Lines without a comma are
+					// Parses lines of the form "name:charset" separated by "\r\n"; for example,
+					// "FontA:0\r\nFontB:1" yields FontA and FontB. Lines without a colon are
 					// skipped.
 					while (strCharset.Length > 0)
 					{
@@ -258,7 +258,7 @@ namespace BelneTo.PropSheet
 
 						if (strUseString.Length > 0)
 						{
-							int nIdx = strUseString.IndexOf(",");
+							int nIdx = strUseString.LastIndexOf(":");
 							if (nIdx >= 0)
 							{
 								string strFontName = strUseString.Substring(0, nIdx);
