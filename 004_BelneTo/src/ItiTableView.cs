@@ -18,6 +18,7 @@ using FarPoint.Excel;
 using BelneTo.Properties;
 using BelneTo.PropSheet.Commons;
 using BelneTo.PropSheet.TableView;
+using ColumnWidthChangingEventArgs = FarPoint.Win.Spread.ColumnWidthChangingEventArgs;
 
 namespace BelneTo
 {

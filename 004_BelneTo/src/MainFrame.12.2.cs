@@ -19,7 +19,6 @@ using Crownwood.Magic.Controls;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.Keyboard;
 using Itipro.dialogs;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Commons;

@@ -1,6 +1,4 @@
 using Crownwood.Magic.Win32;
-using FarPoint.Spread;
-using FarPoint.Spread.CellType;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;

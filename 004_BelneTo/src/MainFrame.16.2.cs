@@ -10,10 +10,7 @@ using Crownwood.Magic.Collections;
 using Crownwood.Magic.Controls;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.DrawingSpace;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.Design;
-using FarPoint.CalcEngine;
 
 using BelneTo.MainClasses;
 using BelneTo.Objects;

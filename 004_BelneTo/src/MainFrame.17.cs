@@ -12,8 +12,6 @@ using BelneTo.PropSheet;
 using BelneTo.PropSheet.TableView;
 using BelneTo.Properties;
 
-using FarPoint.CalcEngine;
-using FarPoint.Win.Spread.DrawingSpace;
 using FarPoint.Win;
 
 namespace BelneTo

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.Model.Events;
 using Itipro.extension;
 using Microsoft.Win32;
 using QRCoder;

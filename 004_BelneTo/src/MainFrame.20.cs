@@ -7,6 +7,8 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Itipro.@extension;
 using BelneTo.Objects;
+using ColumnWidthChangedEventArgs = FarPoint.Win.Spread.ColumnWidthChangedEventArgs;
+using ColumnWidthChangingEventArgs = FarPoint.Win.Spread.ColumnWidthChangingEventArgs;
 
 internal partial class MainFrame : Form, IMessageFilter
 {

@@ -14,7 +14,6 @@ using Itipro.extension;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.DrawingSpace;
 
 using Excel = FarPoint.Excel;
 using BelneTo.Properties;

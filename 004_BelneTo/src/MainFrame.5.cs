@@ -15,6 +15,8 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
+using ColumnWidthChangedEventHandler = FarPoint.Win.Spread.ColumnWidthChangedEventHandler;
+using ColumnWidthChangingEventHandler = FarPoint.Win.Spread.ColumnWidthChangingEventHandler;
 
 namespace BelneTo
 {

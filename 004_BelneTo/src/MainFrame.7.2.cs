@@ -18,7 +18,6 @@ using FarPoint.Excel;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.DrawingSpace;
 using FarPoint.Win.Spread.Model;
 using BelneTo;
 using BelneTo.MainClasses;

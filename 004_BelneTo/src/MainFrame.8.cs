@@ -1,9 +1,7 @@
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.Design;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.UpgradeSupport;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

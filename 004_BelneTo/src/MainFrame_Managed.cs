@@ -3,7 +3,6 @@ using System;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread;
-using FarPoint.Win.MultiColumnComboBox;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.ComponentModel;

@@ -12,7 +12,6 @@ using System.Media;
 using System.Xml.Linq;
 using Microsoft.Win32;
 
-using FarPoint.Win.Spread.UndoRedo;
 
 using File = System.IO.File;
 using Itipro.extension;

@@ -9,6 +9,7 @@ using BelneTo.MainClasses;
 using BelneTo.Objects;
 using QRCoder;
 using FarPoint.Win.Spread;
+using Appearance = System.Windows.Forms.Appearance;
 
 namespace BelneTo.PropSheet
 {

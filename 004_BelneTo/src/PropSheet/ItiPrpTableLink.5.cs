@@ -10,7 +10,7 @@ using ItiProLib.Types;
 
 namespace BelneTo.PropSheet
 {
-    internal partial class ItiPrpTableLink : Form,  BelneTo.PropSheetHandling.InterfaceObjectProperty
+    internal partial class ItiPrpTableLink : Form,  BelneTo.PropSheet.InterfaceObjectProperty
         {
         #region //	Control Event Handler
         private void numericUpDownLimitMax_ValueChanged( object sender, EventArgs e )

@@ -7,7 +7,7 @@ namespace BelneTo.PropSheet {
     /// <summary>
     /// Tool strip item hosting a WrapPanel4Combo so the combo keeps its tip when disabled.
     /// </summary>
-    [ToolStripItemDesignerAvailability( ToolStripItemDesignerAvailability.ToolStrip | ToolStripItemDesignerAvailability.ToolStripDropDown )]
+    [ToolStripItemDesignerAvailability( ToolStripItemDesignerAvailability.ToolStrip | ToolStripItemDesignerAvailability.ContextMenuStrip )]
     class ItiToolStripComboBox : ToolStripControlHost, ICloneable {
         public ItiToolStripComboBox () : base( new WrapPanel4Combo() ) {
         }
