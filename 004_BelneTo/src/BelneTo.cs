@@ -20,7 +20,20 @@ public enum ItiEnumResize
     LeftBottom = 7,
     Left = 8,
     Rotate = 9,
-    Round = 10
+    Round = 10,
+    // Other spellings the callers use for the same values.
+    None = none,
+    notAnHandle = none,
+    resizeLeftTop = LeftTop,
+    resizeTop = Top,
+    resizeRightTop = RightTop,
+    resizeRight = Right,
+    resizeRightBottom = RightBottom,
+    resizeBottom = Bottom,
+    resizeLeftBottom = LeftBottom,
+    resizeLeft = Left,
+    resizeRotate = Rotate,
+    resizeRound = Round
 }
 /// <summary>
 /// The two button values are the standard Win32 mouse messages. The others start at 0x0401, and
@@ -93,7 +106,11 @@ public enum ItiEnumCreateOption
     createLabelTable = 14,
     createChecker = 15,
     createQrcode=16,
-    createBarcode=17
+    createBarcode=17,
+    /// <summary>
+    /// No tool: never set as the current option, so a test against it always holds.
+    /// </summary>
+    createNull = -1
 }
 public enum ItiEqualSize
 {

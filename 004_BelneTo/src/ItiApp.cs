@@ -217,7 +217,8 @@ namespace BelneTo
         }
 
         /// <summary>
-        /// Reads a cell tag in A1 form: the letters give the column (A = 1) and the number the row.
+        /// Reads a cell tag in A1 form: the letters give the sheet column index (A = 0) and the number
+        /// the row (from 1).
         /// </summary>
         public static void GetCellFromTag(string tag, ref int row, ref int col)
         {
@@ -225,6 +226,7 @@ namespace BelneTo
             col = 0;
             while (i < tag.Length && char.IsLetter(tag[i]))
                 col = col * 26 + (char.ToUpperInvariant(tag[i++]) - 'A' + 1);
+            col--;
             int.TryParse(tag.Substring(i), out row);
         }
 

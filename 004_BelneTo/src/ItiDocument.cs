@@ -14,7 +14,7 @@ namespace BelneTo
     /// Positions are kept in points (1/72 inch); paper sizes in 1/100 inch.
     /// </summary>
     [Serializable]
-    internal class ItiDocument
+    internal partial class ItiDocument
     {
         /// <summary>Unit names, indexed by ItiUnit.</summary>
         public static readonly string[] UNIT_TEXT_JAPAN = { "ミリ", "インチ", "ポイント", "センチ", "ピクセル" };
@@ -138,7 +138,7 @@ namespace BelneTo
         }
 
         /// <summary>Converts a value in points to the document's unit (its print unit with bPrint).</summary>
-        public static PointF GetValueInCurrentUnit(PointF ptPoint, bool bPrint)
+        public static PointF GetValueInCurrentUnit(PointF ptPoint, bool bPrint = false)
         {
             PointF k = PointsPerUnit(CurrentUnit(bPrint));
             return new PointF(ptPoint.X / k.X, ptPoint.Y / k.Y);
@@ -172,19 +172,19 @@ namespace BelneTo
             return n;
         }
 
-        /// <summary>Memory (bytes) the process may still take.</summary>
-        public static ulong GetAvailableMemory()
+        /// <summary>Memory (bytes) the process may still take, at most uint.MaxValue.</summary>
+        public static uint GetAvailableMemory()
         {
             Microsoft.VisualBasic.Devices.ComputerInfo info = new Microsoft.VisualBasic.Devices.ComputerInfo();
-            return Math.Min(info.AvailablePhysicalMemory, info.AvailableVirtualMemory);
+            return (uint)Math.Min(Math.Min(info.AvailablePhysicalMemory, info.AvailableVirtualMemory), uint.MaxValue);
         }
 
-        /// <summary>Memory (bytes) that the background image takes.</summary>
-        public long GetMemoryNeed()
+        /// <summary>Memory (bytes) that the background image takes, at most int.MaxValue.</summary>
+        public int GetMemoryNeed()
         {
             if (BackgroundImage == null)
                 return 0;
-            return (long)BackgroundImage.Width * BackgroundImage.Height * Image.GetPixelFormatSize(BackgroundImage.PixelFormat) / 8;
+            return (int)Math.Min((long)BackgroundImage.Width * BackgroundImage.Height * Image.GetPixelFormatSize(BackgroundImage.PixelFormat) / 8, int.MaxValue);
         }
 
         /// <summary>Turns half-width Japanese and ASCII characters into their full-width forms.</summary>

@@ -405,11 +405,10 @@ namespace BelneTo
 										ptRectVerticeDistance.Y = itiDraw.OldRegion.Location.Y;
 									}
 								}
-                                ItiAutoValue iav = ItiRegistry.AutoValue;
                                 // Order of precedence: a virtual guide that actually moved the
                                 // object, then the nearer of grid and guide, then grid alone, then
                                 // guide alone, then self-snap.
-                                if (iav.UseVirtualGuide && (ptVirtualSnapDistance.X != 0 || ptVirtualSnapDistance.Y != 0))
+                                if (ItiRegistry.AutoValue.UseVirtualGuide && (ptVirtualSnapDistance.X != 0 || ptVirtualSnapDistance.Y != 0))
                                 {
 									
                                     rtPrev.Location = ptRectVerticeAdjustOffset;

@@ -86,9 +86,9 @@ namespace BelneTo
             if (ItiApp.MainFrame.Document.m_fZoom > 0f)
             {
                 if (!ItiDocument.DisplaySystemPixelUnit)
-                    this.m_ptRBtnDown = this.ConvertToUnitPoint(e.Location);
+                    this.m_ptRBtnDown = ConvertToUnitPoint(e.Location);
                 else
-                    this.m_ptRBtnDown = this.ConvertToLogicPixel(e.Location);
+                    this.m_ptRBtnDown = ConvertToLogicPixel(e.Location);
 
                 // Integer division: a width of 801 moves X back by 400.
                 this.m_ptRBtnDown.X -= (float)(this.Document.BackgroundImage.Width / 2);

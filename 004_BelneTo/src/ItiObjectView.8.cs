@@ -1338,7 +1338,7 @@ namespace BelneTo
 				ItiApp.MainFrame.UpdateToolStrip();
 				ItiApp.MainFrame.ClearProperty();
 				ItiApp.MainFrame.Workspace.Invalidate();
-				ItiApp.MainFrame.menuObjectNewRecogRegionToggle(bToggle: false);
+				ItiApp.MainFrame.menuObjectNewRecogRegionToggle(false);
 				break;
 			}
 			case ItiEnumCreateOption.createOCRRegion:
@@ -1368,7 +1368,7 @@ namespace BelneTo
 				ItiUndoRedoAction.Add(Document, 0, Document.m_listObjects.Count - 1);
 				Document.RecogOCRRegions(false);
 				ItiApp.MainFrame.Workspace.Invalidate();
-				ItiApp.MainFrame.menuObjectNewRecogRegionToggle(bToggle: false);
+				ItiApp.MainFrame.menuObjectNewRecogRegionToggle(false);
 				break;
 			}
 			case ItiEnumCreateOption.createChecker:

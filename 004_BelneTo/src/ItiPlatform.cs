@@ -7,6 +7,7 @@ namespace BelneTo
     {
         NONE = 0,
         WEB = 1,
-        APP = 2
+        APP = 2,
+        APPSEC = 3
     }
 }

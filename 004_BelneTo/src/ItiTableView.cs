@@ -19,6 +19,7 @@ using BelneTo.Properties;
 using BelneTo.PropSheet.Commons;
 using BelneTo.PropSheet.TableView;
 using ColumnWidthChangingEventArgs = FarPoint.Win.Spread.ColumnWidthChangingEventArgs;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 
 namespace BelneTo
 {

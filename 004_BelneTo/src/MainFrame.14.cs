@@ -555,7 +555,7 @@ namespace BelneTo
             ClearProperty();
 
             Workspace.Invalidate();
-            ItiApp.SetOpLogs(PropSheet.ItiEnumOpLog.M_automatic_table_recognition);
+            ItiApp.SetOpLogs(ItiEnumOpLog.M_automatic_table_recognition);
         }
     }
 }

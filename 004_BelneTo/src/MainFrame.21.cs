@@ -262,7 +262,7 @@ partial class MainFrame {
 	/// <summary>
 	/// 테이블 링크 오브젝트 갱신하는 함수, 2025-06-21
 	/// </summary>
-	public void RefreshObjects(bool bIsPrint) {
+	public void RefreshObjects(bool bIsPrint = false) {
 		// An open in-place text editor is closed first, so it does not stay over objects whose
 		// contents are about to change.
 		if (TextEditor.Visible) {

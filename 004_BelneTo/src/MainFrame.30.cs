@@ -122,7 +122,7 @@ namespace BelneTo
             if (ItiApp.FileName != "")
             {
                 menuFileNew_Click(this, new EventArgs(), false);
-                OpenFile(ItiApp.FileName);
+                OpenFile(ItiApp.FileName, null, true);
                 // Stretch-to-page applies only when the background is printed. In that case the
                 // paper-size list is refilled from the printer that GetPrintInfo sets up.
                 if (this.Document.m_bStretchToPage && this.Document.m_bPrintBackImage)

@@ -91,7 +91,7 @@ namespace BelneTo
                         }
                         // The undo record is taken before the object is added, so undoing returns
                         // the list to its state without it.
-                        ItiUndoRedoAction.Add(Document, CommandType.Add);
+                        ItiUndoRedoAction.Add(Document);
                         ItiApp.MainFrame.ClearProperty();
                         Document.m_listObjects.Add(imgObj);
                         View.ClearSelectObjectList(Workspace, false);
@@ -304,7 +304,7 @@ namespace BelneTo
                                         imgGObj.Index =
                                             Document.GetAvailableObjectIndex(typeof(ItiRect));
                                     }
-                                    ItiUndoRedoAction.Add(Document, CommandType.Add);
+                                    ItiUndoRedoAction.Add(Document);
                                     ItiApp.MainFrame.ClearProperty();
                                     Document.m_listObjects.Add(imgGObj);
                                     View.ClearSelectObjectList(Workspace, false);
@@ -469,7 +469,7 @@ namespace BelneTo
                                 itemp_objrect.Index =
                                     Document.GetAvailableObjectIndex(typeof(ItiRect));
                             }
-                            ItiUndoRedoAction.Add(Document, CommandType.Add);
+                            ItiUndoRedoAction.Add(Document);
                             ItiApp.MainFrame.ClearProperty();
                             Document.m_listObjects.Add(itemp_objrect);
                             View.ClearSelectObjectList(Workspace, false);

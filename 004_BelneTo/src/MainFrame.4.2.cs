@@ -45,7 +45,7 @@ namespace BelneTo
             float fZoomValue = Convert.ToSingle(ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable]);
             SpreadMain.ActiveSheet.ZoomFactor = (float)(fZoomValue / 100.0);
 
-            m_toolTableZoom.cmbBox.Text = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable] + "%";
+            ToolTableZoom.cmbBox.Text = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable] + "%";
             ToolTableTrackerBar.BarControl.Value = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable];
 
             // Zooming marks the document as modified only when it has a background image.
@@ -77,7 +77,7 @@ namespace BelneTo
             float fZoomValue = Convert.ToSingle(ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable]);
             SpreadMain.ActiveSheet.ZoomFactor = (float)(fZoomValue / 100.0);
 
-            m_toolTableZoom.cmbBox.Text = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable] + "%";
+            ToolTableZoom.cmbBox.Text = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable] + "%";
             ToolTableTrackerBar.BarControl.Value = ItiTableView.m_nlistZoomTable[ItiTableView.m_nIdxZoomTable];
 
             if (Document.BackgroundImage != null)

@@ -220,7 +220,7 @@ namespace BelneTo
                 // Point values are converted to screen pixels using 72 points per inch.
                 _Sous = new PointF(_Sous.X * ItiApp.ScreenResolution.X / 72.0f, _Sous.Y * ItiApp.ScreenResolution.Y / 72.0f);
                 onePixelValue = _Sous.X * ItiApp.MainFrame.Document.m_fZoom;
-                if (ItiApp.MainFrame._iti6document.m_enumUnit == ItiUnit.mm)
+                if (ItiApp.MainFrame._iti6document.m_enumUnit == ItiUnit.Milimeter)
                 {
                     // For mm, pixels per mm is the screen DPI divided by 25.4. At 96 DPI and zoom
                     // 1, that is about 3.78.
@@ -349,7 +349,7 @@ namespace BelneTo
                 _sous = ItiDocument.GetValueInPoint(new PointF(1.0f, 1.0f));
                 _sous = new PointF(_sous.X * ItiApp.ScreenResolution.X / 72.0f, _sous.Y * ItiApp.ScreenResolution.Y / 72.0f);
                 pixelDocumentChange = _sous.X * ItiApp.MainFrame.Document.m_fZoom;
-                if (ItiApp.MainFrame._iti6document.m_enumUnit == ItiUnit.mm)
+                if (ItiApp.MainFrame._iti6document.m_enumUnit == ItiUnit.Milimeter)
                 {
                     pixelDocumentChange = (float)(ItiApp.ScreenResolution.X / 25.4f) * ItiApp.MainFrame.Document.m_fZoom;
                 }

@@ -142,6 +142,8 @@ namespace BelneTo.ItiRegistry
         public static Rectangle TableDialogPosition { get { return Get(Rectangle.Empty); } set { Set(value); } }
         public static int TableDialogShowed { get { return Get(0); } set { Set(value); } }
         public static int ToolBarLocation { get { return Get(0); } set { Set(value); } }
+        /// <summary>Docked tool strips, one "name,panel,x,y" line each (panel: 0 top, 1 left, 2 right, 3 bottom).</summary>
+        public static StringCollection ToolStripLayout { get { return Get(new StringCollection()); } set { Set(value); } }
         public static string TypographyCantEndLine { get { return Get(TypographyDefaultCantEndLine); } set { Set(value); } }
         public static string TypographyCantStartLine { get { return Get(TypographyDefaultCantStartLine); } set { Set(value); } }
         public static bool TypographyUseState { get { return Get(true); } set { Set(value); } }

@@ -162,6 +162,10 @@ namespace BelneTo.Objects
         RECTANGLE_FILL,
         LINE,
         CIRCLE_DOUBLE,
-        TRIANGLE
+        TRIANGLE,
+        /// <summary>
+        /// No type chosen: clears every type button.
+        /// </summary>
+        NONE = -1
     }
 }

@@ -298,13 +298,13 @@ namespace BelneTo.Objects
             // tab document.
             if (!ItiApp.IsProcessCommandLine)
             {
-                objBcode.m_enumUnit = ItiApp.MainFrame._iti6document.m_enumUnit;
+                objBcode.m_enumUnit = (BarCoder.Barcode.ItiUnit)ItiApp.MainFrame._iti6document.m_enumUnit;
                 objBcode.HorizontalResolution = ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution;
                 objBcode.VerticalResolution = ItiApp.MainFrame.Document.BackgroundImage.VerticalResolution;
             }
             else // 命令列模式下沒有主視窗
             {
-                objBcode.m_enumUnit = ItiApp.itiDoc.TabDocument.m_enumUnit;
+                objBcode.m_enumUnit = (BarCoder.Barcode.ItiUnit)ItiApp.itiDoc.TabDocument.m_enumUnit;
                 objBcode.HorizontalResolution = ItiApp.itiDoc.TabDocument.BackgroundImage.HorizontalResolution;
                 objBcode.VerticalResolution = ItiApp.itiDoc.TabDocument.BackgroundImage.VerticalResolution;
             }

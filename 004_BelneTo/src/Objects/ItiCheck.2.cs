@@ -309,7 +309,7 @@ namespace BelneTo.Objects
 					ItiApp.m_nBeginRow = this._tablerowindex;
 					_isCheckedByTable = true;
 					// Reads the cell through IsChecked with the write-back suppressed.
-					this.IsChecked = this.IsTrue(Convert.ToString(sheet.GetValue(this._tablerowindex, value)));
+					this.IsChecked = IsTrue(Convert.ToString(sheet.GetValue(this._tablerowindex, value)));
 					this._nold_table_field = this._tablefieldindex;
 					this._tablefieldindex = value;
 				}

@@ -39,7 +39,7 @@ namespace BelneTo.Objects
 		[OptionalField(VersionAdded = 5)]
 		protected int _nIndex = -1;
 		[OptionalField(VersionAdded = 5)]
-		protected System.Drawing.PointF _ptfcenter = new PointF();
+		protected internal System.Drawing.PointF _ptfcenter = new PointF();
 		[OptionalField(VersionAdded = 5)]
 		protected System.Drawing.SizeF _szfsize = new SizeF();
 
@@ -102,6 +102,9 @@ namespace BelneTo.Objects
 		public bool m_bIsCreated;
 		[NonSerialized]
 		public bool m_bSnapOneself;
+		/// <summary>The table row the object shows on the page being drawn in the continuous view.</summary>
+		[NonSerialized]
+		public int m_nCurrent_row_sheet;
 		public bool m_bPreserveID;
 
 		/// <summary>

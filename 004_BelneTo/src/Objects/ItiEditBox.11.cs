@@ -765,7 +765,7 @@ namespace BelneTo.Objects
 			// converted to a whole number, so 10.5 rounds to 10 (Convert.ToInt32 rounds halves to
 			// even).
 			ItiFont itiFontSub = ItiFont.CreateItiFont((this._bvertical ? "@" : "") + strFontName, System.Convert.ToInt32(fFontSize), fontStyle);
-			IntPtr hOld = new IntPtr(Win32.GDI.SelectObject(dc, itiFontSub.hFont));
+			IntPtr hOld = Win32.GDI.SelectObject(dc, itiFontSub.hFont);
 			// DT_CALCRECT only measures into pR and draws nothing. Only the first character of str
 			// is measured, and pR has to start at zero so right and bottom come out as the glyph's
 			// width and height.

@@ -336,7 +336,7 @@ namespace BelneTo.Objects
         /// <summary>
         /// UpdateCaret
         /// </summary>
-        private void UpdateCaret(int nAllUpdate)
+        private void UpdateCaret(int nAllUpdate = 0)
         {
             if (ItiApp.MainFrame == null) return;
 

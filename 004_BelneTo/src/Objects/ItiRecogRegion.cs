@@ -89,7 +89,7 @@ namespace BelneTo.Objects
             // without an index, and an empty name becomes the default name followed by the index.
             if (m_pDocument == null) m_pDocument = ItiApp.IsProcessCommandLine ? ItiApp.itiDoc.TabDocument : ItiApp.MainFrame.Document;
             if (Index == -1) Index = m_pDocument.GetAvailableObjectIndex(typeof(ItiRecogRegion));
-            if (Name == "") { Name = ItiDrawObject.ObjectDefaultNameArrray[(int)ObjectType.RECOGREGION] + Index.ToString(); }
+            if (Name == "") { Name = ItiDrawObject.ObjectDefaultNameArrray[(int)EnumDefaultObjectName.recog] + Index.ToString(); }
         }
     }
 }

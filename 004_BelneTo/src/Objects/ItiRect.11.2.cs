@@ -518,9 +518,9 @@ namespace BelneTo.Objects
         {
             return true;
         }
-        private int GetValidLength(string text)
+        private static int GetValidLength(string text)
         {
-            return _text.Length;
+            return text.Length;
         }
         #endregion
 

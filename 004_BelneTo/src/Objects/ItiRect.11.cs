@@ -177,7 +177,7 @@ namespace BelneTo.Objects
 				// below.
 				case ItiRectTextMode.Field:
 					break;
-				case ItiRectTextMode.TextField:
+				case ItiRectTextMode.FixedCell:
 					break;
 				case ItiRectTextMode.Date:
 					return TextFormat;

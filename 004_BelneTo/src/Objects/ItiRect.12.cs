@@ -517,7 +517,7 @@ namespace BelneTo.Objects
                                     m_bUseComma = ((Convert.ToInt32(strTmp) == 1) ? true : false);
                                     break;
                                 case "m_nCurrencyIndex":
-                                    m_enumCurrencyIdx = (bIsVAT ? (ItiCurrencySign)Convert.ToInt32(strTmp) : ItiCurrencySign.OFF);
+                                    m_enumCurrencyIdx = (bIsVAT ? (ItiCurrencySign)Convert.ToInt32(strTmp) : ItiCurrencySign.None);
                                     break;
                                 case "m_bAutoDateView":
                                     // This must be read before m_strDateFormat. While it is false,

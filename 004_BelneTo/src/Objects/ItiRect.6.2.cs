@@ -404,7 +404,7 @@ namespace BelneTo.Objects
 				strTemp = dRstFind.ToString("N", nfi);
 				// Strips number formatting (such as group separators) from the substituted value
 				// so the later TryParse can read it.
-				this.RemoveFormatNumber(ref strTemp, this.m_bIsNumber);
+				RemoveFormatNumber(ref strTemp, this.m_bIsNumber);
 				strFormula = strFormula.Substring(0, nIdxStart) + strTemp + strFormula.Substring(nIdxEnd, strFormula.Length - nIdxEnd);
 			}
 
@@ -526,7 +526,7 @@ namespace BelneTo.Objects
 						// Half rounds away from zero, e.g. 2.345 at 2 decimals gives 2.35. CutDown
 						// and CutUp scale by 10^digits and use Floor and Ceiling. Example: -1.231
 						// at 2 decimals gives -1.24 under CutDown.
-						if(m_enumRound == ItiRoundMethod.Half)
+						if(m_enumRound == ItiRoundMethod.Round)
 							dValue = Math.Round(dValue, (int)m_enumNumPoint, MidpointRounding.AwayFromZero);
 						else
 						{

@@ -176,7 +176,7 @@ namespace BelneTo.Objects
                                                 Convert.ToString(Math.Pow(0.1, (int)rect.m_enumNumPoint)) + ")";
                     }
                 }
-                else if (rect.m_enumRound == ItiRoundMethod.RoundOff)
+                else if (rect.m_enumRound == ItiRoundMethod.Round)
                 {
                     // ROUND takes the decimal-place count itself rather than a step, for example
                     // ROUND(n3,2).

@@ -9,6 +9,7 @@ namespace BelneTo.PropSheet
         INPUT_NONE,
         INPUT_IMAGE,
         CHANGE_IMAGE,
-        INPUT_MARKSHEET
+        INPUT_MARKSHEET,
+        CAPTURESNAP
     }
 }

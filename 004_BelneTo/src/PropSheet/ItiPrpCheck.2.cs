@@ -122,7 +122,7 @@ namespace BelneTo.PropSheet
         /// <summary>
         /// 「フィルム回転」円弧フィルム編集ダイアログの「時計回りに90度回転」ボタン。また表示/非表示を反映
         /// </summary>
-        private System.Windows.Forms.Button btn_rotate_CW
+        private Itipro.extension.TransButton btn_rotate_CW
         {
             get
             {
@@ -134,7 +134,7 @@ namespace BelneTo.PropSheet
         /// <summary>
         /// 「フィルム回転」円弧フィルム編集ダイアログの「反時計回りに90度回転」ボタン。また表示/非表示を反映
         /// </summary>
-        private System.Windows.Forms.Button btn_rotate_W
+        private Itipro.extension.TransButton btn_rotate_W
         {
             get
             {

@@ -201,7 +201,7 @@ namespace BelneTo.PropSheet
 
                 if (spd == null || spd.Sheets.Count != 1)
                 {
-                    this.chkLinkTable.Selected = false;
+                    this.chkLinkTable.Checked = false;
                     this.chkLinkTable.Enabled = false;
                     this.cmbLinkTable.Enabled = false;
                 }
@@ -212,11 +212,11 @@ namespace BelneTo.PropSheet
 
                     if (this.m_listSelectedQRCode[0].TableFieldIndex > -1)
                     {
-                        this.chkLinkTable.Selected = true;
+                        this.chkLinkTable.Checked = true;
                     }
                     else
                     {
-                        this.chkLinkTable.Selected = false;
+                        this.chkLinkTable.Checked = false;
                     }
                 }
 

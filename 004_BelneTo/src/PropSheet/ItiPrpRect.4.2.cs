@@ -234,7 +234,7 @@ namespace BelneTo.PropSheet
             // back to select. Otherwise the editor takes focus back.
             if (ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.CANDIDATING && !ItiApp.IsPreviewObjectPanel)
             {
-                if (ItiApp.MainFrame.View.m_itiCreateOption != ItiEnumCreateOption.None)
+                if (ItiApp.MainFrame.View.m_itiCreateOption != ItiEnumCreateOption.select)
                 {
                     ItiApp.MainFrame.View.m_itiCreateOption = ItiEnumCreateOption.select;
                     ItiApp.MainFrame.UpdateToolStrip();
@@ -502,7 +502,7 @@ namespace BelneTo.PropSheet
 
             // Only controls placed directly on each tab page are changed, not controls nested
             // inside containers.
-            foreach (TabPage tabPage in this.tabRectPrp.Controls)
+            foreach (Control tabPage in this.tabRectPrp.Controls)
             {
                 foreach (Control c in tabPage.Controls)
                 {

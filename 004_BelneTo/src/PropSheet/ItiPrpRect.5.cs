@@ -213,7 +213,7 @@ namespace BelneTo.PropSheet
             // before.
             rd_num_full.Checked = true;
             // Unchecking converts back from full width to half width.
-            makeNumToFullHalf(chk_Half_Fulll_Num.Selected ? CONVERT_HALF2FULL.HALF2FULL : CONVERT_HALF2FULL.FULL2HALF);
+            makeNumToFullHalf(chk_Half_Fulll_Num.Selected ? CONVERT_HALF2FULL.FULL : CONVERT_HALF2FULL.NONE);
 
             if (chk_Half_Fulll_Num.Checked) ItiApp.SetOpLogs(ItiEnumOpLog.TB_TEXT_convert_half_width_and_full_width_numbers);
         }

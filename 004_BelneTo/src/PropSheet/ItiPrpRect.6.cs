@@ -99,7 +99,7 @@ namespace BelneTo.PropSheet {
                 return;
 
             // If neither full nor half is checked, hanza is applied.
-            makeNumToFullHalf(rd_num_full.Checked ? CONVERT_HALF2FULL.full : (rd_num_half.Checked ? CONVERT_HALF2FULL.half : CONVERT_HALF2FULL.hanza));
+            makeNumToFullHalf(rd_num_full.Checked ? CONVERT_HALF2FULL.FULL : (rd_num_half.Checked ? CONVERT_HALF2FULL.HALF : CONVERT_HALF2FULL.HANZA));
         }
 
 

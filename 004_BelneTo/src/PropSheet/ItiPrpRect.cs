@@ -18,7 +18,7 @@ namespace BelneTo.PropSheet
 	{
 
 		private string strTxtName = null;
-		private bool csFixCharNum = false;
+		private CheckState csFixCharNum = CheckState.Unchecked;
 		private string strFontName = null;
 		private bool bLoading = false;
 
@@ -321,13 +321,13 @@ namespace BelneTo.PropSheet
                                             
                                             //to check normal user fonts, call CreateFontIndirect()  here
                                             //try normal font    
-                                            BelneTo.Objects.ItiFont itiFont = BelneTo.Objects.ItiFont.CreateItiFont( strEnumFontName, 8 , FontStyle.Regular);    
+                                            ItiProLib.Types.ItiFont itiFont = ItiProLib.Types.ItiFont.CreateItiFont( strEnumFontName, 8 , FontStyle.Regular);    
                                             // The font is created again with every style set, and
                                             // the combo gets the face name this second font
                                             // reports. An exception from either call skips the
                                             // combo entry but leaves the name already in both
                                             // lists.
-                                            itiFont = BelneTo.Objects.ItiFont.CreateItiFont( strEnumFontName, 8, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout );
+                                            itiFont = ItiProLib.Types.ItiFont.CreateItiFont( strEnumFontName, 8, FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout );
                                             //the end of trial for normal user fonts
                                             
                                             //List fonts by font name       

@@ -883,7 +883,7 @@ namespace BelneTo.PropSheet
                     {
                         // Turning the box on sets only HALF_TO_FULLWIDTH. The other radio choices
                         // are not applied here.
-                        rect3.NumericConvertState = this.chkHalfFullNum.Selected ? CONVERT_HALF2FULL.HALF_TO_FULLWIDTH : CONVERT_HALF2FULL.NO_CONVERTION;
+                        rect3.NumericConvertState = this.chkHalfFullNum.Selected ? CONVERT_HALF2FULL.FULL : CONVERT_HALF2FULL.NONE;
                     }
                 }
                 else
@@ -891,7 +891,7 @@ namespace BelneTo.PropSheet
                     for (int i = 0; i < this.m_itiLink.m_nNumRows; i++)
                     {
                         rect = this.m_itiLink.m_listLinkRect[(i * this.m_itiLink.m_listSelectOrder.Count) + num];
-                        rect.NumericConvertState = this.chkHalfFullNum.Selected ? CONVERT_HALF2FULL.HALF_TO_FULLWIDTH : CONVERT_HALF2FULL.NO_CONVERTION;
+                        rect.NumericConvertState = this.chkHalfFullNum.Selected ? CONVERT_HALF2FULL.FULL : CONVERT_HALF2FULL.NONE;
                     }
                 }
                 if (this.chk_generalize_fontsize.Selected)

@@ -55,8 +55,8 @@ namespace BelneTo.PropSheet
         private ComboBox comboColumn;
         private CheckBox chk_fix;
         private CheckBox chk_print;
-        private Button btnFontSizeDecrease;
-        private Button btnFontSizeIncrease;
+        private Itipro.extension.TransButton btnFontSizeDecrease;
+        private Itipro.extension.TransButton btnFontSizeIncrease;
         private CheckBox checkBoxUnderline;
         private CheckBox checkBoxFontStrike;
         private CheckBox checkBoxFontItalic;
@@ -65,7 +65,7 @@ namespace BelneTo.PropSheet
         private Label labelFontColor;
         private ComboBox comboBoxFontSize;
         private ComboBox comboBoxFontName;
-        private CheckBox chk_generalize_fontsize;
+        private Itipro.extension.TransButton chk_generalize_fontsize;
         private RadioButton rd_v_justify;
         private RadioButton rd_h_justify;
         private RadioButton rd_v_bottom;
@@ -89,8 +89,8 @@ namespace BelneTo.PropSheet
         private ComboBox comboRound;
         private CheckBox checkUseCurrecySign;
         private ComboBox comboNumPoint;
-        private CheckBox chkHalfFullNum;
-        private CheckBox chkTrim;
+        private Itipro.extension.TransButton chkHalfFullNum;
+        private Itipro.extension.TransButton chkTrim;
         private RadioButton rdFullNum;
         private RadioButton rdHaldecNum;
         private CheckBox chkZeroShow;
@@ -100,9 +100,9 @@ namespace BelneTo.PropSheet
         private NumericUpDownEx numericUpDownLimitMin;
         private Label label24;
         private Label label23;
-        private CheckBox checkBoxFontSizeAutoLimit;
+        private Itipro.extension.TransButton checkBoxFontSizeAutoLimit;
         private TabPageEx tabPage4;
-        private Panel panel2;
+        private PanelEx panel2;
         private Label labelSpace;
         private PictureBox labelSpace_Background;
         private Panel panel4;

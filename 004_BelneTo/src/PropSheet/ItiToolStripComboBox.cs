@@ -16,6 +16,59 @@ namespace BelneTo.PropSheet {
                 return ( this.Control as WrapPanel4Combo ).button;
             }
         }
+        public ComboBox.ObjectCollection Items {
+            get {
+                return cmbBox.Items;
+            }
+        }
+        public int SelectedIndex {
+            get {
+                return cmbBox.SelectedIndex;
+            }
+            set {
+                cmbBox.SelectedIndex = value;
+            }
+        }
+        public void Select ( int start, int length ) {
+            cmbBox.Select( start, length );
+        }
+        // Position within a panel is that of the hosted control.
+        public Point Location {
+            get {
+                return this.Control.Location;
+            }
+            set {
+                this.Control.Location = value;
+            }
+        }
+        public int Left {
+            get {
+                return this.Control.Left;
+            }
+            set {
+                this.Control.Left = value;
+            }
+        }
+        public int Top {
+            get {
+                return this.Control.Top;
+            }
+            set {
+                this.Control.Top = value;
+            }
+        }
+        public int Right {
+            get {
+                return this.Control.Right;
+            }
+        }
+        /// <summary>
+        /// Where a control is wanted (a panel's controls, a position table) the hosted control
+        /// stands for the item.
+        /// </summary>
+        public static implicit operator Control ( ItiToolStripComboBox item ) {
+            return item == null ? null : item.Control;
+        }
         /// <summary>
         /// Write-only; sets the tip shown over the disabled combo.
         /// </summary>

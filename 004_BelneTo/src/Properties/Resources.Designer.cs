@@ -4263,6 +4263,20 @@ namespace BelneTo.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap SettleEquation {
+            get {
+                object obj = ResourceManager.GetObject("SettleEquation", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap SettleEquationDisable {
+            get {
+                object obj = ResourceManager.GetObject("SettleEquationDisable", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Icon sid {
             get {
                 object obj = ResourceManager.GetObject("sid", resourceCulture);
@@ -4533,6 +4547,20 @@ namespace BelneTo.Properties {
         internal static System.Drawing.Bitmap text02 {
             get {
                 object obj = ResourceManager.GetObject("text02", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap TextObj_Down {
+            get {
+                object obj = ResourceManager.GetObject("TextObj_Down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap TextOneObj_Down {
+            get {
+                object obj = ResourceManager.GetObject("TextOneObj_Down", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -17,6 +17,7 @@ namespace Itipro.extension
         /// </summary>
         public bool processHandle = true;
 
+        /// <summary>Raised with LabelExSelectionChangeEventArgs when the state changes.</summary>
         public event EventHandler selectionChanged;
 
         private bool m_bSelected;
@@ -42,7 +43,16 @@ namespace Itipro.extension
                 m_bSelected = value;
                 UpdateImage();
                 if (changed && processHandle && selectionChanged != null)
-                    selectionChanged(this, EventArgs.Empty);
+                {
+                    LabelExSelectionChangeEventArgs args = new LabelExSelectionChangeEventArgs();
+                    selectionChanged(this, args);
+                    // A handler that refuses the change puts the state back.
+                    if (args.processNotAllowed)
+                    {
+                        m_bSelected = !value;
+                        UpdateImage();
+                    }
+                }
             }
         }
 
@@ -116,5 +126,13 @@ namespace Itipro.extension
             if (img == null) img = ImageNormal;
             if (img != null && img != Image) Image = img;
         }
+    }
+
+    /// <summary>
+    /// Arguments of LabelEx.selectionChanged: a handler sets processNotAllowed to refuse the change.
+    /// </summary>
+    public class LabelExSelectionChangeEventArgs : EventArgs
+    {
+        public bool processNotAllowed = false;
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using BelneTo.MainClasses;
 using BelneTo.Properties;
+using Jalrelin.dialogs;
 using static BelneTo.PropSheet.Commons.AdjustBackImageExt;
 
 namespace BelneTo.PropSheet.Commons
@@ -970,7 +971,7 @@ namespace BelneTo.PropSheet.Commons
 		private void btn_help_Click(object sender, EventArgs e)
         {
 			//　調整方法を表示
-			ItiproHelpWnd dlgHowto = new ItiproHelpWnd(this);
+			JalrelinHelpWnd dlgHowto = new JalrelinHelpWnd(this);
 			List<Image> arrImages = new List<Image>();
 
 			Image my_img = Jalrelin.resources.Properties.Resources.Help_1;

@@ -11,6 +11,7 @@ using System.Data;
 
 namespace BelneTo.PropSheet.Commons
 {
+    using ItiRectSet = BelneTo.Objects.ItiRectSet;
     /// <summary>
     /// This window lists the document's rects that are not in a label table, one per grid row, and
     /// keeps the grid selection and the canvas selection matched.
@@ -110,8 +111,8 @@ namespace BelneTo.PropSheet.Commons
             }
 
             //保存していたサイズを復元
-            lstWidth = (ItiApp.MainFrame as FormMain).listWidth;
-            lstHeight = (ItiApp.MainFrame as FormMain).listHeight;
+            lstWidth = (ItiApp.MainFrame as MainFrame).listWidth;
+            lstHeight = (ItiApp.MainFrame as MainFrame).listHeight;
 
             if (lstWidth != null && lstWidth.Count != 0)
             {
@@ -225,8 +226,8 @@ namespace BelneTo.PropSheet.Commons
             {
                 lstHeight.Insert(i, dataGridView.Rows[i].Height);
             }
-            (ItiApp.MainFrame as FormMain).listHeight = lstHeight;
-            (ItiApp.MainFrame as FormMain).listWidth = lstWidth;
+            (ItiApp.MainFrame as MainFrame).listHeight = lstHeight;
+            (ItiApp.MainFrame as MainFrame).listWidth = lstWidth;
         }
 
         //ウィンドウを表示するがアクティブにはしない

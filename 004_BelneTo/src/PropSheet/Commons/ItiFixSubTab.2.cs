@@ -32,7 +32,7 @@ namespace BelneTo.PropSheet.Commons
         /// While set, the text and check handlers do nothing, so fields can be written from code
         /// without changing objects.
         /// </summary>
-        bool IsLoading;
+        internal bool IsLoading;
 
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BelneTo.MainFrame));
 

@@ -36,8 +36,8 @@ namespace BelneTo.PropSheet.Commons
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.Panel panel9;
-        private CheckBox chk_print;
-        private CheckBox chk_fix;
+        public CheckBox chk_print;
+        public CheckBox chk_fix;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Panel panel2;
         public Itipro.extension.TransButton btn_rotate_W;

@@ -18,6 +18,7 @@ using Itipro.extension;
 
 namespace BelneTo.PropSheet.Commons
 {
+    using ItiRectSet = BelneTo.Objects.ItiRectSet;
     internal partial class ItiObjectList : global::BelneTo.Extension.FormEx
     {
         private const int nObjectMiniSize = 9;

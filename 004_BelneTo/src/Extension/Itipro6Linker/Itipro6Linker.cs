@@ -1,0 +1,9 @@
+namespace BelneTo.Extension.Itipro6Linker
+{
+    /// <summary>
+    /// Converts a version 6 file; the format is not known, so Convert throws (see OldVersionLinker).
+    /// </summary>
+    public class Itipro6Linker : OldVersionLinker
+    {
+    }
+}
