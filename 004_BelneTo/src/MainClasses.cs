@@ -20,6 +20,15 @@ namespace BelneTo
         // ｲﾝｽﾀﾝｽ初期化完了したかどうかﾌﾗｸﾞ
         public bool m_bIsCreated = false;
 
+        /// <summary>
+        /// The object name box: in this layout it stands on the fixed sub tab, made when the
+        /// panels are docked (DockPropertyAndObjList).
+        /// </summary>
+        public TextBoxEx txt_name
+        {
+            get { return ItiApp.MainFrame.form_view_fixsub.txt_name; }
+        }
+
         #endregion
 
         #region ｺﾝﾎﾟｰﾈﾝﾄ

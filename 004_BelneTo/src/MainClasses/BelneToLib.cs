@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,13 +11,43 @@ namespace BelneTo.MainClasses
         /// designer default, keeping each size and style; Load then rescales the sizes
         /// (ItiApp.RescaleControlFont).
         /// </summary>
-        public static void ResetControlFont(Control control)
+        public static void ResetControlFont(this Control control)
         {
             Font font = control.Font;
             if (font.Name != "Meiryo UI")
                 control.Font = new Font("Meiryo UI", font.Size, font.Style, font.Unit);
             foreach (Control child in control.Controls)
                 ResetControlFont(child);
+        }
+
+        /// <summary>
+        /// Run after ResetControlFont: an auto-sized label that the new face made wider than the
+        /// gap before the next control on its row pushes that control and the rest of the row
+        /// right, so no caption is covered.
+        /// </summary>
+        public static void ResetControlPosition(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                ResetControlPosition(child);
+                Label label = child as Label;
+                if (label == null || !label.AutoSize)
+                    continue;
+                int right = label.Left + label.PreferredWidth + 2;
+                int shift = 0;
+                foreach (Control c in parent.Controls)
+                {
+                    if (c != label && c.Left > label.Left && c.Left < right && c.Top < label.Bottom && label.Top < c.Bottom)
+                        shift = Math.Max(shift, right - c.Left);
+                }
+                if (shift == 0)
+                    continue;
+                foreach (Control c in parent.Controls)
+                {
+                    if (c != label && c.Left > label.Left && c.Top < label.Bottom && label.Top < c.Bottom)
+                        c.Left += shift;
+                }
+            }
         }
     }
 }
