@@ -398,11 +398,11 @@ namespace BelneTo
         #region Find & Replace
 
         /// <summary>
-        /// Created with the frame and held for its lifetime, so each use shares this one instance
-        /// instead of building a new dialog.
+        /// Created by the Find and Replace menus when first needed (they need a document) and
+        /// reused while visible.
         /// </summary>
-        BelneTo.PropSheet.Commons.FindString finddlg = new BelneTo.PropSheet.Commons.FindString();
-        BelneTo.PropSheet.Commons.ReplaceString replacedlg = new BelneTo.PropSheet.Commons.ReplaceString();
+        BelneTo.PropSheet.Commons.FindString finddlg;
+        BelneTo.PropSheet.Commons.ReplaceString replacedlg;
 
         #endregion
 
@@ -442,11 +442,10 @@ namespace BelneTo
 
 
         /// <summary>
-        /// Pages are numbered from 1 while the count starts at 0. Until pages are counted, the
-        /// current page (1) is already past the count (0), so a check such as current &lt;= count
-        /// fails in that state.
+        /// Index of the current page, from 0: the per-page lists (Workspace, ToolBackground ...)
+        /// are filled for page 0 while the designer code runs.
         /// </summary>
-        private int m_nCurrentPage = 1;
+        private int m_nCurrentPage = 0;
         #endregion
 
         #region OneClick 1.9 Form control
