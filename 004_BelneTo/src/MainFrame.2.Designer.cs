@@ -165,6 +165,16 @@ namespace BelneTo
             this.ContainerAll.Panel2.Controls.Add(this.SpreadTemp);
             this.ContainerAll.Panel2.Controls.Add(this.SpreadFormula);
             this.ContainerAll.Panel2.SizeChanged += new System.EventHandler(this.ResizeSplitContainer);
+            // 表側は ContainerTable に入る (上: ToolTable, 下: スプレッド); ResizeSplitContainer などが読む
+            this.ContainerTable = new System.Windows.Forms.SplitContainer();
+            this.ContainerTable.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ContainerTable.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.ContainerTable.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.ContainerTable.Panel1.Controls.Add(this.ToolTable);
+            this.ContainerTable.Panel2.Controls.Add(this.SpreadMain);
+            this.ContainerTable.Panel2.Controls.Add(this.SpreadTemp);
+            this.ContainerTable.Panel2.Controls.Add(this.SpreadFormula);
+            this.ContainerAll.Panel2.Controls.Add(this.ContainerTable);
             this.ContainerAll.SplitterWidth = 3;
             this.ContainerAll.TabIndex = 3;
             // 

@@ -474,9 +474,8 @@ namespace BelneTo
 
         /// <summary>
         /// Sets a control's text from any thread, and ignores a null control. The marshalled call
-        /// goes through this form's Invoke, so ctrl is expected to belong to the same UI thread as
-        /// the form. The re-entered call then finds InvokeRequired false and assigns the text
-        /// directly.
+        /// goes through the control's own Invoke, to the thread that created its handle. The
+        /// re-entered call then finds InvokeRequired false and assigns the text directly.
         /// </summary>
         private void SetControlText(System.Windows.Forms.Control ctrl, string text)
         {
@@ -487,7 +486,7 @@ namespace BelneTo
             if (ctrl.InvokeRequired)
             {
                 SetControlTextCallBack callBack = new SetControlTextCallBack(SetControlText);
-                Invoke(callBack, new object[] { ctrl, text });
+                ctrl.Invoke(callBack, new object[] { ctrl, text });
             }
             else
             {

@@ -103,7 +103,7 @@ namespace BelneTo.PropSheet
         /// </summary>
         public Control PropertyContainer
         {
-            get { return this.panel1; }
+            get { return this.tabQRCode; }
         }
 
         #endregion
