@@ -58,7 +58,7 @@ namespace BelneTo
         public static ItiVersion TPVersion = ItiVersion.TPX;
         public static int g_nOpLog = (int)ItiEnumOpLog.Ignored;
         public static bool g_bAppLoading = true;
-        public static bool g_bLoadedTabObjects = false;
+        public static bool g_bLoadedTabObjects = true;
         public static bool IsPreviewObjectPanel = false;
         public static bool IsTabAddNewing = false;
         public static bool IsTableRefresh = false;

@@ -40,7 +40,7 @@ namespace BelneTo
         public List<ItiDrawObject> m_lstNotSelected_Objects = new List<ItiDrawObject>();
         public List<ItiOCRRegion> m_listOCRRegions = new List<ItiOCRRegion>();
         public List<Bitmap> m_listOCRImages = null;
-        public ItiTableView m_itiTable = null;
+        public ItiTableView m_itiTable = new ItiTableView();
         public string SheetName = "";
         public string SelectedObjectIdx = "";
         public string SelectedObjectName = "";

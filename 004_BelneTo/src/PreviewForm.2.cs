@@ -136,7 +136,7 @@ namespace BelneTo
 		
 		protected override void OnPaintBackground(PaintEventArgs pea)
 		{
-			this.RedrawBackground(pea.Graphics);
+			if (this._Bitmap != null) this.RedrawBackground(pea.Graphics);
 		}
     }
 

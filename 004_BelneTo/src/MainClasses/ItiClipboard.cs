@@ -25,7 +25,7 @@ namespace BelneTo.MainClasses
         /// </summary>
         internal static void SetData(List<ItiDrawObject> list)
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             DataObject data = new DataObject();
             if (iData.ContainsText(TextDataFormat.UnicodeText) || (iData.ContainsText(TextDataFormat.Text)))
             {

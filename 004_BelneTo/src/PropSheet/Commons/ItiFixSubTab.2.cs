@@ -109,7 +109,7 @@ namespace BelneTo.PropSheet.Commons
         {
             // Labels keep their text and stay enabled. IsLoading is raised around each reset so
             // the change handlers ignore it.
-            foreach (Control ctrCtrl in pnObjList.Controls)
+            foreach (Control ctrCtrl in tmpPanelMain.Controls)
             {
                 if (ctrCtrl is Label) continue;
                 this.IsLoading = true;

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BelneTo.Tests
+{
+    // Starts the program as Program.Main does, on its own UI thread, once for all frame tests.
+    // Message boxes are answered at once; their captions are kept in Messages.
+    public class MainFrameFixture : IDisposable
+    {
+        internal MainFrame Frame;
+        public readonly List<string> Messages = new List<string>();
+        private readonly Thread ui;
+
+        public MainFrameFixture()
+        {
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Exception error = null;
+            ui = new Thread(delegate()
+            {
+                try
+                {
+                    System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+                    closer.Interval = 200;
+                    closer.Tick += delegate { CloseMessageBoxes(); };
+                    closer.Start();
+                    ItiApp.MainFrame = Frame = new MainFrame();
+                    Frame.Shown += delegate { ItiApp.g_bAppLoading = false; shown.Set(); };
+                    Application.Run(Frame);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                    shown.Set();
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.WaitOne(TimeSpan.FromMinutes(3)), "MainFrame was not shown");
+            if (error != null)
+                throw new Exception("MainFrame did not start", error);
+            // xvfb-run's screen is 640x480; the page needs room on the workspace.
+            Run(delegate { Frame.Size = new Size(1400, 1000); });
+        }
+
+        // Answers No where asked (so File New drops a modified page), otherwise OK.
+        private void CloseMessageBoxes()
+        {
+            foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+            {
+                if (!form.GetType().Name.Contains("MessageBox"))
+                    continue;
+                lock (Messages)
+                    Messages.Add(form.Text);
+                Button answer = null;
+                foreach (Control c in form.Controls)
+                    if (c is Button && (answer == null || c.Text.Contains("No")))
+                        answer = (Button)c;
+                if (answer != null)
+                    answer.PerformClick();
+                else
+                    form.Close();
+            }
+        }
+
+        // File New, then a white page as background, as the start-up dialog's image choice does.
+        public void NewPage()
+        {
+            Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+            string png = Path.Combine(Path.GetTempPath(), "belneto_page.png");
+            using (Bitmap page = new Bitmap(600, 800))
+            {
+                using (Graphics g = Graphics.FromImage(page))
+                    g.Clear(Color.White);
+                page.Save(png, ImageFormat.Png);
+            }
+            Call("DockPropertyAndObjList", true);
+            Assert.Equal(true, Call("OpenBackgroundFromFile", png));
+        }
+
+        // Runs on the UI thread; exceptions come back to the test.
+        public void Run(Action action)
+        {
+            Exception error = null;
+            Frame.Invoke((MethodInvoker)delegate
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            if (error != null)
+                throw new Exception("on the UI thread", error);
+        }
+
+        // Calls a private member of MainFrame as its menu or event wiring does.
+        public object Call(string name, params object[] args)
+        {
+            foreach (MethodInfo m in typeof(MainFrame).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                    return m.Invoke(Frame, args);
+            throw new MissingMethodException(name);
+        }
+
+        public T Field<T>(string name)
+        {
+            return (T)typeof(MainFrame).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Frame);
+        }
+
+        public void Dispose()
+        {
+            if (Frame != null && Frame.IsHandleCreated)
+                Frame.BeginInvoke((MethodInvoker)delegate { Application.ExitThread(); });
+            ui.Join(TimeSpan.FromSeconds(10));
+        }
+    }
+
+    [CollectionDefinition("MainFrame")]
+    public class MainFrameCollection : ICollectionFixture<MainFrameFixture>
+    {
+    }
+}
