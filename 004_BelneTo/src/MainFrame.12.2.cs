@@ -168,7 +168,7 @@ namespace BelneTo
 
         #region "ファイル操作"
 
-        private bool OpenFile(string strFileName, List<int> tab2open = null)
+        private bool OpenFileV10(string strFileName, List<int> tab2open = null)
         {
             if (NewMode == 0)
             {

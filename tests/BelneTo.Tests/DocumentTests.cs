@@ -47,7 +47,7 @@ namespace BelneTo.Tests
             });
         }
 
-        [Fact(Skip = "Unfinished: the TemplateSave file opens with one message and no objects (FileSave's file of the same page opens); cause not found in the time given")]
+        [Fact]
         public void Template_opens_from_the_start_up_dialog_with_its_object()
         {
             string path = ItiApp.TemplatePath + "belneto_test.tpx";

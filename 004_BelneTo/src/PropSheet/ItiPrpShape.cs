@@ -1145,7 +1145,7 @@ namespace BelneTo.PropSheet
                 // Dash lengths are stored in pixels and converted back to the document unit for
                 // display, after raising them to Minimum. Example in millimetres at 96 dpi: 18.9
                 // px shows as 18.9 × 25.4 / 96 ≈ 5.0.
-                this.numericLengthOfBreakLine.Value = Convert.ToDecimal(convertResolution(Convert.ToSingle(Math.Max(this.numericLengthOfBreakLine.Minimum, Convert.ToDecimal(this.m_itilistShape[0].m_fDash1))), true));
+                this.numericLengthOfBreakLine.Value = Math.Max(this.numericLengthOfBreakLine.Minimum, Convert.ToDecimal(convertResolution(this.m_itilistShape[0].m_fDash1, true)));
             }
             else
             {
@@ -1163,7 +1163,7 @@ namespace BelneTo.PropSheet
             }
             if (result)
             {
-                this.numericDistance.Value = Convert.ToDecimal(convertResolution(Convert.ToSingle(Math.Max(this.numericDistance.Minimum, Convert.ToDecimal(this.m_itilistShape[0].m_fDash2))), true));
+                this.numericDistance.Value = Math.Max(this.numericDistance.Minimum, Convert.ToDecimal(convertResolution(this.m_itilistShape[0].m_fDash2, true)));
             }
             else
             {
