@@ -25,14 +25,15 @@ namespace BelneTo
 		public PreviewForm()
 		{
 			// Showing once while minimized, then hiding, creates the native window without it ever
-			// appearing on screen.
+			// appearing on screen. ShowInTaskbar is set first: changing it on a live window makes a new
+			// one, which Mono maps.
 			this.FormBorderStyle = FormBorderStyle.None;
+			this.ShowInTaskbar = false;
 			this.WindowState = FormWindowState.Minimized;
 			base.Show();
 			this.Hide();
 			this.WindowState = FormWindowState.Normal;
 
-			this.ShowInTaskbar = false;
 			this.TopMost = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
