@@ -21,6 +21,9 @@ namespace BelneTo.Tests
 
         public MainFrameFixture()
         {
+            // Settings, logs and work files go to a folder of this run (ApplicationData under Mono).
+            string home = Path.Combine(Path.GetTempPath(), "belneto-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
             ManualResetEvent shown = new ManualResetEvent(false);
             Exception error = null;
             ui = new Thread(delegate()
