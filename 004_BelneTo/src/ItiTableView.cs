@@ -2062,7 +2062,7 @@ namespace BelneTo
                 return str;
 
             if (bLastColumn)
-                str = str.Substring(0, str.Length - 2);
+                str = str.Substring(0, str.Length - Environment.NewLine.Length);
             else str = str.Substring(0, str.Length - 1);
 
             string strConvert = "";

@@ -95,6 +95,7 @@ namespace BelneTo
             this.HorizontalRuler = new ItiPictureBox();
             this.VerticalRuler = new ItiPictureBox();
             this.OriginRuler = new ItiPictureBox();
+            this.FormulaEditor = new System.Windows.Forms.TextBox();
 
             this.ToolTableNew = new BelneTo.PropSheet.ItiToolStripRibbonButton();
             this.ToolTableOpen = new BelneTo.PropSheet.ItiToolStripRibbonButton();

@@ -28,8 +28,13 @@ namespace BelneTo.Extension
         {
             byte[] data = File.ReadAllBytes(path);
             if (path.ToLower().EndsWith(".pdf")) data = FirstJpegInPdf(data);
-            // GDI+ reads from the stream for the bitmap's lifetime, so it stays open.
-            return new Bitmap(new MemoryStream(data));
+            // GDI+ reads from the stream for the bitmap's lifetime, so it stays open. Mono decodes
+            // only on first use, so reading the resolution makes a file that is no image fail
+            // here; a BMP read by Mono has none, where Windows gives 96 dpi.
+            Bitmap bmp = new Bitmap(new MemoryStream(data));
+            if (bmp.HorizontalResolution == 0)
+                bmp.SetResolution(96, 96);
+            return bmp;
         }
 
         private static byte[] FirstJpegInPdf(byte[] pdf)

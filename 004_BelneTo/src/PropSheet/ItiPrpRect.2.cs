@@ -21,7 +21,7 @@ internal partial class ItiPrpRect : Form, InterfaceObjectProperty
     public static string strOperator;
     public static string strBracketOpen;
     public static string strBracketClose;
-    public static bool m_bInputSettle;
+    public static bool m_bInputSettle = true;
 
     private void cmb_class_SelectedIndexChanged(object sender, EventArgs e)
     {

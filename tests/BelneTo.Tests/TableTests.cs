@@ -1,0 +1,51 @@
+using System.Drawing;
+using System.IO;
+using BelneTo.Objects;
+using Xunit;
+
+namespace BelneTo.Tests
+{
+    [Collection("MainFrame")]
+    public class TableTests
+    {
+        private readonly MainFrameFixture app;
+
+        public TableTests(MainFrameFixture app)
+        {
+            this.app = app;
+        }
+
+        [Fact]
+        public void A_cell_reaches_its_linked_text_box_and_the_sheet_saves_and_opens_again()
+        {
+            string image = BackgroundTests.MakeImage(800, 600);
+            string csv = Path.Combine(Path.GetDirectoryName(image), "table.csv");
+            object[] seen = null;
+            app.Run(delegate
+            {
+                BackgroundTests.OpenBackground(app, image);
+                ItiDocument doc = app.Frame.Document;
+                // What the new-table menu does once its dialog gives 2 columns and 3 rows.
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                doc.m_itiTable.SheetView.SetValue(0, 1, "Tokyo");
+                doc.m_itiTable.SheetView.SetValue(0, 2, "Osaka");
+                ItiRect rect = new ItiRect(doc);
+                rect.Region = new RectangleF(100, 100, 200, 50);
+                doc.m_listObjects.Add(rect);
+                rect.TableFieldIndex = 1;
+                string linked = rect.TextFormat;
+                // New cell data: linked objects follow it as after the table-open menu reads a file.
+                doc.m_itiTable.SheetView.SetValue(0, 1, "Nagoya");
+                app.Frame.RefreshObjects(false);
+                string updated = rect.TextFormat;
+                Assert.True(doc.m_itiTable.SaveTableForCommandLine(csv));
+                Assert.True(doc.m_itiTable.OpenTable(csv, true));
+                FarPoint.Win.Spread.SheetView sheet = doc.m_itiTable.SheetView;
+                seen = new object[] { linked, updated, sheet.ColumnCount, sheet.GetValue(0, 1), sheet.GetValue(0, 2) };
+            });
+            Assert.Contains("Tokyo", (string)seen[0]);
+            Assert.Contains("Nagoya", (string)seen[1]);
+            Assert.Equal(new object[] { 3, "Nagoya", "Osaka" }, new object[] { seen[2], seen[3], seen[4] });
+        }
+    }
+}
