@@ -126,7 +126,8 @@ namespace BelneTo
             {
                 m_listObjects.Remove(region);
                 string text = region.m_jalvarenProperty.m_strRecoged;
-                if (!bCreate || (region.m_relatedItiRect == null && text == ""))
+                // A region that read nothing still gets its (empty) text box: otherwise it would count as unmade at every opening of the view.
+                if (!bCreate)
                     continue;
                 ItiRect rect = region.m_relatedItiRect;
                 if (rect == null)

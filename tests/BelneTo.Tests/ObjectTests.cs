@@ -1,7 +1,9 @@
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using BelneTo.MainClasses;
 using BelneTo.Objects;
+using BelneTo.PropSheet;
 using Xunit;
 
 namespace BelneTo.Tests
@@ -16,11 +18,12 @@ namespace BelneTo.Tests
             f = fixture;
         }
 
-        // Picks the Object menu item, then drags on the workspace as the user does.
+        // Picks the Object menu item (none: the tool is already chosen), then drags on the workspace as the user does.
         internal static ItiDrawObject Create(MainFrameFixture f, string menu, Rectangle drag)
         {
             int count = f.Frame.Document.m_listObjects.Count;
-            f.Field<ToolStripMenuItem>(menu).PerformClick();
+            if (menu != null)
+                f.Field<ToolStripMenuItem>(menu).PerformClick();
             Mouse(f, "pictureBoxObjectView_MouseDown", drag.Location);
             // The view resizes while Control.MouseButtons reports the left button: Mono keeps it here.
             FieldInfo state = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic);
@@ -44,9 +47,9 @@ namespace BelneTo.Tests
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.Clear(Color.White);
-                    // Object regions are in points from the page centre.
+                    // Object regions are in points from the page centre; the workspace calls this overload.
                     g.TranslateTransform(400, 500);
-                    obj.Draw(ItiApp.MainFrame.Workspace, g, false, false);
+                    obj.Draw(ItiApp.MainFrame.Workspace, g, false, false, false);
                 }
                 int n = 0;
                 for (int y = 0; y < bmp.Height; y += 2)
@@ -77,6 +80,49 @@ namespace BelneTo.Tests
                 Assert.True(text.Region.Width > 50, text.Region.ToString());
                 Assert.True(Inked(text) > 0, "text box drew nothing");
                 Assert.True(Inked(shape) > 0, "shape drew nothing");
+            });
+        }
+
+        [Fact]
+        public void A_QR_code_made_by_drag_takes_the_text_typed_in_its_sheet_and_draws_its_modules()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiQRCode qr = (ItiQRCode)Create(f, "menuObjectNewQrcode", new Rectangle(300, 40, 150, 150));
+                TextBox text = (TextBox)typeof(ItiPrpQRCode).GetField("txtQRCodeText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f.Frame.m_prpQRCode);
+                text.Text = "QR test 12345";
+                Assert.Equal("QR test 12345", qr.m_QRCodeText);
+                // Drawing makes the code's bitmap again from the new text.
+                Assert.True(Inked(qr) > 1000, "QR code drew " + Inked(qr));
+                // Dark modules among light ones: a quarter to three quarters of the code's pixels are black.
+                int black = 0;
+                for (int y = 0; y < qr.m_QRCodeImage.Height; y++)
+                    for (int x = 0; x < qr.m_QRCodeImage.Width; x++)
+                        if (qr.m_QRCodeImage.GetPixel(x, y).GetBrightness() < 0.5f)
+                            black++;
+                Assert.InRange(black, qr.m_QRCodeImage.Width * qr.m_QRCodeImage.Height / 4, qr.m_QRCodeImage.Width * qr.m_QRCodeImage.Height * 3 / 4);
+            });
+        }
+
+        [Fact]
+        public void An_OCR_region_drawn_in_the_OCR_view_draws_and_gets_an_empty_text_box_from_the_engine_that_reads_nothing()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                // The OCR view shows the page's regions among the objects; its make button picks the region tool.
+                f.Frame.Document.HideTextsOfOCRAndShowOCRRegions();
+                typeof(OCRMainView).GetMethod("lblOCRMake_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new OCRMainView(), new object[] { null, null });
+                ItiOCRRegion region = (ItiOCRRegion)Create(f, null, new Rectangle(40, 320, 200, 50));
+                Assert.True(Inked(region) > 0, "OCR region drew nothing");
+                // Recognised on mouse up; closing the view with Yes makes the texts.
+                Assert.Equal("", region.m_jalvarenProperty.m_strRecoged);
+                f.Frame.Document.CreateTextsFromOCRRegions(true);
+                Assert.DoesNotContain(region, f.Frame.Document.m_listObjects);
+                Assert.Contains(region.m_relatedItiRect, f.Frame.Document.m_listObjects);
+                Assert.Equal(region.Region, region.m_relatedItiRect.Region);
+                Assert.Equal("", region.m_relatedItiRect.TextFormat);
             });
         }
     }
