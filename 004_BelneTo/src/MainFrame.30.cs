@@ -63,6 +63,8 @@ namespace BelneTo
             _lstitiobject_viewer = new List<ItiObjectView>();
 
             ItiApp.WriteEVNETECLogFile("<< MF-1-1(S)");
+            // Fills the date-format lists that the text sheet and the settings window show.
+            ItiRect.LoadDateTimeFormatList(ItiRegistry.Default.DefaultShiftDateTime);
             ItiApp.WriteEVNETECLogFile(">> MF-1-1(E)");
 
             ItiApp.WriteEVNETECLogFile("<< MF-1-2(S)");

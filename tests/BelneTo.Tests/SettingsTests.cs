@@ -9,7 +9,6 @@ namespace BelneTo.Tests
     [Collection("MainFrame")]
     public class SettingsTests
     {
-        private const string Hangs = "Apply in the settings window leads under Mono into the main window's closing (DecideAppExit) and a modal file dialog; not yet traced";
         private readonly MainFrameFixture app;
 
         public SettingsTests(MainFrameFixture app)
@@ -25,16 +24,20 @@ namespace BelneTo.Tests
                 SetDefaultProperty form = new SetDefaultProperty();
                 form.Show();
                 BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                // Manual settings: in automatic ones the defaults follow the page's last text box.
+                ((RadioButton)form.GetType().GetField("radioButtonManualSettings", flags).GetValue(form)).Checked = true;
                 ComboBox fonts = (ComboBox)form.GetType().GetField("comboBoxFontName", flags).GetValue(form);
                 fonts.Text = (string)fonts.Items[0];
                 ((ComboBox)form.GetType().GetField("comboBoxFontSize", flags).GetValue(form)).Text = size;
+                // Enter in the size box checks the typed size, as leaving the box does.
+                form.GetType().GetMethod("comboBoxFontSize_KeyDown", flags).Invoke(form, new object[] { null, new KeyEventArgs(Keys.Return) });
                 ((Button)form.GetType().GetField("btn_apply", flags).GetValue(form)).PerformClick();
                 form.Hide();
             });
             return ItiRegistry.Default.FontSize;
         }
 
-        [Fact(Skip = Hangs)]
+        [Fact]
         public void A_default_font_size_applied_is_saved_in_the_settings_file()
         {
             Assert.Equal(20f, Apply("20"));
@@ -42,7 +45,7 @@ namespace BelneTo.Tests
             Assert.Equal("20", (string)saved.Element("Default.FontSize"));
         }
 
-        [Fact(Skip = Hangs)]
+        [Fact]
         public void A_font_size_out_of_range_is_refused_with_a_message()
         {
             float before = Apply("14");

@@ -15,7 +15,7 @@ namespace BelneTo.MainClasses
         /// </summary>
         internal static void ClearClipboard()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             if (iData.GetDataPresent("ItiRect") || iData.GetDataPresent("L_ItiDrawObject"))
                 Clipboard.Clear();
         }
@@ -64,7 +64,7 @@ namespace BelneTo.MainClasses
         }
         internal static void SetData(ItiRect itiRect)
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             var data = new DataObject();
             if (iData.ContainsText(TextDataFormat.UnicodeText) || (iData.ContainsText(TextDataFormat.Text)))
             {
@@ -90,7 +90,7 @@ namespace BelneTo.MainClasses
         }
         internal static void SetData(string strClipTxt)
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             var data = new DataObject();
             data.SetText(strClipTxt);
             if (iData.GetDataPresent("L_ItiDrawObject"))
@@ -117,7 +117,7 @@ namespace BelneTo.MainClasses
 
         internal static bool ContainsObjects()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             // While a label table is in forced edit, only lists holding at least one of the types
             // below count as pasteable. Otherwise any stored object list counts.
             if (ItiApp.MainFrame.ForcedEdit_LabelTable != null)
@@ -143,27 +143,27 @@ namespace BelneTo.MainClasses
         }
         internal static bool ContainsFormat()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             return iData.GetDataPresent("ItiRect");
         }
         internal static bool ContainsImage()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             return iData.ContainsImage();
         }
         internal static Image GetImage()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             return iData.GetImage();
         }
         internal static bool ContainsText()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             return (iData.ContainsText(TextDataFormat.UnicodeText) || (iData.ContainsText(TextDataFormat.Text)));
         }
         internal static string GetText()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             return iData.GetData(DataFormats.UnicodeText).ToString();
         }
         /// <summary>
@@ -171,7 +171,7 @@ namespace BelneTo.MainClasses
         /// </summary>
         internal static List<ItiDrawObject> GetObjects()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             if (iData.GetDataPresent("L_ItiDrawObject"))
             {
                 var list = iData.GetData("L_ItiDrawObject") as List<ItiDrawObject>;
@@ -185,7 +185,7 @@ namespace BelneTo.MainClasses
         /// </summary>
         internal static ItiRect GetFormat()
         {
-            DataObject iData = Clipboard.GetDataObject() as DataObject;
+            DataObject iData = Clipboard.GetDataObject() as DataObject ?? new DataObject();
             if (iData.GetDataPresent("ItiRect"))
             {
                 var itiRect = iData.GetData("ItiRect") as ItiRect;
