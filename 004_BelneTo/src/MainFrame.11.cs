@@ -210,7 +210,7 @@ namespace BelneTo
             ItiApp.MainFrame.Workspace.Invalidate();
             ItiApp.MainFrame.ShowProperty();
             // Only locking through the context menu item is logged; unlocking is not.
-            if (((BelneTo.PropSheet.MyToolStripMenuItem)sender).Name == "contextChkObjectLock" && this.contextChkObjectLock.Checked == true)
+            if (sender == this.contextChkObjectLock && this.contextChkObjectLock.Checked == true)
             {
                 //ローカルログに格納
                 ItiApp.SetOpLogs(ItiEnumOpLog.PM_lock_this_object);

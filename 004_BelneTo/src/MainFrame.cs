@@ -346,15 +346,15 @@ namespace BelneTo
         private void chk_print_CheckedChanged(object sender, EventArgs e)
         {
             
-            // The context menu check is flipped first, so the menu handler sees the same state it
-            // would see after a menu click.
-            this.contextChkObjectPrint.Checked = !this.contextChkObjectPrint.Checked;
+            // The context menu check takes the button's state first (checked: not printed), as the
+            // menu handler reads it.
+            this.contextChkObjectPrint.Checked = !controlMenuForTextObj.chk_print.Checked;
             menuChkObjectPrint_Click(sender,e);
         }
 
         private void chk_fix_CheckedChanged(object sender, EventArgs e)
         {
-            this.contextChkObjectLock.Checked = !this.contextChkObjectLock.Checked;
+            this.contextChkObjectLock.Checked = controlMenuForTextObj.chk_fix.Checked;
             menuChkObjectLock_Click(sender, e);
         }
 

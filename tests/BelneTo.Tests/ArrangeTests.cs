@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
 
@@ -43,6 +45,64 @@ namespace BelneTo.Tests
             Assert.Equal(new RectangleF(50, 200, 120, 90), regions[1]);
             // A text box can rotate, so it keeps its centre as it takes the size.
             Assert.Equal(new RectangleF(10, 215, 200, 60), regions[2]);
+        }
+
+        // Presses at from, moves with the left button held and lets go at to, as ObjectTests.Create does.
+        private void Drag(Point from, Point to)
+        {
+            ObjectTests.Mouse(app, "pictureBoxObjectView_MouseDown", from);
+            FieldInfo state = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic);
+            state.SetValue(null, MouseButtons.Left);
+            ObjectTests.Mouse(app, "pictureBoxObjectView_MouseMove", to);
+            state.SetValue(null, MouseButtons.None);
+            ObjectTests.Mouse(app, "pictureBoxObjectView_MouseUp", to);
+        }
+
+        [Fact]
+        public void Order_top_bottom_forward_and_backward_move_the_selected_object_in_the_list()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject a = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 40, 100, 50));
+                ItiDrawObject b = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 140, 100, 50));
+                ItiDrawObject c = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 240, 100, 50));
+                // b alone is selected (a click on it selects nothing under Mono yet).
+                app.Frame.View.ClearSelectObjectList(null);
+                app.Frame.View.SelctedObjectAll.Add(b);
+                b.SetSelection = true;
+                app.Call("menuObjectOrderTop_Click", app.Frame, EventArgs.Empty);
+                Assert.Equal(new[] { a, c, b }, app.Frame.Document.m_listObjects);
+                app.Call("menuObjectOrderBottom_Click", app.Frame, EventArgs.Empty);
+                Assert.Equal(new[] { b, a, c }, app.Frame.Document.m_listObjects);
+                app.Call("menuObjectOrderFront_Click", app.Frame, EventArgs.Empty);
+                Assert.Equal(new[] { a, b, c }, app.Frame.Document.m_listObjects);
+                app.Call("menuObjectOrderBack_Click", app.Frame, EventArgs.Empty);
+                Assert.Equal(new[] { b, a, c }, app.Frame.Document.m_listObjects);
+            });
+        }
+
+        [Fact]
+        public void A_text_box_locked_by_its_fix_check_stays_on_a_drag_and_one_not_printed_leaves_the_page_blank()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect text = (ItiRect)ObjectTests.Create(app, "menuObjectNewText", new Rectangle(450, 600, 150, 40));
+                // A click on the new box ends its edit; the text is given as a typed one is kept.
+                Drag(new Point(470, 615), new Point(470, 615));
+                text.TextFormat = "ABC";
+                app.Call("menuEditSelectAll_Click", app.Frame, EventArgs.Empty);
+                Assert.True(PrintTests.PrintPage(app, text.Region)[0] > 0, "the text did not print " + text.TextFormat);
+                RectangleF region = text.Region;
+                app.Frame.controlMenuForTextObj.chk_fix.Checked = true;
+                Assert.True(text.SetLockRegion);
+                Drag(new Point(470, 615), new Point(520, 665));
+                Assert.Equal(region, text.Region);
+                app.Frame.controlMenuForTextObj.chk_print.Checked = true;
+                Assert.False(text.IsPrinted);
+                Assert.Equal(0, PrintTests.PrintPage(app, text.Region)[0]);
+            });
         }
     }
 }

@@ -19,7 +19,7 @@ namespace BelneTo.Tests
         // Prints the page through printDocument's PrintPage handler, as the preview does, onto an image
         // of the paper at 96 dpi (Mono's print controllers need an installed printer). Counts the inked
         // pixels, and those inside the given region (points from the page's top left).
-        private int[] PrintPage(RectangleF region)
+        internal static int[] PrintPage(MainFrameFixture f, RectangleF region)
         {
             PrintDocument doc = f.Field<PrintDocument>("printDocument");
             int w = 0, h = 0;
@@ -57,11 +57,11 @@ namespace BelneTo.Tests
             {
                 f.NewPage();
                 ItiDrawObject shape = ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(450, 600, 150, 60));
-                int[] ink = PrintPage(shape.Region);
+                int[] ink = PrintPage(f, shape.Region);
                 Assert.True(ink[0] > 100, "the shape did not print");
                 Assert.Equal(ink[0], ink[1]);
                 f.Field<ToolStripMenuItem>("menuEditUndo").PerformClick();
-                Assert.Equal(0, PrintPage(shape.Region)[0]);
+                Assert.Equal(0, PrintPage(f, shape.Region)[0]);
             });
         }
 
