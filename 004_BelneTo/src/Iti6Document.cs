@@ -110,8 +110,8 @@ namespace BelneTo
         }
 
         /// <summary>
-        /// Puts a copy of the page at nFrom in at nTo. A copy is a new page (new ID); a move keeps
-        /// the page's ID, so its undo history follows it.
+        /// Puts a copy of the page at nFrom in place of the new page at nTo. A copy is a new page
+        /// (new ID); a move keeps the page's ID, so its undo history follows it.
         /// </summary>
         public void CopyTab(int nFrom, int nTo, bool bIsCopy)
         {
@@ -129,7 +129,7 @@ namespace BelneTo
             }
             if (!bIsCopy)
                 copy.ID = source.ID;
-            m_listDocuments.Insert(Math.Min(nTo, m_listDocuments.Count), copy);
+            m_listDocuments[nTo] = copy;
         }
 
         /// <summary>

@@ -57,6 +57,9 @@ namespace FarPoint.Win.Spread
 
         protected override void InsertItem(int index, SheetView item)
         {
+            // A page without a table has no sheet: adding it adds nothing.
+            if (item == null)
+                return;
             item.owner = spread;
             base.InsertItem(index, item);
             spread.Invalidate();

@@ -1,0 +1,85 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using BelneTo.Objects;
+using Xunit;
+using Tabs = Crownwood.Magic.Controls.TabControl;
+
+namespace BelneTo.Tests
+{
+    [Collection("MainFrame")]
+    public class PageTests
+    {
+        private readonly MainFrameFixture f;
+
+        public PageTests(MainFrameFixture fixture)
+        {
+            f = fixture;
+        }
+
+        [Fact]
+        public void Pages_are_added_renamed_copied_with_their_object_and_removed()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject shape = ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 120, 150, 60));
+                Tabs tabs = f.Field<Tabs>("tabControl");
+                string first = tabs.TabPages[0].Title;
+                // The tab strip's "+" appends an empty page and shows it.
+                f.Call("tabControl_AddPressed", tabs, EventArgs.Empty);
+                Assert.Equal(2, f.Frame.PageCount);
+                Assert.Equal(1, tabs.SelectedIndex);
+                Assert.Empty(f.Frame.Document.m_listObjects);
+                // The rename box opens on the tab; Enter commits the typed name.
+                f.Frame.menuRenameTab_Click(null, EventArgs.Empty);
+                TextBox box = f.Field<TextBox>("txtRenameTab");
+                box.Text = "Second";
+                f.Call("txtRenameTab_KeyDown", box, new KeyEventArgs(Keys.Enter));
+                Assert.Equal("Second", tabs.TabPages[1].Title);
+                Assert.Equal("Second", f.Frame.Document.SheetName);
+                // The move/copy dialog's OK with copy checked, this window and the end chosen.
+                tabs.SelectedIndex = 0;
+                f.Call("procMoveTab", Process.GetCurrentProcess().Id, 2, true);
+                Assert.Equal(3, tabs.TabPages.Count);
+                Assert.Equal(3, f.Frame.PageCount);
+                Assert.Equal(3, f.Frame._iti6document.DocumentCount);
+                Assert.Equal(first, tabs.TabPages[0].Title);
+                Assert.Equal("Second", tabs.TabPages[1].Title);
+                tabs.SelectedIndex = 2;
+                ItiDrawObject copy = Assert.Single(f.Frame.Document.m_listObjects);
+                Assert.IsType<ItiShape>(copy);
+                Assert.NotSame(shape, copy);
+                Assert.Equal(shape.Region, copy.Region);
+                // Removing the shown page (below its confirmation) leaves the other two.
+                f.Call("procRemoveTab", true, 1);
+                Assert.Equal(2, f.Frame.PageCount);
+                Assert.Equal(new[] { first, "Second" }, new[] { tabs.TabPages[0].Title, tabs.TabPages[1].Title });
+                tabs.SelectedIndex = 0;
+                Assert.Same(shape, Assert.Single(f.Frame.Document.m_listObjects));
+            });
+        }
+
+        [Fact]
+        public void The_last_page_is_not_removed_and_an_empty_name_keeps_the_title()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                Tabs tabs = f.Field<Tabs>("tabControl");
+                string title = tabs.TabPages[0].Title;
+                int messages = f.Messages.Count;
+                f.Frame.menuRemoveTab_Click(null, EventArgs.Empty);
+                Assert.Equal(messages + 1, f.Messages.Count);
+                Assert.Equal(1, f.Frame.PageCount);
+                Assert.Single(tabs.TabPages);
+                f.Frame.menuRenameTab_Click(null, EventArgs.Empty);
+                TextBox box = f.Field<TextBox>("txtRenameTab");
+                box.Text = "";
+                f.Call("txtRenameTab_KeyDown", box, new KeyEventArgs(Keys.Enter));
+                Assert.Equal(title, tabs.TabPages[0].Title);
+            });
+        }
+    }
+}
