@@ -345,6 +345,8 @@ namespace BelneTo
             this.ToolTableZoom.cmbBox.GotFocus += new System.EventHandler(toolStripComboBoxTableZoom_GotFocus);
             this.ToolTableZoom.cmbBox.LostFocus += new System.EventHandler(toolStripComboBoxTableZoom_LostFocus);
             this.ToolTableZoom.cmbBox.KeyDown += new System.Windows.Forms.KeyEventHandler(toolStripComboBoxTableZoom_KeyDown);
+            // 表リボンに戻すときの位置 (ToolTable_SizeChanged) はページごとのコンボにも要る
+            dic4toolbarposition[this.ToolTableZoom] = this.comboBoxTableZoom.Location;
             // 
             //  ToolTableTrackerBar
             // 

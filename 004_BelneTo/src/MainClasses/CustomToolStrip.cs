@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -42,6 +43,29 @@ namespace BelneTo.MainClasses
             {
                 e.Graphics.FillRectangle(brush, ClientRectangle);
             }
+        }
+
+        // Hosted ribbon groups take their own preferred size (Mono keeps hosts at the item default).
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            foreach (ToolStripItem item in Items)
+            {
+                ToolStripControlHost host = item as ToolStripControlHost;
+                if (host != null && host.Control.AutoSize)
+                    host.Size = host.Control.GetPreferredSize(Size.Empty);
+            }
+            base.OnLayout(e);
+        }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size size = base.GetPreferredSize(proposedSize);
+            foreach (ToolStripItem item in Items)
+            {
+                if (item is ToolStripControlHost && item.Available)
+                    size.Height = Math.Max(size.Height, item.GetPreferredSize(Size.Empty).Height + item.Margin.Vertical + Padding.Vertical);
+            }
+            return size;
         }
     }
 }

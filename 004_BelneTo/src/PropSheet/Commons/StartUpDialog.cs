@@ -34,8 +34,10 @@ namespace BelneTo.PropSheet.Commons
             ControlBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(500, 360);
+            // Text first: with no control box the caption exists only with a title, and
+            // ClientSize counts the caption in the window height.
             Text = Application.ProductName;
+            ClientSize = new Size(500, 360);
 
             tabs.SetBounds(8, 8, 484, 306);
             tabs.TabPages.Add(tabStart);
