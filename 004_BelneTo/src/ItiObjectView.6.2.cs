@@ -459,7 +459,7 @@ namespace BelneTo
                     objGraphics.TranslateTransform(itiShape.Center.X, itiShape.Center.Y, MatrixOrder.Append);
                     // The point is moved into coordinates centred on the shape, where the rotated
                     // path from GetItiRotatePath lies.
-                    objGraphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, ptOut);
+                    PageToWorld(objGraphics, ptOut);
                     GetItiRotatePath(itiShape, ref grpPath);
                     // A filled shape is hit anywhere inside it. Any shape is hit on its outline,
                     // using the pen from GetItiShapePen(true).
@@ -482,7 +482,7 @@ namespace BelneTo
                             objGraphics.RotateTransform(itiShape.Curl, MatrixOrder.Append);
                             objGraphics.TranslateTransform(itiShape.Center.X, itiShape.Center.Y, MatrixOrder.Append);
                             ptOut[0] = ptTest;
-                            objGraphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, ptOut);
+                            PageToWorld(objGraphics, ptOut);
                             if (grpPath.IsVisible(ptOut[0], objGraphics))
                             {
                                 itiObjRet = itiShape;
@@ -572,7 +572,7 @@ namespace BelneTo
                     {
                         objGraphics.ResetTransform();
                         objGraphics.TranslateTransform(itiObj.Center.X, itiObj.Center.Y, MatrixOrder.Append);
-                        objGraphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, ptOut);
+                        PageToWorld(objGraphics, ptOut);
                         GetItiRotatePath(itiObj, ref grpPath);
                         if (grpPath.IsVisible(ptOut[0], objGraphics))
                         {

@@ -48,11 +48,13 @@ namespace BelneTo.Tests
         }
 
         // Presses at from, moves with the left button held and lets go at to, as ObjectTests.Create does.
+        // A move drag's first step only picks up the objects, so the pointer passes the midpoint first.
         private void Drag(Point from, Point to)
         {
             ObjectTests.Mouse(app, "pictureBoxObjectView_MouseDown", from);
             FieldInfo state = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic);
             state.SetValue(null, MouseButtons.Left);
+            ObjectTests.Mouse(app, "pictureBoxObjectView_MouseMove", new Point((from.X + to.X) / 2, (from.Y + to.Y) / 2));
             ObjectTests.Mouse(app, "pictureBoxObjectView_MouseMove", to);
             state.SetValue(null, MouseButtons.None);
             ObjectTests.Mouse(app, "pictureBoxObjectView_MouseUp", to);
@@ -98,10 +100,34 @@ namespace BelneTo.Tests
                 app.Frame.controlMenuForTextObj.chk_fix.Checked = true;
                 Assert.True(text.SetLockRegion);
                 Drag(new Point(470, 615), new Point(520, 665));
+                // The press on the selected box takes it up, and a copy of it is left in its place.
+                text = (ItiRect)Assert.Single(app.Frame.Document.m_listObjects);
                 Assert.Equal(region, text.Region);
                 app.Frame.controlMenuForTextObj.chk_print.Checked = true;
                 Assert.False(text.IsPrinted);
                 Assert.Equal(0, PrintTests.PrintPage(app, text.Region)[0]);
+            });
+        }
+
+        [Fact]
+        public void A_click_selects_a_rectangle_and_a_drag_moves_it_by_the_dragged_distance()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject rect = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 40, 100, 50));
+                RectangleF region = rect.Region;
+                app.Field<ToolStripMenuItem>("menuObjectSelectObject").PerformClick();
+                app.Frame.View.ClearSelectObjectList(null);
+                // An unfilled shape is hit on its outline: the click is on its top edge.
+                Drag(new Point(70, 40), new Point(70, 40));
+                Assert.Equal(new[] { rect }, app.Frame.View.SelctedObjectAll);
+                Drag(new Point(70, 40), new Point(130, 80));
+                // The drag moves a copy, which takes the original's place and stays selected.
+                ItiDrawObject moved = Assert.Single(app.Frame.Document.m_listObjects);
+                PointF d = ItiObjectView.ConvertToUnitPoint(new Point(60, 40));
+                Assert.Equal(new RectangleF(region.X + d.X, region.Y + d.Y, region.Width, region.Height), moved.Region);
+                Assert.Equal(new[] { moved }, app.Frame.View.SelctedObjectAll);
             });
         }
     }
