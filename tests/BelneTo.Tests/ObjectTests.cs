@@ -35,6 +35,16 @@ namespace BelneTo.Tests
             return f.Frame.Document.m_listObjects[count];
         }
 
+        // Types as SendKeys does under Mono, into the given window: Xvfb has no window manager, so no form is active.
+        internal static void Keys(Control target, string keys)
+        {
+            BindingFlags nonPublic = BindingFlags.Static | BindingFlags.NonPublic;
+            typeof(SendKeys).GetMethod("Parse", nonPublic).Invoke(null, new object[] { keys });
+            System.Collections.Queue queue = (System.Collections.Queue)typeof(SendKeys).GetField("keys", nonPublic).GetValue(null);
+            typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("SendInput", nonPublic).Invoke(null, new object[] { target.Handle, queue });
+            queue.Clear();
+        }
+
         internal static void Mouse(MainFrameFixture f, string handler, Point p)
         {
             f.Call(handler, f.Frame.Workspace, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
@@ -63,14 +73,24 @@ namespace BelneTo.Tests
         [Fact]
         public void Text_box_shape_and_barcode_are_created_by_drag_and_text_and_shape_draw()
         {
+            ItiRect text = null;
             f.Run(delegate
             {
                 f.NewPage();
-                ItiRect text = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
-                // The drag opens the text editor on the new box; typing and clicking it again ends the edit.
-                f.Frame.TextEditor.Text = "ABC";
+                text = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                // The drag opens the text editor on the new box and gives it the focus.
+                Assert.True(f.Frame.TextEditor.Focused);
+                Keys(f.Frame.TextEditor, "ABC");
+            });
+            // The message loop makes the key presses into WM_CHAR after this call; the next call runs after those.
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                Assert.Equal("ABC", f.Frame.TextEditor.Text);
+                // Clicking the box again ends the edit; the box keeps the typed text.
                 Mouse(f, "pictureBoxObjectView_MouseDown", new Point(60, 55));
                 Mouse(f, "pictureBoxObjectView_MouseUp", new Point(60, 55));
+                Assert.Equal("ABC", text.Text);
                 ItiDrawObject shape = Create(f, "menuObjectShapeRect", new Rectangle(40, 120, 150, 60));
                 ItiDrawObject bar = Create(f, "menuObjectNewBarcode", new Rectangle(40, 220, 200, 80));
 

@@ -224,7 +224,7 @@ namespace BelneTo.Objects
 					
 		/// <summary>
 		/// Works out where the caret sits in an empty box. A sample "あ" is parsed and the font is
-		/// sized as usual, so m_listFontBound[0] holds one glyph's size; " " is parsed back before
+		/// sized as usual, so m_listFontBound[0] holds one glyph's size; "" is parsed back before
 		/// the position is computed. The result is an empty rectangle when the box has no size, is
 		/// not editing, or throws, and DrawCaret then recomputes it on the next paint.
 		/// </summary>
@@ -263,14 +263,14 @@ namespace BelneTo.Objects
 				// the next paint tries again.
 				if (m_listFontBound.Count < 1)
 				{
-					ParsingFormatString(" ");
+					ParsingFormatString("");
 					return new RectangleF();
 				}
 				else
 				{
 					rt[0] = new RectangleF(new PointF(0.0f, 0.0f), m_listFontBound[0].Size);
 				}
-				ParsingFormatString(" ");
+				ParsingFormatString("");
 				PointF pt = new PointF();
                 // 문자수기준 조판인 경우 
                 if (IsFixCharNum) 
