@@ -49,5 +49,22 @@ namespace BelneTo.MainClasses
                 }
             }
         }
+
+        /// <summary>
+        /// Gives a small fixed dialog its title, client size, OK and Cancel buttons and the UI font.
+        /// </summary>
+        public static void SetDialogStyle(Form form, string title, Size clientSize, Button ok, Button cancel)
+        {
+            form.Text = title;
+            form.ClientSize = clientSize;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.ShowInTaskbar = false;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.AcceptButton = ok;
+            form.CancelButton = cancel;
+            ResetControlFont(form);
+        }
     }
 }

@@ -48,16 +48,7 @@ namespace BelneTo.PropSheet
             buttonCancel.Bounds = new Rectangle(125, 84, 75, 26);
             Controls.AddRange(new Control[] { radioButtonVertical, radioButtonHorizontal, labelPosition, numericPosition, labelUnit, buttonOK, buttonCancel });
 
-            Text = "ガイドの作成";
-            ClientSize = new Size(220, 124);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            BelneToLib.ResetControlFont(this);
+            BelneToLib.SetDialogStyle(this, "ガイドの作成", new Size(220, 124), buttonOK, buttonCancel);
         }
 
         protected override void OnLoad(EventArgs e)

@@ -29,16 +29,7 @@ namespace BelneTo.PropSheet.Background
             buttonCancel.Bounds = new Rectangle(125, 56, 75, 26);
             Controls.AddRange(new Control[] { labelDPI, textBoxDPI, buttonOK, buttonCancel });
 
-            Text = "解像度(dpi)設定";
-            ClientSize = new Size(220, 96);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            BelneToLib.ResetControlFont(this);
+            BelneToLib.SetDialogStyle(this, "解像度(dpi)設定", new Size(220, 96), buttonOK, buttonCancel);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

@@ -38,16 +38,7 @@ namespace BelneTo.PropSheet.ItiRectSet
             buttonCancel.Bounds = new Rectangle(125, 90, 75, 26);
             Controls.AddRange(new Control[] { labelRow, numRow, labelCol, numCol, buttonOK, buttonCancel });
 
-            Text = "表の行数と列数";
-            ClientSize = new Size(220, 130);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            BelneToLib.ResetControlFont(this);
+            BelneToLib.SetDialogStyle(this, "表の行数と列数", new Size(220, 130), buttonOK, buttonCancel);
         }
     }
 }

@@ -30,16 +30,7 @@ namespace BelneTo.PropSheet.TableView
             buttonCancel.Bounds = new Rectangle(197, 202, 75, 26);
             Controls.AddRange(new Control[] { listBoxSheetNames, buttonOK, buttonCancel });
 
-            Text = "シートの選択";
-            ClientSize = new Size(284, 240);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            BelneToLib.ResetControlFont(this);
+            BelneToLib.SetDialogStyle(this, "シートの選択", new Size(284, 240), buttonOK, buttonCancel);
         }
     }
 }

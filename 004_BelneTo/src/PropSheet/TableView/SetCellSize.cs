@@ -35,16 +35,7 @@ namespace BelneTo.PropSheet.TableView
             buttonCancel.Bounds = new Rectangle(125, 90, 75, 26);
             Controls.AddRange(new Control[] { labelWidth, numericUpDownWidth, labelHeight, numericUpDownHeight, buttonOK, buttonCancel });
 
-            Text = "セルのサイズ";
-            ClientSize = new Size(220, 130);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            BelneToLib.ResetControlFont(this);
+            BelneToLib.SetDialogStyle(this, "セルのサイズ", new Size(220, 130), buttonOK, buttonCancel);
         }
     }
 }

@@ -60,16 +60,7 @@ namespace BelneTo.PropSheet.TableView
             buttonCancel.Bounds = new Rectangle(197, 162, 75, 26);
             Controls.AddRange(new Control[] { groupOrientation, groupMargin, buttonOK, buttonCancel });
 
-            Text = "表の印刷設定";
-            ClientSize = new Size(284, 200);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            BelneToLib.ResetControlFont(this);
+            BelneToLib.SetDialogStyle(this, "表の印刷設定", new Size(284, 200), buttonOK, buttonCancel);
         }
 
         /// <summary>Margins in hundredths of an inch.</summary>
