@@ -513,8 +513,8 @@ namespace BelneTo
                     return;
 
                 // 工場設定リセット
-                string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                path += "\\SolviRio_Japan";
+                // The settings folder (Settings.xml lies directly in it).
+                string path = ItiApp.AppPath;
 
                 if (!Directory.Exists(path))
                     return;
@@ -546,7 +546,6 @@ namespace BelneTo
                 { }
 
                 EndingScan();
-                GC.WaitForFullGCComplete();
             }
         }
 

@@ -692,6 +692,14 @@ namespace BelneTo
 
             OCRSetDisableItem();
 
+            // The template view takes the place of the hidden left panels; its close button
+            // removes it.
+            OCRTemplateView view = new OCRTemplateView();
+            view.Dock = DockStyle.Fill;
+            splitContainerView.Panel1.Controls.Add(view);
+            view.BringToFront();
+            view.ShowMe();
+
             Document.ShowOCRProperty();
         }
 

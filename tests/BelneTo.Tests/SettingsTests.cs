@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -51,6 +52,58 @@ namespace BelneTo.Tests
             float before = Apply("14");
             int boxes = app.Messages.Count;
             Assert.Equal(before, Apply("1000"));
+            Assert.Equal(boxes + 1, app.Messages.Count);
+        }
+
+        [Fact]
+        public void Restoring_all_settings_deletes_the_settings_file_and_nothing_writes_it_again()
+        {
+            string file = ItiApp.AppPath + "Settings.xml";
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRegistry.AutoValue.AutoUpdateNotShow = false;
+                Assert.True(File.Exists(file));
+                // The frame stays open for the other tests: closing is refused while objects are picked for a formula.
+                app.Frame.Document.IsSelectObjectModeForFormulaEdit = true;
+                try
+                {
+                    app.Field<ToolStripMenuItem>("menuSettingRestoreProperty").PerformClick();
+                    Assert.False(File.Exists(file));
+                    ItiRegistry.AutoValue.AutoUpdateNotShow = true;
+                    Assert.False(File.Exists(file));
+                }
+                finally
+                {
+                    app.Frame.Document.IsSelectObjectModeForFormulaEdit = false;
+                    ItiApp.FactoryMode = false;
+                    ItiRegistry.AutoValue.AutoUpdateNotShow = false;
+                }
+            });
+        }
+
+        [Fact]
+        public void The_update_check_without_an_update_server_says_so_and_shows_no_notice()
+        {
+            int boxes = app.Messages.Count;
+            bool notice = false;
+            app.Run(delegate
+            {
+                // A notice shown would wait for its close button: the timer closes it.
+                Timer closer = new Timer();
+                closer.Interval = 2000;
+                closer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        notice |= form is AutoUpdate;
+                    if (notice)
+                        Application.OpenForms["AutoUpdate"].Close();
+                };
+                closer.Start();
+                app.Field<ToolStripMenuItem>("menuHelpUpdate").PerformClick();
+                closer.Stop();
+            });
+            Assert.False(notice, "the update notice was shown");
             Assert.Equal(boxes + 1, app.Messages.Count);
         }
     }

@@ -64,6 +64,9 @@ namespace BelneTo.ItiRegistry
 
         public static void Save()
         {
+            // While all settings are being restored (factory mode), the file is left deleted.
+            if (ItiApp.FactoryMode)
+                return;
             foreach (KeyValuePair<string, object> pair in values)
             {
                 root.SetElementValue(pair.Key, null);

@@ -275,7 +275,7 @@ namespace BelneTo.MainClasses
 
             // Without a background image on the tab document there is no template to map onto.
             // Only the command-line flag is cleared.
-            bool bFlag = ItiApp.itiDoc.TabDocument.BackgroundImage != null;
+            bool bFlag = ItiApp.MainFrame.Document.BackgroundImage != null;
             if (!bFlag)
             {
                 ItiApp.IsProcessCommandLine = false;
@@ -324,7 +324,7 @@ namespace BelneTo.MainClasses
                         m_bmpThumbnail = null;
                     }
 
-                    if (!ItiApp.itiDoc.TabDocument.m_bPrintPortrait)
+                    if (!ItiApp.MainFrame.Document.m_bPrintPortrait)
                     {
                         int width = ItiApp.MainFrame.Document.BackgroundImage.Width;
                         int height = ItiApp.MainFrame.Document.BackgroundImage.Height;

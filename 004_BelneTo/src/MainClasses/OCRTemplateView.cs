@@ -502,6 +502,7 @@ namespace BelneTo.MainClasses
             // クローズ
             g_this = null; //ここで null にしないとフォーカス移動の createOCR が残る
             BelneTo.ItiApp.MainFrame.CloseOCRView(true);
+            Parent.Controls.Remove(this);
             // The flag is cleared after CloseOCRView returns, so that call still sees the template
             // view as shown.
             BelneTo.ItiApp.OcrTemplateViewShow = false;

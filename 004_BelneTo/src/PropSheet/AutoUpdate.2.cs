@@ -14,6 +14,10 @@ namespace BelneTo.PropSheet
         public AutoUpdate()
         {
             InitializeComponent();
+            // The server is asked here, so a failed check reaches the caller (Mono keeps the
+            // exceptions of Load from ShowDialog) and the notice is not shown.
+            Load -= AutoUpdate_Load;
+            AutoUpdate_Load(this, EventArgs.Empty);
         }
 
         private void AutoUpdate_Load(object sender, EventArgs e)

@@ -1,0 +1,98 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using BelneTo.MainClasses;
+using BelneTo.Objects;
+using BelneTo.PropSheet.Commons;
+using JalvarenOcrEngine;
+using Xunit;
+
+namespace BelneTo.Tests
+{
+    [Collection("MainFrame")]
+    public class OcrTests
+    {
+        private readonly MainFrameFixture f;
+
+        public OcrTests(MainFrameFixture fixture)
+        {
+            f = fixture;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void An_OCR_template_made_in_the_template_view_is_saved_and_opens_again_with_its_region_and_type()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_ocr.tpx");
+            f.Run(delegate
+            {
+                f.NewPage();
+                // As the template picker does once the page is read: the view takes the left panels' place.
+                f.Frame.lblOcrTemplateView_Click();
+                OCRTemplateView view = OCRTemplateView.Instance;
+                Assert.NotNull(view);
+                Assert.Same(f.Frame.splitContainerView.Panel1, view.Parent);
+                ItiOCRRegion region = (ItiOCRRegion)ObjectTests.Create(f, null, new Rectangle(40, 320, 200, 50));
+                // The new region is selected; the view's type box sets its recognition type.
+                Field<ComboBox>(view, "comboDocType").SelectedIndex = (int)DocType.Type_SingleCharacter;
+                Assert.Equal(DocType.Type_SingleCharacter, region.m_jalvarenProperty.m_docType);
+                f.Frame.FileSave(path);
+
+                // Closing the view starts a new page and takes the view away.
+                view.GetType().GetMethod("lblOCRClose_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, null });
+                Assert.Null(OCRTemplateView.Instance);
+                Assert.Null(view.Parent);
+                Assert.Empty(f.Frame.Document.m_listOCRRegions);
+
+                Assert.Equal(true, f.Call("OpenFile", path, null, true));
+                ItiOCRRegion read = Assert.Single(f.Frame.Document.m_listOCRRegions);
+                Assert.Equal(region.Region, read.Region);
+                Assert.Equal(DocType.Type_SingleCharacter, read.m_jalvarenProperty.m_docType);
+            });
+        }
+
+        [Fact]
+        public void The_semi_automatic_dialog_reads_a_mark_sheet_from_the_scanner_as_the_page()
+        {
+            Environment.SetEnvironmentVariable("SCAN_IMAGE", BackgroundTests.MakeImage(150, 250));
+            FieldInfo continuous = typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic);
+            Size size = Size.Empty;
+            f.Run(delegate
+            {
+                f.NewPage();
+                // The dialog waits for its buttons: the timer presses scan, then close.
+                Timer press = new Timer();
+                press.Interval = 300;
+                press.Tick += delegate
+                {
+                    ConfirmAIObject dialog = ConfirmAIObject.aiDialog;
+                    if (dialog == null || !dialog.Visible)
+                        return;
+                    press.Stop();
+                    // A later page of a continuous scan keeps the first page's settings, so no settings dialog opens.
+                    continuous.SetValue(f.Frame, true);
+                    try
+                    {
+                        Field<Button>(dialog, "IDSCAN").PerformClick();
+                    }
+                    finally
+                    {
+                        continuous.SetValue(f.Frame, false);
+                        dialog.IDCANCEL_Click(null, null);
+                    }
+                };
+                press.Start();
+                f.Field<ToolStripMenuItem>("menuObjectNewAI").PerformClick();
+                press.Stop();
+                size = f.Frame.Document.BackgroundImage.Size;
+            });
+            Assert.Equal(new Size(150, 250), size);
+        }
+    }
+}
