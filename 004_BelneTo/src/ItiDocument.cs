@@ -82,9 +82,9 @@ namespace BelneTo
         public PaperSize m_printPaperSize = new PaperSize("A4", 827, 1169);
         public PaperSize m_CustomPaperSize = new PaperSize("Custom", 827, 1169);
         public PaperSource m_PaperSource = null;
-        public string m_strPrinterName = "";
-        public byte[] m_ptDevMode = null;
-        public byte[] m_ptDevNames = null;
+        public string m_strPrinterName = new PrinterSettings().PrinterName;
+        public byte[] m_ptDevMode = new byte[0];
+        public byte[] m_ptDevNames = new byte[0];
         public bool m_bPrintPortrait = true;
         public bool m_bPrintBackImage = false;
         public bool m_bStretchToPage = false;
@@ -303,9 +303,9 @@ namespace BelneTo
 
         /// <summary>
         /// Sets the print document up from the page's printer, paper and orientation, and gives the
-        /// paper's width and height (1/100 inch, turned for landscape).
+        /// first and last page to print (1-based): one page, or one for each page of table rows.
         /// </summary>
-        public void GetPrintInfo(ref PrintDocument printDocument, ref int nWidth, ref int nHeight)
+        public void GetPrintInfo(ref PrintDocument printDocument, ref int nFirstPage, ref int nLastPage)
         {
             if (printDocument == null)
                 printDocument = new PrintDocument();
@@ -316,8 +316,13 @@ namespace BelneTo
             if (m_PaperSource != null)
                 printDocument.DefaultPageSettings.PaperSource = m_PaperSource;
             printDocument.DefaultPageSettings.Landscape = !m_bPrintPortrait;
-            nWidth = m_bPrintPortrait ? paper.Width : paper.Height;
-            nHeight = m_bPrintPortrait ? paper.Height : paper.Width;
+            nFirstPage = 1;
+            nLastPage = 1;
+            while (GetRowIdxOfPage(nLastPage, GetTotalRowsCountPerPage()) != -1)
+                nLastPage++;
+            printDocument.PrinterSettings.MaximumPage = nLastPage;
+            printDocument.PrinterSettings.FromPage = nFirstPage;
+            printDocument.PrinterSettings.ToPage = nLastPage;
         }
 
         /// <summary>The first table row of a page (0-based) when each page takes nRowsPerPage rows, or -1 past the table.</summary>

@@ -600,7 +600,7 @@ namespace BelneTo
                     else
                         printDocument.DefaultPageSettings.PaperSize = Document.m_printPaperSize;
 
-                    if (Document.m_bIsPrintSettings)
+                    if (Document.m_bIsPrintSettings && Document.m_ptDevMode.Length > 0)
                     {
                         // The saved DEVMODE bytes are copied to unmanaged memory because
                         // SetHdevmode takes a handle. It copies the settings during the call, so

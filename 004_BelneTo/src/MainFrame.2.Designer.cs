@@ -172,6 +172,18 @@ namespace BelneTo
             this.ContainerTable.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.ContainerTable.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.ContainerTable.Panel1.Controls.Add(this.ToolTable);
+            // 数式エディタはツールバーの下を埋める (選択セルの内容・数式を表示し、Enter で確定)
+            this.FormulaEditor.Multiline = true;
+            this.FormulaEditor.WordWrap = false;
+            this.FormulaEditor.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.FormulaEditor.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.FormulaEditor.Enabled = false;
+            this.FormulaEditor.GotFocus += new System.EventHandler(this.FormulaEditor_GotFocus);
+            this.FormulaEditor.LostFocus += new System.EventHandler(this.FormulaEditor_LostFocus);
+            this.FormulaEditor.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormulaEditor_KeyUp);
+            this.FormulaEditor.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormulaEditor_KeyDown);
+            this.ContainerTable.Panel1.Controls.Add(this.FormulaEditor);
+            this.FormulaEditor.BringToFront();
             this.ContainerTable.Panel2.Controls.Add(this.SpreadMain);
             this.ContainerTable.Panel2.Controls.Add(this.SpreadTemp);
             this.ContainerTable.Panel2.Controls.Add(this.SpreadFormula);

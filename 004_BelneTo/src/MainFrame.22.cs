@@ -29,10 +29,11 @@ namespace BelneTo
             // before any state is touched.
             if (!this.Document.m_itiTable.m_bTableDataLinked) return false;
             string szTablePath = this.Document.m_itiTable.m_szTableDataLinkPath;
-            // A link path with no backslash is relative. It resolves against the document's
-            // folder, e.g. document "C:\forms\a.iti" and link "data.csv" give "C:\forms\data.csv".
-            // When the document name has no folder either, the current directory is used.
-            if (szTablePath.IndexOf("\\") < 0)
+            // A link path with no backslash that is not rooted is relative. It resolves against
+            // the document's folder, e.g. document "C:\forms\a.iti" and link "data.csv" give
+            // "C:\forms\data.csv". When the document name has no folder either, the current
+            // directory is used.
+            if (szTablePath.IndexOf("\\") < 0 && !Path.IsPathRooted(szTablePath))
             {
                 if (_iti6document.m_strFileName.IndexOf("\\") < 0)
                     szTablePath = Environment.CurrentDirectory + "\\" + szTablePath;
@@ -62,7 +63,7 @@ namespace BelneTo
                 ItiApp.IsTableRefresh = true;
             ItiDrawObject tableRef;
             string szTablePath2 = this.Document.m_itiTable.m_szTableDataLinkPath;
-            if (szTablePath2.IndexOf("\\") < 0)
+            if (szTablePath2.IndexOf("\\") < 0 && !Path.IsPathRooted(szTablePath2))
             {
                 if (_iti6document.m_strFileName.IndexOf("\\") < 0)
                     szTablePath2 = Environment.CurrentDirectory + "\\" + szTablePath2;

@@ -319,9 +319,9 @@ namespace BelneTo
         {
             // When the table has been floated into its own form, that form is closed first so the
             // table returns to the splitter.
-            if (SpreadMain.Parent is SplitterPanel == false)
+            if (ContainerTable.Parent is SplitterPanel == false)
             {
-                (SpreadMain.Parent as Form).Close();
+                (ContainerTable.Parent as Form).Close();
             }
 
             // The table-only view shrinks panel 1 down to its minimum size.
@@ -337,9 +337,9 @@ namespace BelneTo
 
         public void menuWindowBoth_Click(object sender, EventArgs e)
         {
-            if (SpreadMain.Parent is SplitterPanel == false)
+            if (ContainerTable.Parent is SplitterPanel == false)
             {
-                (SpreadMain.Parent as Form).Close();
+                (ContainerTable.Parent as Form).Close();
             }
 
             // The splitter position is restored from the saved registry value.

@@ -61,9 +61,9 @@ namespace BelneTo
 
 				SaveFileDialog dig = new SaveFileDialog();
                 string strTemp = ItiRegistry.AutoValue.PreviousPrintImageSave;
-                // Starts the dialog in the folder of the last saved image. With no backslash in
-                // the stored path, LastIndexOf gives -1 and the directory becomes empty.
-                dig.InitialDirectory = strTemp.Substring(0, strTemp.LastIndexOf(@"\") + 1);
+                // Starts the dialog in the folder of the last saved image. With no directory
+                // separator in the stored path, LastIndexOf gives -1 and the directory becomes empty.
+                dig.InitialDirectory = strTemp.Substring(0, strTemp.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
 				// default file name
 				dig.AddExtension = true;
@@ -119,9 +119,9 @@ namespace BelneTo
 				Document.GetPrintInfo(ref printDocument, ref nOldV, ref nOldH);
 				// Splits the chosen path into folder and file name so a page number can be put in
 				// front of the name.
-				string strOnlyFileName = strFileName.Substring(strFileName.LastIndexOf(@"\") + 1,
-					strFileName.Length - strFileName.LastIndexOf(@"\") - 1);
-				strFileName = strFileName.Substring(0, strFileName.LastIndexOf(@"\"));
+				string strOnlyFileName = strFileName.Substring(strFileName.LastIndexOf(Path.DirectorySeparatorChar) + 1,
+					strFileName.Length - strFileName.LastIndexOf(Path.DirectorySeparatorChar) - 1);
+				strFileName = strFileName.Substring(0, strFileName.LastIndexOf(Path.DirectorySeparatorChar));
 				// nNowPage is shared state. It is reset here and advanced once per exported page.
 				nNowPage = 0;
 				int nPage = -1;

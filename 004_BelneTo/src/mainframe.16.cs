@@ -284,7 +284,7 @@ namespace BelneTo
 				// Page height and width stay 0 in that case.
 				int		nRowPaperSize			= this.Document.m_PaperSize.RawKind;
 				int		nPrintOrientation		= this.Document.m_bPrintPortrait ? 1 : 2;
-				int		nRowPaperSources		=  this.Document.m_PaperSource.RawKind;
+				int		nRowPaperSources		=  (this.Document.m_PaperSource ?? printDocument.DefaultPageSettings.PaperSource).RawKind;
 				int		nPageHeight				=   0;
 				int		nPageWidth				=   0;
 
@@ -330,7 +330,7 @@ namespace BelneTo
 					strPrinterName = this.Document.m_strPrinterName;
 					nRowPaperSize = this.Document.m_PaperSize.RawKind;
 					nPrintOrientation = this.Document.m_bPrintPortrait ? 1 : 2;
-					nRowPaperSources = this.Document.m_PaperSource.RawKind;
+					nRowPaperSources = (this.Document.m_PaperSource ?? printDocument.DefaultPageSettings.PaperSource).RawKind;
 				}
 				catch (Exception)
 				{

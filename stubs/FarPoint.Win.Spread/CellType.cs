@@ -11,7 +11,7 @@ namespace FarPoint.Win.Spread.CellType
     {
     }
 
-    /// <summary>Text shown with the cell's alignment, edited in a text box.</summary>
+    /// <summary>Text shown with the cell's alignment on unwrapped lines, edited in a text box.</summary>
     [Serializable]
     public class BaseCellType : ICellType
     {
@@ -54,7 +54,7 @@ namespace FarPoint.Win.Spread.CellType
 
         internal virtual void Paint(Graphics g, Rectangle r, object value, string text, Font font, StringAlignment h, StringAlignment v)
         {
-            using (StringFormat f = new StringFormat { Alignment = h, LineAlignment = v, Trimming = StringTrimming.None })
+            using (StringFormat f = new StringFormat(StringFormatFlags.NoWrap) { Alignment = h, LineAlignment = v, Trimming = StringTrimming.None })
                 g.DrawString(text, font, Brushes.Black, r, f);
         }
     }

@@ -703,14 +703,14 @@ namespace FarPoint.Win.Spread
             return key == Keys.Up || key == Keys.Down || key == Keys.Left || key == Keys.Right || key == Keys.Enter || key == Keys.Tab || base.IsInputKey(keyData);
         }
 
-        /// <summary>Runs the action mapped to the key; while editing, Enter and Tab commit and move on, Escape cancels.</summary>
+        /// <summary>Runs the action mapped to the key; while editing, Enter commits (the KeyDown and EditModeOff handlers move on), Tab commits and moves right, Escape cancels.</summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             Action action = actionMap.Get(inputMap.Get(new Keystroke(keyData, Keys.None)));
             if (action != null && ActiveSheet != null)
                 action.PerformAction(new SpreadView(this));
             else if (editor != null && (keyData == Keys.Enter || keyData == Keys.Tab))
-                MoveActiveCell(keyData == Keys.Enter ? 1 : 0, keyData == Keys.Tab ? 1 : 0, false);
+                MoveActiveCell(0, keyData == Keys.Tab ? 1 : 0, false);
             else if (editor != null && keyData == Keys.Escape)
                 EndEditing(false);
             else

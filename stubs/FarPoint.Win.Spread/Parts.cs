@@ -132,6 +132,7 @@ namespace FarPoint.Win.Spread
     {
         internal const int DefaultHeight = 20;
         private SheetView sheet;
+        private float height;
         private bool visible = true;
         internal bool filtered;
 
@@ -153,7 +154,17 @@ namespace FarPoint.Win.Spread
             get { return sheet.rows.IndexOf(this); }
         }
 
-        public float Height { get; set; }
+        /// <summary>The row's height; a new height redraws the grid.</summary>
+        public float Height
+        {
+            get { return height; }
+            set
+            {
+                height = value;
+                sheet.Repaint();
+            }
+        }
+
         public string Label { get; set; }
         public bool PageBreak { get; set; }
 
@@ -170,6 +181,7 @@ namespace FarPoint.Win.Spread
         internal const int DefaultWidth = 60;
         private SheetView sheet;
         private readonly bool header;
+        private float width;
         private string label;
 
         internal Column(SheetView sheet, bool header = false)
@@ -191,7 +203,17 @@ namespace FarPoint.Win.Spread
             get { return sheet.columns.IndexOf(this); }
         }
 
-        public float Width { get; set; }
+        /// <summary>The column's width; a new width redraws the grid.</summary>
+        public float Width
+        {
+            get { return width; }
+            set
+            {
+                width = value;
+                sheet.Repaint();
+            }
+        }
+
         public object Tag { get; set; }
         public bool PageBreak { get; set; }
         public bool AllowAutoSort { get; set; }

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
@@ -21,33 +24,160 @@ namespace BelneTo.Tests
         // pixels, and those inside the given region (points from the page's top left).
         internal static int[] PrintPage(MainFrameFixture f, RectangleF region)
         {
+            using (Bitmap page = PrintPage(f, true))
+                return Ink(page, region);
+        }
+
+        // The printed page as a preview draws it, or as the printer gets it (moved by the printer offset).
+        internal static Bitmap PrintPage(MainFrameFixture f, bool preview)
+        {
             PrintDocument doc = f.Field<PrintDocument>("printDocument");
-            int w = 0, h = 0;
-            f.Frame.Document.bIsPreview = true;
-            f.Frame.Document.GetPrintInfo(ref doc, ref w, ref h);
-            using (Bitmap page = new Bitmap(w, h))
+            int first = 0, last = 0;
+            f.Frame.Document.bIsPreview = preview;
+            f.Frame.Document.GetPrintInfo(ref doc, ref first, ref last);
+            Assert.Equal(1, last);
+            int w = f.Frame.Document.m_PaperSize.Width, h = f.Frame.Document.m_PaperSize.Height;
+            Bitmap page = new Bitmap(w, h);
+            using (Graphics g = Graphics.FromImage(page))
             {
-                using (Graphics g = Graphics.FromImage(page))
+                g.Clear(Color.White);
+                Rectangle paper = new Rectangle(0, 0, w, h);
+                PrintPageEventArgs e = new PrintPageEventArgs(g, paper, paper, doc.DefaultPageSettings);
+                f.Call("printDocument_PrintPage", doc, e);
+                Assert.False(e.HasMorePages);
+            }
+            return page;
+        }
+
+        // The inked pixels of a page at 96 dpi, and those inside the region (points from the page's top left).
+        internal static int[] Ink(Bitmap page, RectangleF region)
+        {
+            RectangleF inside = new RectangleF(region.X * 96 / 72, region.Y * 96 / 72, region.Width * 96 / 72, region.Height * 96 / 72);
+            inside.Inflate(8, 8);
+            int[] n = new int[2];
+            for (int y = 0; y < page.Height; y++)
+                for (int x = 0; x < page.Width; x++)
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+                    {
+                        n[0]++;
+                        if (inside.Contains(x, y))
+                            n[1]++;
+                    }
+            return n;
+        }
+
+        // The leftmost inked column of a page.
+        private static int Left(Bitmap page)
+        {
+            for (int x = 0; x < page.Width; x++)
+                for (int y = 0; y < page.Height; y++)
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+                        return x;
+            return -1;
+        }
+
+        // Answers the next dialog that opens over MainFrame (not a message box) by the given action.
+        internal static void Answer(System.Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => !(form is MainFrame) && !form.GetType().Name.Contains("MessageBox") && form.Visible);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        // The controls of a form and of its children.
+        internal static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in Controls(c))
+                    yield return child;
+            }
+        }
+
+        [Fact]
+        public void Saving_to_image_writes_the_page_with_the_object_in_its_place()
+        {
+            string png = Path.Combine(Path.GetTempPath(), "belneto_export_" + System.Guid.NewGuid().ToString("N") + ".png");
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject shape = ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(450, 600, 150, 60));
+                // Mono's save dialog: the file name box, then its Save button.
+                Answer(delegate(Form dialog)
+                {
+                    Controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = png;
+                    Controls(dialog).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+                });
+                f.Field<ToolStripMenuItem>("menuFileSaveToImage").PerformClick();
+                Assert.True(File.Exists(png), "no image was saved");
+                using (Bitmap page = new Bitmap(png))
+                {
+                    int[] ink = Ink(page, shape.Region);
+                    Assert.True(ink[0] > 100, "the shape is not in the image");
+                    Assert.Equal(ink[0], ink[1]);
+                }
+                File.Delete(png);
+            });
+        }
+
+        [Fact]
+        public void The_printer_offset_moves_the_printed_objects_and_not_the_preview()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(450, 600, 150, 60));
+                int left;
+                using (Bitmap page = PrintPage(f, false))
+                    left = Left(page);
+                // As the offset dialog stores it (points) for a printer that prints half an inch to the right.
+                f.Frame.Document.m_ptCoordinate = new PointF(-36, 0);
+                try
+                {
+                    using (Bitmap page = PrintPage(f, false))
+                        Assert.InRange(Left(page), left - 49, left - 47);
+                    using (Bitmap page = PrintPage(f, true))
+                        Assert.Equal(left, Left(page));
+                }
+                finally
+                {
+                    f.Frame.Document.m_ptCoordinate = PointF.Empty;
+                }
+            });
+        }
+
+        [Fact]
+        public void Printing_with_the_background_puts_the_background_image_on_the_page()
+        {
+            string png = Path.Combine(Path.GetTempPath(), "belneto_marked_page.png");
+            using (Bitmap back = new Bitmap(600, 800))
+            {
+                using (Graphics g = Graphics.FromImage(back))
                 {
                     g.Clear(Color.White);
-                    Rectangle paper = new Rectangle(0, 0, w, h);
-                    PrintPageEventArgs e = new PrintPageEventArgs(g, paper, paper, doc.DefaultPageSettings);
-                    f.Call("printDocument_PrintPage", doc, e);
-                    Assert.False(e.HasMorePages);
+                    g.FillRectangle(Brushes.Black, 100, 100, 100, 100);
                 }
-                RectangleF inside = new RectangleF(region.X * 96 / 72, region.Y * 96 / 72, region.Width * 96 / 72, region.Height * 96 / 72);
-                inside.Inflate(8, 8);
-                int[] n = new int[2];
-                for (int y = 0; y < page.Height; y++)
-                    for (int x = 0; x < page.Width; x++)
-                        if (page.GetPixel(x, y).GetBrightness() < 0.5f)
-                        {
-                            n[0]++;
-                            if (inside.Contains(x, y))
-                                n[1]++;
-                        }
-                return n;
+                back.Save(png, System.Drawing.Imaging.ImageFormat.Png);
             }
+            f.Run(delegate
+            {
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, f.Call("OpenBackgroundFromFile", png));
+                using (Bitmap page = PrintPage(f, false))
+                    Assert.Equal(0, Ink(page, RectangleF.Empty)[0]);
+                f.Field<ToolStripMenuItem>("menuFilePrintWithBackground").PerformClick();
+                using (Bitmap page = PrintPage(f, false))
+                    Assert.InRange(Ink(page, new RectangleF(75, 75, 75, 75))[1], 9000, 11000);
+            });
         }
 
         [Fact]
@@ -73,6 +203,19 @@ namespace BelneTo.Tests
                 f.NewPage();
                 int messages = f.Messages.Count;
                 f.Field<ToolStripMenuItem>("menuFilePrint").PerformClick();
+                Assert.Equal(messages + 1, f.Messages.Count);
+            });
+        }
+
+        // PDF goes through the PDF writer printer, which a machine without printers lacks.
+        [Fact]
+        public void Saving_to_PDF_without_the_PDF_printer_stops_with_a_message()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                int messages = f.Messages.Count;
+                f.Field<ToolStripMenuItem>("menuFileSaveToPDF").PerformClick();
                 Assert.Equal(messages + 1, f.Messages.Count);
             });
         }

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
 
@@ -46,6 +47,42 @@ namespace BelneTo.Tests
             Assert.Contains("Tokyo", (string)seen[0]);
             Assert.Contains("Nagoya", (string)seen[1]);
             Assert.Equal(new object[] { 3, "Nagoya", "Osaka" }, new object[] { seen[2], seen[3], seen[4] });
+        }
+
+        [Fact]
+        public void A_value_typed_in_the_grid_reaches_the_linked_text_box_and_Enter_moves_one_cell_right()
+        {
+            ItiRect rect = null;
+            FarPoint.Win.Spread.FpSpread spread = null;
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDocument doc = app.Frame.Document;
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                rect = new ItiRect(doc);
+                rect.Region = new RectangleF(100, 100, 200, 50);
+                doc.m_listObjects.Add(rect);
+                rect.TableFieldIndex = 1;
+                app.Field<ToolStripMenuItem>("menuTableMovingDirectionRight").PerformClick();
+                // The user clicks the cell, then types: the first key opens the cell's editor.
+                spread = app.Frame.GetSpread();
+                spread.ActiveSheet.SetActiveCell(0, 1);
+                spread.Focus();
+                ObjectTests.Keys(spread, "K");
+            });
+            app.Run(delegate { });
+            Control editor = ((CustomCellType)spread.ActiveSheet.GetCellType(0, 1)).editControl;
+            app.Run(delegate { ObjectTests.Keys(editor, "obe"); });
+            app.Run(delegate { });
+            app.Run(delegate { ObjectTests.Keys(editor, "{ENTER}"); });
+            app.Run(delegate { });
+            app.Run(delegate
+            {
+                Assert.Equal("Kobe", spread.ActiveSheet.GetText(0, 1));
+                // Enter goes one cell on in the moving direction; the box still shows row 0.
+                Assert.Equal(new[] { 0, 2 }, new[] { spread.ActiveSheet.ActiveRowIndex, spread.ActiveSheet.ActiveColumnIndex });
+                Assert.Contains("Kobe", rect.TextFormat);
+            });
         }
     }
 }

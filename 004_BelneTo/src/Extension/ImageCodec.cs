@@ -50,7 +50,8 @@ namespace BelneTo.Extension
             return jpg;
         }
 
-        /// <summary>Saves bmp in the format its extension names; PNG when unknown.</summary>
+        /// <summary>Saves bmp in the format its extension names; PNG when unknown. The file is opened here, as
+        /// Decode reads it, so a path with backslashes maps as other file access does under Mono.</summary>
         public static void Encode(Bitmap bmp, string path)
         {
             ImageFormat fmt = ImageFormat.Png;
@@ -63,7 +64,8 @@ namespace BelneTo.Extension
                 case ".tif":
                 case ".tiff": fmt = ImageFormat.Tiff; break;
             }
-            bmp.Save(path, fmt);
+            using (FileStream file = File.Create(path))
+                bmp.Save(file, fmt);
         }
     }
 }
