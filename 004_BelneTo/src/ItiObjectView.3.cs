@@ -20,10 +20,10 @@ namespace BelneTo
                 return;
 
             float magnification = 1.0f;
-            // All transforms below are set inside this container. EndContainer further down
-            // restores the caller's state, so outlines and guides drawn after it use the caller's
-            // transform.
-            GraphicsContainer bkContainer = graphics.BeginContainer();
+            // All transforms below are set inside this saved state. Restore further down brings
+            // back the caller's state, so outlines and guides drawn after it use the caller's
+            // transform. (Mono's BeginContainer shifts and clips what is drawn in a partial repaint.)
+            GraphicsState bkContainer = graphics.Save();
 
             graphics.ResetTransform();
 
@@ -55,8 +55,9 @@ namespace BelneTo
             {
                 // The offset is divided by zoom because the zoom scale is appended after it. At
                 // zoom 2 and a workspace location of (100, 50), a translation of (50, 25) ends up
-                // as (100, 50) on screen.
-                graphics.TranslateTransform(ItiApp.MainFrame.WorkspaceLocation.X / ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.WorkspaceLocation.Y / ItiApp.MainFrame.Document.m_fZoom);
+                // as (100, 50) on screen. In point units the screen pixels are turned into points first.
+                PointF ptfWorkspace = ItiDocument.DisplaySystemPixelUnit ? new PointF(ItiApp.MainFrame.WorkspaceLocation.X / ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.WorkspaceLocation.Y / ItiApp.MainFrame.Document.m_fZoom) : ConvertToUnitPoint(ItiApp.MainFrame.WorkspaceLocation);
+                graphics.TranslateTransform(ptfWorkspace.X, ptfWorkspace.Y);
 
                 // 文書の表示倍率に変更
                 graphics.ScaleTransform(ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.Document.m_fZoom, MatrixOrder.Append);
@@ -612,7 +613,7 @@ namespace BelneTo
                 graphics.FillRectangle(new SolidBrush(cl), 0, 0, szfPaper.Width * 2.0f, szfPaper.Height * 2.0f);
             }
 
-            graphics.EndContainer(bkContainer);
+            graphics.Restore(bkContainer);
 
             // Everything below is screen only and is drawn in the caller's transform.
             if (bprint == true)     // 以下は画面表示のみ

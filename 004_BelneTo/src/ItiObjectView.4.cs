@@ -25,7 +25,9 @@ namespace BelneTo
         {
             if (Document.BackgroundImage == null) return;
 
-            GraphicsContainer graphicsContainer = graphics.BeginContainer();
+            // A saved state, not a container: Mono's BeginContainer under the view's transform clips
+            // what is drawn inside it to the workspace rectangle mapped through that transform.
+            GraphicsState graphicsContainer = graphics.Save();
             float fDpiX = graphics.DpiX;
             float fDpiY = graphics.DpiY;
             SizeF szPaper;
@@ -247,18 +249,19 @@ namespace BelneTo
                         graphics.FillRectangle(bprint ? Brushes.White : Brushes.LightGray, rectf);
 
                         //Angle
-                        graphics.RotateTransform(Document.m_fAngle, MatrixOrder.Append);
-                        // The translation is appended after the rotation, so the image turns about
+                        // The rotation, then the translation, go before the view's transform
+                        // (prepended, as in a container of their own), so the image turns about
                         // its own centre. The centre is then moved to 2 x ptCoor on screen,
                         // leaving a half-image margin on a canvas four half-sizes wide. When
                         // printing it goes to ptCoor, which puts the image's top-left corner at
                         // the page origin.
                         if (!ItiDocument.DisplaySystemPixelUnit)
                             graphics.TranslateTransform(ptCoor.Width * (bprint ? 1 : 2) + Document.m_ptfOffset.X,
-                                                     ptCoor.Height * (bprint ? 1 : 2) + Document.m_ptfOffset.Y, MatrixOrder.Append);
+                                                     ptCoor.Height * (bprint ? 1 : 2) + Document.m_ptfOffset.Y, MatrixOrder.Prepend);
                         else
                             graphics.TranslateTransform(ptCoor.Width * (bprint ? 1 : 2) + (bprint ? 100.0f : fDpiX) * Document.m_ptfOffset.X / 72,
-                                                    ptCoor.Height * (bprint ? 1 : 2) + (bprint ? 100.0f : fDpiY) * Document.m_ptfOffset.Y / 72, MatrixOrder.Append);
+                                                    ptCoor.Height * (bprint ? 1 : 2) + (bprint ? 100.0f : fDpiY) * Document.m_ptfOffset.Y / 72, MatrixOrder.Prepend);
+                        graphics.RotateTransform(Document.m_fAngle, MatrixOrder.Prepend);
 
                         // In continuous mode only the visible pages are drawn. The page pitch is
                         // the larger of the image height and the paper height. With an image
@@ -506,7 +509,7 @@ namespace BelneTo
 
             if (Document.m_bPrintMarkSheet)
                 bitmap.Dispose();
-            graphics.EndContainer(graphicsContainer);
+            graphics.Restore(graphicsContainer);
         }
         #endregion
 

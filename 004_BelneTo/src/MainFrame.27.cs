@@ -136,8 +136,8 @@ namespace BelneTo
 
                     if (!ItiDocument.DisplaySystemPixelUnit)
                     {
-                        sizeBackscreen.Width = System.Convert.ToSingle(width) * ptScreenPixelPerInch.X * ItiApp.MainFrame.Document.m_fZoom;
-                        sizeBackscreen.Height = System.Convert.ToSingle(height) * ptScreenPixelPerInch.Y * ItiApp.MainFrame.Document.m_fZoom;
+                        sizeBackscreen.Width = System.Convert.ToSingle(width) / Document.BackgroundImage.HorizontalResolution * ptScreenPixelPerInch.X * ItiApp.MainFrame.Document.m_fZoom;
+                        sizeBackscreen.Height = System.Convert.ToSingle(height) / Document.BackgroundImage.VerticalResolution * ptScreenPixelPerInch.Y * ItiApp.MainFrame.Document.m_fZoom;
                     }
                     else
                     {

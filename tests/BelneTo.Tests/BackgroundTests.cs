@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
+using BelneTo.PropSheet.Commons;
 using Xunit;
 
 namespace BelneTo.Tests
@@ -85,6 +87,75 @@ namespace BelneTo.Tests
                 size = app.Frame.Document.BackgroundImage.Size;
             });
             Assert.Equal(new Size(150, 250), size);
+        }
+
+        /// <summary>A red PNG at 200 dpi, as a scanned page comes.</summary>
+        private static string MakeRedPage()
+        {
+            string path = MakeImage(1000, 1400);
+            using (Bitmap bmp = new Bitmap(1000, 1400))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    g.Clear(Color.Red);
+                bmp.SetResolution(200, 200);
+                bmp.Save(path, ImageFormat.Png);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void A_background_from_file_shown_whole_is_drawn_whole_on_the_workspace()
+        {
+            string path = MakeRedPage();
+            Size ws = Size.Empty;
+            Rectangle red = Rectangle.Empty;
+            app.Run(delegate
+            {
+                app.NewPage();
+                OpenBackground(app, path);
+                app.Call("toolStripBackgroundZoomAll_Click", app.Frame, EventArgs.Empty);
+                ws = app.Frame.Workspace.Size;
+                using (Bitmap shot = new Bitmap(ws.Width, ws.Height))
+                {
+                    app.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, ws));
+                    for (int y = 0; y < ws.Height; y++)
+                        for (int x = 0; x < ws.Width; x++)
+                            if (shot.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
+                                red = red.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(red, new Rectangle(x, y, 1, 1));
+                }
+            });
+            // The whole page lies inside the workspace and fills it across or down but for the margins.
+            Assert.True(red.Left > 0 && red.Top > 0 && red.Right < ws.Width && red.Bottom < ws.Height, red + " in " + ws);
+            Assert.True(red.Width >= ws.Width - 60 || red.Height >= ws.Height - 60, red + " in " + ws);
+        }
+
+        [Fact]
+        public void A_scan_set_to_grey_in_the_scan_settings_gives_a_grey_background()
+        {
+            Environment.SetEnvironmentVariable("SCAN_IMAGE", MakeRedPage());
+            Color pixel = Color.Empty;
+            app.Run(delegate
+            {
+                ScanSettingDlg dlg = app.Field<ScanSettingDlg>("scanSettingDlg");
+                Assert.True(dlg.InitCustomScanInfo());
+                ComboBox mode = (ComboBox)typeof(ScanSettingDlg).GetField("comboBoxColorMode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+                mode.SelectedIndex = 1;
+                dlg.m_bCustomScan = true;
+                typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app.Frame, true);
+                try
+                {
+                    Assert.Equal(true, app.Call("OpenBackgroundFromScanner"));
+                }
+                finally
+                {
+                    mode.SelectedIndex = 0;
+                    dlg.m_bCustomScan = false;
+                }
+                Bitmap page = app.Frame.Document.BackgroundImage;
+                pixel = page.GetPixel(page.Width / 2, page.Height / 2);
+            });
+            // Red through the BT.709 grey filter: 0.2125 x 255.
+            Assert.Equal(Color.FromArgb(54, 54, 54).ToArgb(), pixel.ToArgb());
         }
     }
 }

@@ -73,10 +73,11 @@ namespace BelneTo.PropSheet.Background
             buttonCancel.DialogResult = DialogResult.Cancel;
             buttonCancel.Bounds = new Rectangle(397, 460, 75, 26);
             buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            // The size comes before the controls, so the anchored ones keep their places.
+            ClientSize = new Size(484, 498);
             Controls.AddRange(new Control[] { pictureBoxPreview, labelAngle, numericAngle, trackBarAngle, buttonOK, buttonCancel });
 
             Text = "背景の傾き補正";
-            ClientSize = new Size(484, 498);
             MinimumSize = new Size(400, 300);
             MaximizeBox = false;
             MinimizeBox = false;
