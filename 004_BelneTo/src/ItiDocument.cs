@@ -29,7 +29,9 @@ namespace BelneTo
         public int m_nIdentificationOfDocument = Environment.TickCount ^ s_nNextID;
 
         public Bitmap BackgroundImage = null;
-        public Bitmap Background4EdgeDetect = null;
+        Bitmap m_bmpEdgeDetect = null;
+        /// <summary>The image a one-click text box finds its borders in: the background unless another is set.</summary>
+        public Bitmap Background4EdgeDetect { get { return m_bmpEdgeDetect ?? BackgroundImage; } set { m_bmpEdgeDetect = value; } }
         public float BackImageScaleRatio = 1.0f;
         public int nBackImageSaveType = 0;
         public float m_firstHDPI = 96.0f, m_firstVDPI = 96.0f;

@@ -705,10 +705,12 @@ namespace BelneTo
 
                     ItiApp.MainFrame.Workspace.Invalidate();
                     break;
+                // The QR code and barcode selections share this branch; the option picks the type.
                 case ItiEnumCreateOption.createQrcode:
+                case ItiEnumCreateOption.createBarcode:
                     foreach (ItiDrawObject obj in Document.m_listObjects)
                     {
-                        if (obj is ItiQRCode)
+                        if (enumSelectCondition == ItiEnumCreateOption.createQrcode ? obj is ItiQRCode : obj is ItiBarCode)
                         {
                             _selected_objects.Add(obj);
                             obj.SetSelection = true;
@@ -717,7 +719,7 @@ namespace BelneTo
                         {
                             foreach (ItiDrawObject module in (obj as ItiGroup).m_listGroupObject)
                             {
-                                if (module is ItiQRCode)
+                                if (enumSelectCondition == ItiEnumCreateOption.createQrcode ? module is ItiQRCode : module is ItiBarCode)
                                 {
                                     _selected_objects.Add(module);
                                     module.SetSelection = true;

@@ -236,7 +236,7 @@ namespace BelneTo
 
             // The clipboard may hold no text; only Unicode or ANSI text is pasted, anything else
             // leaves the document untouched and records no undo step.
-            System.Windows.Forms.DataObject dataObject = (System.Windows.Forms.DataObject)Clipboard.GetDataObject();
+            System.Windows.Forms.DataObject dataObject = Clipboard.GetDataObject() as System.Windows.Forms.DataObject ?? new System.Windows.Forms.DataObject();
             if ((dataObject.ContainsText(TextDataFormat.UnicodeText))
                 || (dataObject.ContainsText(TextDataFormat.Text)))
             {

@@ -22,8 +22,8 @@ namespace BelneTo.PropSheet.Commons
         /// <summary>
         /// Each tab keeps its own search scope. Tab 0 (search) reads and writes the fields ending
         /// in 1, and any other tab uses those ending in 2. So which copy a read or a write touches
-        /// depends on the tab selected at that moment, including inside makeFindList and
-        /// makeFindAndReplaceList.
+        /// depends on the tab selected at that moment, including inside makeFindList;
+        /// makeFindAndReplaceList always fills the replace tab's copy.
         /// </summary>
         List<ItiDrawObject> m_listSelectedObject
         {
@@ -622,23 +622,23 @@ namespace BelneTo.PropSheet.Commons
         public void makeFindAndReplaceList()
         {
             // 置換画面で表領域内の文字検索する際に、選ばれたオブジェクトのリストを取る。
-            m_listSelectedObject = new List<ItiDrawObject>();
+            m_listSelectedObject2 = new List<ItiDrawObject>();
             foreach (ItiDrawObject objDraw in ItiApp.MainFrame.View.SelctedObjectAll)
             {
                 if (objDraw is ItiRect && objDraw.SetSelection == true )
                 {
-                    m_listSelectedObject.Add(objDraw);
+                    m_listSelectedObject2.Add(objDraw);
                 }
             }
 
             // Fewer than two selected rects means there is no selection scope, so the document's
             // own object list is searched, not a copy of it.
-            if (m_listSelectedObject.Count < 2)
+            if (m_listSelectedObject2.Count < 2)
             {
-                m_listSelectedObject = ItiApp.MainFrame.Document.m_listObjects;
+                m_listSelectedObject2 = ItiApp.MainFrame.Document.m_listObjects;
             }
 
-            m_bEnable = true;
+            m_bEnable2 = true;
             int cnt = 0;
             if (ItiApp.MainFrame.GetSpread().Sheets.Count == 1)
             {
@@ -651,15 +651,15 @@ namespace BelneTo.PropSheet.Commons
                 int icol = -1;
                 // Indexed [row][column]. Column 0 is never filled, which matches the range
                 // FindInTable searches.
-                m_listSelectedCell = new bool[nRow + 1][];
-                for (int j = 0; j < nRow + 1; j++) m_listSelectedCell[j] = new bool[nColumn + 1];
+                m_listSelectedCell2 = new bool[nRow + 1][];
+                for (int j = 0; j < nRow + 1; j++) m_listSelectedCell2[j] = new bool[nColumn + 1];
 
                 for (int i = 0; i < nColumn * nRow; i++)
                 {
                     irow = i % nRow;
                     icol = i / nRow + 1;
-                    m_listSelectedCell[irow][icol] = sheet.IsSelected(irow, icol);
-                    if (m_listSelectedCell[irow][icol])
+                    m_listSelectedCell2[irow][icol] = sheet.IsSelected(irow, icol);
+                    if (m_listSelectedCell2[irow][icol])
                     {
                         cnt++;
                     }
@@ -667,7 +667,7 @@ namespace BelneTo.PropSheet.Commons
                 // Cell scope likewise applies only when two or more cells are selected.
                 if (cnt < 2)
                 {
-                    m_bEnable = false;
+                    m_bEnable2 = false;
                 }
             }
         }

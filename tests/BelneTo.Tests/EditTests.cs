@@ -1,0 +1,310 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using BelneTo.Objects;
+using BelneTo.PropSheet.Commons;
+using Xunit;
+
+namespace BelneTo.Tests
+{
+    [Collection("MainFrame")]
+    public class EditTests
+    {
+        private readonly MainFrameFixture app;
+
+        public EditTests(MainFrameFixture app)
+        {
+            this.app = app;
+        }
+
+        // A text box made by menu and drag; a click on it ends its edit, and the text is given as a typed one is kept.
+        private ItiRect NewText(Rectangle drag, string text)
+        {
+            ItiRect rect = (ItiRect)ObjectTests.Create(app, "menuObjectNewText", drag);
+            Point p = drag.Location + new Size(drag.Width / 2, drag.Height / 2);
+            ObjectTests.Mouse(app, "pictureBoxObjectView_MouseDown", p);
+            ObjectTests.Mouse(app, "pictureBoxObjectView_MouseUp", p);
+            rect.TextFormat = text;
+            return rect;
+        }
+
+        private void Select(params ItiDrawObject[] objects)
+        {
+            app.Frame.View.ClearSelectObjectList(null);
+            foreach (ItiDrawObject o in objects)
+            {
+                app.Frame.View.SelctedObjectAll.Add(o);
+                o.SetSelection = true;
+            }
+        }
+
+        private void Menu(string handler)
+        {
+            app.Call(handler, app.Frame, EventArgs.Empty);
+        }
+
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        // Raises a private event handler of a dialog as its control does.
+        private static void Raise(object owner, string handler, params object[] args)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        [Fact]
+        public void Find_next_selects_each_box_holding_the_text_in_turn_and_an_empty_term_leaves_it_off()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "Hello ABC");
+                NewText(new Rectangle(40, 140, 150, 40), "XYZ");
+                ItiRect c = NewText(new Rectangle(40, 240, 150, 40), "abc def");
+                Select();
+                Menu("menuEditFindText_Click");
+                FindString dlg = app.Field<FindString>("finddlg");
+                Button next = Get<Button>(dlg, "butNext");
+                Assert.False(next.Enabled);
+                // Case is not told apart unless asked.
+                Get<TextBox>(dlg, "textFind").Text = "abc";
+                next.PerformClick();
+                Assert.Equal(new ItiDrawObject[] { a }, app.Frame.View.SelctedObjectAll);
+                next.PerformClick();
+                Assert.Equal(new ItiDrawObject[] { c }, app.Frame.View.SelctedObjectAll);
+                dlg.Close();
+            });
+        }
+
+        [Fact]
+        public void Replace_all_changes_the_text_of_every_box_and_one_undo_brings_it_back()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                NewText(new Rectangle(40, 40, 150, 40), "ABC");
+                NewText(new Rectangle(40, 140, 150, 40), "XBY");
+                Select();
+                Menu("menuEditReplaceText_Click");
+                ReplaceString dlg = app.Field<ReplaceString>("replacedlg");
+                Get<Control>(dlg, "textFind").Text = "B";
+                Get<Control>(dlg, "textReplace").Text = "QQ";
+                Get<Button>(dlg, "butRplaceAll").PerformClick();
+                dlg.Close();
+                Assert.Equal("AQQC", ((ItiRect)app.Frame.Document.m_listObjects[0]).Text);
+                Assert.Equal("XQQY", ((ItiRect)app.Frame.Document.m_listObjects[1]).Text);
+                Menu("menuEditUndo_Click");
+                Assert.Equal("ABC", ((ItiRect)app.Frame.Document.m_listObjects[0]).Text);
+                Assert.Equal("XBY", ((ItiRect)app.Frame.Document.m_listObjects[1]).Text);
+            });
+        }
+
+        [Fact]
+        public void The_replace_tab_of_the_find_dialog_replaces_in_the_boxes()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "Hello ABC");
+                Select();
+                Menu("menuEditFindText_Click");
+                FindString dlg = app.Field<FindString>("finddlg");
+                Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+                Get<TextBox>(dlg, "textFind1").Text = "abc";
+                Get<TextBox>(dlg, "textReplace").Text = "Q";
+                Get<Button>(dlg, "butRplaceAll").PerformClick();
+                dlg.Close();
+                Assert.Equal("Hello Q", a.Text);
+            });
+        }
+
+        [Fact]
+        public void Format_copied_from_one_box_is_pasted_on_another_which_keeps_its_text()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "ABC");
+                ItiRect b = NewText(new Rectangle(40, 140, 150, 40), "XYZ");
+                a.fontColor = Color.Red;
+                a.AlignTextHorizon = b.AlignTextHorizon == ItiTextAlignment.right ? ItiTextAlignment.centre : ItiTextAlignment.right;
+                Select(a);
+                Menu("menuEditCopyFormat_Click");
+                Select(b);
+                Menu("menuEditPasteFormat_Click");
+                Assert.Equal(Color.Red.ToArgb(), b.fontColor.ToArgb());
+                Assert.Equal(a.AlignTextHorizon, b.AlignTextHorizon);
+                Assert.Equal("XYZ", b.Text);
+            });
+        }
+
+        [Fact]
+        public void Text_is_copied_pasted_into_another_box_and_deleted_and_a_paste_with_no_text_copied_changes_nothing()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "ABC");
+                ItiRect b = NewText(new Rectangle(40, 140, 150, 40), "XYZ");
+                Clipboard.Clear();
+                Select(b);
+                Menu("menuEditPasteText_Click");
+                Assert.Equal("XYZ", b.Text);
+                Select(a);
+                Menu("menuEditCopyText_Click");
+                Select(b);
+                Menu("menuEditPasteText_Click");
+                Assert.Equal("ABC", b.Text);
+                Menu("menuEditDeleteText_Click");
+                Assert.Equal("", b.Text);
+                Assert.Equal("ABC", a.Text);
+            });
+        }
+
+        [Fact]
+        public void Select_by_type_invert_and_clear_pick_the_objects_of_each_kind()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect text = NewText(new Rectangle(40, 40, 150, 40), "ABC");
+                ItiDrawObject shape = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 140, 100, 50));
+                ItiDrawObject bar = ObjectTests.Create(app, "menuObjectNewBarcode", new Rectangle(300, 240, 200, 80));
+                Menu("menuEditSelectText_Click");
+                Assert.Equal(new ItiDrawObject[] { text }, app.Frame.View.SelctedObjectAll);
+                Menu("menuEditInvertSelection_Click");
+                Assert.Equal(new ItiDrawObject[] { shape, bar }, app.Frame.View.SelctedObjectAll);
+                Menu("menuEditClearSelection_Click");
+                Assert.Empty(app.Frame.View.SelctedObjectAll);
+                Menu("menuEditSelectBarcode_Click");
+                Assert.Equal(new ItiDrawObject[] { bar }, app.Frame.View.SelctedObjectAll);
+            });
+        }
+
+        [Fact]
+        public void Equal_spacing_evens_the_gaps_and_transparency_toggles_the_background()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject a = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 40, 50, 50));
+                ItiDrawObject b = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(100, 40, 50, 50));
+                ItiDrawObject c = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(300, 40, 50, 50));
+                Select(a, b, c);
+                Menu("menuObjectAlignEqualizeHorzSpace_Click");
+                Assert.Equal(Math.Round(b.Region.Left - a.Region.Right, 2), Math.Round(c.Region.Left - b.Region.Right, 2));
+                ItiRect text = NewText(new Rectangle(40, 240, 150, 40), "ABC");
+                bool before = text.IsNoBackColor;
+                Select(text);
+                Menu("menuObjectTransparency_Click");
+                Assert.NotEqual(before, text.IsNoBackColor);
+            });
+        }
+
+        [Fact]
+        public void A_favourite_word_picked_in_the_text_sheet_goes_into_the_selected_box()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "");
+                Select(a);
+                app.Frame.ShowProperty();
+                ItiRegistry.AutoValue.WordListFavouriteA.Add("Regards");
+                app.Frame.m_prpRect.UpdateFavoriteList();
+                ListBox words = Get<ListBox>(app.Frame.m_prpRect, "listFaboriteWords");
+                words.SelectedIndex = words.Items.IndexOf("Regards");
+                Control input = Get<Control>(app.Frame.m_prpRect, "buttonCommonInput");
+                Assert.True(input.Enabled);
+                Raise(app.Frame.m_prpRect, "buttonCommonInput_Click", input, EventArgs.Empty);
+                Assert.Equal("Regards", a.Text);
+            });
+        }
+
+        [Fact]
+        public void Objects_sort_by_position_and_the_object_list_selects_from_its_rows_and_moves_up()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject a = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 40, 50, 50));
+                ItiDrawObject b = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(100, 240, 50, 50));
+                // The order dialog's third choice: from the top left, the lowest object first in the list.
+                app.Frame.Object_Order_Index(3);
+                Assert.Equal(new ItiDrawObject[] { b, a }, app.Frame.Document.m_listObjects);
+                ItiObjectList list = app.Frame.form_view_objects;
+                DataGridView grid = Get<DataGridView>(list, "dataGridView");
+                Assert.Equal(2, grid.Rows.Count);
+                // The rows list the front object first.
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                Assert.Equal(new ItiDrawObject[] { b }, app.Frame.View.SelctedObjectAll);
+                Raise(list, "btnMoveUp_Click", null, EventArgs.Empty);
+                Assert.Equal(new ItiDrawObject[] { a, b }, app.Frame.Document.m_listObjects);
+            });
+        }
+
+        [Fact]
+        public void A_text_edited_in_the_text_object_list_goes_into_its_box()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "Hello");
+                Menu("menuRectObjectManager_Click");
+                DlgViewRectObject dlg = app.Frame.form_view_text_object;
+                DataGridView grid = Get<DataGridView>(dlg, "dataGridView");
+                Assert.Equal("Hello", grid.Rows[0].Cells["Content"].Value);
+                Raise(dlg, "dataGridView_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(2, 0));
+                grid.Rows[0].Cells[2].Value = "World";
+                Raise(dlg, "dataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(2, 0));
+                dlg.Close();
+                Assert.Equal("World", a.Text);
+            });
+        }
+
+        [Fact]
+        public void The_fixed_sub_tab_moves_and_sizes_the_selected_box_and_sets_its_transparency()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "Hello");
+                Select(a);
+                app.Frame.ShowProperty();
+                ItiFixSubTab tab = app.Frame.form_view_fixsub;
+                RectangleF before = a.Region;
+                foreach (string box in new[] { "numericX", "numericWidth" })
+                {
+                    Control c = Get<Control>(tab, box);
+                    Raise(tab, "numericX_GotFocus", c, EventArgs.Empty);
+                    c.Text = "300";
+                    Raise(tab, "numericX_KeyDown", c, new KeyEventArgs(Keys.Return));
+                }
+                Assert.NotEqual(before.X, a.Region.X);
+                Assert.NotEqual(before.Width, a.Region.Width);
+                Get<NumericUpDown>(tab, "num_clarity").Value = 50;
+                Assert.Equal(50, a.m_nTransparent);
+            });
+        }
+
+        [Fact]
+        public void Invoice_name_and_year_fill_the_selected_box()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "ABC");
+                ItiRegistry.Default.InvoiceName = "Tanaka";
+                Select(a);
+                Menu("menuInvoiceName_Click");
+                Assert.Equal("Tanaka", a.Text);
+                Menu("menuInvoiceYear_Click");
+                Assert.Equal(DateTime.Now.Year.ToString(), a.Text);
+            });
+        }
+    }
+}
