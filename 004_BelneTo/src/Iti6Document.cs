@@ -165,6 +165,10 @@ namespace BelneTo
             if (frame.WindowState == FormWindowState.Normal)
                 VIEWSTATE_MainWindowPosition = new Rectangle(frame.Location, frame.Size);
             VIEWSTATE_StatusBar = ItiRegistry.AutoValue.IsStatusBar ? 1 : 0;
+            // Open panels are kept as 1, as OpenFile reads them back.
+            VIEWSTATE_PropertyExpanded = frame.m_prpPanelCollapsePanel.PanelState == Extension.ItiCollapsePanel.PanelState.Open ? 1 : 0;
+            VIEWSTATE_ObjectListExpanded = frame.m_prpObjListCollapsePanel.PanelState == Extension.ItiCollapsePanel.PanelState.Open ? 1 : 0;
+            VIEWSTATE_FixSubExpanded = frame.m_prpFixSubCollapsePanel.PanelState == Extension.ItiCollapsePanel.PanelState.Open ? 1 : 0;
             VIEWSTATE_PropertyDialogShowed = ItiRegistry.AutoValue.PropertyDialogShowed;
             VIEWSTATE_PropertyDialogPosition = ItiRegistry.AutoValue.PropertyDialogPosition;
             VIEWSTATE_ObjectListDialogShowed = ItiRegistry.AutoValue.ObjectListDialogShowed;

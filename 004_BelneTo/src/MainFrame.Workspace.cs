@@ -81,7 +81,9 @@ namespace BelneTo
                     if (obj is ItiRect) bText = true;
                 if (bText)
                 {
-                    // AutoClose stays off while the object menu is up; its Closed handler restores it.
+                    // The text menu shows the settings of the text sheet, then opens; AutoClose stays
+                    // off while the object menu is up; its Closed handler restores it.
+                    InitContextMenuForTextObj();
                     contextMenuForTextObj.AutoClose = false;
                     contextMenuForTextObj.Show(Workspace, new Point(e.X, Math.Max(0, e.Y - contextMenuForTextObj.Height)));
                 }

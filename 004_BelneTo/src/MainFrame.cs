@@ -150,6 +150,9 @@ namespace BelneTo
         private void comboBoxFontName_SelectionChangeCommitted(object sender, EventArgs e)
         {
             this.bIsUserMouseClick = true;
+            // Mono raises SelectedIndexChanged before this event: a choice not taken there is
+            // applied when this event is over (where it came first, it is taken already).
+            controlMenuForTextObj.comboBoxFontName.BeginInvoke((MethodInvoker)delegate { comboBoxFontName_SelectedIndexChanged(sender, e); });
         }
 
         private void comboBoxFontSize_KeyDown(object sender, KeyEventArgs e)

@@ -1,8 +1,10 @@
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using BelneTo.Extension.ItiCollapsePanel;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
+using BelneTo.PropSheet.Commons;
 using Xunit;
 
 namespace BelneTo.Tests
@@ -65,6 +67,180 @@ namespace BelneTo.Tests
                     width.Value = before;
                 }
             });
+        }
+
+        private static TextBox EditBox(NumericUpDown box)
+        {
+            foreach (Control c in box.Controls)
+                if (c is TextBox)
+                    return (TextBox)c;
+            return null;
+        }
+
+        // Types into the edit box of a spin box as a user does, with Return at the end.
+        private static void Type(NumericUpDown box, string number)
+        {
+            TextBox edit = EditBox(box);
+            edit.Focus();
+            ObjectTests.Keys(edit, "{END}{BACKSPACE}{BACKSPACE}{BACKSPACE}{BACKSPACE}" + number + "{ENTER}");
+            Application.DoEvents();
+        }
+
+        // File New, a white page and the Edit tab, which shows the docked property panel.
+        private void NewPageWithPanel()
+        {
+            f.NewPage();
+            f.Field<Itipro.extension.LabelEx>("tabLeftEdit").Selected = true;
+        }
+
+        [Fact]
+        public void A_width_typed_in_the_check_sheet_and_its_cross_button_change_the_check_mark()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                ItiCheck check = (ItiCheck)ObjectTests.Create(f, "menuObjectNewCheck", new Rectangle(60, 60, 40, 40));
+                ItiPrpCheck sheet = f.Frame.m_prpCheck;
+                Assert.True(sheet.PropertyContainer.Visible);
+                Type(Control<NumericUpDown>(sheet, "num_weight"), "4");
+                Control<RadioButton>(sheet, "rd_cross").Checked = true;
+                Assert.Equal(4f, check.Weight);
+                Assert.Equal(CHECK_TYPE.CROSS, check.CheckType);
+            });
+        }
+
+        [Fact]
+        public void The_text_menu_opened_by_right_click_shows_the_text_box_settings_and_its_size_box_sets_the_font_size()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                ItiRect text = (ItiRect)ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
+                // Clicking the box ends the edit that the drag opened.
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
+                // The sheet keeps the size and style as defaults for new text boxes: put them back.
+                float size = ItiRegistry.AutoValue.FontSize;
+                FontStyle style = ItiRegistry.AutoValue.FontStyle;
+                f.Frame.m_prpRect.checkBoxFontBold.Checked = true;
+                MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, 320, 315, 0);
+                f.Call("pictureBoxObjectView_MouseDown", f.Frame.Workspace, right);
+                f.Call("pictureBoxObjectView_MouseUp", f.Frame.Workspace, right);
+                ControlMenuForTextObj menu = f.Frame.controlMenuForTextObj;
+                try
+                {
+                    Assert.True(menu.checkBoxFontBold.Checked);
+                    Assert.Equal(text.fontSize.ToString(), menu.comboBoxFontSize.Text);
+                    // The message loop offers Return to the menus and the strip first: they leave it to the box.
+                    Message enter = Message.Create(EditBox(menu.comboBoxFontSize).Handle, 0x100, (System.IntPtr)Keys.Return, System.IntPtr.Zero);
+                    Assert.False(EditBox(menu.comboBoxFontSize).PreProcessMessage(ref enter));
+                    Type(menu.comboBoxFontSize, "20");
+                    Assert.Equal(20f, text.fontSize);
+                }
+                finally
+                {
+                    f.Call("CloseAllContextMenu");
+                    // Mono leaves the keyboard with the closed text menu (seen here only): give it back for the next tests.
+                    typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                    ItiRegistry.AutoValue.FontSize = size;
+                    ItiRegistry.AutoValue.FontStyle = style;
+                }
+            });
+        }
+
+        [Fact]
+        public void Open_and_collapsed_side_panels_stay_so_after_the_document_is_saved_and_opened()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "belneto_panels.tpx");
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 120, 150, 60));
+                f.Frame.m_prpPanelCollapsePanel.PanelState = PanelState.Open;
+                f.Frame.m_prpObjListCollapsePanel.PanelState = PanelState.Closed;
+                f.Frame.FileSave(path);
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, f.Call("OpenFile", path, null, true));
+                Assert.Equal(PanelState.Open, f.Frame.m_prpPanelCollapsePanel.PanelState);
+                Assert.Equal(PanelState.Closed, f.Frame.m_prpObjListCollapsePanel.PanelState);
+            });
+        }
+
+        [Fact]
+        public void The_image_sheet_makes_the_image_transparent_and_cuts_it_to_a_star_of_the_typed_points()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                // As a click on an illustration of the image sheet does before the drag.
+                ItiApp.bIllustSelect = true;
+                ItiApp.nIllustNum = 0;
+                ItiImage image;
+                try
+                {
+                    image = (ItiImage)ObjectTests.Create(f, "menuObjectNewImage", new Rectangle(100, 400, 120, 120));
+                }
+                finally
+                {
+                    ItiApp.bIllustSelect = false;
+                    ItiApp.nIllustNum = -1;
+                }
+                ItiPrpImage sheet = f.Frame.m_prpImage;
+                Control<CheckBox>(sheet, "chkTransparent").Checked = true;
+                Control<ComboBox>(sheet, "cmbClipStyle").SelectedItem = "星形";
+                Type(Control<NumericUpDown>(sheet, "numStar"), "7");
+                Assert.True(image.IsNoBackColor);
+                Assert.Equal(ItiKindShape.star, image.m_shapClip);
+                Assert.Equal(7, image.m_nNumStar);
+            });
+        }
+
+        [Fact]
+        public void The_label_table_sheet_takes_the_label_table_out_of_print_and_locks_it()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                // What the new-table menu does once its dialog gives 2 columns and 3 rows.
+                Assert.True(f.Frame.Document.m_itiTable.NewTable(2, 3));
+                f.Frame.UpdateToolStrip();
+                ItiLabelTable table = (ItiLabelTable)ObjectTests.Create(f, "menuObjectNewLabelTableLnk", new Rectangle(200, 60, 200, 100));
+                InterfaceObjectProperty sheet = f.Field<System.Collections.Generic.List<InterfaceObjectProperty>>("m_listPortrateProperties").Find(p => p is ItiPrpLabelTable);
+                Assert.True(sheet.PropertyContainer.Visible);
+                Control<CheckBox>(sheet, "chk_print").Checked = false;
+                Control<CheckBox>(sheet, "chk_fix").Checked = true;
+                Assert.False(table.IsPrinted);
+                Assert.True(table.SetLockRegion);
+            });
+        }
+
+        [Fact]
+        public void A_font_chosen_from_the_text_sheet_list_becomes_the_font_of_the_text_box()
+        {
+            ItiRect text = null;
+            string font = null, before = null;
+            f.Run(delegate
+            {
+                before = ItiRegistry.AutoValue.FontName;
+                NewPageWithPanel();
+                text = (ItiRect)ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
+                ComboBox list = f.Frame.m_prpRect.comboBoxFontName;
+                font = (string)list.Items[list.Items.IndexOf(text.fontName) == 0 ? 1 : 0];
+                // A click in the list, with the events in Mono's order.
+                list.SelectedItem = font;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { System.EventArgs.Empty });
+            });
+            try
+            {
+                f.Run(delegate { Assert.Equal(font, text.fontName); });
+            }
+            finally
+            {
+                // The sheet keeps the font as the default for new text boxes: put it back.
+                f.Run(delegate { ItiRegistry.AutoValue.FontName = before; });
+            }
         }
     }
 }

@@ -52,6 +52,14 @@ namespace BelneTo.Extension
             }
         }
 
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // As in PopedCotainer: in a drop-down (the text tool strip) the main menu's shortcuts
+            // are not asked, so Return reaches the box.
+            if (!(TopLevelControl is Form)) return false;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void lblUnit_Click(object sender, EventArgs e)
         {
             Focus();

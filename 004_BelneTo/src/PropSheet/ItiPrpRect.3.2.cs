@@ -189,6 +189,8 @@ namespace BelneTo.PropSheet
 			// SelectionChangeCommitted is raised only for a user choice; the flag lets
 			// SelectedIndexChanged ignore changes made when items are loaded.
 			bIsUserMouseClick = true;
+			// As for the font name: Mono raises SelectedIndexChanged first.
+			comboBoxField.BeginInvoke((MethodInvoker)delegate { comboBoxField_SelectedIndexChanged(sender, e); });
 		}
 
 

@@ -170,6 +170,9 @@ namespace BelneTo.PropSheet {
         }
         private void comboBoxFontName_SelectionChangeCommitted(object sender, EventArgs e) {
             bIsUserMouseClick = true;
+            // Mono raises SelectedIndexChanged before this event: a choice not taken there is
+            // applied when this event is over (where it came first, it is taken already).
+            comboBoxFontName.BeginInvoke((MethodInvoker)delegate { comboBoxFontName_SelectedIndexChanged(sender, e); });
         }
         private void comboBoxFontSize_KeyDown(object sender, KeyEventArgs e) {
             bIsUserMouseClick = true;
@@ -187,6 +190,8 @@ namespace BelneTo.PropSheet {
         }
         private void comboBoxFontSize_SelectionChangeCommitted(object sender, EventArgs e) {
             bIsUserMouseClick = true;
+            // As for the font name.
+            comboBoxFontSize.BeginInvoke((MethodInvoker)delegate { comboBoxFontSize_SelectedIndexChanged(sender, e); });
         }
         public void txt_name_TextChanged(Object sender, EventArgs e) {
 

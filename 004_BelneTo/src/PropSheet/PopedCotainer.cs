@@ -68,5 +68,13 @@ namespace BelneTo.PropSheet
 			return base.ProcessDialogKey(keyData);
 		}
 
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			// In a drop-down no form is on top: the main menu's shortcuts are not for this panel
+			// (Mono's menu items cast the top-level control to a form and fail on a key here).
+			if (!(TopLevelControl is Form)) return false;
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
     }
 }
