@@ -166,6 +166,11 @@ namespace BelneTo
             LayoutPane.SetColumnSpan(ToolBackground, 3);
 
             ContainerTable.Panel1.Controls.Add(ToolTable);
+            // The ribbon groups take the place of the page's own strip items (Insert also takes them off the previous page's strip)
+            ToolBackground.Items.Clear();
+            ToolTable.Items.Clear();
+            for (int i = 0; i < ribbonBackGroups.Length; i++) ToolBackground.Items.Insert(i, ribbonBackGroups[i]);
+            for (int i = 0; i < ribbonTableGroups.Length; i++) ToolTable.Items.Insert(i, ribbonTableGroups[i]);
             ToolBackground.ResumeLayout(true);
             ToolTable.ResumeLayout(true);
 

@@ -33,6 +33,27 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void The_page_strips_show_the_ribbon_groups_and_a_ribbon_button_runs_its_command()
+        {
+            bool[] shown = null;
+            object before = null, after = null;
+            app.Run(delegate
+            {
+                BackgroundTests.OpenBackground(app, BackgroundTests.MakeImage(400, 300));
+                Control back = app.Field<Control>("ribbonPanelBackFile");
+                Control table = app.Field<Control>("ribbonPanelTableFile");
+                shown = new bool[] {
+                    back.Visible && back.Parent == app.Frame.ToolBackground && back.Bottom <= app.Frame.ToolBackground.Height,
+                    table.Visible && table.Parent == app.Frame.ToolTable && table.Bottom <= app.Frame.ToolTable.Height };
+                before = app.Frame.Document;
+                app.Field<Button>("toolRibbonFileNew").PerformClick();
+                after = app.Frame.Document;
+            });
+            Assert.Equal(new bool[] { true, true }, shown);
+            Assert.NotSame(before, after);
+        }
+
+        [Fact]
         public void Grid_and_snap_menus_switch_the_page_settings()
         {
             bool[] before = null;

@@ -62,7 +62,7 @@ namespace BelneTo.MainClasses
             Size size = base.GetPreferredSize(proposedSize);
             foreach (ToolStripItem item in Items)
             {
-                if (item is ToolStripControlHost && item.Available)
+                if (item is ToolStripControlHost && item.Available && item.Placement != ToolStripItemPlacement.Overflow)
                     size.Height = Math.Max(size.Height, item.GetPreferredSize(Size.Empty).Height + item.Margin.Vertical + Padding.Vertical);
             }
             return size;
