@@ -472,7 +472,7 @@ namespace BelneTo
             StringCollection list = ItiRegistry.AutoValue.RecentFileList;
             if (strFileName != "")
             {
-                if (-1 == strFileName.IndexOf("\\"))
+                if (-1 == strFileName.IndexOf(Path.DirectorySeparatorChar))
                 {
                     return;
                 }
@@ -507,7 +507,7 @@ namespace BelneTo
                     {
                         if (list[i] != "")
                         {
-                            if (-1 == list[i].IndexOf("\\"))
+                            if (-1 == list[i].IndexOf(Path.DirectorySeparatorChar))
                             {
                                 continue;
                             }

@@ -188,6 +188,9 @@ namespace BelneTo
             // instead of ending the paint cycle.
             try
             {
+                // Mono keeps the paint clip in page units through the view's transforms and cuts
+                // the page short; the update region already bounds the paint.
+                e.Graphics.ResetClip();
                 View.Paint(sender, e.Graphics, false, false, new PointF(), Document.m_ptCoordinate);
             }
             catch (Exception)

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -67,6 +68,28 @@ namespace BelneTo.Tests
                 after = new bool[] { app.Frame.Document.m_bIsGridOn, app.Frame.Document.m_bIsSnapeToGrid };
             });
             Assert.Equal(new bool[] { !before[0], !before[1] }, after);
+        }
+
+        [Fact]
+        public void The_workspace_paints_the_page_on_its_visible_part()
+        {
+            int white = 0;
+            app.Run(delegate
+            {
+                app.NewPage();
+                Size size = app.Frame.Workspace.Size;
+                using (Bitmap shown = new Bitmap(size.Width, size.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(shown))
+                        app.Call("pictureBoxObjectView_Paint", app.Frame.Workspace, new PaintEventArgs(g, new Rectangle(Point.Empty, size)));
+                    for (int y = 0; y < size.Height; y += 4)
+                        for (int x = 0; x < size.Width; x += 4)
+                            if (shown.GetPixel(x, y).ToArgb() == Color.White.ToArgb())
+                                white++;
+                    // The white page fills a good part of the view, not a corner.
+                    Assert.True(white > size.Width * size.Height / 16 / 4, white + " white of " + size);
+                }
+            });
         }
     }
 }

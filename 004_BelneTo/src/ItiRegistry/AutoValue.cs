@@ -111,7 +111,8 @@ namespace BelneTo.ItiRegistry
         public static float PaddingRight { get { return Get(0f); } set { Set(value); } }
         public static float PaddingTop { get { return Get(0f); } set { Set(value); } }
         public static int PrevPrintAdjustUnit { get { return Get(0); } set { Set(value); } }
-        public static string PreviousFilePath { get { return Get(""); } set { Set(value); } }
+        /// <summary>The folder (with its separator) or file last saved or opened; the documents folder at first.</summary>
+        public static string PreviousFilePath { get { return Get(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + System.IO.Path.DirectorySeparatorChar); } set { Set(value); } }
         public static int PreviousImageFilterIndex { get { return Get(1); } set { Set(value); } }
         public static string PreviousImageObjectPath { get { return Get(""); } set { Set(value); } }
         public static string PreviousImagePath { get { return Get(""); } set { Set(value); } }

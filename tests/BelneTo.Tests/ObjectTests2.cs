@@ -1,0 +1,128 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using BelneTo.Objects;
+using Xunit;
+using Tabs = Crownwood.Magic.Controls.TabControl;
+
+namespace BelneTo.Tests
+{
+    [Collection("MainFrame")]
+    public class ObjectTests2
+    {
+        private readonly MainFrameFixture f;
+
+        public ObjectTests2(MainFrameFixture fixture)
+        {
+            f = fixture;
+        }
+
+        [Fact]
+        public void A_saved_file_is_listed_under_the_File_menu_and_opens_from_there()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_recent.tpx");
+            f.Run(delegate
+            {
+                f.NewPage();
+                ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 120, 150, 60));
+                f.Frame.FileSave(path);
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Empty(f.Frame.Document.m_listObjects);
+
+                ToolStripItem recent = null;
+                foreach (ToolStripItem item in f.Field<ToolStripMenuItem>("menuFile").DropDownItems)
+                    if (item.Text == path)
+                        recent = item;
+                Assert.NotNull(recent);
+                recent.PerformClick();
+                Assert.IsType<ItiShape>(Assert.Single(f.Frame.Document.m_listObjects));
+            });
+        }
+
+        [Fact]
+        public void A_check_mark_is_made_by_drag_and_two_shapes_are_grouped_into_one_object()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                Assert.IsType<ItiCheck>(ObjectTests.Create(f, "menuObjectNewCheck", new Rectangle(40, 40, 30, 30)));
+                ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 120, 60, 40));
+                ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(140, 120, 60, 40));
+                f.Field<ToolStripMenuItem>("menuEditSelectAll").PerformClick();
+                Assert.Equal(3, f.Frame.View.ObjectCount);
+                f.Call("toolEditGroup_Click", null, EventArgs.Empty);
+                Assert.IsType<ItiGroup>(Assert.Single(f.Frame.Document.m_listObjects));
+            });
+        }
+
+        [Fact]
+        public void Dragging_the_corner_handle_of_a_selected_shape_resizes_it()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject shape = ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 40, 60, 40));
+                f.Field<ToolStripMenuItem>("menuObjectSelectObject").PerformClick();
+                RectangleF before = shape.Region;
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseMove", new Point(100, 80));
+                Assert.Equal(Cursors.SizeNWSE, f.Frame.Workspace.Cursor);
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(100, 80));
+                FieldInfo state = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic);
+                state.SetValue(null, MouseButtons.Left);
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseMove", new Point(140, 110));
+                state.SetValue(null, MouseButtons.None);
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(140, 110));
+                Assert.Equal(before.Location, shape.Region.Location);
+                Assert.True(shape.Region.Width > before.Width && shape.Region.Height > before.Height, shape.Region.ToString());
+            });
+        }
+
+        [Fact]
+        public void Dragging_the_rotate_handle_above_a_selected_shape_turns_it()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject shape = ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 60, 60, 40));
+                f.Field<ToolStripMenuItem>("menuObjectSelectObject").PerformClick();
+                // The round handle stands above the top edge's middle handle.
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseMove", new Point(70, 40));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(70, 40));
+                FieldInfo state = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic);
+                state.SetValue(null, MouseButtons.Left);
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseMove", new Point(120, 80));
+                state.SetValue(null, MouseButtons.None);
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(120, 80));
+                // Dragged level with the centre, to its right: a quarter turn.
+                Assert.Equal(90f, shape.Curl);
+            });
+        }
+
+        [Fact]
+        public void A_page_moved_to_the_end_changes_places_with_its_objects()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                Tabs tabs = f.Field<Tabs>("tabControl");
+                ItiDrawObject shape = ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 40, 60, 40));
+                f.Call("tabControl_AddPressed", tabs, EventArgs.Empty);
+                f.Call("OpenBackgroundFromFile", Path.Combine(Path.GetTempPath(), "belneto_page.png"));
+                string first = tabs.TabPages[0].Title;
+                string second = tabs.TabPages[1].Title;
+                tabs.SelectedIndex = 0;
+                // The move/copy dialog's OK with copy unchecked, this window and the end chosen.
+                f.Call("procMoveTab", Process.GetCurrentProcess().Id, 2, false);
+                Assert.Equal(2, f.Frame.PageCount);
+                Assert.Equal(new[] { second, first }, new[] { tabs.TabPages[0].Title, tabs.TabPages[1].Title });
+                Assert.Equal(1, tabs.SelectedIndex);
+                Assert.Equal(shape.Region, Assert.Single(f.Frame.Document.m_listObjects).Region);
+                tabs.SelectedIndex = 0;
+                Assert.Empty(f.Frame.Document.m_listObjects);
+            });
+        }
+    }
+}
