@@ -326,16 +326,13 @@ namespace BelneTo
                         }
 
 
-                        // The source part is in image pixels (points times the image dpi / 72): Mono's
-                        // GDI+ draws from a source rectangle given in pixels only.
-                        PointF ptfSrcScale = ItiDocument.DisplaySystemPixelUnit ? new PointF(1.0f, 1.0f) : new PointF(bitmap.HorizontalResolution / 72.0f, bitmap.VerticalResolution / 72.0f);
                         if (ItiApp.DisablePaperArea)
                             graphics.DrawImage(bitmap, new RectangleF(-ptCoor.Width, -ptCoor.Height + 2 * ptCoor.Height * m_nContinue_PageIndex, 2 * ptCoor.Width, 2 * ptCoor.Height));
                         else
                             graphics.DrawImage(bitmap,
                                          new RectangleF(-ptCoor.Width, -ptCoor.Height + Height_Seek, szPaper.Width > 2 * ptCoor.Width ? 2 * ptCoor.Width : szPaper.Width, szPaper.Height > 2 * ptCoor.Height ? 2 * ptCoor.Height : szPaper.Height),
-                                         new RectangleF(0, 0, ptfSrcScale.X * (bprint ? 1.0f : 1.0f / Document.BackImageScaleRatio) * (szPaper.Width > 2 * ptCoor.Width ? 2 * ptCoor.Width : szPaper.Width), ptfSrcScale.Y * (bprint ? 1.0f : 1.0f / Document.BackImageScaleRatio) * (szPaper.Height > 2 * ptCoor.Height ? 2 * ptCoor.Height : szPaper.Height)),
-                                         GraphicsUnit.Pixel);
+                                         new RectangleF(0, 0, (bprint ? 1.0f : 1.0f / Document.BackImageScaleRatio) * (szPaper.Width > 2 * ptCoor.Width ? 2 * ptCoor.Width : szPaper.Width), (bprint ? 1.0f : 1.0f / Document.BackImageScaleRatio) * (szPaper.Height > 2 * ptCoor.Height ? 2 * ptCoor.Height : szPaper.Height)),
+                                         ItiDocument.DisplaySystemPixelUnit? GraphicsUnit.Pixel: GraphicsUnit.Point);
 
                         // Separators are drawn only on screen, at the top of each page from page 1
                         // on, so none appears above the first page.
