@@ -130,6 +130,21 @@ namespace BelneTo
             if (!bIsCopy)
                 copy.ID = source.ID;
             m_listDocuments[nTo] = copy;
+            SetPageView(nTo, copy);
+        }
+
+        /// <summary>
+        /// The view the frame made with the page at nPage draws and edits doc, which has taken
+        /// that page's place.
+        /// </summary>
+        private static void SetPageView(int nPage, ItiDocument doc)
+        {
+            MainFrame frame = ItiApp.MainFrame;
+            int page = frame.CurrentPage;
+            frame.CurrentPage = nPage;
+            if (frame.View != null)
+                frame.View.Document = doc;
+            frame.CurrentPage = page;
         }
 
         /// <summary>
@@ -146,6 +161,7 @@ namespace BelneTo
                     m_listDocuments[nStart + i] = doc;
                 else
                     m_listDocuments.Add(doc);
+                SetPageView(nStart + i, doc);
             }
             if (tab2open != null)
                 return;
@@ -156,6 +172,22 @@ namespace BelneTo
             m_ptGridSize = source.m_ptGridSize;
             m_colorGrid = source.m_colorGrid;
             m_bIsGridOnTopOfObject = source.m_bIsGridOnTopOfObject;
+            // The window layout that OpenFile restores from this document.
+            VIEWSTATE_MainWindowPosition = source.VIEWSTATE_MainWindowPosition;
+            VIEWSTATE_MainWindowMaximized = source.VIEWSTATE_MainWindowMaximized;
+            VIEWSTATE_StatusBar = source.VIEWSTATE_StatusBar;
+            VIEWSTATE_LeftToolBar = source.VIEWSTATE_LeftToolBar;
+            VIEWSTATE_PropertyExpanded = source.VIEWSTATE_PropertyExpanded;
+            VIEWSTATE_PropertyDialogShowed = source.VIEWSTATE_PropertyDialogShowed;
+            VIEWSTATE_PropertyDialogPosition = source.VIEWSTATE_PropertyDialogPosition;
+            VIEWSTATE_ObjectListExpanded = source.VIEWSTATE_ObjectListExpanded;
+            VIEWSTATE_ObjectListDialogShowed = source.VIEWSTATE_ObjectListDialogShowed;
+            VIEWSTATE_ObjectListDialogPosition = source.VIEWSTATE_ObjectListDialogPosition;
+            VIEWSTATE_FixSubExpanded = source.VIEWSTATE_FixSubExpanded;
+            VIEWSTATE_FixSubDialogShowed = source.VIEWSTATE_FixSubDialogShowed;
+            VIEWSTATE_FixSubDialogPosition = source.VIEWSTATE_FixSubDialogPosition;
+            VIEWSTATE_TableDialogShowed = source.VIEWSTATE_TableDialogShowed;
+            VIEWSTATE_TableDialogPosition = source.VIEWSTATE_TableDialogPosition;
         }
 
         /// <summary>Records the window layout in the document before it is saved.</summary>
@@ -165,6 +197,7 @@ namespace BelneTo
             if (frame.WindowState == FormWindowState.Normal)
                 VIEWSTATE_MainWindowPosition = new Rectangle(frame.Location, frame.Size);
             VIEWSTATE_StatusBar = ItiRegistry.AutoValue.IsStatusBar ? 1 : 0;
+            VIEWSTATE_LeftToolBar = frame.splitContainerView.Panel1Collapsed ? 1 : 0;
             // Open panels are kept as 1, as OpenFile reads them back.
             VIEWSTATE_PropertyExpanded = frame.m_prpPanelCollapsePanel.PanelState == Extension.ItiCollapsePanel.PanelState.Open ? 1 : 0;
             VIEWSTATE_ObjectListExpanded = frame.m_prpObjListCollapsePanel.PanelState == Extension.ItiCollapsePanel.PanelState.Open ? 1 : 0;

@@ -130,6 +130,58 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_recent_file_opened_from_the_start_up_dialog_closes_it_and_its_page_is_drawn()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_red.tpx");
+            string page = MakeRedPage();
+            bool shown = true;
+            bool red = false;
+            app.Run(delegate
+            {
+                app.NewPage();
+                OpenBackground(app, page);
+                app.Frame.FileSave(path);
+                app.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                // Shown as at start, when ShowStartUpDlg opens it over the first page.
+                StartUpDialog dlg = app.Frame.startupdlg = new StartUpDialog();
+                dlg.Show(app.Frame);
+                ListBox recent = (ListBox)typeof(StartUpDialog).GetField("lstRecent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+                recent.SelectedItem = path;
+                typeof(StartUpDialog).GetMethod("lstRecent_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { recent, EventArgs.Empty });
+                shown = !dlg.IsDisposed && dlg.Visible;
+                Size ws = app.Frame.Workspace.Size;
+                using (Bitmap shot = new Bitmap(ws.Width, ws.Height))
+                {
+                    app.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, ws));
+                    red = shot.GetPixel(ws.Width / 2, ws.Height / 2).ToArgb() == Color.Red.ToArgb();
+                }
+            });
+            Assert.False(shown);
+            Assert.True(red);
+        }
+
+        [Fact]
+        public void A_document_opens_in_the_window_size_it_was_saved_with()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_layout.tpx");
+            Size saved = Size.Empty;
+            Size opened = Size.Empty;
+            app.Run(delegate
+            {
+                app.NewPage();
+                saved = app.Frame.Size;
+                app.Frame.FileSave(path);
+                // A later save in a smaller window leaves another size in the open document.
+                app.Frame.Size = new Size(saved.Width - 100, saved.Height - 100);
+                app.Frame.FileSave(path + "2");
+                app.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, app.Call("OpenFile", path, null, true));
+                opened = app.Frame.Size;
+            });
+            Assert.Equal(saved, opened);
+        }
+
+        [Fact]
         public void A_scan_set_to_grey_in_the_scan_settings_gives_a_grey_background()
         {
             Environment.SetEnvironmentVariable("SCAN_IMAGE", MakeRedPage());

@@ -142,14 +142,12 @@ namespace BelneTo.PropSheet.Commons
         }
 
         /// <summary>
-        /// The dialog takes no input while the job runs; the job may close it.
+        /// Runs the main frame's job; the job may close the dialog, so the dialog stays enabled
+        /// (Mono ignores closing a disabled form).
         /// </summary>
         private void RunJob(ItiStartUpReqire require, string filename)
         {
-            Enabled = false;
             ItiApp.MainFrame.ProcessReqireOfStartUpDlg(require, filename, !chkShowAtStart.Checked);
-            if (!IsDisposed)
-                Enabled = true;
         }
 
         private void btnClose_Click(object sender, EventArgs e)
