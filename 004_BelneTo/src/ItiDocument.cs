@@ -18,8 +18,8 @@ namespace BelneTo
     {
         /// <summary>Unit names, indexed by ItiUnit.</summary>
         public static readonly string[] UNIT_TEXT_JAPAN = { "ミリ", "インチ", "ポイント", "センチ", "ピクセル" };
-        /// <summary>True while the pixel unit is shown as pixels of the system's 100-dpi page.</summary>
-        public static bool DisplaySystemPixelUnit = false;
+        /// <summary>True: the view, objects and guides work in pixels of the background image; false: in points.</summary>
+        public static bool DisplaySystemPixelUnit = true;
 
         static int s_nNextID = 0;
 

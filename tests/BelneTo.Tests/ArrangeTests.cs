@@ -125,7 +125,7 @@ namespace BelneTo.Tests
                 Drag(new Point(70, 40), new Point(130, 80));
                 // The drag moves a copy, which takes the original's place and stays selected.
                 ItiDrawObject moved = Assert.Single(app.Frame.Document.m_listObjects);
-                PointF d = ItiObjectView.ConvertToUnitPoint(new Point(60, 40));
+                PointF d = new PointF(60 / app.Frame.Document.m_fZoom, 40 / app.Frame.Document.m_fZoom);
                 Assert.Equal(new RectangleF(region.X + d.X, region.Y + d.Y, region.Width, region.Height), moved.Region);
                 Assert.Equal(new[] { moved }, app.Frame.View.SelctedObjectAll);
             });

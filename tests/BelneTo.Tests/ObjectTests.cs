@@ -52,13 +52,12 @@ namespace BelneTo.Tests
 
         private static int Inked(ItiDrawObject obj)
         {
-            using (Bitmap bmp = new Bitmap(1000, 1200))
+            using (Bitmap bmp = new Bitmap(1200, 1600))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.Clear(Color.White);
-                    // Object regions are in points from the page centre; the workspace calls this overload.
-                    g.TranslateTransform(400, 500);
+                    // Objects draw on the view's canvas, twice the 600 x 800 page; the workspace calls this overload.
                     obj.Draw(ItiApp.MainFrame.Workspace, g, false, false, false);
                 }
                 int n = 0;
@@ -100,6 +99,57 @@ namespace BelneTo.Tests
                 Assert.True(text.Region.Width > 50, text.Region.ToString());
                 Assert.True(Inked(text) > 0, "text box drew nothing");
                 Assert.True(Inked(shape) > 0, "shape drew nothing");
+            });
+        }
+
+        [Fact]
+        public void A_text_box_dragged_on_the_page_is_drawn_there_and_its_editor_opens_on_it()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                Rectangle drag = new Rectangle(60, 80, 150, 40);
+                Create(f, "menuObjectNewText", drag);
+                Rectangle near = Rectangle.Inflate(drag, 40, 40), drawn = Rectangle.Empty;
+                using (Bitmap shot = new Bitmap(f.Frame.Workspace.Width, f.Frame.Workspace.Height))
+                {
+                    f.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    for (int y = near.Top; y < near.Bottom; y++)
+                        for (int x = near.Left; x < near.Right; x++)
+                            if (shot.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                                drawn = drawn.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(drawn, new Rectangle(x, y, 1, 1));
+                }
+                // The new box's frame (and its handles) lies on the dragged rectangle of the white page.
+                Assert.True(Rectangle.Inflate(drag, 8, 8).Contains(drawn) && drawn.Contains(drag), drawn + " for " + drag);
+                Assert.True(Rectangle.Inflate(drag, 2, 2).Contains(f.Frame.TextEditor.Bounds) && f.Frame.TextEditor.Bounds.Contains(Rectangle.Inflate(drag, -2, -2)), f.Frame.TextEditor.Bounds + " for " + drag);
+            });
+        }
+
+        [Fact]
+        public void A_shape_stays_in_its_place_on_the_page_when_the_view_is_zoomed_in()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject shape = Create(f, "menuObjectShapeRect", new Rectangle(60, 100, 150, 60));
+                f.Frame.View.ClearSelectObjectList(null);
+                f.Call("toolStripBackgroundZoomIn_Click", f.Frame, System.EventArgs.Empty);
+                Assert.NotEqual(1f, f.Frame.Document.m_fZoom);
+                // The region is kept from the page's top left; the view's canvas puts that half a page in.
+                Bitmap page = f.Frame.Document.BackgroundImage;
+                Point a = ItiObjectView.DeConvertFromLogicPixel(new PointF(shape.Region.Left + page.Width / 2, shape.Region.Top + page.Height / 2));
+                Point b = ItiObjectView.DeConvertFromLogicPixel(new PointF(shape.Region.Right + page.Width / 2, shape.Region.Bottom + page.Height / 2));
+                Rectangle drawn = Rectangle.Empty;
+                using (Bitmap shot = new Bitmap(f.Frame.Workspace.Width, f.Frame.Workspace.Height))
+                {
+                    f.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    for (int y = 0; y < shot.Height; y++)
+                        for (int x = 0; x < shot.Width; x++)
+                            if (shot.GetPixel(x, y).GetBrightness() < 0.5f)
+                                drawn = drawn.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(drawn, new Rectangle(x, y, 1, 1));
+                }
+                Rectangle expected = Rectangle.FromLTRB(a.X, a.Y, b.X, b.Y);
+                Assert.True(Rectangle.Inflate(expected, 4, 4).Contains(drawn) && drawn.Contains(Rectangle.Inflate(expected, -4, -4)), drawn + " for " + expected);
             });
         }
 

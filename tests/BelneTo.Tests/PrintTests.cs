@@ -21,7 +21,7 @@ namespace BelneTo.Tests
 
         // Prints the page through printDocument's PrintPage handler, as the preview does, onto an image
         // of the paper at 96 dpi (Mono's print controllers need an installed printer). Counts the inked
-        // pixels, and those inside the given region (points from the page's top left).
+        // pixels, and those inside the given region (pixels of the background from its top left).
         internal static int[] PrintPage(MainFrameFixture f, RectangleF region)
         {
             using (Bitmap page = PrintPage(f, true))
@@ -49,10 +49,11 @@ namespace BelneTo.Tests
             return page;
         }
 
-        // The inked pixels of a page at 96 dpi, and those inside the region (points from the page's top left).
+        // The inked pixels of a page at 96 dpi, and those inside the region (pixels of the background from its top left).
         internal static int[] Ink(Bitmap page, RectangleF region)
         {
-            RectangleF inside = new RectangleF(region.X * 96 / 72, region.Y * 96 / 72, region.Width * 96 / 72, region.Height * 96 / 72);
+            float s = 96 / ItiApp.MainFrame.Document.BackgroundImage.HorizontalResolution;
+            RectangleF inside = new RectangleF(region.X * s, region.Y * s, region.Width * s, region.Height * s);
             inside.Inflate(8, 8);
             int[] n = new int[2];
             for (int y = 0; y < page.Height; y++)
@@ -176,7 +177,7 @@ namespace BelneTo.Tests
                     Assert.Equal(0, Ink(page, RectangleF.Empty)[0]);
                 f.Field<ToolStripMenuItem>("menuFilePrintWithBackground").PerformClick();
                 using (Bitmap page = PrintPage(f, false))
-                    Assert.InRange(Ink(page, new RectangleF(75, 75, 75, 75))[1], 9000, 11000);
+                    Assert.InRange(Ink(page, new RectangleF(100, 100, 100, 100))[1], 9000, 11000);
             });
         }
 

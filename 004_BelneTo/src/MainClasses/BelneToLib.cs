@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace BelneTo.MainClasses
@@ -48,6 +49,19 @@ namespace BelneTo.MainClasses
                         c.Left += shift;
                 }
             }
+        }
+
+        /// <summary>
+        /// Appends a translation to the graphics' transform as GDI+ does: inside a container it
+        /// comes before the container's transform (the view's zoom, the print scale). Mono's
+        /// TranslateTransform with MatrixOrder.Append puts it after, in device pixels, which moves
+        /// an object away from its place at any zoom but 1.
+        /// </summary>
+        public static void AppendTranslate(this Graphics graphics, float dx, float dy)
+        {
+            Matrix matrix = graphics.Transform;
+            matrix.Translate(dx, dy, MatrixOrder.Append);
+            graphics.Transform = matrix;
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using BarCoder;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
 using BelneTo.PropSheet;
+using BelneTo.MainClasses;
 
 namespace BelneTo.Objects
 {
@@ -576,8 +577,8 @@ namespace BelneTo.Objects
             // Screen drawing shifts by half the background image size, appended after the
             // rotation.
             if ( !bprint)     // 此方式移動座標至畫面中,以便爾後作正確運算
-                graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
-                     ItiApp.MainFrame.Document.BackgroundImage.Height / 2, MatrixOrder.Append);
+                graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
+                     ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
 
 
             // From here on, the region and image rectangle are centred on the origin set above.
@@ -599,7 +600,7 @@ namespace BelneTo.Objects
 
             // 判斷列印
             if (bSelfPrint == true )
-                graphics.TranslateTransform(-Region.Left, -Region.Top, MatrixOrder.Append);
+                graphics.AppendTranslate(-Region.Left, -Region.Top);
 
 
             #region 圖形裁切

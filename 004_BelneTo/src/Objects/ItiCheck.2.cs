@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using FarPoint.Win.Spread;
+using BelneTo.MainClasses;
 
 
 namespace BelneTo.Objects
@@ -501,9 +502,8 @@ namespace BelneTo.Objects
 				{ // スクリーンユニットmm
 					graphics.ScaleTransform(1 / ItiApp.MainFrame.Document.m_fZoom, 1 / ItiApp.MainFrame.Document.m_fZoom);
 				}
-				graphics.TranslateTransform((float)(ItiApp.MainFrame.Document.BackgroundImage.Width / 2),
-					(float)(ItiApp.MainFrame.Document.BackgroundImage.Height / 2),
-						MatrixOrder.Append);
+				graphics.AppendTranslate((float)(ItiApp.MainFrame.Document.BackgroundImage.Width / 2),
+					(float)(ItiApp.MainFrame.Document.BackgroundImage.Height / 2));
 			}
 
 			// While copying, only a grey outline is drawn.

@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 
 using FarPoint.Win.Spread;
 using BelneTo.Extension;
+using BelneTo.MainClasses;
 
 namespace BelneTo.Objects
 {
@@ -801,14 +802,14 @@ namespace BelneTo.Objects
             // r are in centre-relative coordinates.
             graphics.TranslateTransform(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
             if (!bprint)
-                graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2, MatrixOrder.Append);
+                graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
 
             // bounds is re-centred on the new origin.
             bounds.Location = new PointF(-bounds.Width / 2, -bounds.Height / 2);
 
             // 최종 인쇄일 경우
             if (bSelfPrint)
-                graphics.TranslateTransform(-Region.Left, -Region.Top, MatrixOrder.Append);
+                graphics.AppendTranslate(-Region.Left, -Region.Top);
             // The clip replaces any earlier clip only inside this container; EndContainer restores
             // it.
             graphics.SetClip(gp);

@@ -13,6 +13,7 @@ using DialogResult=System.Windows.Forms.DialogResult;
 
 
 using QRCoder;
+using BelneTo.MainClasses;
 
 
 
@@ -434,8 +435,8 @@ namespace BelneTo.Objects
             // On screen the origin is also shifted by half the background image, appended so the
             // shift applies after rotation.
             if (!bprint)
-                graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
-                    ItiApp.MainFrame.Document.BackgroundImage.Height / 2, MatrixOrder.Append);          
+                graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
+                    ItiApp.MainFrame.Document.BackgroundImage.Height / 2);          
 
             //---
             rf.Location = new PointF(-rf.Width / 2f, -rf.Height / 2f);

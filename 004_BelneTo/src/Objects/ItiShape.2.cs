@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.Serialization;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using BelneTo.MainClasses;
 
 namespace BelneTo.Objects
 {
@@ -458,7 +459,7 @@ namespace BelneTo.Objects
 					// On screen, document coordinates are relative to the middle of the background
 					// image, so the drawing is shifted by half its size.
 					if (!bprint)
-						graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2, MatrixOrder.Append);
+						graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
 
 					graphics.DrawLine(pen, this._Position.Left, this._Position.Top, this._Position.Right, this._Position.Bottom);
 
@@ -496,12 +497,12 @@ namespace BelneTo.Objects
 				{
 					#region
 					if (!bprint)
-						graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2, MatrixOrder.Append);
+						graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
 
 					// The translation is appended so that it comes after the half-image shift. The
 					// rotation below is prepended and so acts first, which turns the shape about
 					// its own centre.
-					graphics.TranslateTransform(_ptfcenter.X, _ptfcenter.Y, MatrixOrder.Append);
+					graphics.AppendTranslate(_ptfcenter.X, _ptfcenter.Y);
 
 					szfShape = _szfsize;
 					#endregion
