@@ -74,7 +74,7 @@ namespace BelneTo
 
             View.On_LButtonUp(sender, e);
 
-            if (e.Button == MouseButtons.Right && View.SelctedObjectAll.Count > 0)
+            if (e.Button == MouseButtons.Right)
             {
                 bool bText = false;
                 foreach (ItiDrawObject obj in View.SelctedObjectAll)

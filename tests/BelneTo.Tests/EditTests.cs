@@ -306,5 +306,53 @@ namespace BelneTo.Tests
                 Assert.Equal(DateTime.Now.Year.ToString(), a.Text);
             });
         }
+
+        [Fact]
+        public void Invoice_name_with_nothing_selected_makes_a_box_fitting_the_printed_frame_clicked_in()
+        {
+            string path = BackgroundTests.MakeImage(600, 800);
+            using (Bitmap page = new Bitmap(600, 800))
+            {
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    g.DrawRectangle(new Pen(Color.Black, 4), 100, 200, 300, 60);
+                }
+                page.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            app.Run(delegate
+            {
+                app.NewPage();
+                BackgroundTests.OpenBackground(app, path);
+                app.Call("toolStripBackgroundZoomAll_Click", app.Frame, EventArgs.Empty);
+                // The frame as the workspace shows it, in workspace pixels.
+                Rectangle shown = Rectangle.Empty;
+                using (Bitmap shot = new Bitmap(app.Frame.Workspace.Width, app.Frame.Workspace.Height))
+                {
+                    app.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    for (int y = 0; y < shot.Height; y++)
+                        for (int x = 0; x < shot.Width; x++)
+                            if (shot.GetPixel(x, y).GetBrightness() < 0.5f)
+                                shown = shown.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(shown, new Rectangle(x, y, 1, 1));
+                }
+                Select();
+                ItiRegistry.Default.InvoiceName = "Tanaka";
+                Menu("menuInvoiceName_Click");
+                int count = app.Frame.Document.m_listObjects.Count;
+                Point click = new Point(shown.Left + shown.Width / 3, shown.Top + shown.Height / 2);
+                ObjectTests.Mouse(app, "pictureBoxObjectView_MouseDown", click);
+                ObjectTests.Mouse(app, "pictureBoxObjectView_MouseUp", click);
+                app.Frame.textOneClickMode = false;
+                Assert.Equal(count + 1, app.Frame.Document.m_listObjects.Count);
+                ItiRect box = (ItiRect)app.Frame.Document.m_listObjects[count];
+                Assert.Equal("Tanaka", box.Text);
+                // The frame in the coordinates a click gets: points less half the image size.
+                PointF lt = ItiObjectView.ConvertToUnitPoint(shown.Location), rb = ItiObjectView.ConvertToUnitPoint(shown.Location + shown.Size);
+                RectangleF frame = RectangleF.FromLTRB(lt.X - 300, lt.Y - 400, rb.X - 300, rb.Y - 400);
+                RectangleF r = box.Region;
+                Assert.True(Math.Abs(r.Left - frame.Left) < 4 && Math.Abs(r.Top - frame.Top) < 4 && Math.Abs(r.Right - frame.Right) < 4
+                    && Math.Abs(r.Bottom - frame.Bottom) < 4, r + " does not fit " + frame);
+            });
+        }
     }
 }
