@@ -786,9 +786,9 @@ namespace BelneTo
                                 // from the current point alone. Alt clears the preview to an empty
                                 // rectangle.
                                 if (bClicked)
-                                    _previewRect41Click = OneClickRect(m_ptLBtnDown, newLocation, paperSize);
+                                    _previewRect41Click = ItiRect.GetOneClickRect(m_ptLBtnDown, newLocation, Document.Background4EdgeDetect, paperSize, Document.BackImageScaleRatio);
                                 else
-                                    _previewRect41Click = OneClickRect(newLocation, newLocation, paperSize);
+                                    _previewRect41Click = ItiRect.GetOneClickRect(newLocation, newLocation, Document.Background4EdgeDetect, paperSize, Document.BackImageScaleRatio);
 
                                 if (ItiApp.MainFrame.ForcedEdit_LabelTable != null && ItiApp.MainFrame.ForcedEdit_LabelTable.State == BelneTo.Objects.ItiLabelTable.ItiLabelTableState.EDITING)
                                 {

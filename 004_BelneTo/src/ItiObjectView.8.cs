@@ -955,7 +955,7 @@ namespace BelneTo
 					// In one-click mode, unless Alt alone is held, the region comes from
 					// GetOneClickRect instead of the dragged rectangle. That result is still
 					// checked against the minimum size below.
-					rt = OneClickRect(m_ptLBtnDown, logicPt, printPaperSize);
+					rt = ItiRect.GetOneClickRect(m_ptLBtnDown, logicPt, Document.Background4EdgeDetect, printPaperSize, Document.BackImageScaleRatio);
 					_selected_objects[0].Region = rt;
 					if (m_bCreateInvoiceObject)
 					{

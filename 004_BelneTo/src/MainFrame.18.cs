@@ -671,7 +671,7 @@ namespace BelneTo
                 }
                 else
                 {
-                    RectangleF recText = View.OneClickRect(mousePoint, mousePoint, szPaperSize);
+                    RectangleF recText = ItiRect.GetOneClickRect(mousePoint, mousePoint, Document.Background4EdgeDetect, szPaperSize, Document.BackImageScaleRatio);
                     if (ItiApp.MainFrame.ForcedEdit_LabelTable != null && ItiApp.MainFrame.ForcedEdit_LabelTable.State == ItiLabelTable.ItiLabelTableState.EDITING)
                         recText.Intersect(ItiApp.MainFrame.ForcedEdit_LabelTable.Region);
                     View._preview1ClickObject.Region = recText;

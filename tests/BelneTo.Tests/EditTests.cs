@@ -346,12 +346,12 @@ namespace BelneTo.Tests
                 Assert.Equal(count + 1, app.Frame.Document.m_listObjects.Count);
                 ItiRect box = (ItiRect)app.Frame.Document.m_listObjects[count];
                 Assert.Equal("Tanaka", box.Text);
-                // The frame in the coordinates a click gets: points less half the image size.
-                PointF lt = ItiObjectView.ConvertToUnitPoint(shown.Location), rb = ItiObjectView.ConvertToUnitPoint(shown.Location + shown.Size);
+                // The frame in the coordinates a click gets: image pixels less half the image size.
+                PointF lt = ItiObjectView.ConvertToLogicPixel(shown.Location), rb = ItiObjectView.ConvertToLogicPixel(shown.Location + shown.Size);
                 RectangleF frame = RectangleF.FromLTRB(lt.X - 300, lt.Y - 400, rb.X - 300, rb.Y - 400);
                 RectangleF r = box.Region;
-                Assert.True(Math.Abs(r.Left - frame.Left) < 4 && Math.Abs(r.Top - frame.Top) < 4 && Math.Abs(r.Right - frame.Right) < 4
-                    && Math.Abs(r.Bottom - frame.Bottom) < 4, r + " does not fit " + frame);
+                Assert.True(Math.Abs(r.Left - frame.Left) < 5 && Math.Abs(r.Top - frame.Top) < 5 && Math.Abs(r.Right - frame.Right) < 5
+                    && Math.Abs(r.Bottom - frame.Bottom) < 5, r + " does not fit " + frame);
             });
         }
     }
