@@ -183,9 +183,9 @@ namespace BelneTo
         #region Scanner
         /// <summary>
         /// Reads a page from the scanner chosen in the TWAIN settings. It becomes the selected
-        /// image object's picture (INPUT_IMAGE, CHANGE_IMAGE) or the background. The scan
-        /// settings dialog comes first, except for the later pages of a continuous scan, which
-        /// keep the first page's settings.
+        /// image object's picture (INPUT_IMAGE, CHANGE_IMAGE), a page of the form data panel, or
+        /// the background. The scan settings dialog comes first, except for the later pages of a
+        /// continuous scan, which keep the first page's settings.
         /// </summary>
         public bool ReadFromTwain(ItiInputImageType iType)
         {
@@ -235,6 +235,12 @@ namespace BelneTo
             string path = ItiApp.WorkPath + "ScanImage.bmp";
             bmp.Save(path, ImageFormat.Bmp);
             bmp.Dispose();
+            // In form data mode the page is read against the template instead of becoming its background.
+            if (ItiApp.OcrTemplateDataShow && OCRTemplateData.Instance != null)
+            {
+                OCRTemplateData.Instance.ShowTemplateDataScannerImage(path);
+                return true;
+            }
             return OpenBackgroundFromFile(path);
         }
 

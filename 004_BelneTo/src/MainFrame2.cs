@@ -399,6 +399,15 @@ namespace BelneTo
                 {
                     if (null != form_view_objects) form_view_objects.RefreshGhostVScrollBar();
                 }
+                // In form data mode the opened template's page sets the size and resolution that
+                // the pages read against it are drawn to.
+                if (ItiApp.OcrTemplateDataShow && null != this.Document && null != this.Document.BackgroundImage)
+                {
+                    this.Document.m_firstWidth = this.Document.BackgroundImage.Width;
+                    this.Document.m_firstHeight = this.Document.BackgroundImage.Height;
+                    this.Document.m_firstHDPI = this.Document.BackgroundImage.HorizontalResolution;
+                    this.Document.m_firstVDPI = this.Document.BackgroundImage.VerticalResolution;
+                }
                 UpdateToolStrip();
                 return true;
         }

@@ -58,6 +58,53 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_form_scanned_in_data_mode_is_read_against_the_opened_template_into_the_data_panel()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_ocr_data.tpx");
+            Environment.SetEnvironmentVariable("SCAN_IMAGE", BackgroundTests.MakeImage(300, 400));
+            FieldInfo continuous = typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic);
+            f.Run(delegate
+            {
+                // A template of one region on a 600x800 page, saved from the template view.
+                f.NewPage();
+                f.Frame.lblOcrTemplateView_Click();
+                OCRTemplateView view = OCRTemplateView.Instance;
+                ObjectTests.Create(f, null, new Rectangle(40, 320, 200, 50));
+                f.Frame.FileSave(path);
+                view.GetType().GetMethod("lblOCRClose_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, null });
+
+                // The start-up dialog's form data button brings the panel; the template opens as its folder button's dialog answers.
+                StartUpDialog start = new StartUpDialog();
+                start.GetType().GetMethod("btnOcrData_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start, new object[] { null, null });
+                OCRTemplateData panel = OCRTemplateData.Instance;
+                Assert.NotNull(panel);
+                Assert.Equal(true, f.Call("OpenFile", path, null, true));
+                Assert.Same(f.Frame.splitContainerView.Panel1, panel.Parent);
+                Assert.False(f.Frame.splitContainerView.Panel1Collapsed);
+
+                // A later page of a continuous scan keeps the first page's settings, so no settings dialog opens.
+                continuous.SetValue(f.Frame, true);
+                try
+                {
+                    panel.GetType().GetMethod("lblOcrScanner_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, null });
+                }
+                finally
+                {
+                    continuous.SetValue(f.Frame, false);
+                }
+                // The page is listed in the panel and drawn to the template's size; the template stays the background.
+                Assert.Equal("スキャナー画像(1)", Field<Label>(panel, "lblFileName").Text);
+                Assert.Equal("1", panel.lblTotalCount.Text);
+                Assert.Equal(new Size(600, 800), ItiApp.OcrTemplateBackbmp.Size);
+                Assert.Equal(new Size(600, 800), f.Frame.Document.BackgroundImage.Size);
+                Assert.Single(f.Frame.Document.m_listOCRRegions);
+
+                panel.GetType().GetMethod("lblClose_Mouseup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, null });
+                Assert.Null(OCRTemplateData.Instance);
+            });
+        }
+
+        [Fact]
         public void The_semi_automatic_dialog_reads_a_mark_sheet_from_the_scanner_as_the_page()
         {
             Environment.SetEnvironmentVariable("SCAN_IMAGE", BackgroundTests.MakeImage(150, 250));

@@ -601,6 +601,20 @@ namespace BelneTo.MainClasses
             this.lblOcrFolder.Image = Resources.ocrdatafolder1;
         }
 
+        /// <summary>
+        /// 読み取りに使うテンプレートを開く。
+        /// </summary>
+        private void lblOcrFolder_MouseUp(object sender, EventArgs e)
+        {
+            this.lblOcrFolder.Image = Resources.ocrdatafolder1;
+
+            if (m_bProcessing) return;        //処理中の場合、処理終了まで待つ。
+            m_bProcessing = true;
+
+            ItiApp.MainFrame.ProcessReqireOfStartUpDlg(ItiStartUpReqire.FileOpen, "", false, false, true);
+            m_bProcessing = false;
+        }
+
         /// <summary>処理中フラグ</summary>
         private bool m_bProcessing = false;
 
@@ -1365,6 +1379,7 @@ namespace BelneTo.MainClasses
             this.lblOcrFolder.Selected = false;
             this.lblOcrFolder.Size = new System.Drawing.Size(84, 84);
             this.lblOcrFolder.TabIndex = 21;
+            this.lblOcrFolder.Click += new System.EventHandler(this.lblOcrFolder_MouseUp);
             this.lblOcrFolder.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblOcrFolder_MouseDown);
             this.lblOcrFolder.MouseEnter += new System.EventHandler(this.lblOcrFolder_MouseHover);
             this.lblOcrFolder.MouseLeave += new System.EventHandler(this.lblOcrFolder_MouseLeave);
