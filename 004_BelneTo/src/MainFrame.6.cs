@@ -171,6 +171,15 @@ namespace BelneTo
             ToolTable.Items.Clear();
             for (int i = 0; i < ribbonBackGroups.Length; i++) ToolBackground.Items.Insert(i, ribbonBackGroups[i]);
             for (int i = 0; i < ribbonTableGroups.Length; i++) ToolTable.Items.Insert(i, ribbonTableGroups[i]);
+            // The page's zoom combo takes the place of toolComboZoom, the name under which the strip's size handler moves it
+            Control zoomGroup = toolComboZoom.Parent;
+            if (ToolComboBoxZoom.cmbBox != toolComboZoom && zoomGroup != null)
+            {
+                ToolComboBoxZoom.cmbBox.Bounds = toolComboZoom.Bounds;
+                dic4toolbarposition[ToolComboBoxZoom.cmbBox] = dic4toolbarposition[toolComboZoom];
+                zoomGroup.Controls.Remove(toolComboZoom);
+                zoomGroup.Controls.Add(toolComboZoom = ToolComboBoxZoom.cmbBox);
+            }
             ToolBackground.ResumeLayout(true);
             ToolTable.ResumeLayout(true);
 

@@ -34,6 +34,19 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Choosing_a_zoom_in_the_ribbon_combo_zooms_the_page()
+        {
+            float zoom = 0;
+            app.Run(delegate
+            {
+                BackgroundTests.OpenBackground(app, BackgroundTests.MakeImage(400, 300));
+                app.Field<ComboBox>("toolComboZoom").SelectedItem = "150%";
+                zoom = app.Frame.Document.m_fZoom;
+            });
+            Assert.Equal(1.5f, zoom);
+        }
+
+        [Fact]
         public void The_page_strips_show_the_ribbon_groups_and_a_ribbon_button_runs_its_command()
         {
             bool[] shown = null;

@@ -51,10 +51,39 @@ namespace BelneTo.MainClasses
             foreach (ToolStripItem item in Items)
             {
                 ToolStripControlHost host = item as ToolStripControlHost;
-                if (host != null && host.Control.AutoSize)
-                    host.Size = host.Control.GetPreferredSize(Size.Empty);
+                if (host == null || !host.Control.AutoSize)
+                    continue;
+                // A group's caption label is made as large as its text: Mono's labels draw whole lines only
+                foreach (Control child in host.Control.Controls)
+                    if (child is Label)
+                        child.Size = new Size(Math.Max(child.Width, child.PreferredSize.Width), Math.Max(child.Height, child.PreferredSize.Height));
+                host.Size = host.Control.GetPreferredSize(Size.Empty);
             }
             base.OnLayout(e);
+        }
+
+        // A hosted group stays centred in its item: Mono's X11 driver can hand back a place that the group had
+        // while the size handlers narrowed it
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            e.Control.LocationChanged += HostedControl_LocationChanged;
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            e.Control.LocationChanged -= HostedControl_LocationChanged;
+        }
+
+        private void HostedControl_LocationChanged(object sender, EventArgs e)
+        {
+            foreach (ToolStripItem item in Items)
+            {
+                ToolStripControlHost host = item as ToolStripControlHost;
+                if (host != null && host.Control == sender && item.Placement == ToolStripItemPlacement.Main)
+                    host.Control.Left = item.Bounds.Left + (item.Width - host.Control.Width) / 2;
+            }
         }
 
         public override Size GetPreferredSize(Size proposedSize)
