@@ -42,6 +42,7 @@ namespace BelneTo.Tests
                 BackgroundTests.OpenBackground(app, BackgroundTests.MakeImage(400, 300));
                 app.Field<ComboBox>("toolComboZoom").SelectedItem = "150%";
                 zoom = app.Frame.Document.m_fZoom;
+                app.Field<ComboBox>("toolComboZoom").SelectedItem = "100%";
             });
             Assert.Equal(1.5f, zoom);
         }
