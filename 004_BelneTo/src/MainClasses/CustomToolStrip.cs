@@ -53,10 +53,6 @@ namespace BelneTo.MainClasses
                 ToolStripControlHost host = item as ToolStripControlHost;
                 if (host == null || !host.Control.AutoSize)
                     continue;
-                // A group's caption label is made as large as its text: Mono's labels draw whole lines only
-                foreach (Control child in host.Control.Controls)
-                    if (child is Label)
-                        child.Size = new Size(Math.Max(child.Width, child.PreferredSize.Width), Math.Max(child.Height, child.PreferredSize.Height));
                 host.Size = host.Control.GetPreferredSize(Size.Empty);
             }
             base.OnLayout(e);
