@@ -50,6 +50,38 @@ namespace BelneTo.Tests
             f.Call(handler, f.Frame.Workspace, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
         }
 
+        // The bounds of the workspace's pixels that match, as the window draws them.
+        private static Rectangle Drawn(MainFrameFixture f, System.Func<Color, bool> match)
+        {
+            Rectangle drawn = Rectangle.Empty;
+            using (Bitmap shot = new Bitmap(f.Frame.Workspace.Width, f.Frame.Workspace.Height))
+            {
+                f.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                for (int y = 0; y < shot.Height; y++)
+                    for (int x = 0; x < shot.Width; x++)
+                        if (match(shot.GetPixel(x, y)))
+                            drawn = drawn.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(drawn, new Rectangle(x, y, 1, 1));
+            }
+            return drawn;
+        }
+
+        // Zooms the view in and gives where the region should be drawn: the view's canvas puts the page's top left half a page in.
+        private static Rectangle ZoomInAndPlace(MainFrameFixture f, RectangleF region)
+        {
+            f.Frame.View.ClearSelectObjectList(null);
+            f.Call("toolStripBackgroundZoomIn_Click", f.Frame, System.EventArgs.Empty);
+            Assert.NotEqual(1f, f.Frame.Document.m_fZoom);
+            Bitmap page = f.Frame.Document.BackgroundImage;
+            Point a = ItiObjectView.DeConvertFromLogicPixel(new PointF(region.Left + page.Width / 2, region.Top + page.Height / 2));
+            Point b = ItiObjectView.DeConvertFromLogicPixel(new PointF(region.Right + page.Width / 2, region.Bottom + page.Height / 2));
+            return Rectangle.FromLTRB(a.X, a.Y, b.X, b.Y);
+        }
+
+        private static void AssertIn(Rectangle expected, Rectangle drawn)
+        {
+            Assert.True(Rectangle.Inflate(expected, 4, 4).Contains(drawn) && drawn.Contains(Rectangle.Inflate(expected, -4, -4)), drawn + " for " + expected);
+        }
+
         private static int Inked(ItiDrawObject obj)
         {
             using (Bitmap bmp = new Bitmap(1200, 1600))
@@ -99,6 +131,53 @@ namespace BelneTo.Tests
                 Assert.True(text.Region.Width > 50, text.Region.ToString());
                 Assert.True(Inked(text) > 0, "text box drew nothing");
                 Assert.True(Inked(shape) > 0, "shape drew nothing");
+            });
+        }
+
+        [Fact]
+        public void A_text_box_alone_and_in_a_group_stays_in_its_place_when_the_view_is_zoomed_in()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject text = Create(f, "menuObjectNewText", new Rectangle(60, 100, 150, 60));
+                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+                Rectangle expected = ZoomInAndPlace(f, text.Region);
+                // The box's light green fill.
+                System.Func<Color, bool> fill = c => c.G > c.R + 30;
+                AssertIn(expected, Drawn(f, fill));
+                // A group draws its members through their other Draw.
+                Create(f, "menuObjectShapeRect", new Rectangle(60, 300, 60, 40));
+                f.Field<ToolStripMenuItem>("menuEditSelectAll").PerformClick();
+                f.Call("toolEditGroup_Click", null, System.EventArgs.Empty);
+                Assert.IsType<ItiGroup>(Assert.Single(f.Frame.Document.m_listObjects));
+                f.Frame.View.ClearSelectObjectList(null);
+                AssertIn(expected, Drawn(f, fill));
+            });
+        }
+
+        [Fact]
+        public void An_image_without_a_picture_stays_in_its_place_when_the_view_is_zoomed_in()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                // As a click on an illustration of the image sheet does before the drag.
+                ItiApp.bIllustSelect = true;
+                ItiApp.nIllustNum = 0;
+                ItiImage image;
+                try
+                {
+                    image = (ItiImage)Create(f, "menuObjectNewImage", new Rectangle(60, 100, 150, 60));
+                }
+                finally
+                {
+                    ItiApp.bIllustSelect = false;
+                    ItiApp.nIllustNum = -1;
+                }
+                // As the import dialog's "no import" leaves it: the box shows its red cross.
+                image.Image = null;
+                AssertIn(ZoomInAndPlace(f, image.Region), Drawn(f, c => c.R > 200 && c.G < 80));
             });
         }
 

@@ -170,11 +170,16 @@ namespace BelneTo.Objects
             {
                 //ESC等でテキストボックスのVisibleをfalseにした場合、
                 //入力中文字を確定してから非表示に遷移する
-                IntPtr hImc = ImmGetContext(Handle);
                 // Any pending IME composition is committed before hiding. Otherwise the half-typed
-                // string would be lost or left drawn over a hidden box.
-                ImmNotifyIME(hImc, NI_COMPOSITIONSTR, CPS_COMPLETE, 0);
-                ImmReleaseContext(Handle, hImc);
+                // string would be lost or left drawn over a hidden box. A box with no window yet
+                // (hidden by the designer before it is put in the panel) has none; reading Handle
+                // then would make its window outside the panel, where Mono leaves it.
+                if (IsHandleCreated)
+                {
+                    IntPtr hImc = ImmGetContext(Handle);
+                    ImmNotifyIME(hImc, NI_COMPOSITIONSTR, CPS_COMPLETE, 0);
+                    ImmReleaseContext(Handle, hImc);
+                }
 
                 //Bugfix 0909 日本語入力中に非表示になった場合は、描画領域をリセットする
                 //なっていないと、呼び出しの度に枠が拡大する未表示時に領域上を描画すると枠線も描画される

@@ -678,9 +678,9 @@ namespace BelneTo.Objects
 					graphics.ScaleTransform(1.0f / ItiApp.MainFrame.Document.m_fZoom, 1.0f / ItiApp.MainFrame.Document.m_fZoom);
 
 				// Appended after the other transforms, so this shift by half the background image
-				// size is in device space, placing object coordinates relative to the background
+				// size is in the page's units, placing object coordinates relative to the background
 				// image's centre.
-				graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2, MatrixOrder.Append);
+				graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
 				Pen pen = new Pen(Color.FromArgb(255, 255, 0, 0));
                 Brush bh = new SolidBrush(Color.FromArgb(255, 255, 255, 255));
                 graphics.FillRectangle(bh, r_rect);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using BelneTo.Objects;
 using Jalrelin;
+using BelneTo.MainClasses;
 
 namespace BelneTo.Objects
 {
@@ -215,10 +216,9 @@ namespace BelneTo.Objects
                     graphics.ScaleTransform(1 / ItiApp.MainFrame.Document.m_fZoom, 1 / ItiApp.MainFrame.Document.m_fZoom);
                 else
                     graphics.ScaleTransform(1 / ItiApp.MainFrame.Document.m_fZoom, 1 / ItiApp.MainFrame.Document.m_fZoom);
-                graphics.TranslateTransform(
+                graphics.AppendTranslate(
                     ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
-                    ItiApp.MainFrame.Document.BackgroundImage.Height / 2,
-                    System.Drawing.Drawing2D.MatrixOrder.Append);
+                    ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
 
                 // During a one-click create, only a red outline is drawn. The container is closed
                 // before the early return.

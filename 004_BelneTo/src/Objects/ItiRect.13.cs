@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using FarPoint.Win.Spread;
 using System.Drawing.Printing;
 using System.Linq;
+using BelneTo.MainClasses;
 namespace BelneTo.Objects
 {
     partial class ItiRect : ItiDrawObject
@@ -200,8 +201,8 @@ namespace BelneTo.Objects
                                             1 / ItiApp.MainFrame.Document.m_fZoom);
                 // Scale 1/m_fZoom undoes the zoom already built into rc. The shift by half the
                 // background image size is appended, so it applies after all the other transforms.
-                graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
-                                            ItiApp.MainFrame.Document.BackgroundImage.Height / 2, MatrixOrder.Append);
+                graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2,
+                                            ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
                 // While a cell is being made by one click, only its red outline is shown. The
                 // container has to be closed before this early return.
                 if (m_bIsCreating && Is1ClickCreating)
