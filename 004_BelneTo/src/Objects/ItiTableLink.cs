@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using System.Drawing;
 using FarPoint.Win.Spread;
 using System.Windows.Forms;
+using BelneTo.MainClasses;
 
 namespace BelneTo.Objects
 {
@@ -720,7 +721,7 @@ namespace BelneTo.Objects
                     graphics.ScaleTransform(1.0f / ItiApp.MainFrame.Document.m_fZoom, 1.0f / ItiApp.MainFrame.Document.m_fZoom);
                 else
                     graphics.ScaleTransform(1.0f / ItiApp.MainFrame.Document.m_fZoom, 1.0f / ItiApp.MainFrame.Document.m_fZoom);
-                graphics.TranslateTransform(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2, System.Drawing.Drawing2D.MatrixOrder.Append);
+                graphics.AppendTranslate(ItiApp.MainFrame.Document.BackgroundImage.Width / 2, ItiApp.MainFrame.Document.BackgroundImage.Height / 2);
                 if (!ItiDocument.DisplaySystemPixelUnit)
                     graphics.ScaleTransform(ItiApp.MainFrame.Document.m_fZoom, ItiApp.MainFrame.Document.m_fZoom);
                 else
@@ -780,7 +781,7 @@ namespace BelneTo.Objects
             }
             #endregion
             if(bSelfPrint)
-                graphics.TranslateTransform(-Region.Left, -Region.Top, System.Drawing.Drawing2D.MatrixOrder.Append);
+                graphics.AppendTranslate(-Region.Left, -Region.Top);
             #region draw background line and background rect.
             if (m_bShowEdge)
             {
