@@ -302,11 +302,11 @@ namespace BelneTo
         /// <param name="e"></param>
         private void horzSpliter_Click(object sender, EventArgs e)
         {
-            // When the sheet is not inside a SplitterPanel it is in the floating table form, so
-            // this button closes that form instead of toggling the bottom panel.
-            if ((this.SpreadMain.Parent is System.Windows.Forms.SplitterPanel) == false )
+            // When the table container is not inside a SplitterPanel it is in the floating table
+            // form, so this button closes that form instead of toggling the bottom panel.
+            if ((this.ContainerTable.Parent is System.Windows.Forms.SplitterPanel) == false )
             {
-                ((Form)this.SpreadMain.Parent).Close();
+                ((Form)this.ContainerTable.Parent).Close();
             }
             else if ( ContainerAll.Panel2Collapsed )
             {

@@ -97,13 +97,13 @@ namespace BelneTo
             int oldPage = this.CurrentPage;
             this.CurrentPage = tabControl.SelectedIndex;
 
-            // A SpreadMain whose parent is not a SplitterPanel sits in its own window, and that
-            // parent is closed as a Form.
-            if ((SpreadMain != null) && (SpreadMain.Parent != null) && !(SpreadMain.Parent is SplitterPanel))
+            // A table container whose parent is not a SplitterPanel sits in its own window, and
+            // that parent is closed as a Form.
+            if ((SpreadMain != null) && (ContainerTable.Parent != null) && !(ContainerTable.Parent is SplitterPanel))
             {
                 // IsUserInteractive is true only for the duration of this Close call.
                 ItiApp.IsUserInteractive = true;
-                ((Form)SpreadMain.Parent).Close();
+                ((Form)ContainerTable.Parent).Close();
                 ItiApp.IsUserInteractive = false;
             }
             this.CurrentPage = oldPage;

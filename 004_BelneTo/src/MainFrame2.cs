@@ -323,7 +323,7 @@ namespace BelneTo
                 ItiApp.WriteBJYLogFile("<< MF-5-5(S)");
 
                 ItiApp.WriteBJYLogFile("<< MF-5-6(S)");
-                if (!(this.SpreadMain.Parent is System.Windows.Forms.SplitterPanel)) ((Form)this.SpreadMain.Parent).Close();
+                if (!(this.ContainerTable.Parent is System.Windows.Forms.SplitterPanel)) ((Form)this.ContainerTable.Parent).Close();
                 int selectTabPageOnLoad = 0;
                 
                 selectTabPageOnLoad = tabControl.SelectedIndex;

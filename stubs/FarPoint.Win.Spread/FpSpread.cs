@@ -610,6 +610,13 @@ namespace FarPoint.Win.Spread
             base.OnMouseUp(e);
         }
 
+        /// <summary>Losing the mouse, as to a drag and drop started from a header, ends a drag without its button release.</summary>
+        protected override void OnMouseCaptureChanged(EventArgs e)
+        {
+            drag = 0;
+            base.OnMouseCaptureChanged(e);
+        }
+
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             CellRange cell = GetCellFromPixel(0, 0, e.X, e.Y);

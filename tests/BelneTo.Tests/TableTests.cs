@@ -84,5 +84,19 @@ namespace BelneTo.Tests
                 Assert.Contains("Kobe", rect.TextFormat);
             });
         }
+
+        [Fact]
+        public void The_splitter_button_brings_the_floating_table_back()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                SplitContainer table = app.Frame.ContainerTable;
+                app.Call("toolStripTableDock_Click", null, System.EventArgs.Empty);
+                Assert.IsType<BelneTo.PropSheet.Commons.ItiTblDlgFrame>(table.Parent);
+                app.Call("horzSpliter_Click", null, System.EventArgs.Empty);
+                Assert.IsType<SplitterPanel>(table.Parent);
+            });
+        }
     }
 }
