@@ -149,7 +149,8 @@ namespace BelneTo
 
         /// <summary>
         /// Takes the pages of an opened document (those listed in tab2open, or all) into the pages
-        /// from nStart on, which the frame has made for them, with the document's settings.
+        /// from nStart on, which the frame has made for them, with its window layout and (all
+        /// pages only) the document's settings.
         /// </summary>
         public void OpenData(Iti6Document source, List<int> tab2open, int nStart, int nVersion = 0)
         {
@@ -163,16 +164,7 @@ namespace BelneTo
                     m_listDocuments.Add(doc);
                 SetPageView(nStart + i, doc);
             }
-            if (tab2open != null)
-                return;
-            m_szPassword = source.m_szPassword;
-            m_enumUnit = source.m_enumUnit;
-            m_enumPUnit = source.m_enumPUnit;
-            m_prevenumUnit = source.m_prevenumUnit;
-            m_ptGridSize = source.m_ptGridSize;
-            m_colorGrid = source.m_colorGrid;
-            m_bIsGridOnTopOfObject = source.m_bIsGridOnTopOfObject;
-            // The window layout that OpenFile restores from this document.
+            // The window layout saved with the file, which the frame applies after opening.
             VIEWSTATE_MainWindowPosition = source.VIEWSTATE_MainWindowPosition;
             VIEWSTATE_MainWindowMaximized = source.VIEWSTATE_MainWindowMaximized;
             VIEWSTATE_StatusBar = source.VIEWSTATE_StatusBar;
@@ -188,6 +180,15 @@ namespace BelneTo
             VIEWSTATE_FixSubDialogPosition = source.VIEWSTATE_FixSubDialogPosition;
             VIEWSTATE_TableDialogShowed = source.VIEWSTATE_TableDialogShowed;
             VIEWSTATE_TableDialogPosition = source.VIEWSTATE_TableDialogPosition;
+            if (tab2open != null)
+                return;
+            m_szPassword = source.m_szPassword;
+            m_enumUnit = source.m_enumUnit;
+            m_enumPUnit = source.m_enumPUnit;
+            m_prevenumUnit = source.m_prevenumUnit;
+            m_ptGridSize = source.m_ptGridSize;
+            m_colorGrid = source.m_colorGrid;
+            m_bIsGridOnTopOfObject = source.m_bIsGridOnTopOfObject;
         }
 
         /// <summary>Records the window layout in the document before it is saved.</summary>

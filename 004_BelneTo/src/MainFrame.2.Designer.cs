@@ -165,7 +165,6 @@ namespace BelneTo
             this.ContainerAll.Panel2.Controls.Add(this.ToolTable);
             this.ContainerAll.Panel2.Controls.Add(this.SpreadTemp);
             this.ContainerAll.Panel2.Controls.Add(this.SpreadFormula);
-            this.ContainerAll.Panel2.SizeChanged += new System.EventHandler(this.ResizeSplitContainer);
             // 表側は ContainerTable に入る (上: ToolTable, 下: スプレッド); ResizeSplitContainer などが読む
             this.ContainerTable = new System.Windows.Forms.SplitContainer();
             this.ContainerTable.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -867,6 +866,9 @@ namespace BelneTo
             this.tabPage.TabIndex = 0;
             // 全てのタブに共通する初期化処理
             procInitTab();
+            // Joined once the page's layout and document exist (Mono resizes the panels as soon as
+            // SplitterWidth is set, while the previous page is still the current document).
+            this.ContainerAll.Panel2.SizeChanged += new System.EventHandler(this.ResizeSplitContainer);
             
             this.WorkspacePanelObject.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.SpreadForPrint)).EndInit();

@@ -291,6 +291,8 @@ namespace BelneTo
                                 ItiApp.IsTabAddNewing = true;
                                 tabControl.SelectedIndex = i;
                                 ItiApp.IsTabAddNewing = false;
+                                // The tab takes the page's saved name (new tabs get numbered ones).
+                                CurrentSheet.Title = Document.SheetName;
                                 if (tab2open == null) doTableRefresh(true);
                             }
 

@@ -48,6 +48,32 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Document_of_two_pages_opens_with_both_in_their_order_and_names()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_pages.tpx");
+            f.Run(delegate
+            {
+                NewPageWithShape();
+                Crownwood.Magic.Controls.TabControl tabs = f.Field<Crownwood.Magic.Controls.TabControl>("tabControl");
+                f.Call("tabControl_AddPressed", tabs, System.EventArgs.Empty);
+                f.Frame.menuRenameTab_Click(null, System.EventArgs.Empty);
+                TextBox box = f.Field<TextBox>("txtRenameTab");
+                box.Text = "Second";
+                f.Call("txtRenameTab_KeyDown", box, new KeyEventArgs(Keys.Enter));
+                f.Frame.FileSave(path);
+                Click("menuFileNew");
+
+                Assert.Equal(true, f.Call("OpenFile", path, null, true));
+                Assert.Equal(2, f.Frame.PageCount);
+                tabs.SelectedIndex = 0;
+                Assert.IsType<ItiShape>(Assert.Single(f.Frame.Document.m_listObjects));
+                tabs.SelectedIndex = 1;
+                Assert.Empty(f.Frame.Document.m_listObjects);
+                Assert.Equal("Second", tabs.TabPages[1].Title);
+            });
+        }
+
+        [Fact]
         public void Template_opens_from_the_start_up_dialog_with_its_object()
         {
             string path = ItiApp.TemplatePath + "belneto_test.tpx";
