@@ -371,13 +371,14 @@ namespace BelneTo
 				ItiApp.MainFrame.printDocument.PrinterSettings.PrinterName	= strPrinterName;
 				if(ItiApp.MainFrame.Document.m_itiTable != null && ItiApp.MainFrame.Document.m_itiTable.m_sheet != null) ItiApp.MainFrame.Document.m_itiTable.m_sheet.PrintInfo.Printer = strPrinterName;
 
-				// Looks up the chosen kind among the current printer's sizes; when none matches,
-				// sizeTmp keeps zero width and height, the message below is shown and the paper
-				// size is left unchanged.
+				// Looks up the chosen kind among the current printer's sizes (a custom-kind size,
+				// of which a printer can list many, by the width and height the dialog returned);
+				// when none matches, sizeTmp keeps zero width and height, the message below is
+				// shown and the paper size is left unchanged.
 				PaperSize sizeTmp = new PaperSize();
 				foreach (PaperSize size in ItiApp.MainFrame.printDocument.PrinterSettings.PaperSizes)
 				{
-					if (size.RawKind == nRowPaperSize)
+					if (size.RawKind == nRowPaperSize && (size.Kind != PaperKind.Custom || (size.Width == nPageWidth && size.Height == nPageHeight)))
 					{
 						sizeTmp = size;
 						break;
