@@ -94,6 +94,7 @@ namespace BelneTo
             menuViewObjectProperty = new CustomToolStripItem();
             menuViewContinuousPageMode = new CustomToolStripItem();
             menuViewResetToolbar = new CustomToolStripItem();
+            menuViewSwitchToolbarIcon = new CustomToolStripItem(); // not in the menu; the layout reset sets it
             menuViewRuler = new CustomToolStripItem();
             menuViewGrid = new CustomToolStripItem();
             menuViewGuide = new CustomToolStripItem();

@@ -891,6 +891,7 @@ namespace BelneTo
         private bool OpenBackgroundFromFile(string filename)
         {
             if (Document == null) if (procNewTab(true, false, true) < 0) return false;
+            if (Document.BackgroundImage == null) DockPropertyAndObjList(true); // as the menu's open does: the object list and fix/sub panels come with the first background
 
             if (!Document.ImageFromFileName(filename)) return false;
 

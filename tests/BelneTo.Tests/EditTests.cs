@@ -142,6 +142,24 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_drawn_QR_code_that_is_cut_is_pasted_back()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiQRCode qr = (ItiQRCode)ObjectTests.Create(app, "menuObjectNewQrcode", new Rectangle(300, 40, 150, 150));
+                using (Bitmap bmp = new Bitmap(100, 100))
+                using (Graphics g = Graphics.FromImage(bmp))
+                    qr.Draw(app.Frame.Workspace, g, false, false, false);
+                Select(qr);
+                Menu("menuEditCut_Click");
+                Assert.DoesNotContain(qr, app.Frame.Document.m_listObjects);
+                Menu("menuEditPaste_Click");
+                Assert.Contains(app.Frame.Document.m_listObjects, o => o is ItiQRCode);
+            });
+        }
+
+        [Fact]
         public void Text_is_copied_pasted_into_another_box_and_deleted_and_a_paste_with_no_text_copied_changes_nothing()
         {
             app.Run(delegate

@@ -16,6 +16,25 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Resetting_the_screen_layout_shows_the_status_bar_and_the_left_panel_again_and_keeps_the_ribbon()
+        {
+            app.Run(delegate
+            {
+                BackgroundTests.OpenBackground(app, BackgroundTests.MakeImage(400, 300));
+                app.Field<StatusStrip>("itiStatusBar").Visible = false;
+                app.Field<SplitContainer>("splitContainerView").Panel1Collapsed = true;
+                app.Field<ToolStripMenuItem>("menuViewResetToolbar").PerformClick();
+                Assert.True(app.Field<StatusStrip>("itiStatusBar").Visible);
+                Assert.False(app.Field<SplitContainer>("splitContainerView").Panel1Collapsed);
+                Assert.True(app.Field<Control>("ribbonPanelBackFile").Visible);
+                Assert.Same(app.Frame.ToolBackground, app.Field<Control>("ribbonPanelBackFile").Parent);
+                Assert.Same(app.Frame.ToolTable, app.Field<Control>("ribbonPanelTableFile").Parent);
+                // the reset folds the table pane away; the tests after this one have it open
+                app.Frame.ContainerAll.Panel2Collapsed = false;
+            });
+        }
+
+        [Fact]
         public void Zoom_steps_by_ten_percent_from_the_normal_size()
         {
             float[] zooms = new float[3];

@@ -45,7 +45,15 @@ namespace BelneTo.MainClasses
                 // its own rather than those of the objects on the sheet.
                 o.GenerateID();
             }
-            data.SetData("L_ItiDrawObject", listTemp);
+            // Windows copies the list as it goes on the clipboard; Mono serializes it only when it
+            // is read, after a cut has disposed the objects, so the copy is made here.
+            var stream = new System.IO.MemoryStream();
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Serialize(stream, listTemp);
+            stream.Position = 0;
+            ItiApp.IsDeserializing = true;
+            data.SetData("L_ItiDrawObject", formatter.Deserialize(stream));
+            ItiApp.IsDeserializing = false;
             if (iData.GetDataPresent("ItiRect"))
             {
                 var Rect_ = iData.GetData("ItiRect") as ItiRect;
