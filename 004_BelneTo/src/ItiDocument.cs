@@ -237,8 +237,8 @@ namespace BelneTo
         }
 
         /// <summary>
-        /// Tells whether more than nAllowed objects on the page (group members included) bear the
-        /// name; nIndex gets the list position of the first one, or -1.
+        /// Tells whether an object on the page (group members included) bears the name; nIndex gets
+        /// the list position of the first one, or -1.
         /// </summary>
         public bool IsUsedName(string strName, ref int nIndex, int nAllowed)
         {
@@ -254,7 +254,7 @@ namespace BelneTo
                 }
                 i++;
             }
-            return count > nAllowed;
+            return count > 0;
         }
 
         public bool IsUsedName(string strName, out int nIndex)

@@ -85,6 +85,19 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Two_text_boxes_made_by_drags_take_different_names_for_the_object_list()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject first = ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                Drag(new Point(60, 55), new Point(60, 55));
+                ItiDrawObject second = ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 140, 150, 40));
+                Assert.NotEqual(first.Name, second.Name);
+            });
+        }
+
+        [Fact]
         public void A_text_box_locked_by_its_fix_check_stays_on_a_drag_and_one_not_printed_leaves_the_page_blank()
         {
             app.Run(delegate

@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using BelneTo.Objects;
 using BelneTo.PropSheet.Commons;
 using Xunit;
 
@@ -87,6 +88,21 @@ namespace BelneTo.Tests
                 size = app.Frame.Document.BackgroundImage.Size;
             });
             Assert.Equal(new Size(150, 250), size);
+        }
+
+        [Fact]
+        public void A_text_box_is_made_on_a_page_read_from_the_scanner()
+        {
+            Environment.SetEnvironmentVariable("SCAN_IMAGE", MakeImage(800, 600));
+            app.Run(delegate
+            {
+                // A new page read from the scanner as the session's first, whose panels are not made yet.
+                app.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                app.Frame.form_view_fixsub = null;
+                typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app.Frame, true);
+                Assert.Equal(true, app.Call("OpenBackgroundFromScanner"));
+                Assert.IsType<ItiRect>(ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 40, 150, 40)));
+            });
         }
 
         /// <summary>A red PNG at 200 dpi, as a scanned page comes.</summary>
@@ -179,6 +195,33 @@ namespace BelneTo.Tests
                 opened = app.Frame.Size;
             });
             Assert.Equal(saved, opened);
+        }
+
+        [Fact]
+        public void A_new_users_scan_settings_take_a_paper_size_so_preview_and_scan_can_set_their_frame()
+        {
+            // A new user has no saved scan settings yet.
+            string saved = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + "scanparam";
+            string aside = Path.Combine(Path.GetTempPath(), "scanparam." + Guid.NewGuid());
+            if (File.Exists(saved))
+                File.Move(saved, aside);
+            try
+            {
+                app.Run(delegate
+                {
+                    ScanSettingDlg dlg = app.Field<ScanSettingDlg>("scanSettingDlg");
+                    Assert.True(dlg.InitCustomScanInfo());
+                    Assert.Equal(true, typeof(ScanSettingDlg).GetMethod("SetScanParams", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, null));
+                });
+            }
+            finally
+            {
+                if (File.Exists(aside))
+                {
+                    File.Delete(saved);
+                    File.Move(aside, saved);
+                }
+            }
         }
 
         [Fact]

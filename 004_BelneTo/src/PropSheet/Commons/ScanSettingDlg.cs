@@ -301,6 +301,7 @@ namespace BelneTo.PropSheet.Commons {
                 string[] t = STR_PAGE_INFO[i].Split(c);
                 comboBoxPaperSize.Items.Add(t[0]);
             }
+            comboBoxPaperSize.SelectedIndex = 0;
 
             m_fOriginalWidth = (float)_twain.CurrentSource.Capabilities.ICapPhysicalWidth.GetCurrent();
             m_fOriginalHeight = (float)_twain.CurrentSource.Capabilities.ICapPhysicalHeight.GetCurrent();
