@@ -10,7 +10,8 @@ namespace BelneTo.Win32
     /// work where gdi32 does not exist. A device context from Graphics.GetHdc keeps its selected
     /// pen, brush, font, text colour, current position, world transform and clip region here, and
     /// each drawing call draws through a Graphics made from the handle with Graphics.FromHdc.
-    /// Pens, brushes, fonts and regions are handles to managed objects.
+    /// Pens, brushes, fonts and regions are handles to managed objects. The handle tables are
+    /// shared by all threads, as GDI's are: objects' finalizers delete their fonts.
     /// </summary>
     public class GDI
     {
@@ -76,26 +77,29 @@ namespace BelneTo.Win32
         /// </summary>
         internal static IntPtr AddObject(object obj)
         {
-            IntPtr h = new IntPtr(nextHandle++);
-            objects[h] = obj;
+            IntPtr h = new IntPtr(System.Threading.Interlocked.Increment(ref nextHandle));
+            lock (objects)
+                objects[h] = obj;
             return h;
         }
 
         internal static object GetObject(IntPtr h)
         {
             object obj;
-            objects.TryGetValue(h, out obj);
+            lock (objects)
+                objects.TryGetValue(h, out obj);
             return obj;
         }
 
         private static DC GetDC(IntPtr hdc)
         {
             DC dc;
-            if (!dcs.TryGetValue(hdc, out dc))
-            {
-                dc = new DC();
-                dcs[hdc] = dc;
-            }
+            lock (dcs)
+                if (!dcs.TryGetValue(hdc, out dc))
+                {
+                    dc = new DC();
+                    dcs[hdc] = dc;
+                }
             return dc;
         }
 
@@ -193,7 +197,8 @@ namespace BelneTo.Win32
                 case 3: result.Xor(r2); break;
                 case 4: result.Exclude(r2); break;
             }
-            objects[dest] = result;
+            lock (objects)
+                objects[dest] = result;
             rDest.Dispose();
             return 2;
         }
@@ -246,7 +251,8 @@ namespace BelneTo.Win32
             object obj = GetObject(hObject);
             if (obj == null || hObject == hNullBrush)
                 return false;
-            objects.Remove(hObject);
+            lock (objects)
+                objects.Remove(hObject);
             if (obj is IDisposable)
                 ((IDisposable)obj).Dispose();
             return true;
@@ -317,10 +323,11 @@ namespace BelneTo.Win32
 
         public static IntPtr CreateCompatibleDC(IntPtr hdc)
         {
-            IntPtr h = new IntPtr(nextHandle++);
+            IntPtr h = new IntPtr(System.Threading.Interlocked.Increment(ref nextHandle));
             DC dc = new DC();
             dc.memory = true;
-            dcs[h] = dc;
+            lock (dcs)
+                dcs[h] = dc;
             return h;
         }
 
@@ -336,7 +343,8 @@ namespace BelneTo.Win32
 
         public static bool DeleteDC(IntPtr hdc)
         {
-            return dcs.Remove(hdc);
+            lock (dcs)
+                return dcs.Remove(hdc);
         }
 
         /// <summary>
