@@ -29,9 +29,8 @@ namespace BarCoder
             string str = "303";
 
             int n;
-            // TryParse leaves n at 0 for a non-digit, so bad characters encode silently as 0
-            // rather than failing.
-            int.TryParse(code.ToCharArray(0, 1)[0].ToString(), out n);
+            // A non-digit returns "", as the other encoders do for a character they cannot encode.
+            if (!int.TryParse(code.ToCharArray(0, 1)[0].ToString(), out n)) return "";
             // The first digit is not drawn. It chooses the parity pattern of the six left-hand
             // digits: column 0 or 1 of encoding.
             string fset = first[n];
@@ -39,7 +38,7 @@ namespace BarCoder
             for (i = 1; i < 7; ++i)
             {
                 int a1;
-                int.TryParse(code.ToCharArray(i, 1)[0].ToString(), out a1);
+                if (!int.TryParse(code.ToCharArray(i, 1)[0].ToString(), out a1)) return "";
 
                 int a2;
                 int.TryParse(fset.ToCharArray(i - 1, 1)[0].ToString(), out a2);
@@ -50,7 +49,7 @@ namespace BarCoder
             str += "03030";
             for (i = 7; i < 13; ++i)
             {
-                int.TryParse(code.ToCharArray(i, 1)[0].ToString(), out n);
+                if (!int.TryParse(code.ToCharArray(i, 1)[0].ToString(), out n)) return "";
                 // Right-hand digits always use column 2.
                 str += encoding[n, 2];
 

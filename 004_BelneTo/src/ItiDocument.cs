@@ -202,7 +202,7 @@ namespace BelneTo
         {
             int n = type == typeof(ItiRect) ? 1 : type == typeof(ItiShape) ? 2 : type == typeof(ItiImage) ? 3
                 : type == typeof(ItiTableLink) ? 4 : type == typeof(ItiGroup) ? 7 : type == typeof(ItiCheck) ? 8
-                : type == typeof(ItiLabelTable) ? 9 : type == typeof(ItiQRCode) ? 13 : -1;
+                : type == typeof(ItiLabelTable) ? 9 : type == typeof(ItiQRCode) ? 13 : type == typeof(ItiBarCode) ? 15 : -1;
             return n < 0 ? "" : ItiDrawObject.ObjectDefaultNameArrray[n];
         }
 

@@ -122,6 +122,10 @@ namespace BelneTo
       {
         itiPreviewObject = new BelneTo.Objects.ItiQRCode(Document);
       }
+      else if (enumOption == ItiEnumCreateOption.createBarcode)
+      {
+        itiPreviewObject = new BelneTo.Objects.ItiBarCode(Document);
+      }
       else if (enumOption == ItiEnumCreateOption.createShap)
       {
         itiPreviewObject = new BelneTo.Objects.ItiShape(Document);

@@ -83,6 +83,7 @@ namespace BelneTo.Tests
 
         [Theory]
         [InlineData("JAN13", "4901234567890", "A", "なし")]
+        [InlineData("JAN13", "ABCDEFGHIJKL", "A", "モジュラス 10 ウェイト 3")]
         [InlineData("CODE39", "AB*C", "*", "なし")]
         [InlineData("NW-7", "1A2", "A", "なし")]
         [InlineData("CODE128", "12a4", "C", "モジュラス 103")]

@@ -233,6 +233,17 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_barcode_made_by_drag_gets_the_barcode_default_name()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject bar = Create(f, "menuObjectNewBarcode", new Rectangle(40, 220, 200, 80));
+                Assert.Equal("バーコード" + bar.Index, bar.Name);
+            });
+        }
+
+        [Fact]
         public void A_QR_code_made_by_drag_takes_the_text_typed_in_its_sheet_and_draws_its_modules()
         {
             f.Run(delegate

@@ -22,5 +22,6 @@ namespace BelneTo.Objects
         cutLineImage = 12,
         qrcode = 13,
         cutLineQrcode = 14,
+        barcode = 15,
     }
 }

@@ -112,7 +112,7 @@ namespace BelneTo.Objects
 		/// constructor index into it directly, including the fixed offsets to the label-cell
 		/// variants.
 		/// </summary>
-		public static string[] ObjectDefaultNameArrray = new string[] { "none", "文字", "図形", "画像", "表", "一括文字", "自動表認識", "グループ", "チェックマーク", "ラベル", "ラベルチェック", "ラベル図形", "ラベル画像", "QRコード", "ラベルQR" };
+		public static string[] ObjectDefaultNameArrray = new string[] { "none", "文字", "図形", "画像", "表", "一括文字", "自動表認識", "グループ", "チェックマーク", "ラベル", "ラベルチェック", "ラベル図形", "ラベル画像", "QRコード", "ラベルQR", "バーコード" };
 
 		/// <summary>
 		/// Last frame drawn by DrawTrackline. It is shared by all objects because a reversible
@@ -619,6 +619,7 @@ namespace BelneTo.Objects
 			else if ( this is ItiCheck ) nIndex = (int)EnumDefaultObjectName.check;
 			else if ( this is ItiLabelTable ) nIndex = (int)EnumDefaultObjectName.labelTable;
 			else if ( this is ItiQRCode ) nIndex = (int)EnumDefaultObjectName.qrcode;
+			else if ( this is ItiBarCode ) nIndex = (int)EnumDefaultObjectName.barcode;
 
 			// Command-line runs name by type and index only, without looking for name clashes.
 			if( ItiApp.IsProcessCommandLine )
