@@ -139,10 +139,21 @@ namespace BelneTo
             }
         }
 
-        /// <summary>Converts a value in points to the document's unit (its print unit with bPrint).</summary>
+        /// <summary>Background image pixels (screen pixels with no image) in one unit of u.</summary>
+        static PointF PixelsPerUnit(ItiUnit u)
+        {
+            if (u == ItiUnit.Pixel)
+                return new PointF(1, 1);
+            Bitmap bmp = ItiApp.MainFrame == null || ItiApp.MainFrame.Document == null ? null : ItiApp.MainFrame.Document.BackgroundImage;
+            PointF dpi = bmp != null ? new PointF(bmp.HorizontalResolution, bmp.VerticalResolution) : new PointF(ItiApp.ScreenResolution.X, ItiApp.ScreenResolution.Y);
+            PointF k = PointsPerUnit(u);
+            return new PointF(k.X * dpi.X / 72.0f, k.Y * dpi.Y / 72.0f);
+        }
+
+        /// <summary>Converts a value in points (background image pixels in pixel mode) to the document's unit (its print unit with bPrint).</summary>
         public static PointF GetValueInCurrentUnit(PointF ptPoint, bool bPrint = false)
         {
-            PointF k = PointsPerUnit(CurrentUnit(bPrint));
+            PointF k = DisplaySystemPixelUnit ? PixelsPerUnit(CurrentUnit(bPrint)) : PointsPerUnit(CurrentUnit(bPrint));
             return new PointF(ptPoint.X / k.X, ptPoint.Y / k.Y);
         }
 
@@ -153,9 +164,14 @@ namespace BelneTo
             return new PointF(ptValue.X * k.X, ptValue.Y * k.Y);
         }
 
-        /// <summary>Converts a value in the document's unit to screen pixels.</summary>
+        /// <summary>Converts a value in the document's unit to screen pixels (background image pixels in pixel mode).</summary>
         public static PointF GetValueInPixel(PointF ptValue)
         {
+            if (DisplaySystemPixelUnit)
+            {
+                PointF k = PixelsPerUnit(CurrentUnit(false));
+                return new PointF(ptValue.X * k.X, ptValue.Y * k.Y);
+            }
             PointF pt = GetValueInPoint(ptValue);
             return new PointF(pt.X * ItiApp.ScreenResolution.X / 72.0f, pt.Y * ItiApp.ScreenResolution.Y / 72.0f);
         }

@@ -124,5 +124,19 @@ namespace BelneTo.Tests
                 }
             });
         }
+
+        [Fact]
+        public void The_ruler_reads_a_200_dpi_A4_page_as_210_mm_wide()
+        {
+            float mm = 0;
+            app.Run(delegate
+            {
+                BackgroundTests.OpenBackground(app, BackgroundTests.MakeImage(1654, 2339));
+                app.Frame.Document.BackgroundImage.SetResolution(200, 200);
+                // the rulers take the image pixels of one document unit (mm) from GetValueInPixel
+                mm = app.Frame.Document.BackgroundImage.Width / ItiDocument.GetValueInPixel(new PointF(1, 1)).X;
+            });
+            Assert.Equal(210f, mm, 0);
+        }
     }
 }
