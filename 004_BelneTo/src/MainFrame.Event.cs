@@ -901,6 +901,7 @@ namespace BelneTo
             ItiApp.MainFrame._iti6document.IsModified = true;
 
             UpdateToolStrip();
+            Document.m_bIsAllView = true;
             ResizeBackScreen(ItiApp.MainFrame, new EventArgs());
             Document.m_fAngle = 0;
 

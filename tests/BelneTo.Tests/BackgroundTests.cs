@@ -91,6 +91,23 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_page_from_the_scanner_opens_whole_as_one_from_the_menu()
+        {
+            Environment.SetEnvironmentVariable("SCAN_IMAGE", MakeImage(1600, 2200));
+            float zoom = 0, whole = 0;
+            app.Run(delegate
+            {
+                app.NewPage();
+                typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app.Frame, true);
+                Assert.Equal(true, app.Call("OpenBackgroundFromScanner"));
+                zoom = app.Frame.Document.m_fZoom;
+                app.Call("toolStripBackgroundZoomAll_Click", app.Frame, EventArgs.Empty);
+                whole = app.Frame.Document.m_fZoom;
+            });
+            Assert.Equal(whole, zoom);
+        }
+
+        [Fact]
         public void A_text_box_is_made_on_a_page_read_from_the_scanner()
         {
             Environment.SetEnvironmentVariable("SCAN_IMAGE", MakeImage(800, 600));

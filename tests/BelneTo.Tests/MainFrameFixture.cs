@@ -87,6 +87,8 @@ namespace BelneTo.Tests
             }
             Call("DockPropertyAndObjList", true);
             Assert.Equal(true, Call("OpenBackgroundFromFile", png));
+            // The page opens whole; the tests measure at 100%.
+            Call("toolStripBackgroundZoomNormal_Click", Frame, EventArgs.Empty);
         }
 
         // Runs on the UI thread; exceptions come back to the test.
