@@ -344,15 +344,7 @@ namespace BelneTo.Tests
                 BackgroundTests.OpenBackground(app, path);
                 app.Call("toolStripBackgroundZoomAll_Click", app.Frame, EventArgs.Empty);
                 // The frame as the workspace shows it, in workspace pixels.
-                Rectangle shown = Rectangle.Empty;
-                using (Bitmap shot = new Bitmap(app.Frame.Workspace.Width, app.Frame.Workspace.Height))
-                {
-                    app.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
-                    for (int y = 0; y < shot.Height; y++)
-                        for (int x = 0; x < shot.Width; x++)
-                            if (shot.GetPixel(x, y).GetBrightness() < 0.5f)
-                                shown = shown.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(shown, new Rectangle(x, y, 1, 1));
-                }
+                Rectangle shown = ObjectTests.Drawn(app, c => c.GetBrightness() < 0.5f);
                 Select();
                 ItiRegistry.Default.InvoiceName = "Tanaka";
                 Menu("menuInvoiceName_Click");

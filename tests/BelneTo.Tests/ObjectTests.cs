@@ -51,7 +51,7 @@ namespace BelneTo.Tests
         }
 
         // The bounds of the workspace's pixels that match, as the window draws them.
-        private static Rectangle Drawn(MainFrameFixture f, System.Func<Color, bool> match)
+        internal static Rectangle Drawn(MainFrameFixture f, System.Func<Color, bool> match)
         {
             Rectangle drawn = Rectangle.Empty;
             using (Bitmap shot = new Bitmap(f.Frame.Workspace.Width, f.Frame.Workspace.Height))
@@ -211,24 +211,7 @@ namespace BelneTo.Tests
             {
                 f.NewPage();
                 ItiDrawObject shape = Create(f, "menuObjectShapeRect", new Rectangle(60, 100, 150, 60));
-                f.Frame.View.ClearSelectObjectList(null);
-                f.Call("toolStripBackgroundZoomIn_Click", f.Frame, System.EventArgs.Empty);
-                Assert.NotEqual(1f, f.Frame.Document.m_fZoom);
-                // The region is kept from the page's top left; the view's canvas puts that half a page in.
-                Bitmap page = f.Frame.Document.BackgroundImage;
-                Point a = ItiObjectView.DeConvertFromLogicPixel(new PointF(shape.Region.Left + page.Width / 2, shape.Region.Top + page.Height / 2));
-                Point b = ItiObjectView.DeConvertFromLogicPixel(new PointF(shape.Region.Right + page.Width / 2, shape.Region.Bottom + page.Height / 2));
-                Rectangle drawn = Rectangle.Empty;
-                using (Bitmap shot = new Bitmap(f.Frame.Workspace.Width, f.Frame.Workspace.Height))
-                {
-                    f.Frame.Workspace.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
-                    for (int y = 0; y < shot.Height; y++)
-                        for (int x = 0; x < shot.Width; x++)
-                            if (shot.GetPixel(x, y).GetBrightness() < 0.5f)
-                                drawn = drawn.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(drawn, new Rectangle(x, y, 1, 1));
-                }
-                Rectangle expected = Rectangle.FromLTRB(a.X, a.Y, b.X, b.Y);
-                Assert.True(Rectangle.Inflate(expected, 4, 4).Contains(drawn) && drawn.Contains(Rectangle.Inflate(expected, -4, -4)), drawn + " for " + expected);
+                AssertIn(ZoomInAndPlace(f, shape.Region), Drawn(f, c => c.GetBrightness() < 0.5f));
             });
         }
 
