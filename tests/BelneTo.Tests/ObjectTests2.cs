@@ -43,6 +43,20 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Letters_that_name_main_menus_go_into_the_text_box_being_edited()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ObjectTests.Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                ObjectTests.Keys(f.Frame.TextEditor, "Video");
+            });
+            // The message loop makes the key presses into WM_CHAR after this call.
+            f.Run(delegate { });
+            f.Run(delegate { Assert.Equal("Video", f.Frame.TextEditor.Text); });
+        }
+
+        [Fact]
         public void A_check_mark_is_made_by_drag_and_two_shapes_are_grouped_into_one_object()
         {
             f.Run(delegate
