@@ -110,6 +110,19 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void The_sheet_of_a_new_barcode_names_the_type_it_is_made_as()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                // The new shape stays selected, so the barcode menu shows no preview barcode of its own type.
+                ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 120, 150, 60));
+                ItiBarCode bar = (ItiBarCode)ObjectTests.Create(f, "menuObjectNewBarcode", new Rectangle(40, 220, 200, 80));
+                Assert.Equal(bar.m_BarCodeType, Control<ComboBox>(f.Frame.m_prpBarCode, "cmbBarcodeSelect").Text);
+            });
+        }
+
+        [Fact]
         public void The_text_menu_opened_by_right_click_shows_the_text_box_settings_and_its_size_box_sets_the_font_size()
         {
             f.Run(delegate

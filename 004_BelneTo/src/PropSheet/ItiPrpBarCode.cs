@@ -19,7 +19,7 @@ namespace BelneTo.PropSheet
         private string strFontName;         // テキストボックスの変更前文字列を保存する文字列
 
         // ダイアログ内で保持するカレント値
-        public int m_curnType = 3;
+        public int m_curnType = 0;
 
         public string m_curBarCodeType = "JAN13";               // 文字種
 
