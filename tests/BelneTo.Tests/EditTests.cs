@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.Objects;
@@ -262,6 +263,37 @@ namespace BelneTo.Tests
                 Assert.Equal(new ItiDrawObject[] { b }, app.Frame.View.SelctedObjectAll);
                 Raise(list, "btnMoveUp_Click", null, EventArgs.Empty);
                 Assert.Equal(new ItiDrawObject[] { a, b }, app.Frame.Document.m_listObjects);
+            });
+        }
+
+        [Fact]
+        public void The_order_button_of_the_object_list_opens_its_dialog_and_sorts_the_objects_on_OK()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject a = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(40, 40, 50, 50));
+                ItiDrawObject b = ObjectTests.Create(app, "menuObjectShapeRect", new Rectangle(100, 240, 50, 50));
+                // OK on the order dialog, at its first choice: names from high to low.
+                PrintTests.Answer(delegate(Form dialog)
+                {
+                    Assert.IsType<ItiObjectListOrder>(dialog);
+                    PrintTests.Controls(dialog).OfType<Button>().First(c => c.DialogResult == DialogResult.OK).PerformClick();
+                });
+                // Mono ends the program on an error in the dialog's Load unless the error is taken here.
+                Exception error = null;
+                System.Threading.ThreadExceptionEventHandler caught = delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { error = e.Exception; };
+                Application.ThreadException += caught;
+                try
+                {
+                    Raise(app.Frame.form_view_objects, "btnOrder_Click", null, EventArgs.Empty);
+                }
+                finally
+                {
+                    Application.ThreadException -= caught;
+                }
+                Assert.Null(error);
+                Assert.Equal(new ItiDrawObject[] { b, a }, app.Frame.Document.m_listObjects);
             });
         }
 

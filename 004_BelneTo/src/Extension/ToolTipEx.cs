@@ -18,8 +18,10 @@ namespace BelneTo.Extension
         {
         }
 
-        public ToolTipEx(IContainer cont) : base(cont)
+        /// <summary>Adds the tip to cont; a form whose designer made no container passes null.</summary>
+        public ToolTipEx(IContainer cont)
         {
+            if (cont != null) cont.Add(this);
         }
 
         /// <summary>Sets the tip of ctrl, shown whether ctrl is enabled or not.</summary>

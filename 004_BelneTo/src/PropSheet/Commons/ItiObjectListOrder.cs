@@ -61,7 +61,7 @@ namespace BelneTo.PropSheet.Commons
         private void ItiRectObjectListOrder_Load(object sender, EventArgs e)
         {
             ItiApp.RescaleControlFont(this);
-            // Passing components ties each tooltip to the form, so they are disposed with it.
+            // The designer makes no components here, so the tooltips get a null container.
             ToolTipEx toolTip = new ToolTipEx(this.components);
             toolTip.SetToolTip(this.chk_order1, "リストの順番をオブジェクト名の昇順で並び替えます。");
             toolTip.SetToolTipWhenDisabled(this.chk_order1, "リストの順番をオブジェクト名の昇順で並び替えます。");
