@@ -10,6 +10,7 @@ using BelneTo.MainClasses;
 using BelneTo.Objects;
 using BelneTo.PropSheet;
 using BelneTo.PropSheet.Background;
+using BelneTo.PropSheet.Commons;
 
 namespace BelneTo
 {
@@ -183,9 +184,10 @@ namespace BelneTo
         #region Scanner
         /// <summary>
         /// Reads a page from the scanner chosen in the TWAIN settings. It becomes the selected
-        /// image object's picture (INPUT_IMAGE, CHANGE_IMAGE), a page of the form data panel, or
-        /// the background. The scan settings dialog comes first, except for the later pages of a
-        /// continuous scan, which keep the first page's settings.
+        /// image object's picture (INPUT_IMAGE, CHANGE_IMAGE), text boxes in the frames drawn on a
+        /// mark sheet (INPUT_MARKSHEET), a page of the form data panel, or the background. The
+        /// scan settings dialog comes first, except for the later pages of a continuous scan,
+        /// which keep the first page's settings.
         /// </summary>
         public bool ReadFromTwain(ItiInputImageType iType)
         {
@@ -230,6 +232,22 @@ namespace BelneTo
                 UpdateToolStrip();
                 Workspace.Invalidate();
                 return true;
+            }
+
+            if (iType == ItiInputImageType.INPUT_MARKSHEET)
+            {
+                // The sheet, turned upright and accepted, is searched for its drawn frames in the
+                // background's place, at its size; the background stays.
+                bool bOK = new ConfirmAIImage(bmp).ShowDialog(this) == DialogResult.OK && Document.BackgroundImage != null;
+                if (bOK)
+                {
+                    Document.Background4EdgeDetect = new Bitmap(bmp, Document.BackgroundImage.Size);
+                    Document.Background4EdgeDetect.SetResolution(Document.BackgroundImage.HorizontalResolution, Document.BackgroundImage.VerticalResolution);
+                    toolStripObjectRecogRegion_Click(this, EventArgs.Empty);
+                    _iti6document.ResetBackground();
+                }
+                bmp.Dispose();
+                return bOK;
             }
 
             string path = ItiApp.WorkPath + "ScanImage.bmp";

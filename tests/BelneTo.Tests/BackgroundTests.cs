@@ -20,8 +20,8 @@ namespace BelneTo.Tests
             this.app = app;
         }
 
-        /// <summary>A PNG of the given size in a temp folder of its own.</summary>
-        internal static string MakeImage(int width, int height)
+        /// <summary>A white PNG of the given size, with what draw puts on it, in a temp folder of its own.</summary>
+        internal static string MakeImage(int width, int height, Action<Graphics> draw = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -29,7 +29,11 @@ namespace BelneTo.Tests
             using (Bitmap bmp = new Bitmap(width, height))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
+                {
                     g.Clear(Color.White);
+                    if (draw != null)
+                        draw(g);
+                }
                 bmp.Save(path, ImageFormat.Png);
             }
             return path;

@@ -77,7 +77,7 @@ namespace BelneTo.Tests
             return Rectangle.FromLTRB(a.X, a.Y, b.X, b.Y);
         }
 
-        private static void AssertIn(Rectangle expected, Rectangle drawn)
+        internal static void AssertIn(Rectangle expected, Rectangle drawn)
         {
             Assert.True(Rectangle.Inflate(expected, 4, 4).Contains(drawn) && drawn.Contains(Rectangle.Inflate(expected, -4, -4)), drawn + " for " + expected);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.MainClasses;
@@ -58,7 +59,7 @@ namespace BelneTo.Tests
         }
 
         [Fact]
-        public void A_form_scanned_in_data_mode_is_read_against_the_opened_template_into_the_data_panel()
+        public void A_form_scanned_in_data_mode_is_read_against_the_opened_template_into_the_data_panel_and_its_thumbnail()
         {
             string path = Path.Combine(Path.GetTempPath(), "belneto_ocr_data.tpx");
             Environment.SetEnvironmentVariable("SCAN_IMAGE", BackgroundTests.MakeImage(300, 400));
@@ -96,6 +97,7 @@ namespace BelneTo.Tests
                 Assert.Equal("スキャナー画像(1)", Field<Label>(panel, "lblFileName").Text);
                 Assert.Equal("1", panel.lblTotalCount.Text);
                 Assert.Equal(new Size(600, 800), ItiApp.OcrTemplateBackbmp.Size);
+                Assert.Equal(new Size(600, 800), Field<PictureBox>(panel, "lblthumbnail").Image.Size);
                 Assert.Equal(new Size(600, 800), f.Frame.Document.BackgroundImage.Size);
                 Assert.Single(f.Frame.Document.m_listOCRRegions);
 
@@ -105,41 +107,75 @@ namespace BelneTo.Tests
         }
 
         [Fact]
-        public void The_semi_automatic_dialog_reads_a_mark_sheet_from_the_scanner_as_the_page()
+        public void A_mark_sheet_scanned_and_accepted_gets_text_boxes_in_its_drawn_frames_and_the_page_keeps_its_background()
         {
-            Environment.SetEnvironmentVariable("SCAN_IMAGE", BackgroundTests.MakeImage(150, 250));
-            FieldInfo continuous = typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic);
-            Size size = Size.Empty;
-            f.Run(delegate
+            // The grey form as printed, half the page's size, with one frame drawn on it by hand.
+            string sheet = BackgroundTests.MakeImage(300, 400, delegate(Graphics g)
             {
-                f.NewPage();
-                // The dialog waits for its buttons: the timer presses scan, then close.
-                Timer press = new Timer();
-                press.Interval = 300;
-                press.Tick += delegate
-                {
-                    ConfirmAIObject dialog = ConfirmAIObject.aiDialog;
-                    if (dialog == null || !dialog.Visible)
-                        return;
-                    press.Stop();
-                    // A later page of a continuous scan keeps the first page's settings, so no settings dialog opens.
-                    continuous.SetValue(f.Frame, true);
-                    try
-                    {
-                        Field<Button>(dialog, "IDSCAN").PerformClick();
-                    }
-                    finally
-                    {
-                        continuous.SetValue(f.Frame, false);
-                        dialog.IDCANCEL_Click(null, null);
-                    }
-                };
-                press.Start();
-                f.Field<ToolStripMenuItem>("menuObjectNewAI").PerformClick();
-                press.Stop();
-                size = f.Frame.Document.BackgroundImage.Size;
+                g.DrawRectangle(new Pen(Color.Silver, 2), 20, 20, 260, 360);
+                g.DrawRectangle(new Pen(Color.Black, 2), 50, 100, 200, 60);
             });
-            Assert.Equal(new Size(150, 250), size);
+            Environment.SetEnvironmentVariable("SCAN_IMAGE", sheet);
+            FieldInfo continuous = typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic);
+            // The sheet's dialog loads its cursors from Resources beside the program, here the test host.
+            string cursors = Path.Combine(Application.StartupPath, "Resources");
+            bool bCopied = !Directory.Exists(cursors);
+            if (bCopied)
+            {
+                Directory.CreateDirectory(cursors);
+                foreach (string cur in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(MainFrame).Assembly.Location), "Resources")))
+                    File.Copy(cur, Path.Combine(cursors, Path.GetFileName(cur)));
+            }
+            try
+            {
+                f.Run(delegate
+                {
+                    f.NewPage();
+                    Image background = f.Frame.Document.BackgroundImage;
+                    int count = f.Frame.Document.m_listObjects.Count;
+                    // The dialogs wait for their buttons: one timer presses scan and then close, the other OK on the sheet shown.
+                    Timer accept = new Timer(), press = new Timer();
+                    accept.Interval = press.Interval = 300;
+                    accept.Tick += delegate
+                    {
+                        ConfirmAIImage confirm = Application.OpenForms.OfType<ConfirmAIImage>().FirstOrDefault(form => form.Visible);
+                        if (confirm != null)
+                            confirm.AcceptButton.PerformClick();
+                    };
+                    press.Tick += delegate
+                    {
+                        ConfirmAIObject dialog = ConfirmAIObject.aiDialog;
+                        if (dialog == null || !dialog.Visible)
+                            return;
+                        press.Stop();
+                        // A later page of a continuous scan keeps the first page's settings, so no settings dialog opens.
+                        continuous.SetValue(f.Frame, true);
+                        try
+                        {
+                            Field<Button>(dialog, "IDSCAN").PerformClick();
+                        }
+                        finally
+                        {
+                            continuous.SetValue(f.Frame, false);
+                            dialog.IDCANCEL_Click(null, null);
+                        }
+                    };
+                    accept.Start();
+                    press.Start();
+                    f.Field<ToolStripMenuItem>("menuObjectNewAI").PerformClick();
+                    accept.Dispose();
+                    press.Dispose();
+                    Assert.Same(background, f.Frame.Document.BackgroundImage);
+                    // The grey form is not ink; the drawn frame, twice the size on the page, gets one box.
+                    ItiRect box = Assert.IsType<ItiRect>(Assert.Single(f.Frame.Document.m_listObjects.GetRange(count, f.Frame.Document.m_listObjects.Count - count)));
+                    ObjectTests.AssertIn(new Rectangle(100, 200, 400, 120), Rectangle.Round(box.Region));
+                });
+            }
+            finally
+            {
+                if (bCopied)
+                    Directory.Delete(cursors, true);
+            }
         }
     }
 }

@@ -364,6 +364,7 @@ namespace BelneTo.MainClasses
                         lblthumbnail.Top = (lblthumbnailBack.Top) + ((lblthumbnailBack.Height - lblthumbnail.Height) / 2);
                         lblthumbnail.Left = lblthumbnailBack.Left ;
                     }
+                    DrawOcrRegionInThumnail(-1);     // サムネイル表示（帳票帯の強調なし）
 
                     // ファイル名表示部分
                     string sfile = m_lstImgFiles[nImageNum];
