@@ -506,6 +506,7 @@ namespace BelneTo
             // Stores the scroll position as a ratio of its usable range, e.g. value 500 with
             // Maximum 1100 and LargeChange 100 gives 0.5.
             Document.VPositionRatio = ((float)e.NewValue) / ((float)(this.VScrollObject.Maximum - this.VScrollObject.LargeChange));
+            vscrollObjectView_ValueChanged(sender, e);
         }
 
         private void vscrollObjectView_ValueChanged(object sender, EventArgs e)

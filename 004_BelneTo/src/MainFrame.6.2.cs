@@ -214,7 +214,7 @@ namespace BelneTo
             DataObject d = (DataObject)Clipboard.GetDataObject();
             // Paste is offered only when the clipboard holds a Spread CellInfoRange, meaning data
             // copied from a sheet; plain text does not enable it.
-            bool bPasteEnabled = d.GetDataPresent(typeof(CellInfoRange));
+            bool bPasteEnabled = d != null && d.GetDataPresent(typeof(CellInfoRange));
 
             // アンドゥ／リドゥチェック
             contextCellUndo.Enabled = Document.m_itiTable.CanUndo();
@@ -324,10 +324,14 @@ namespace BelneTo
                 (ContainerTable.Parent as Form).Close();
             }
 
-            // The table-only view shrinks panel 1 down to its minimum size.
-            ContainerAll.SplitterDistance = ContainerAll.Panel1MinSize;
+            // The page's layout waits until panel 1 has its minimum size: showing panel 2 first
+            // gives back the distance from before it was collapsed.
+            LayoutPane.SuspendLayout();
             ContainerAll.Panel2Collapsed = false;
             ContainerAll.Panel1Collapsed = false;
+            // The table-only view shrinks panel 1 down to its minimum size.
+            ContainerAll.SplitterDistance = ContainerAll.Panel1MinSize;
+            LayoutPane.ResumeLayout();
             Splitter.Invalidate();
 
             ResizeBackScreen(sender, e);
@@ -342,10 +346,10 @@ namespace BelneTo
                 (ContainerTable.Parent as Form).Close();
             }
 
-            // The splitter position is restored from the saved registry value.
-            ContainerAll.SplitterDistance = ItiRegistry.AutoValue.SplitterDistance;
             ContainerAll.Panel2Collapsed = false;
             ContainerAll.Panel1Collapsed = false;
+            // The splitter position is restored from the saved registry value.
+            ContainerAll.SplitterDistance = ItiRegistry.AutoValue.SplitterDistance;
             Splitter.Invalidate();
 
             m_bIsTablePanelDocked = false;

@@ -48,7 +48,7 @@ namespace BelneTo
                 DataObject oClipData = (DataObject)Clipboard.GetDataObject();
                 // Paste is offered for a Spread cell range on the clipboard or, failing that, for
                 // any non-empty text.
-                bool bIsPaste = oClipData.GetDataPresent(typeof(FarPoint.Win.Spread.CellInfoRange));
+                bool bIsPaste = oClipData != null && oClipData.GetDataPresent(typeof(FarPoint.Win.Spread.CellInfoRange));
                 if (bIsPaste == false)
                 {
                     string strData = Clipboard.GetText();
@@ -495,7 +495,7 @@ namespace BelneTo
             CellRange oSelRange = SpreadMain.ActiveSheet.GetSelection(0);
             DataObject oClipData = (DataObject)Clipboard.GetDataObject();
             // Looks for row clip data, whereas the column and cell menus look for a cell range.
-            bool bIsPaste = oClipData.GetDataPresent(typeof(FarPoint.Win.Spread.RowClipInfoRange));
+            bool bIsPaste = oClipData != null && oClipData.GetDataPresent(typeof(FarPoint.Win.Spread.RowClipInfoRange));
             if (bIsPaste == false)
             {
                 string strData = Clipboard.GetText();

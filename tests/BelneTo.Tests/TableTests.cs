@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -97,6 +98,29 @@ namespace BelneTo.Tests
                 app.Call("horzSpliter_Click", null, System.EventArgs.Empty);
                 Assert.IsType<SplitterPanel>(table.Parent);
             });
+        }
+
+        [Fact]
+        public void The_row_column_and_cell_menus_open_on_an_empty_clipboard_with_paste_off()
+        {
+            bool[] seen = new bool[6];
+            app.Run(delegate
+            {
+                app.NewPage();
+                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+                Clipboard.Clear();
+                string[] menus = { "contextTableRow", "contextTableColumn", "contextTableCell" };
+                string[] pastes = { "contextRowPaste", "contextColumnPaste", "contextCellPaste" };
+                for (int i = 0; i < 3; i++)
+                {
+                    // What the menu runs as a right-click shows it.
+                    CancelEventArgs opening = new CancelEventArgs();
+                    app.Call(menus[i] + "_Opening", app.Field<ContextMenuStrip>(menus[i]), opening);
+                    seen[2 * i] = !opening.Cancel;
+                    seen[2 * i + 1] = app.Field<ToolStripItem>(pastes[i]).Enabled;
+                }
+            });
+            Assert.Equal(new bool[] { true, false, true, false, true, false }, seen);
         }
     }
 }

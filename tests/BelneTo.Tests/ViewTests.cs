@@ -126,6 +126,47 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Each_window_menu_item_gives_its_layout_with_its_own_tick()
+        {
+            string[] names = { "menuWindowObjectView", "menuWindowTable", "menuWindowBoth" };
+            int[] clicks = { 0, 1, 0, 2 };
+            string[] seen = new string[clicks.Length];
+            app.Run(delegate
+            {
+                app.NewPage();
+                for (int i = 0; i < clicks.Length; i++)
+                {
+                    app.Field<ToolStripMenuItem>(names[clicks[i]]).PerformClick();
+                    SplitContainer all = app.Frame.ContainerAll;
+                    // the page alone, the table alone (the page at its minimum width), or both
+                    int layout = all.Panel2Collapsed ? 0 : all.SplitterDistance <= all.Panel1MinSize ? 1 : 2;
+                    seen[i] = layout + " " + string.Join(",", Array.FindAll(names, n => app.Field<ToolStripMenuItem>(n).Checked));
+                }
+            });
+            Assert.Equal(Array.ConvertAll(clicks, c => c + " " + names[c]), seen);
+        }
+
+        [Fact]
+        public void A_scroll_of_the_vertical_bar_moves_the_page_and_redraws_it_and_the_ruler()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                VScrollBar bar = app.Frame.VScrollObject;
+                Assert.True(bar.Enabled);
+                int page = 0, ruler = 0;
+                app.Frame.Workspace.Invalidated += delegate { page++; };
+                app.Frame.VerticalRuler.Invalidated += delegate { ruler++; };
+                // An arrow click: the bar raises Scroll with the new value, then takes it.
+                int to = bar.Value + bar.SmallChange;
+                app.Call("vscrollObjectView_Scroll", bar, new ScrollEventArgs(ScrollEventType.SmallIncrement, bar.Value, to));
+                bar.Value = to;
+                Assert.Equal(-to, app.Frame.WorkspaceLocation.Y);
+                Assert.True(page > 0 && ruler > 0, page + " page and " + ruler + " ruler redraws");
+            });
+        }
+
+        [Fact]
         public void The_ruler_reads_a_200_dpi_A4_page_as_210_mm_wide()
         {
             float mm = 0;
