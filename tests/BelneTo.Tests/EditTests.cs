@@ -285,6 +285,35 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_double_click_in_the_text_object_list_of_two_selected_boxes_opens_its_cell_for_the_text()
+        {
+            ItiRect a = null;
+            DataGridView grid = null;
+            app.Run(delegate
+            {
+                app.NewPage();
+                a = NewText(new Rectangle(40, 40, 150, 40), "Hello");
+                NewText(new Rectangle(40, 140, 150, 40), "World");
+                Menu("menuEditSelectAll_Click");
+                Menu("menuRectObjectManager_Click");
+                grid = Get<DataGridView>(app.Frame.form_view_text_object, "dataGridView");
+                // A double-click on a's cell (the front box's row comes first), as the grid takes it.
+                grid.Focus();
+                grid.CurrentCell = grid.Rows[1].Cells["Content"];
+                grid.BeginEdit(true);
+                // The text is given to the cell's editor as a typed one is kept; Return ends the edit.
+                grid.EditingControl.Text = "Kobe";
+                ObjectTests.Keys(grid, "{ENTER}");
+            });
+            app.Run(delegate { });
+            app.Run(delegate
+            {
+                app.Frame.form_view_text_object.Close();
+                Assert.Equal("Kobe", a.Text);
+            });
+        }
+
+        [Fact]
         public void The_fixed_sub_tab_moves_and_sizes_the_selected_box_and_sets_its_transparency()
         {
             app.Run(delegate

@@ -68,7 +68,9 @@ namespace BelneTo.PropSheet.Commons
         {
             // This is set before any row is filled or selected, so SelectionChanged returns at
             // once instead of pushing a half-built grid back to the canvas selection. Both exits
-            // below clear it.
+            // below put back the caller's value: run from SelectionChanged (through ShowProperty),
+            // Restore leaves that handler's guard up.
+            Boolean bLoading = IsLoading;
             IsLoading = true;
 
             //強制的に編集終了
@@ -106,7 +108,7 @@ namespace BelneTo.PropSheet.Commons
 
             if (m_listRects.Count < 1)
             {
-                IsLoading = false;
+                IsLoading = bLoading;
                 return;
             }
 
@@ -204,7 +206,7 @@ namespace BelneTo.PropSheet.Commons
                     dataGridView.Rows[i].Cells["Content"].Value = m_listRects[i].Text;
                 }
             }
-            IsLoading = false;
+            IsLoading = bLoading;
         }
 
         // サイズを保存
