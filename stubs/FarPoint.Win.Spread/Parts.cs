@@ -134,6 +134,7 @@ namespace FarPoint.Win.Spread
         private SheetView sheet;
         private float height;
         private bool visible = true;
+        private string label;
         internal bool filtered;
 
         internal Row(SheetView sheet)
@@ -165,7 +166,13 @@ namespace FarPoint.Win.Spread
             }
         }
 
-        public string Label { get; set; }
+        /// <summary>The header text: the one set, else the row's number.</summary>
+        public string Label
+        {
+            get { return label ?? (Index + 1).ToString(); }
+            set { label = value; }
+        }
+
         public bool PageBreak { get; set; }
 
         public bool Visible

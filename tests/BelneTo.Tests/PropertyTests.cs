@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.Extension.ItiCollapsePanel;
@@ -211,6 +212,22 @@ namespace BelneTo.Tests
                 Control<CheckBox>(sheet, "chk_fix").Checked = true;
                 Assert.False(table.IsPrinted);
                 Assert.True(table.SetLockRegion);
+            });
+        }
+
+        [Fact]
+        public void With_table_data_the_text_sheet_of_a_selected_box_lists_the_table_rows_by_their_labels()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                // What the new-table menu does once its dialog gives 2 columns and 3 rows.
+                Assert.True(f.Frame.Document.m_itiTable.NewTable(2, 3));
+                ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
+                // Clicking the box ends the edit that the drag opened; the sheet loads for it.
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
+                Assert.Equal(new object[] { "1", "2", "3" }, Control<ComboBox>(f.Frame.m_prpRect, "cmbTableRow").Items.Cast<object>());
             });
         }
 
