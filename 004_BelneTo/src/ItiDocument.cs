@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using BelneTo.Objects;
@@ -103,8 +104,32 @@ namespace BelneTo
         public bool m_bIsAdjustingPrint = false;
         public bool m_bNowAdjustOffsetPrint = false;
 
+        /// <summary>
+        /// The background's resolution as saved. Mono writes a bitmap's pixels without it (a JPEG
+        /// page opened at 0 dpi, its lengths in mm divided by zero), so opening puts it back.
+        /// </summary>
+        [OptionalField]
+        float m_fBackHDPI, m_fBackVDPI;
+
         public ItiDocument()
         {
+        }
+
+        [OnSerializing]
+        private void OnSerializing(StreamingContext context)
+        {
+            if (BackgroundImage != null)
+            {
+                m_fBackHDPI = BackgroundImage.HorizontalResolution;
+                m_fBackVDPI = BackgroundImage.VerticalResolution;
+            }
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (BackgroundImage != null && m_fBackHDPI > 0)
+                BackgroundImage.SetResolution(m_fBackHDPI, m_fBackVDPI);
         }
 
         public void Dispose()

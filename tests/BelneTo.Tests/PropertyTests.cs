@@ -232,6 +232,32 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void The_text_sheet_fills_for_a_box_of_a_saved_page_on_a_jpeg_opened_again()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "belneto_jpeg.tpx");
+            string jpeg = System.IO.Path.ChangeExtension(BackgroundTests.MakeImage(600, 800), ".jpg");
+            // A JPEG with no resolution in it: the background opens at 96 dpi, as on Windows.
+            using (Bitmap page = new Bitmap(600, 800))
+                page.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            f.Run(delegate
+            {
+                // NewPage's steps with the JPEG as the page.
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                f.Call("DockPropertyAndObjList", true);
+                BackgroundTests.OpenBackground(f, jpeg);
+                f.Call("toolStripBackgroundZoomNormal_Click", f.Frame, System.EventArgs.Empty);
+                ItiRect text = (ItiRect)ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
+                text.PrefixText = "No.";
+                f.Frame.FileSave(path);
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, f.Call("OpenFile", path, null, true));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
+                Assert.Equal("No.", Control<TextBox>(f.Frame.m_prpRect, "textBoxPrefix").Text);
+            });
+        }
+
+        [Fact]
         public void A_font_chosen_from_the_text_sheet_list_becomes_the_font_of_the_text_box()
         {
             ItiRect text = null;
