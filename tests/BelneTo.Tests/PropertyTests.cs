@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.Extension.ItiCollapsePanel;
@@ -224,6 +225,48 @@ namespace BelneTo.Tests
                 Control<CheckBox>(sheet, "chk_fix").Checked = true;
                 Assert.False(table.IsPrinted);
                 Assert.True(table.SetLockRegion);
+            });
+        }
+
+        [Fact]
+        public void With_table_data_the_text_sheet_of_a_selected_box_lists_the_table_rows_by_their_labels()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                // What the new-table menu does once its dialog gives 2 columns and 3 rows.
+                Assert.True(f.Frame.Document.m_itiTable.NewTable(2, 3));
+                ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
+                // Clicking the box ends the edit that the drag opened; the sheet loads for it.
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
+                Assert.Equal(new object[] { "1", "2", "3" }, Control<ComboBox>(f.Frame.m_prpRect, "cmbTableRow").Items.Cast<object>());
+            });
+        }
+
+        [Fact]
+        public void The_text_sheet_fills_for_a_box_of_a_saved_page_on_a_jpeg_opened_again()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "belneto_jpeg.tpx");
+            string jpeg = System.IO.Path.ChangeExtension(BackgroundTests.MakeImage(600, 800), ".jpg");
+            // A JPEG with no resolution in it: the background opens at 96 dpi, as on Windows.
+            using (Bitmap page = new Bitmap(600, 800))
+                page.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            f.Run(delegate
+            {
+                // NewPage's steps with the JPEG as the page.
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                f.Call("DockPropertyAndObjList", true);
+                BackgroundTests.OpenBackground(f, jpeg);
+                f.Call("toolStripBackgroundZoomNormal_Click", f.Frame, System.EventArgs.Empty);
+                ItiRect text = (ItiRect)ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
+                text.PrefixText = "No.";
+                f.Frame.FileSave(path);
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, f.Call("OpenFile", path, null, true));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
+                Assert.Equal("No.", Control<TextBox>(f.Frame.m_prpRect, "textBoxPrefix").Text);
             });
         }
 
