@@ -278,6 +278,9 @@ namespace BelneTo
                 ShowStartUpDlg(false, false);
             else
                 ShowStartUpDlg(ItiApp.IsProcessCommandLaunch ? false : true, bOcrTemplateData);
+            // The new tab is made and the start-up dialog has taken its mode, so a background
+            // chosen there goes into this tab.
+            NewMode = 0;
 
             ItiApp.SetOpLogs((ItiEnumOpLog)ItiApp.g_nOpLog);
 

@@ -62,6 +62,19 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_page_added_by_plus_takes_the_background_chosen_next_in_the_start_up_dialog()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                f.Call("tabControl_AddPressed", f.Field<Tabs>("tabControl"), EventArgs.Empty);
+                // The start-up dialog's background from file (its file dialog is another process
+                // here) makes a page of its own while NewMode is 1.
+                Assert.Equal(0, f.Frame.NewMode);
+            });
+        }
+
+        [Fact]
         public void The_last_page_is_not_removed_and_an_empty_name_keeps_the_title()
         {
             f.Run(delegate
