@@ -107,6 +107,14 @@ namespace BelneTo
         {
         }
 
+        /// <summary>A background saved without a resolution (a BMP under Mono) reads back with none; it gets 96 dpi, as ImageCodec gives such an image.</summary>
+        [System.Runtime.Serialization.OnDeserialized]
+        private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            if (BackgroundImage != null && BackgroundImage.HorizontalResolution == 0)
+                BackgroundImage.SetResolution(96, 96);
+        }
+
         public void Dispose()
         {
             if (Background4EdgeDetect != null && Background4EdgeDetect != BackgroundImage)

@@ -182,6 +182,27 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_page_on_a_bmp_background_saved_and_opened_again_prints_its_background()
+        {
+            // A black-and-white page, which the saved file keeps as a BMP.
+            string bmp = Path.Combine(Path.GetTempPath(), "belneto_bw_page.bmp");
+            using (Bitmap back = new Bitmap(200, 100, System.Drawing.Imaging.PixelFormat.Format1bppIndexed))
+                back.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+            string path = Path.ChangeExtension(bmp, ".tpx");
+            f.Run(delegate
+            {
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, f.Call("OpenBackgroundFromFile", bmp));
+                f.Field<ToolStripMenuItem>("menuFilePrintWithBackground").PerformClick();
+                f.Frame.FileSave(path);
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, f.Call("OpenFile", path, null, true));
+                using (Bitmap page = PrintPage(f, false))
+                    Assert.InRange(Ink(page, RectangleF.Empty)[0], 18000, 22000);
+            });
+        }
+
+        [Fact]
         public void The_printed_page_shows_the_object_in_its_place_and_goes_blank_without_it()
         {
             f.Run(delegate
