@@ -56,6 +56,24 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_24_bit_bmp_background_turns_a_quarter_after_it_was_drawn()
+        {
+            string path = Path.ChangeExtension(MakeImage(1, 1), ".bmp");
+            using (Bitmap bmp = new Bitmap(300, 200, PixelFormat.Format24bppRgb))
+                bmp.Save(path, ImageFormat.Bmp);
+            Size size = Size.Empty;
+            app.Run(delegate
+            {
+                OpenBackground(app, path);
+                // The workspace draws the page before it is turned.
+                app.Frame.Workspace.Refresh();
+                app.Call("menuBackgroundRotateCW_Click", app.Frame, EventArgs.Empty);
+                size = app.Frame.Document.BackgroundImage.Size;
+            });
+            Assert.Equal(new Size(200, 300), size);
+        }
+
+        [Fact]
         public void A_file_that_is_not_an_image_is_refused_and_the_background_stays()
         {
             string image = MakeImage(120, 80);

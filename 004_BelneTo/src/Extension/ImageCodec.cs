@@ -21,8 +21,10 @@ namespace BelneTo.Extension
             "TIF Files(*.tif)|*.tif|TIFF Files(*.tiff)|*.tiff|すべてのﾌｧｲﾙ (*.*)|*.*";
 
         /// <summary>
-        /// Loads an image file, keeping its pixel format and DPI and leaving the file unlocked.
-        /// A PDF gives the first JPEG page image it holds, as scanners write.
+        /// Loads an image file, keeping its DPI and leaving the file unlocked. An indexed image keeps
+        /// its pixel format; other colour comes as a 32-bit ARGB copy, as libgdiplus frees a bitmap
+        /// of another colour format twice when it turns it in place after drawing it. A PDF gives
+        /// the first JPEG page image it holds, as scanners write.
         /// </summary>
         public static Bitmap Decode(string path)
         {
@@ -34,6 +36,13 @@ namespace BelneTo.Extension
             Bitmap bmp = new Bitmap(new MemoryStream(data));
             if (bmp.HorizontalResolution == 0)
                 bmp.SetResolution(96, 96);
+            if (bmp.PixelFormat != PixelFormat.Format32bppArgb && (bmp.PixelFormat & PixelFormat.Indexed) == 0)
+            {
+                Bitmap copy = new Bitmap(bmp);
+                copy.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+                bmp.Dispose();
+                bmp = copy;
+            }
             return bmp;
         }
 
