@@ -93,8 +93,8 @@ namespace BelneTo.Tests
                     obj.Draw(ItiApp.MainFrame.Workspace, g, false, false, false);
                 }
                 int n = 0;
-                for (int y = 0; y < bmp.Height; y += 2)
-                    for (int x = 0; x < bmp.Width; x += 2)
+                for (int y = 0; y < bmp.Height; y++)
+                    for (int x = 0; x < bmp.Width; x++)
                         if (bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
                             n++;
                 return n;

@@ -138,5 +138,17 @@ namespace BelneTo.Tests
             });
             Assert.Equal(210f, mm, 0);
         }
+
+        [Fact]
+        public void The_status_bar_shows_the_paper_and_the_dpi_of_the_page()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                app.Frame.UpdateStatusBar();
+                Assert.Contains(app.Frame.Document.m_PaperSize.PaperName, app.Field<ToolStripStatusLabel>("statusPaperSize").Text);
+                Assert.Contains("96", app.Field<ToolStripStatusLabel>("statusImageDPI").Text);
+            });
+        }
     }
 }
