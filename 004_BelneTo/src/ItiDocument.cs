@@ -125,11 +125,14 @@ namespace BelneTo
             }
         }
 
+        /// <summary>Puts back the saved resolution; one saved without any (an older file) gets 96 dpi, as ImageCodec gives such an image.</summary>
         [OnDeserialized]
         private void OnDeserialized(StreamingContext context)
         {
             if (BackgroundImage != null && m_fBackHDPI > 0)
                 BackgroundImage.SetResolution(m_fBackHDPI, m_fBackVDPI);
+            else if (BackgroundImage != null && BackgroundImage.HorizontalResolution == 0)
+                BackgroundImage.SetResolution(96, 96);
         }
 
         public void Dispose()
