@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
@@ -31,22 +33,50 @@ namespace BelneTo.Tests
         // The printed page as a preview draws it, or as the printer gets it (moved by the printer offset).
         internal static Bitmap PrintPage(MainFrameFixture f, bool preview)
         {
+            Bitmap page = new Bitmap(f.Frame.Document.m_PaperSize.Width, f.Frame.Document.m_PaperSize.Height);
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                PrintPage(f, preview, g);
+            }
+            return page;
+        }
+
+        // Prints the page through printDocument's PrintPage handler onto the paper's Graphics.
+        private static void PrintPage(MainFrameFixture f, bool preview, Graphics g)
+        {
             PrintDocument doc = f.Field<PrintDocument>("printDocument");
             int first = 0, last = 0;
             f.Frame.Document.bIsPreview = preview;
             f.Frame.Document.GetPrintInfo(ref doc, ref first, ref last);
             Assert.Equal(1, last);
-            int w = f.Frame.Document.m_PaperSize.Width, h = f.Frame.Document.m_PaperSize.Height;
-            Bitmap page = new Bitmap(w, h);
-            using (Graphics g = Graphics.FromImage(page))
+            Rectangle paper = new Rectangle(0, 0, f.Frame.Document.m_PaperSize.Width, f.Frame.Document.m_PaperSize.Height);
+            PrintPageEventArgs e = new PrintPageEventArgs(g, paper, paper, doc.DefaultPageSettings);
+            f.Call("printDocument_PrintPage", doc, e);
+            Assert.False(e.HasMorePages);
+        }
+
+        // The PostScript page that Mono's printing draws on (libgdiplus), written to a file.
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipGetPostScriptGraphicsContext(string file, int width, int height, double dpiX, double dpiY, out IntPtr graphics);
+
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipGetPostScriptSavePage(IntPtr graphics);
+
+        // An A4 page drawn as Mono prints it, at 300 dpi: the PostScript that the printer would get.
+        internal static string PostScript(System.Action<Graphics> draw)
+        {
+            string ps = Path.Combine(Path.GetTempPath(), "belneto_print_" + Guid.NewGuid().ToString("N") + ".ps");
+            IntPtr page;
+            Assert.Equal(0, GdipGetPostScriptGraphicsContext(ps, 595, 842, 300, 300, out page));
+            using (Graphics g = Graphics.FromHdc(page))
             {
-                g.Clear(Color.White);
-                Rectangle paper = new Rectangle(0, 0, w, h);
-                PrintPageEventArgs e = new PrintPageEventArgs(g, paper, paper, doc.DefaultPageSettings);
-                f.Call("printDocument_PrintPage", doc, e);
-                Assert.False(e.HasMorePages);
+                draw(g);
+                GdipGetPostScriptSavePage(page);
             }
-            return page;
+            string text = File.ReadAllText(ps);
+            File.Delete(ps);
+            return text;
         }
 
         // The inked pixels of a page at 96 dpi, and those inside the region (pixels of the background from its top left).
@@ -194,6 +224,24 @@ namespace BelneTo.Tests
                 f.Field<ToolStripMenuItem>("menuEditUndo").PerformClick();
                 Assert.Equal(0, PrintPage(f, shape.Region)[0]);
             });
+        }
+
+        // Text boxes draw through the page's GetHdc, which for Mono's printer page is the page's Graphics itself.
+        [Fact]
+        public void A_text_box_prints_its_text_on_a_printer_page()
+        {
+            string ps = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiRect text = (ItiRect)ObjectTests.Create(f, "menuObjectNewText", new Rectangle(450, 600, 150, 40));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(470, 615));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(470, 615));
+                text.TextFormat = "ABC123";
+                ps = PostScript(g => PrintPage(f, false, g));
+            });
+            // cairo's PostScript selects a font for each run of text it shows on the page.
+            Assert.Contains(" Tf", ps);
         }
 
         [Fact]

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
+using System.Runtime.InteropServices;
 
 namespace BelneTo.Win32
 {
@@ -57,6 +59,7 @@ namespace BelneTo.Win32
             public Matrix transform;
             public Region clip;
             public bool memory;
+            public GraphicsState printer;
         }
 
         private class NullBrush
@@ -121,9 +124,23 @@ namespace BelneTo.Win32
             return ToColor(GetDC(hdc).textColor);
         }
 
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipReleaseDC(IntPtr graphics, IntPtr hdc);
+
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipGetDC(IntPtr graphics, out IntPtr hdc);
+
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipSetVisibleClip_linux(IntPtr graphics, ref Rectangle bounds);
+
         /// <summary>
         /// A Graphics on the device context with its world transform and clip region, or null for
-        /// a memory context. The caller disposes it.
+        /// a memory context. The caller ends it with ReleaseGraphics. Mono's GetHdc hands out the
+        /// Graphics itself, and FromHdc gives a printer's Graphics back as it is, locked by GetHdc
+        /// and inside the caller's container: it is unlocked until ReleaseGraphics and set to
+        /// device pixels, in points (Mono places printed text rightly only in points) and through
+        /// the inverse of the container's transform, which shows in the page's bounds brought back
+        /// to the world.
         /// </summary>
         internal static Graphics GetGraphics(IntPtr hdc)
         {
@@ -131,11 +148,53 @@ namespace BelneTo.Win32
             if (dc.memory)
                 return null;
             Graphics g = Graphics.FromHdc(hdc);
+            if ((IntPtr)typeof(Graphics).GetField("nativeObject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(g) == hdc)
+            {
+                GdipReleaseDC(hdc, hdc);
+                dc.printer = g.Save();
+                g.ResetClip();
+                g.PageUnit = GraphicsUnit.Point;
+                Rectangle bounds = new Rectangle(0, 0, 1 << 20, 1 << 20);
+                GdipSetVisibleClip_linux(hdc, ref bounds);
+                g.ResetTransform();
+                RectangleF back = g.VisibleClipBounds;
+                Matrix device = new Matrix(72 / g.DpiX, 0, 0, 72 / g.DpiY, 0, 0);
+                device.Multiply(new Matrix(back.Width / bounds.Width, 0, 0, back.Height / bounds.Height, back.X, back.Y), MatrixOrder.Append);
+                g.Transform = device;
+            }
             if (dc.clip != null)
                 g.Clip = dc.clip;
             if (dc.transform != null)
-                g.Transform = dc.transform;
+            {
+                Matrix m = dc.transform.Clone();
+                m.Multiply(g.Transform, MatrixOrder.Append);
+                g.Transform = m;
+            }
             return g;
+        }
+
+        internal static bool IsPrinter(IntPtr hdc)
+        {
+            return GetDC(hdc).printer != null;
+        }
+
+        /// <summary>
+        /// Disposes a Graphics from GetGraphics, or gives a printer's Graphics its state back and
+        /// locks it again for the caller's ReleaseHdc.
+        /// </summary>
+        internal static void ReleaseGraphics(IntPtr hdc, Graphics g)
+        {
+            DC dc = GetDC(hdc);
+            if (dc.printer == null)
+            {
+                g.Dispose();
+                return;
+            }
+            g.Restore(dc.printer);
+            dc.printer = null;
+            GC.SuppressFinalize(g);
+            IntPtr locked;
+            GdipGetDC(hdc, out locked);
         }
 
         internal static System.Drawing.Brush GetBrush(IntPtr hBrush)
@@ -304,7 +363,7 @@ namespace BelneTo.Win32
             if (g != null)
             {
                 g.DrawLine(pen, dc.pos, new Point(x, y));
-                g.Dispose();
+                ReleaseGraphics(hdc, g);
             }
             dc.pos = new Point(x, y);
             return true;
@@ -317,7 +376,7 @@ namespace BelneTo.Win32
                 return -1;
             using (SolidBrush brush = new SolidBrush(ToColor(color)))
                 g.FillRectangle(brush, x, y, 1, 1);
-            g.Dispose();
+            ReleaseGraphics(hdc, g);
             return color;
         }
 
@@ -357,7 +416,7 @@ namespace BelneTo.Win32
             if (g == null)
                 return false;
             g.DrawImage(bmp, new Rectangle(x, y, width, height), new Rectangle(xSrc, ySrc, width, height), GraphicsUnit.Pixel);
-            g.Dispose();
+            ReleaseGraphics(hdcDest, g);
             return true;
         }
     }

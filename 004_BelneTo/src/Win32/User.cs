@@ -41,9 +41,12 @@ namespace BelneTo.Win32
                 Graphics g = GDI.GetGraphics(hdc);
                 if (g != null)
                 {
+                    // On a printer, which GetGraphics sets to points, Mono sizes a pixel font as if
+                    // in 1/100 inch; a point font of the same size comes out in device pixels.
                     using (SolidBrush brush = new SolidBrush(GDI.GetTextColor(hdc)))
-                        g.DrawString(text, font, brush, RectangleF.FromLTRB(rect.left, rect.top, rect.right, rect.bottom), sf);
-                    g.Dispose();
+                    using (Font printed = GDI.IsPrinter(hdc) ? new Font(font.FontFamily, font.Size, font.Style, GraphicsUnit.Point) : null)
+                        g.DrawString(text, printed ?? font, brush, RectangleF.FromLTRB(rect.left, rect.top, rect.right, rect.bottom), sf);
+                    GDI.ReleaseGraphics(hdc, g);
                 }
             }
             return height;
@@ -56,7 +59,7 @@ namespace BelneTo.Win32
             if (g == null)
                 return 0;
             g.FillRectangle(brush, Rectangle.FromLTRB(rect.left, rect.top, rect.right, rect.bottom));
-            g.Dispose();
+            GDI.ReleaseGraphics(hdc, g);
             brush.Dispose();
             return 1;
         }
