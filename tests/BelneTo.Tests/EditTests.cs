@@ -50,7 +50,7 @@ namespace BelneTo.Tests
         }
 
         // Raises a private event handler of a dialog as its control does.
-        private static void Raise(object owner, string handler, params object[] args)
+        internal static void Raise(object owner, string handler, params object[] args)
         {
             owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }

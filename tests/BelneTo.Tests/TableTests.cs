@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using BelneTo.Objects;
@@ -83,6 +84,32 @@ namespace BelneTo.Tests
                 Assert.Equal(new[] { 0, 2 }, new[] { spread.ActiveSheet.ActiveRowIndex, spread.ActiveSheet.ActiveColumnIndex });
                 Assert.Contains("Kobe", rect.TextFormat);
             });
+        }
+
+        // The table print (its print dialog closed here) clones the checked rows into SpreadForPrint; that
+        // sheet then prints as after the dialog's OK, onto the page Mono prints on.
+        [Fact]
+        public void A_printed_table_carries_its_cell_text()
+        {
+            string ps = null;
+            app.Run(delegate
+            {
+                app.NewPage();
+                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+                app.Frame.Document.m_itiTable.SheetView.SetValue(1, 2, "Q");
+                PrintTests.Answer(dialog => dialog.Close());
+                app.Call("menuTablePrint_Click", app.Frame, System.EventArgs.Empty);
+                FarPoint.Win.Spread.FpSpread spread = app.Frame.SpreadForPrint;
+                PrintDocument doc = null;
+                FarPoint.Win.Spread.PrintPreviewShowingEventHandler take = (s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; };
+                spread.PrintPreviewShowing += take;
+                spread.ActiveSheet.PrintInfo.Preview = true;
+                spread.PrintSheet(spread.ActiveSheet);
+                spread.PrintPreviewShowing -= take;
+                Rectangle paper = new Rectangle(0, 0, 827, 1169);
+                ps = PrintTests.PostScript(g => EditTests.Raise(doc, "OnPrintPage", new PrintPageEventArgs(g, Rectangle.Inflate(paper, -50, -50), paper, doc.DefaultPageSettings)));
+            });
+            Assert.Contains("(Q)", ps);
         }
 
         [Fact]
