@@ -326,7 +326,9 @@ namespace BelneTo
                         }
 
 
-                        if (ItiApp.DisablePaperArea)
+                        // Printed, the image is drawn whole and the page bounds it: on a printer page Mono
+                        // takes a DrawImage from a source rectangle in points, whatever the page unit.
+                        if (ItiApp.DisablePaperArea || bprint)
                             graphics.DrawImage(bitmap, new RectangleF(-ptCoor.Width, -ptCoor.Height + 2 * ptCoor.Height * m_nContinue_PageIndex, 2 * ptCoor.Width, 2 * ptCoor.Height));
                         else
                             graphics.DrawImage(bitmap,

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
@@ -263,6 +265,26 @@ namespace BelneTo.Tests
             });
             // cairo's PostScript selects a font for each run of text it shows on the page.
             Assert.Contains(" Tf", ps);
+        }
+
+        // Printed with its background, the page draws the background through DrawBackImage onto the printer's page.
+        [Fact]
+        public void The_background_prints_in_its_size_on_a_printer_page()
+        {
+            string png = BackgroundTests.MakeImage(600, 800);
+            string ps = null;
+            f.Run(delegate
+            {
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                BackgroundTests.OpenBackground(f, png);
+                f.Field<ToolStripMenuItem>("menuFilePrintWithBackground").PerformClick();
+                ps = PostScript(g => PrintPage(f, false, g));
+            });
+            // cairo's PostScript places each image by a matrix that starts with its printed width in points (600 px at 96 dpi).
+            MatchCollection images = Regex.Matches(ps, @"\[ ([\d.]+) 0 0 -[\d.]+ [-\d.]+ [-\d.]+ \] concat");
+            Assert.NotEmpty(images);
+            foreach (Match image in images)
+                Assert.InRange(float.Parse(image.Groups[1].Value, CultureInfo.InvariantCulture), 449, 451);
         }
 
         [Fact]
