@@ -469,7 +469,7 @@ namespace FarPoint.Win.Spread
         {
             g.FillRectangle(SystemBrushes.Control, rc);
             g.DrawRectangle(SystemPens.ControlDark, rc.X, rc.Y, rc.Width - 1, rc.Height - 1);
-            TextRenderer.DrawText(g, text, font, rc, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+            BaseCellType.General.Paint(g, rc, null, text, font, StringAlignment.Center, StringAlignment.Center);
         }
 
         /// <summary>The filter button and the sort arrow at the right of a column header.</summary>

@@ -2,6 +2,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
@@ -87,30 +89,68 @@ namespace BelneTo.Tests
             });
         }
 
-        // The table print (its print dialog closed here) clones the checked rows into SpreadForPrint; that
-        // sheet then prints as after the dialog's OK, onto the page Mono prints on.
+        // The table print (its print dialog closed here) clones the checked rows of a 2 x 3 table into
+        // SpreadForPrint; that sheet then prints as after the dialog's OK, its preview going to the handler.
+        private void PrintTable(FarPoint.Win.Spread.PrintPreviewShowingEventHandler preview)
+        {
+            app.NewPage();
+            Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+            app.Frame.Document.m_itiTable.SheetView.SetValue(1, 2, "Q");
+            PrintTests.Answer(dialog => dialog.Close());
+            app.Call("menuTablePrint_Click", app.Frame, System.EventArgs.Empty);
+            FarPoint.Win.Spread.FpSpread spread = app.Frame.SpreadForPrint;
+            spread.PrintPreviewShowing += preview;
+            spread.ActiveSheet.PrintInfo.Preview = true;
+            spread.PrintSheet(spread.ActiveSheet);
+            spread.PrintPreviewShowing -= preview;
+        }
+
+        // The printed table's first page, onto the page Mono prints on.
+        private string PrintedTable()
+        {
+            PrintDocument doc = null;
+            PrintTable((s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; });
+            Rectangle paper = new Rectangle(0, 0, 827, 1169);
+            return PrintTests.PostScript(g => EditTests.Raise(doc, "OnPrintPage", new PrintPageEventArgs(g, Rectangle.Inflate(paper, -50, -50), paper, doc.DefaultPageSettings)));
+        }
+
         [Fact]
         public void A_printed_table_carries_its_cell_text()
         {
             string ps = null;
-            app.Run(delegate
-            {
-                app.NewPage();
-                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
-                app.Frame.Document.m_itiTable.SheetView.SetValue(1, 2, "Q");
-                PrintTests.Answer(dialog => dialog.Close());
-                app.Call("menuTablePrint_Click", app.Frame, System.EventArgs.Empty);
-                FarPoint.Win.Spread.FpSpread spread = app.Frame.SpreadForPrint;
-                PrintDocument doc = null;
-                FarPoint.Win.Spread.PrintPreviewShowingEventHandler take = (s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; };
-                spread.PrintPreviewShowing += take;
-                spread.ActiveSheet.PrintInfo.Preview = true;
-                spread.PrintSheet(spread.ActiveSheet);
-                spread.PrintPreviewShowing -= take;
-                Rectangle paper = new Rectangle(0, 0, 827, 1169);
-                ps = PrintTests.PostScript(g => EditTests.Raise(doc, "OnPrintPage", new PrintPageEventArgs(g, Rectangle.Inflate(paper, -50, -50), paper, doc.DefaultPageSettings)));
-            });
+            app.Run(() => ps = PrintedTable());
             Assert.Contains("(Q)", ps);
+        }
+
+        [Fact]
+        public void A_printed_table_carries_its_header_text()
+        {
+            string ps = null;
+            app.Run(() => ps = PrintedTable());
+            Assert.Contains("(B)", ps);
+            Assert.Contains("(3)", ps);
+        }
+
+        // The table preview (as its menu shows it) prints the table from its print button; the job is
+        // stopped at its start, there being no printer here.
+        [Fact]
+        public void The_table_preview_prints_the_table_from_its_print_button()
+        {
+            bool printed = false;
+            app.Run(() => PrintTable(delegate(object s, FarPoint.Win.Spread.PrintPreviewShowingEventArgs e)
+            {
+                PrintDocument doc = e.PreviewDialog.Document;
+                doc.BeginPrint += (o, p) => p.Cancel = printed |= !doc.PrintController.IsPreview;
+                PrintTests.Answer(delegate(Form dialog)
+                {
+                    ToolBar bar = dialog.Controls.OfType<ToolBar>().First();
+                    EditTests.Raise(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
+                    dialog.DialogResult = DialogResult.Cancel;
+                });
+                typeof(MainFrame).GetField("bIsTablePreview", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app.Frame, true);
+                app.Call("SpreadForPrint_PrintPreviewShowing", s, e);
+            }));
+            Assert.True(printed);
         }
 
         [Fact]
