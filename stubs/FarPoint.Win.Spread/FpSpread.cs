@@ -423,7 +423,7 @@ namespace FarPoint.Win.Spread
             foreach (int r in rowList)
                 y += (ys[r] = new Rectangle(0, y, 0, (int)(s.rows[r].Height * z))).Height;
             g.FillRectangle(Brushes.White, origin.X + headerWidth, origin.Y + headerHeight, x - origin.X - headerWidth, y - origin.Y - headerHeight);
-            using (Font font = new Font(Font.FontFamily, Math.Max(1f, Font.Size * z), Font.Style))
+            using (Font font = new Font(Font.FontFamily, Math.Max(1f, Font.Size * z), Font.Style, Font.Unit))
             using (Brush selected = new SolidBrush(Color.FromArgb(60, SystemColors.Highlight)))
             {
                 foreach (int r in rowList)
@@ -949,6 +949,10 @@ namespace FarPoint.Win.Spread
                     columnPages = Pages(sheet.columns.Count, bounds.Width - headerWidth, i => (int)sheet.columns[i].Width, i => sheet.columns[i].PageBreak);
                 }
                 bool overFirst = info.PageOrder == PrintPageOrder.OverThenDown;
+                // The page is drawn in 1/100 inch through points: Mono's printer page places and sizes
+                // text rightly only in points.
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
                 e.Graphics.SetClip(bounds);
                 Draw(e.Graphics, sheet, rowPages[overFirst ? page / columnPages.Count : page % rowPages.Count],
                     columnPages[overFirst ? page % columnPages.Count : page / rowPages.Count], bounds.Location, 1f, false);

@@ -1,9 +1,11 @@
 using System.ComponentModel;
+using System.Globalization;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
@@ -115,11 +117,17 @@ namespace BelneTo.Tests
         }
 
         [Fact]
-        public void A_printed_table_carries_its_cell_text()
+        public void A_printed_table_carries_its_cell_text_in_its_size()
         {
             string ps = null;
-            app.Run(() => ps = PrintedTable());
+            float size = 0;
+            app.Run(() => { ps = PrintedTable(); size = app.Frame.SpreadForPrint.Font.SizeInPoints; });
             Assert.Contains("(Q)", ps);
+            // Each string's font matrix gives its size in points on the page.
+            MatchCollection shown = Regex.Matches(ps, @"([\d.]+) 0 0 -[\d.]+ [\d.]+ [\d.]+ Tm");
+            Assert.NotEmpty(shown);
+            foreach (Match m in shown)
+                Assert.InRange(float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), size * 0.9f, size * 1.1f);
         }
 
         [Fact]
