@@ -1,7 +1,6 @@
 // Stands in for FarPoint.Win.Spread.CellType: how a cell shows, edits and reads its value.
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -53,20 +52,10 @@ namespace FarPoint.Win.Spread.CellType
             return string.IsNullOrEmpty(text) ? null : text;
         }
 
-        /// <summary>
-        /// Mono's printer page puts a string's own point or layout box in other units than its
-        /// transform and clip, so the text is moved to its place by the transform, drawn at the
-        /// origin and clipped to the cell.
-        /// </summary>
         internal virtual void Paint(Graphics g, Rectangle r, object value, string text, Font font, StringAlignment h, StringAlignment v)
         {
-            SizeF size = g.MeasureString(text, font);
-            float x = r.X + (r.Width - size.Width) * (int)h / 2, y = r.Y + (r.Height - size.Height) * (int)v / 2;
-            GraphicsState state = g.Save();
-            g.TranslateTransform(x, y);
-            g.IntersectClip(new RectangleF(r.X - x, r.Y - y, r.Width, r.Height));
-            g.DrawString(text, font, Brushes.Black, 0, 0);
-            g.Restore(state);
+            using (StringFormat f = new StringFormat(StringFormatFlags.NoWrap) { Alignment = h, LineAlignment = v, Trimming = StringTrimming.None })
+                g.DrawString(text, font, Brushes.Black, r, f);
         }
     }
 
