@@ -362,6 +362,9 @@ namespace BelneTo
             if (m_PaperSource != null)
                 printDocument.DefaultPageSettings.PaperSource = m_PaperSource;
             printDocument.DefaultPageSettings.Landscape = !m_bPrintPortrait;
+            // Mono leaves its last controller in the document: a print dialog's status wrapper, which a preview
+            // keeps and prints through, or a preview's, which a print draws into. Each print or preview starts plain.
+            printDocument.PrintController = new StandardPrintController();
             nFirstPage = 1;
             nLastPage = 1;
             while (GetRowIdxOfPage(nLastPage, GetTotalRowsCountPerPage()) != -1)

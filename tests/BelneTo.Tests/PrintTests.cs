@@ -287,6 +287,33 @@ namespace BelneTo.Tests
                 Assert.InRange(float.Parse(image.Groups[1].Value, CultureInfo.InvariantCulture), 449, 451);
         }
 
+        // Print and preview share printDocument, each set up by GetPrintInfo. On OK Mono's print dialog wraps the
+        // document's controller in a PrintControllerWithStatusDialog, which Mono's preview keeps where it finds one;
+        // the preview leaves its own controller behind. Each job is stopped at its start, there being no printer here.
+        [Fact]
+        public void A_preview_after_a_print_previews_and_a_print_after_it_prints()
+        {
+            bool[] preview = new bool[2];
+            f.Run(delegate
+            {
+                f.NewPage();
+                PrintDocument doc = f.Field<PrintDocument>("printDocument");
+                doc.PrintController = new PrintControllerWithStatusDialog(doc.PrintController);
+                int first = 0, last = 0;
+                f.Frame.Document.GetPrintInfo(ref doc, ref first, ref last);
+                PrintEventHandler begin = (s, e) => { preview[0] = doc.PrintController.IsPreview; e.Cancel = true; };
+                doc.BeginPrint += begin;
+                // Mono's preview control makes its pages when it paints.
+                using (PrintPreviewControl control = new PrintPreviewControl { Document = doc })
+                using (Bitmap shot = new Bitmap(100, 100))
+                    control.DrawToBitmap(shot, new Rectangle(0, 0, 100, 100));
+                doc.BeginPrint -= begin;
+                f.Frame.Document.GetPrintInfo(ref doc, ref first, ref last);
+                preview[1] = doc.PrintController.IsPreview;
+            });
+            Assert.Equal(new[] { true, false }, preview);
+        }
+
         [Fact]
         public void Printing_without_a_printer_stops_with_a_message()
         {
