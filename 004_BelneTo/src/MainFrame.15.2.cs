@@ -892,5 +892,14 @@ namespace BelneTo
 
             #endregion
         }
+
+        /// <summary>
+        /// Mono's menu bar takes a letter typed without Alt as its mnemonic, so a letter typed in a
+        /// table cell or on the page opened a menu: here, as on Windows, a mnemonic needs Alt.
+        /// </summary>
+        protected override bool ProcessMnemonic(char charCode)
+        {
+            return (ModifierKeys & Keys.Alt) == Keys.Alt && base.ProcessMnemonic(charCode);
+        }
     }
 }

@@ -425,5 +425,33 @@ namespace BelneTo.Tests
                     && Math.Abs(r.Bottom - frame.Bottom) < 5, r + " does not fit " + frame);
             });
         }
+
+        [Fact]
+        public void Menu_letters_typed_in_a_table_cell_and_on_the_page_open_no_menu()
+        {
+            FarPoint.Win.Spread.FpSpread spread = null;
+            Func<bool> menuOpen = () => app.Frame.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Any(m => m.DropDown.Visible);
+            app.Run(delegate
+            {
+                app.NewPage();
+                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+                spread = app.Frame.GetSpread();
+                spread.ActiveSheet.SetActiveCell(0, 1);
+                spread.Focus();
+                // "f" names ファイル(&F) and "o" オブジェクト(&O): without Alt they are typed, not menu keys.
+                ObjectTests.Keys(spread, "f");
+            });
+            app.Run(delegate { });
+            app.Run(delegate
+            {
+                Assert.False(menuOpen());
+                spread.StopCellEditing();
+                Assert.Equal("f", spread.ActiveSheet.GetText(0, 1));
+                app.Frame.Workspace.Focus();
+                ObjectTests.Keys(app.Frame.Workspace, "o");
+            });
+            app.Run(delegate { });
+            app.Run(delegate { Assert.False(menuOpen()); });
+        }
     }
 }

@@ -8,8 +8,8 @@ namespace BelneTo.Objects
 {
     partial class ItiEditBox : Control, ICloneable
 	{
-        // Mono offers a typed character to the main menu's mnemonics before this box, and they take
-        // it without Alt: while editing, the box takes it first (with Alt it declines, so menus open).
+        // The main window offers a typed character to mnemonics only with Alt (MainFrame.ProcessMnemonic):
+        // while editing, the box takes it first (with Alt it declines, so menus open).
         protected override bool ProcessDialogChar(char charCode)
         {
             return ProcessMnemonic(charCode) || base.ProcessDialogChar(charCode);
