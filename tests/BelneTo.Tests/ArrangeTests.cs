@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.Objects;
+using Itipro.extension;
 using Xunit;
 
 namespace BelneTo.Tests
@@ -94,6 +95,25 @@ namespace BelneTo.Tests
                 Drag(new Point(60, 55), new Point(60, 55));
                 ItiDrawObject second = ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 140, 150, 40));
                 Assert.NotEqual(first.Name, second.Name);
+            });
+        }
+
+        [Fact]
+        public void The_quarter_turn_button_of_the_fix_sub_tab_turns_the_selected_text_box()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                // The Edit tab shows the docked panels.
+                app.Field<LabelEx>("tabLeftEdit").Selected = true;
+                ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                // The new page showed the tab with nothing selected, which turns its controls off; the click selects the box.
+                Drag(new Point(60, 55), new Point(60, 55));
+                TransButton button = app.Frame.form_view_fixsub.btn_rotate_W;
+                Assert.True(button.Enabled);
+                // What a click on the enabled button raises.
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+                Assert.Equal(90f, Assert.Single(app.Frame.Document.m_listObjects).Curl);
             });
         }
 

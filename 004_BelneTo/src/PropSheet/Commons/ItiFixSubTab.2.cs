@@ -109,9 +109,11 @@ namespace BelneTo.PropSheet.Commons
         {
             // Labels keep their text and stay enabled. IsLoading is raised around each reset so
             // the change handlers ignore it.
+            checkMatainRate.Enabled = false;
             foreach (Control ctrCtrl in tmpPanelMain.Controls)
             {
                 if (ctrCtrl is Label) continue;
+                if (ctrCtrl is Panel) continue;
                 this.IsLoading = true;
                 if (ctrCtrl is TextBox)
                 {
