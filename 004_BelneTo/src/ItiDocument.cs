@@ -307,7 +307,7 @@ namespace BelneTo
             return IsUsedName(strName, ref nIndex, 0);
         }
 
-        /// <summary>An object may take a name that is not empty and that no other object on the page has.</summary>
+        /// <summary>An object takes a name that is not empty and that no other object on the page has.</summary>
         public bool IsNameChangable(ItiDrawObject target, string strName)
         {
             if (string.IsNullOrEmpty(strName))
@@ -315,6 +315,7 @@ namespace BelneTo
             foreach (ItiDrawObject obj in AllObjects(m_listObjects))
                 if (obj != target && obj.Name == strName)
                     return false;
+            target.Name = strName;
             return true;
         }
 

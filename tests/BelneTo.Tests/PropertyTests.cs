@@ -111,6 +111,32 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_name_typed_in_the_fix_sub_tab_becomes_the_name_of_the_text_box_and_an_empty_one_is_refused()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                ItiDrawObject text = ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
+                // Clicking the box ends the edit that the drag opened.
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
+                TextBox name = f.Frame.form_view_fixsub.txt_name;
+                foreach (string typed in new[] { "Total", "{BACKSPACE}" })
+                {
+                    name.Focus();
+                    name.SelectAll();
+                    ObjectTests.Keys(name, typed);
+                    Application.DoEvents();
+                    // Return takes the focus from the box, as a click away does.
+                    ObjectTests.Keys(name, "{ENTER}");
+                    Application.DoEvents();
+                }
+                Assert.Equal("Total", text.Name);
+                Assert.Equal("Total", name.Text);
+            });
+        }
+
+        [Fact]
         public void The_sheet_of_a_new_barcode_names_the_type_it_is_made_as()
         {
             f.Run(delegate
