@@ -73,7 +73,7 @@ namespace BelneTo
         public static bool DisablePaperArea = false;
         public static bool FactoryMode = false;
         public static bool bNoIncreaseIndex = false;
-        public static bool bDuplicateName = false;
+        public static bool bDuplicateName = true;
         public static bool bIsSaved = false;
         public static bool bIllustSelect = false;
         public static int nIllustNum = -1;

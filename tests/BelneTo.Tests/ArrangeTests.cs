@@ -99,6 +99,23 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_text_box_moved_by_a_drag_keeps_its_name()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject text = ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                PointF place = text.Region.Location;
+                Drag(new Point(60, 55), new Point(60, 55));
+                Drag(new Point(60, 55), new Point(160, 155));
+                // The drag moves a copy, which takes the original's place.
+                ItiDrawObject moved = Assert.Single(app.Frame.Document.m_listObjects);
+                Assert.NotEqual(place, moved.Region.Location);
+                Assert.Equal(text.Name, moved.Name);
+            });
+        }
+
+        [Fact]
         public void The_quarter_turn_button_of_the_fix_sub_tab_turns_the_selected_text_box()
         {
             app.Run(delegate
