@@ -252,6 +252,9 @@ namespace BelneTo
 
             string path = ItiApp.WorkPath + "ScanImage.bmp";
             bmp.Save(path, ImageFormat.Bmp);
+            // The BMP keeps no resolution under Mono: the scan's goes beside it, as the scan dialog's WM_USER+1
+            // carries it (a scan read without one stays at ImageCodec's 96 dpi).
+            float fDpi = bmp.HorizontalResolution;
             bmp.Dispose();
             // In form data mode the page is read against the template instead of becoming its background.
             if (ItiApp.OcrTemplateDataShow && OCRTemplateData.Instance != null)
@@ -259,7 +262,13 @@ namespace BelneTo
                 OCRTemplateData.Instance.ShowTemplateDataScannerImage(path);
                 return true;
             }
-            return OpenBackgroundFromFile(path);
+            if (!OpenBackgroundFromFile(path))
+                return false;
+            if (fDpi > 0)
+                Document.BackgroundImage.SetResolution(fDpi, fDpi);
+            UpdateToolStrip();
+            ResizeBackScreen(this, EventArgs.Empty);
+            return true;
         }
 
         /// <summary>

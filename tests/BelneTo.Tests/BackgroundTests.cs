@@ -291,5 +291,34 @@ namespace BelneTo.Tests
             // Red through the BT.709 grey filter: 0.2125 x 255.
             Assert.Equal(Color.FromArgb(54, 54, 54).ToArgb(), pixel.ToArgb());
         }
+
+        [Fact]
+        public void A_scan_keeps_the_dpi_of_the_scan_settings()
+        {
+            Environment.SetEnvironmentVariable("SCAN_IMAGE", MakeRedPage());
+            float dpi = 0;
+            string status = null;
+            app.Run(delegate
+            {
+                ScanSettingDlg dlg = app.Field<ScanSettingDlg>("scanSettingDlg");
+                Assert.True(dlg.InitCustomScanInfo());
+                // The dialog's first dpi, 120.
+                ((ComboBox)typeof(ScanSettingDlg).GetField("comboBoxDPI", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).SelectedIndex = 0;
+                dlg.m_bCustomScan = true;
+                typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app.Frame, true);
+                try
+                {
+                    Assert.Equal(true, app.Call("OpenBackgroundFromScanner"));
+                }
+                finally
+                {
+                    dlg.m_bCustomScan = false;
+                }
+                dpi = app.Frame.Document.BackgroundImage.HorizontalResolution;
+                status = app.Field<ToolStripStatusLabel>("statusImageDPI").Text;
+            });
+            Assert.Equal(120, dpi);
+            Assert.Contains("120 dpi", status);
+        }
     }
 }

@@ -288,6 +288,7 @@ namespace BelneTo.PropSheet.Commons {
             // 992 x 1403 px. This also applies to previews, which are scanned at the preview
             // resolution.
             bmp = ResizeImage(bmp, m_fCurPageWidth * (float)m_dpiScan, m_fCurPageHeight * (float)m_dpiScan);
+            bmp.SetResolution((float)m_dpiScan, (float)m_dpiScan);
             return bmp;
         }
 
@@ -583,6 +584,7 @@ namespace BelneTo.PropSheet.Commons {
                 smartexImage = filter.Apply(newImage);
             }
             newImage.Dispose();
+            smartexImage.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
             return smartexImage;
         }
 
