@@ -454,7 +454,6 @@ namespace BelneTo
 			myProcess = Process.GetCurrentProcess();
 			Process iprocess;
 
-			iprocess = Process.GetProcessById(processId);
 			BinaryFormatter binFormatter = new BinaryFormatter();
 			FileStream FS = null;
 			int index = 0;
@@ -581,7 +580,7 @@ namespace BelneTo
 				if (processId == 0)
 				{
 					//起動していないのでこれから起動
-					string Path = System.Windows.Forms.Application.StartupPath + @"\Itipro17.exe";
+					string Path = System.Windows.Forms.Application.ExecutablePath;
 					filename = "-nt " + "\"" + filename + "\"" + " ";
 
 					for (int i = 0; i < posList.Count - 1; i++)
@@ -591,9 +590,13 @@ namespace BelneTo
 					filename += posList[posList.Count - 1];
 
 					Process.Start(Path, filename);
+					// A move takes the pages out of this window.
+					if (!bCopy)
+						procRemoveTab(true, 2);
 				}
 				else
 				{
+					iprocess = Process.GetProcessById(processId);
 					IntPtr iprocesshandle = iprocess.MainWindowHandle;
 					// 0x407 is WM_USER (0x400) + 7. wParam carries this process's main window
 					// handle; lParam is 0 for copy and 1 for move.

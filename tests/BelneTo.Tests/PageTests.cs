@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
@@ -93,6 +96,67 @@ namespace BelneTo.Tests
                 f.Call("txtRenameTab_KeyDown", box, new KeyEventArgs(Keys.Enter));
                 Assert.Equal(title, tabs.TabPages[0].Title);
             });
+        }
+
+        /// <summary>Runs in the window started apart: hands back its page titles, then ends it.</summary>
+        private static void TakeTitles()
+        {
+            MainFrame frame = ItiApp.MainFrame;
+            if (frame == null || ItiApp.g_bAppLoading)
+                return;
+            frame.Invoke((MethodInvoker)delegate
+            {
+                Tabs tabs = (Tabs)typeof(MainFrame).GetField("tabControl", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(frame);
+                string titles = tabs.TabPages[0].Title;
+                for (int i = 1; i < tabs.TabPages.Count; i++)
+                    titles += "," + tabs.TabPages[i].Title;
+                AppDomain.CurrentDomain.SetData("titles", titles);
+                Application.ExitThread();
+            });
+        }
+
+        [Fact]
+        public void A_window_started_with_nt_opens_just_the_pages_it_names()
+        {
+            // Pages moved or copied to a new window: procMoveTab saves the document and starts the
+            // program with -nt <file> <pages>.
+            string path = Path.Combine(Path.GetTempPath(), "belneto_nt.tpx");
+            string expected = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                Tabs tabs = f.Field<Tabs>("tabControl");
+                f.Call("tabControl_AddPressed", tabs, EventArgs.Empty);
+                f.Call("tabControl_AddPressed", tabs, EventArgs.Empty);
+                expected = tabs.TabPages[0].Title + "," + tabs.TabPages[2].Title;
+                f.Frame.FileSave(path);
+            });
+            // The new window runs apart, as in a process of its own.
+            AppDomain other = AppDomain.CreateDomain("nt", null, AppDomain.CurrentDomain.SetupInformation);
+            Thread ui = new Thread(delegate()
+            {
+                try
+                {
+                    other.ExecuteAssembly(typeof(MainFrame).Assembly.Location, new[] { "-nt", path, "0,2" });
+                }
+                catch (Exception)
+                {
+                    // A start that fails leaves no titles.
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            string titles = null;
+            for (int i = 0; i < 300 && titles == null && ui.IsAlive; i++)
+            {
+                Thread.Sleep(200);
+                other.DoCallBack(TakeTitles);
+                titles = (string)other.GetData("titles");
+            }
+            ui.Join(TimeSpan.FromSeconds(30));
+            AppDomain.Unload(other);
+            Assert.Equal(expected, titles);
         }
     }
 }

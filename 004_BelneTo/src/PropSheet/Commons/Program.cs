@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace BelneTo.PropSheet.Commons
@@ -13,7 +14,13 @@ namespace BelneTo.PropSheet.Commons
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            if (args.Length > 0)
+            // -nt <file> <pages>: the pages moved or copied to a new window (procMoveTab).
+            if (args.Length > 2 && args[0] == "-nt")
+            {
+                ItiApp.TabContentPath = args[1];
+                ItiApp.Tabs = new List<int>(Array.ConvertAll(args[2].Split(','), int.Parse));
+            }
+            else if (args.Length > 0)
                 ItiApp.FileName = args[0];
             ItiApp.MainFrame = new MainFrame();
             // Loading ends once the window is shown; from then on the start-up dialog closes for
