@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using FarPoint.Excel;
@@ -950,12 +951,15 @@ namespace FarPoint.Win.Spread
                 }
                 bool overFirst = info.PageOrder == PrintPageOrder.OverThenDown;
                 // The page is drawn in 1/100 inch through points: Mono's printer page places and sizes
-                // text rightly only in points.
+                // text rightly only in points. Mono hands every printed page the same Graphics, so each
+                // page gives back the state it found.
+                GraphicsState state = e.Graphics.Save();
                 e.Graphics.PageUnit = GraphicsUnit.Point;
                 e.Graphics.ScaleTransform(0.72f, 0.72f);
                 e.Graphics.SetClip(bounds);
                 Draw(e.Graphics, sheet, rowPages[overFirst ? page / columnPages.Count : page % rowPages.Count],
                     columnPages[overFirst ? page % columnPages.Count : page / rowPages.Count], bounds.Location, 1f, false);
+                e.Graphics.Restore(state);
                 e.HasMorePages = ++page < rowPages.Count * columnPages.Count;
             };
             if (!info.Preview)

@@ -91,12 +91,12 @@ namespace BelneTo.Tests
             });
         }
 
-        // The table print (its print dialog closed here) clones the checked rows of a 2 x 3 table into
+        // The table print (its print dialog closed here) clones the checked rows of a 2-column table into
         // SpreadForPrint; that sheet then prints as after the dialog's OK, its preview going to the handler.
-        private void PrintTable(FarPoint.Win.Spread.PrintPreviewShowingEventHandler preview)
+        private void PrintTable(FarPoint.Win.Spread.PrintPreviewShowingEventHandler preview, int rows = 3)
         {
             app.NewPage();
-            Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+            Assert.True(app.Frame.Document.m_itiTable.NewTable(2, rows));
             app.Frame.Document.m_itiTable.SheetView.SetValue(1, 2, "Q");
             PrintTests.Answer(dialog => dialog.Close());
             app.Call("menuTablePrint_Click", app.Frame, System.EventArgs.Empty);
@@ -107,13 +107,20 @@ namespace BelneTo.Tests
             spread.PrintPreviewShowing -= preview;
         }
 
-        // The printed table's first page, onto the page Mono prints on.
-        private string PrintedTable()
+        // The printed table's pages drawn as Mono prints them: onto the one Graphics that it hands every
+        // page, with the paper upright as the page bounds.
+        private string PrintedTable(int rows = 3)
         {
             PrintDocument doc = null;
-            PrintTable((s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; });
-            Rectangle paper = new Rectangle(0, 0, 827, 1169);
-            return PrintTests.PostScript(g => EditTests.Raise(doc, "OnPrintPage", new PrintPageEventArgs(g, Rectangle.Inflate(paper, -50, -50), paper, doc.DefaultPageSettings)));
+            PrintTable((s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; }, rows);
+            Rectangle paper = new Rectangle(0, 0, 827, 1169), margins = Rectangle.Inflate(paper, -50, -50);
+            return PrintTests.PostScript(delegate(Graphics g)
+            {
+                PrintPageEventArgs page;
+                do
+                    EditTests.Raise(doc, "OnPrintPage", page = new PrintPageEventArgs(g, margins, paper, doc.DefaultPageSettings));
+                while (page.HasMorePages);
+            });
         }
 
         [Fact]
@@ -137,6 +144,17 @@ namespace BelneTo.Tests
             app.Run(() => ps = PrintedTable());
             Assert.Contains("(B)", ps);
             Assert.Contains("(3)", ps);
+        }
+
+        // A table over two pages: each string on page 2 has the size of those on page 1.
+        [Fact]
+        public void Every_page_of_a_printed_table_has_the_size_of_the_first()
+        {
+            string ps = null;
+            app.Run(() => ps = PrintedTable(81));
+            float[] sizes = Regex.Matches(ps, @"([\d.]+) 0 0 -[\d.]+ [\d.]+ [\d.]+ Tm").Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+            Assert.Contains("(81)", ps);
+            Assert.All(sizes, size => Assert.InRange(size, sizes[0] * 0.99f, sizes[0] * 1.01f));
         }
 
         // The table preview (as its menu shows it) prints the table from its print button; the job is
