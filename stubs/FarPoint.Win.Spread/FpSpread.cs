@@ -950,12 +950,16 @@ namespace FarPoint.Win.Spread
                     columnPages = Pages(sheet.columns.Count, bounds.Width - headerWidth, i => (int)sheet.columns[i].Width, i => sheet.columns[i].PageBreak);
                 }
                 bool overFirst = info.PageOrder == PrintPageOrder.OverThenDown;
-                // The page is drawn in 1/100 inch through points: Mono's printer page places and sizes
-                // text rightly only in points. Mono hands every printed page the same Graphics, so each
-                // page gives back the state it found.
+                // A printer page is drawn in 1/100 inch through points: Mono's printer page places and sizes
+                // text rightly only in points. A preview page (a bitmap in pixels of 1/100 inch) keeps its
+                // own unit, as there text drawn into a box through points is lost. Mono hands every printed
+                // page the same Graphics, so each page gives back the state it found.
                 GraphicsState state = e.Graphics.Save();
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.ScaleTransform(0.72f, 0.72f);
+                if (!doc.PrintController.IsPreview)
+                {
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    e.Graphics.ScaleTransform(0.72f, 0.72f);
+                }
                 e.Graphics.SetClip(bounds);
                 Draw(e.Graphics, sheet, rowPages[overFirst ? page / columnPages.Count : page % rowPages.Count],
                     columnPages[overFirst ? page % columnPages.Count : page / rowPages.Count], bounds.Location, 1f, false);

@@ -157,6 +157,34 @@ namespace BelneTo.Tests
             Assert.All(sizes, size => Assert.InRange(size, sizes[0] * 0.99f, sizes[0] * 1.01f));
         }
 
+        // The table preview's page, a bitmap in 1/100 inch from Mono's PreviewPrintController, shows the
+        // text that the printed page holds.
+        [Fact]
+        public void The_table_preview_shows_the_cell_and_header_text()
+        {
+            int ink = 0;
+            app.Run(() => PrintTable(delegate(object s, FarPoint.Win.Spread.PrintPreviewShowingEventArgs e)
+            {
+                e.Cancel = true;
+                PrintDocument doc = e.PreviewDialog.Document;
+                doc.PrintController = new PreviewPrintController();
+                Rectangle paper = new Rectangle(0, 0, 827, 1169);
+                using (Bitmap page = new Bitmap(paper.Width, paper.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        EditTests.Raise(doc, "OnPrintPage", new PrintPageEventArgs(g, Rectangle.Inflate(paper, -50, -50), paper, doc.DefaultPageSettings));
+                    }
+                    for (int y = 0; y < page.Height; y++)
+                        for (int x = 0; x < page.Width; x++)
+                            if (page.GetPixel(x, y).GetBrightness() < 0.3f)
+                                ink++;
+                }
+            }));
+            Assert.NotEqual(0, ink);
+        }
+
         // The table preview (as its menu shows it) prints the table from its print button; the job is
         // stopped at its start, there being no printer here.
         [Fact]
