@@ -941,7 +941,12 @@ namespace FarPoint.Win.Spread
             doc.BeginPrint += (o, e) => page = 0;
             doc.PrintPage += (o, e) =>
             {
-                Rectangle bounds = e.MarginBounds;
+                // The page less the sheet's margins: Mono's MarginBounds of a landscape page takes the left
+                // and right margins off its height, and its PageBounds stay upright.
+                Rectangle bounds = e.PageBounds;
+                if (info.Orientation == PrintOrientation.Landscape && bounds.Width < bounds.Height)
+                    bounds.Size = new Size(bounds.Height, bounds.Width);
+                bounds = Rectangle.FromLTRB(bounds.Left + info.Margin.Left, bounds.Top + info.Margin.Top, bounds.Right - info.Margin.Right, bounds.Bottom - info.Margin.Bottom);
                 if (page == 0)
                 {
                     int headerWidth = sheet.RowHeader.Visible ? (int)sheet.RowHeader.Columns[0].Width : 0;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Drawing;
@@ -93,11 +94,17 @@ namespace BelneTo.Tests
 
         // The table print (its print dialog closed here) clones the checked rows of a 2-column table into
         // SpreadForPrint; that sheet then prints as after the dialog's OK, its preview going to the handler.
-        private void PrintTable(FarPoint.Win.Spread.PrintPreviewShowingEventHandler preview, int rows = 3)
+        private void PrintTable(FarPoint.Win.Spread.PrintPreviewShowingEventHandler preview, int rows = 3, bool landscape = false)
         {
             app.NewPage();
             Assert.True(app.Frame.Document.m_itiTable.NewTable(2, rows));
             app.Frame.Document.m_itiTable.SheetView.SetValue(1, 2, "Q");
+            if (landscape)
+            {
+                // As the table print settings set it: landscape, top 30 mm, left 20 mm.
+                app.Frame.Document.m_itiTable.SheetView.PrintInfo.Orientation = FarPoint.Win.Spread.PrintOrientation.Landscape;
+                app.Frame.Document.m_itiTable.SheetView.PrintInfo.Margin = new FarPoint.Win.Spread.PrintMargin { Top = 118, Left = 79 };
+            }
             PrintTests.Answer(dialog => dialog.Close());
             app.Call("menuTablePrint_Click", app.Frame, System.EventArgs.Empty);
             FarPoint.Win.Spread.FpSpread spread = app.Frame.SpreadForPrint;
@@ -109,11 +116,12 @@ namespace BelneTo.Tests
 
         // The printed table's pages drawn as Mono prints them: onto the one Graphics that it hands every
         // page, with the paper upright as the page bounds.
-        private string PrintedTable(int rows = 3)
+        private string PrintedTable(int rows = 3, bool landscape = false)
         {
             PrintDocument doc = null;
-            PrintTable((s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; }, rows);
-            Rectangle paper = new Rectangle(0, 0, 827, 1169), margins = Rectangle.Inflate(paper, -50, -50);
+            PrintTable((s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; }, rows, landscape);
+            // In landscape Mono's margin bounds take the left and right margins off the height.
+            Rectangle paper = new Rectangle(0, 0, 827, 1169), margins = landscape ? new Rectangle(79, 118, 1169 - 118, 827 - 79) : Rectangle.Inflate(paper, -50, -50);
             return PrintTests.PostScript(delegate(Graphics g)
             {
                 PrintPageEventArgs page;
@@ -155,6 +163,17 @@ namespace BelneTo.Tests
             float[] sizes = Regex.Matches(ps, @"([\d.]+) 0 0 -[\d.]+ [\d.]+ [\d.]+ Tm").Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
             Assert.Contains("(81)", ps);
             Assert.All(sizes, size => Assert.InRange(size, sizes[0] * 0.99f, sizes[0] * 1.01f));
+        }
+
+        // Each row's number lies on the landscape paper: its place, in points from the top, above 827 / 100 inch.
+        [Fact]
+        public void A_landscape_table_prints_every_row_inside_its_page()
+        {
+            string ps = null;
+            app.Run(() => ps = PrintedTable(81, true));
+            IEnumerable<int> inside = Regex.Matches(ps, @" ([\d.]+) Tm\s*\S+ \S+ Tf\s*\((\d+)\)Tj").Cast<Match>()
+                .Where(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) < 827 * 0.72f).Select(m => int.Parse(m.Groups[2].Value));
+            Assert.Equal(Enumerable.Range(1, 81), inside.Distinct().OrderBy(n => n));
         }
 
         // The table preview's page, a bitmap in 1/100 inch from Mono's PreviewPrintController, shows the
