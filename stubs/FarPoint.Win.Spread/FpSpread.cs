@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using FarPoint.Excel;
@@ -940,7 +941,12 @@ namespace FarPoint.Win.Spread
             doc.BeginPrint += (o, e) => page = 0;
             doc.PrintPage += (o, e) =>
             {
-                Rectangle bounds = e.MarginBounds;
+                // The page less the sheet's margins: Mono's MarginBounds of a landscape page takes the left
+                // and right margins off its height, and its PageBounds stay upright.
+                Rectangle bounds = e.PageBounds;
+                if (info.Orientation == PrintOrientation.Landscape && bounds.Width < bounds.Height)
+                    bounds.Size = new Size(bounds.Height, bounds.Width);
+                bounds = Rectangle.FromLTRB(bounds.Left + info.Margin.Left, bounds.Top + info.Margin.Top, bounds.Right - info.Margin.Right, bounds.Bottom - info.Margin.Bottom);
                 if (page == 0)
                 {
                     int headerWidth = sheet.RowHeader.Visible ? (int)sheet.RowHeader.Columns[0].Width : 0;
@@ -949,13 +955,20 @@ namespace FarPoint.Win.Spread
                     columnPages = Pages(sheet.columns.Count, bounds.Width - headerWidth, i => (int)sheet.columns[i].Width, i => sheet.columns[i].PageBreak);
                 }
                 bool overFirst = info.PageOrder == PrintPageOrder.OverThenDown;
-                // The page is drawn in 1/100 inch through points: Mono's printer page places and sizes
-                // text rightly only in points.
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.ScaleTransform(0.72f, 0.72f);
+                // A printer page is drawn in 1/100 inch through points: Mono's printer page places and sizes
+                // text rightly only in points. A preview page (a bitmap in pixels of 1/100 inch) keeps its
+                // own unit, as there text drawn into a box through points is lost. Mono hands every printed
+                // page the same Graphics, so each page gives back the state it found.
+                GraphicsState state = e.Graphics.Save();
+                if (!doc.PrintController.IsPreview)
+                {
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    e.Graphics.ScaleTransform(0.72f, 0.72f);
+                }
                 e.Graphics.SetClip(bounds);
                 Draw(e.Graphics, sheet, rowPages[overFirst ? page / columnPages.Count : page % rowPages.Count],
                     columnPages[overFirst ? page % columnPages.Count : page / rowPages.Count], bounds.Location, 1f, false);
+                e.Graphics.Restore(state);
                 e.HasMorePages = ++page < rowPages.Count * columnPages.Count;
             };
             if (!info.Preview)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Drawing;
@@ -91,13 +92,19 @@ namespace BelneTo.Tests
             });
         }
 
-        // The table print (its print dialog closed here) clones the checked rows of a 2 x 3 table into
+        // The table print (its print dialog closed here) clones the checked rows of a 2-column table into
         // SpreadForPrint; that sheet then prints as after the dialog's OK, its preview going to the handler.
-        private void PrintTable(FarPoint.Win.Spread.PrintPreviewShowingEventHandler preview)
+        private void PrintTable(FarPoint.Win.Spread.PrintPreviewShowingEventHandler preview, int rows = 3, bool landscape = false)
         {
             app.NewPage();
-            Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+            Assert.True(app.Frame.Document.m_itiTable.NewTable(2, rows));
             app.Frame.Document.m_itiTable.SheetView.SetValue(1, 2, "Q");
+            if (landscape)
+            {
+                // As the table print settings set it: landscape, top 30 mm, left 20 mm.
+                app.Frame.Document.m_itiTable.SheetView.PrintInfo.Orientation = FarPoint.Win.Spread.PrintOrientation.Landscape;
+                app.Frame.Document.m_itiTable.SheetView.PrintInfo.Margin = new FarPoint.Win.Spread.PrintMargin { Top = 118, Left = 79 };
+            }
             PrintTests.Answer(dialog => dialog.Close());
             app.Call("menuTablePrint_Click", app.Frame, System.EventArgs.Empty);
             FarPoint.Win.Spread.FpSpread spread = app.Frame.SpreadForPrint;
@@ -107,13 +114,21 @@ namespace BelneTo.Tests
             spread.PrintPreviewShowing -= preview;
         }
 
-        // The printed table's first page, onto the page Mono prints on.
-        private string PrintedTable()
+        // The printed table's pages drawn as Mono prints them: onto the one Graphics that it hands every
+        // page, with the paper upright as the page bounds.
+        private string PrintedTable(int rows = 3, bool landscape = false)
         {
             PrintDocument doc = null;
-            PrintTable((s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; });
-            Rectangle paper = new Rectangle(0, 0, 827, 1169);
-            return PrintTests.PostScript(g => EditTests.Raise(doc, "OnPrintPage", new PrintPageEventArgs(g, Rectangle.Inflate(paper, -50, -50), paper, doc.DefaultPageSettings)));
+            PrintTable((s, e) => { e.Cancel = true; doc = e.PreviewDialog.Document; }, rows, landscape);
+            // In landscape Mono's margin bounds take the left and right margins off the height.
+            Rectangle paper = new Rectangle(0, 0, 827, 1169), margins = landscape ? new Rectangle(79, 118, 1169 - 118, 827 - 79) : Rectangle.Inflate(paper, -50, -50);
+            return PrintTests.PostScript(delegate(Graphics g)
+            {
+                PrintPageEventArgs page;
+                do
+                    EditTests.Raise(doc, "OnPrintPage", page = new PrintPageEventArgs(g, margins, paper, doc.DefaultPageSettings));
+                while (page.HasMorePages);
+            });
         }
 
         [Fact]
@@ -137,6 +152,56 @@ namespace BelneTo.Tests
             app.Run(() => ps = PrintedTable());
             Assert.Contains("(B)", ps);
             Assert.Contains("(3)", ps);
+        }
+
+        // A table over two pages: each string on page 2 has the size of those on page 1.
+        [Fact]
+        public void Every_page_of_a_printed_table_has_the_size_of_the_first()
+        {
+            string ps = null;
+            app.Run(() => ps = PrintedTable(81));
+            float[] sizes = Regex.Matches(ps, @"([\d.]+) 0 0 -[\d.]+ [\d.]+ [\d.]+ Tm").Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+            Assert.Contains("(81)", ps);
+            Assert.All(sizes, size => Assert.InRange(size, sizes[0] * 0.99f, sizes[0] * 1.01f));
+        }
+
+        // Each row's number lies on the landscape paper: its place, in points from the top, above 827 / 100 inch.
+        [Fact]
+        public void A_landscape_table_prints_every_row_inside_its_page()
+        {
+            string ps = null;
+            app.Run(() => ps = PrintedTable(81, true));
+            IEnumerable<int> inside = Regex.Matches(ps, @" ([\d.]+) Tm\s*\S+ \S+ Tf\s*\((\d+)\)Tj").Cast<Match>()
+                .Where(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) < 827 * 0.72f).Select(m => int.Parse(m.Groups[2].Value));
+            Assert.Equal(Enumerable.Range(1, 81), inside.Distinct().OrderBy(n => n));
+        }
+
+        // The table preview's page, a bitmap in 1/100 inch from Mono's PreviewPrintController, shows the
+        // text that the printed page holds.
+        [Fact]
+        public void The_table_preview_shows_the_cell_and_header_text()
+        {
+            int ink = 0;
+            app.Run(() => PrintTable(delegate(object s, FarPoint.Win.Spread.PrintPreviewShowingEventArgs e)
+            {
+                e.Cancel = true;
+                PrintDocument doc = e.PreviewDialog.Document;
+                doc.PrintController = new PreviewPrintController();
+                Rectangle paper = new Rectangle(0, 0, 827, 1169);
+                using (Bitmap page = new Bitmap(paper.Width, paper.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        EditTests.Raise(doc, "OnPrintPage", new PrintPageEventArgs(g, Rectangle.Inflate(paper, -50, -50), paper, doc.DefaultPageSettings));
+                    }
+                    for (int y = 0; y < page.Height; y++)
+                        for (int x = 0; x < page.Width; x++)
+                            if (page.GetPixel(x, y).GetBrightness() < 0.3f)
+                                ink++;
+                }
+            }));
+            Assert.NotEqual(0, ink);
         }
 
         // The table preview (as its menu shows it) prints the table from its print button; the job is
