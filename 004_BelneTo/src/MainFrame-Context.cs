@@ -624,6 +624,9 @@ namespace BelneTo
 
         public void menuObjectMarksheetPrint_Click(object sender, EventArgs e)
         {
+            // This print does not go through GetPrintInfo, so it starts plain here: a preview leaves its own controller
+            // in printDocument, which the print would draw into, printing nothing.
+            printDocument.PrintController = new StandardPrintController();
             // Printing is blocked while objects are being picked for formula editing.
             if (Document.IsSelectObjectModeForFormulaEdit)
             {

@@ -314,6 +314,23 @@ namespace BelneTo.Tests
             Assert.Equal(new[] { true, false }, preview);
         }
 
+        // The mark-sheet print (the AI dialog's print button) does not go through GetPrintInfo. Mono's preview leaves a
+        // status wrapper around its preview controller in the document. A page without background prints nothing here.
+        [Fact]
+        public void A_mark_sheet_print_after_a_preview_prints()
+        {
+            bool preview = true;
+            f.Run(delegate
+            {
+                f.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                PrintDocument doc = f.Field<PrintDocument>("printDocument");
+                doc.PrintController = new PrintControllerWithStatusDialog(new PreviewPrintController());
+                f.Frame.menuObjectMarksheetPrint_Click(f.Frame, EventArgs.Empty);
+                preview = doc.PrintController.IsPreview;
+            });
+            Assert.False(preview);
+        }
+
         [Fact]
         public void Printing_without_a_printer_stops_with_a_message()
         {
