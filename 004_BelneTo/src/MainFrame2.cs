@@ -22,6 +22,12 @@ namespace BelneTo
         private Boolean OpenFile(string strFileName, List<int> tab2open = null, bool bObjectListShow = true)
         {
             int nRecordNo = 0;
+            // A file that is gone is reported before the open pages are closed, as the recent list does.
+            if (!File.Exists(strFileName))
+            {
+                System.Windows.Forms.MessageBox.Show(string.Format(TTR.FileNoFile, strFileName), System.Windows.Forms.Application.ProductName);
+                return false;
+            }
             if (this.lockStream != null)
             {
                 if (this.lockStream.Name == strFileName)
@@ -92,6 +98,8 @@ namespace BelneTo
                         ItiApp.MainFrame.ShowProperty();
 
                         this.ResizeBackScreen(this.Workspace, new EventArgs());
+                        // Such a file carries no window layout: the one applied below is the window's own.
+                        this._iti6document.SetEditState(this);
                         try
                         {
                             if (this.lockStream != null)

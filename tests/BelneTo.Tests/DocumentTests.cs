@@ -145,5 +145,44 @@ namespace BelneTo.Tests
                 Assert.Empty(f.Frame.Document.m_listObjects);
             });
         }
+
+        [Fact]
+        public void A_file_that_is_no_document_opens_as_an_empty_page_in_the_window_as_it_was()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_foreign.tpx");
+            File.WriteAllText(path, "not a form\n");
+            f.Run(delegate
+            {
+                Size size = f.Frame.Size;
+                try
+                {
+                    // A size that no saved document recorded.
+                    f.Frame.Size = size - new Size(100, 100);
+                    f.Call("menuFileNew_Click", f.Frame, System.EventArgs.Empty, false);
+                    f.Call("OpenFile", path, null, true);
+                    Assert.Equal(size - new Size(100, 100), f.Frame.Size);
+                    Assert.Empty(f.Frame.Document.m_listObjects);
+                }
+                finally
+                {
+                    f.Frame.Size = size;
+                }
+            });
+        }
+
+        [Fact]
+        public void A_missing_file_is_reported_and_the_page_stays()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_missing.tpx");
+            File.Delete(path);
+            f.Run(delegate
+            {
+                f.Call("menuFileNew_Click", f.Frame, System.EventArgs.Empty, false);
+                int messages = f.Messages.Count;
+                Assert.Equal(false, f.Call("OpenFile", path, null, true));
+                Assert.Equal(messages + 1, f.Messages.Count);
+                Assert.Equal(1, f.Frame.PageCount);
+            });
+        }
     }
 }
