@@ -158,5 +158,29 @@ namespace BelneTo.Tests
             AppDomain.Unload(other);
             Assert.Equal(expected, titles);
         }
+
+        [Fact]
+        public void The_move_dialog_shows_the_new_file_and_this_window_by_name()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ComboBox box = (ComboBox)f.Frame.dlgTabProc.Controls["cmb_Window"];
+                string[] shown = null;
+                int row = 0;
+                // Runs inside the dialog's ShowDialog, as the menu opens it.
+                f.Frame.BeginInvoke((MethodInvoker)delegate
+                {
+                    shown = new[] { box.GetItemText(box.Items[0]), box.GetItemText(box.Items[1]) };
+                    row = box.ItemHeight;
+                    f.Frame.dlgTabProc.DialogResult = DialogResult.Cancel;
+                });
+                f.Frame.menuMoveTab_Click(null, EventArgs.Empty);
+                Assert.Equal(new[] { "(新しいファイル)", f.Frame.Text }, shown);
+                // Mono leaves out an entry whose text is taller than its row.
+                foreach (string text in shown)
+                    Assert.True(TextRenderer.MeasureText(text, box.Font).Height <= row, text);
+            });
+        }
     }
 }

@@ -10,6 +10,7 @@ namespace BelneTo.PropSheet.Commons {
         public TabMoveCopy() {
             InitializeComponent();
             BelneToLib.ResetControlFont(this);
+            cmb_Window.Format += cmb_Window_Format;
         }
 
         public void setSheetList( List<string> lstSheetString ) {
@@ -33,6 +34,8 @@ namespace BelneTo.PropSheet.Commons {
                 cmb_Window.Items.Add(lstWindowString[i]);
             }
             cmb_Window.DisplayMember = "MainWindowTitle";
+            // Mono draws an entry only if its text fits the row, and Japanese glyphs come from a taller font.
+            cmb_Window.ItemHeight = Math.Max(cmb_Window.ItemHeight, TextRenderer.MeasureText(cmb_Window.GetItemText(cmb_Window.Items[0]), cmb_Window.Font).Height);
             // The flag stops the preselect from sending a message to that process.
             isLoading = true;
             cmb_Window.SelectedIndex = 1;
@@ -66,6 +69,13 @@ namespace BelneTo.PropSheet.Commons {
             // This overrides the index 0 chosen in setSheetList, so the default target is the end.
             lstSheet.SelectedIndex = lstSheet.Items.Count-1;
 
+        }
+
+        // Mono's Process.MainWindowTitle is "null": this process's entry shows its main window's title.
+        private void cmb_Window_Format(object sender, ListControlConvertEventArgs e) {
+            Process file = e.ListItem as Process;
+            if (file != null && file.Id == Process.GetCurrentProcess().Id && ItiApp.MainFrame != null)
+                e.Value = ItiApp.MainFrame.Text;
         }
 
         private void cmb_Window_SelectedIndexChanged(object sender, EventArgs e) {
