@@ -888,12 +888,14 @@ namespace BelneTo
 
             return true;
         }
-        private bool OpenBackgroundFromFile(string filename)
+        private bool OpenBackgroundFromFile(string filename, float fDpi = 0)
         {
             if (Document == null) if (procNewTab(true, false, true) < 0) return false;
             if (Document.BackgroundImage == null) DockPropertyAndObjList(true); // as the menu's open does: the object list and fix/sub panels come with the first background
 
             if (!Document.ImageFromFileName(filename)) return false;
+            // A scan's file keeps no resolution under Mono: the scan's own is given beside it.
+            if (fDpi > 0) Document.BackgroundImage.SetResolution(fDpi, fDpi);
 
             ShowStartUpDlg(false, false);
 

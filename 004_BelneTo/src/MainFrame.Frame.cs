@@ -262,13 +262,7 @@ namespace BelneTo
                 OCRTemplateData.Instance.ShowTemplateDataScannerImage(path);
                 return true;
             }
-            if (!OpenBackgroundFromFile(path))
-                return false;
-            if (fDpi > 0)
-                Document.BackgroundImage.SetResolution(fDpi, fDpi);
-            UpdateToolStrip();
-            ResizeBackScreen(this, EventArgs.Empty);
-            return true;
+            return OpenBackgroundFromFile(path, fDpi);
         }
 
         /// <summary>

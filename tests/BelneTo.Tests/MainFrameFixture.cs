@@ -110,12 +110,12 @@ namespace BelneTo.Tests
                 throw new Exception("on the UI thread", error);
         }
 
-        // Calls a private member of MainFrame as its menu or event wiring does.
+        // Calls a private member of MainFrame as its menu or event wiring does (optional parameters left out take their defaults).
         public object Call(string name, params object[] args)
         {
-            foreach (MethodInfo m in typeof(MainFrame).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                if (m.Name == name && m.GetParameters().Length == args.Length)
-                    return m.Invoke(Frame, args);
+            foreach (MethodInfo m in typeof(MainFrame).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).OrderBy(x => x.GetParameters().Length))
+                if (m.Name == name && m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional))
+                    return m.Invoke(Frame, args.Concat(Enumerable.Repeat(Type.Missing, m.GetParameters().Length - args.Length)).ToArray());
             throw new MissingMethodException(name);
         }
 
