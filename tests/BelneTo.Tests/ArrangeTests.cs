@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,13 +10,20 @@ using Xunit;
 namespace BelneTo.Tests
 {
     [Collection("MainFrame")]
-    public class ArrangeTests
+    public class ArrangeTests : IDisposable
     {
         private readonly MainFrameFixture app;
+        private readonly Dictionary<PropertyInfo, object> settings;
 
         public ArrangeTests(MainFrameFixture app)
         {
             this.app = app;
+            settings = app.Settings();
+        }
+
+        public void Dispose()
+        {
+            app.Restore(settings);
         }
 
         [Fact]

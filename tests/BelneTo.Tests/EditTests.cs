@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -10,13 +11,20 @@ using Xunit;
 namespace BelneTo.Tests
 {
     [Collection("MainFrame")]
-    public class EditTests
+    public class EditTests : IDisposable
     {
         private readonly MainFrameFixture app;
+        private readonly Dictionary<PropertyInfo, object> settings;
 
         public EditTests(MainFrameFixture app)
         {
             this.app = app;
+            settings = app.Settings();
+        }
+
+        public void Dispose()
+        {
+            app.Restore(settings);
         }
 
         // A text box made by menu and drag; a click on it ends its edit, and the text is given as a typed one is kept.

@@ -24,6 +24,8 @@ namespace BelneTo.Tests
             // Settings, logs and work files go to a folder of this run (ApplicationData under Mono).
             string home = Path.Combine(Path.GetTempPath(), "belneto-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            // The program sees no printers, as on CI, also where the machine has CUPS queues: CUPS is pointed at no server.
+            Environment.SetEnvironmentVariable("CUPS_SERVER", Path.Combine(home, "no-cups-server"));
             ManualResetEvent shown = new ManualResetEvent(false);
             Exception error = null;
             ui = new Thread(delegate()
@@ -122,6 +124,24 @@ namespace BelneTo.Tests
         public T Field<T>(string name)
         {
             return (T)typeof(MainFrame).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Frame);
+        }
+
+        // The saved settings (ItiRegistry.Default and AutoValue) as they are now, for Restore.
+        public Dictionary<PropertyInfo, object> Settings()
+        {
+            Dictionary<PropertyInfo, object> settings = new Dictionary<PropertyInfo, object>();
+            foreach (Type type in new[] { typeof(ItiRegistry.Default), typeof(ItiRegistry.AutoValue) })
+                foreach (PropertyInfo p in type.GetProperties(BindingFlags.Static | BindingFlags.Public))
+                    settings[p] = p.GetValue(null);
+            return settings;
+        }
+
+        // Puts back the settings that a test changed: later tests' objects take the defaults they found.
+        public void Restore(Dictionary<PropertyInfo, object> settings)
+        {
+            foreach (KeyValuePair<PropertyInfo, object> setting in settings)
+                if (!Equals(setting.Key.GetValue(null), setting.Value))
+                    setting.Key.SetValue(null, setting.Value);
         }
 
         public void Dispose()

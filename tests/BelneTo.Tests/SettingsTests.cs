@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,13 +10,20 @@ using Xunit;
 namespace BelneTo.Tests
 {
     [Collection("MainFrame")]
-    public class SettingsTests
+    public class SettingsTests : IDisposable
     {
         private readonly MainFrameFixture app;
+        private readonly Dictionary<PropertyInfo, object> settings;
 
         public SettingsTests(MainFrameFixture app)
         {
             this.app = app;
+            settings = app.Settings();
+        }
+
+        public void Dispose()
+        {
+            app.Restore(settings);
         }
 
         /// <summary>Sets the default font size in the settings window and presses Apply.</summary>
