@@ -130,18 +130,24 @@ namespace BelneTo.Tests
         public Dictionary<PropertyInfo, object> Settings()
         {
             Dictionary<PropertyInfo, object> settings = new Dictionary<PropertyInfo, object>();
-            foreach (Type type in new[] { typeof(ItiRegistry.Default), typeof(ItiRegistry.AutoValue) })
-                foreach (PropertyInfo p in type.GetProperties(BindingFlags.Static | BindingFlags.Public))
-                    settings[p] = p.GetValue(null);
+            Run(delegate
+            {
+                foreach (Type type in new[] { typeof(ItiRegistry.Default), typeof(ItiRegistry.AutoValue) })
+                    foreach (PropertyInfo p in type.GetProperties(BindingFlags.Static | BindingFlags.Public))
+                        settings[p] = p.GetValue(null);
+            });
             return settings;
         }
 
         // Puts back the settings that a test changed: later tests' objects take the defaults they found.
         public void Restore(Dictionary<PropertyInfo, object> settings)
         {
-            foreach (KeyValuePair<PropertyInfo, object> setting in settings)
-                if (!Equals(setting.Key.GetValue(null), setting.Value))
-                    setting.Key.SetValue(null, setting.Value);
+            Run(delegate
+            {
+                foreach (KeyValuePair<PropertyInfo, object> setting in settings)
+                    if (!Equals(setting.Key.GetValue(null), setting.Value))
+                        setting.Key.SetValue(null, setting.Value);
+            });
         }
 
         public void Dispose()

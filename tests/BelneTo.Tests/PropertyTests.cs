@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -11,13 +13,21 @@ using Xunit;
 namespace BelneTo.Tests
 {
     [Collection("MainFrame")]
-    public class PropertyTests
+    public class PropertyTests : IDisposable
     {
         private readonly MainFrameFixture f;
+        private readonly Dictionary<PropertyInfo, object> settings;
 
         public PropertyTests(MainFrameFixture fixture)
         {
             f = fixture;
+            settings = f.Settings();
+        }
+
+        // The sheets keep a text box's font, size and style as defaults for new text boxes: they are put back.
+        public void Dispose()
+        {
+            f.Restore(settings);
         }
 
         private static T Control<T>(object sheet, string name)
@@ -159,9 +169,6 @@ namespace BelneTo.Tests
                 // Clicking the box ends the edit that the drag opened.
                 ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
                 ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(320, 315));
-                // The sheet keeps the size and style as defaults for new text boxes: put them back.
-                float size = ItiRegistry.AutoValue.FontSize;
-                FontStyle style = ItiRegistry.AutoValue.FontStyle;
                 f.Frame.m_prpRect.checkBoxFontBold.Checked = true;
                 MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, 320, 315, 0);
                 f.Call("pictureBoxObjectView_MouseDown", f.Frame.Workspace, right);
@@ -182,8 +189,6 @@ namespace BelneTo.Tests
                     f.Call("CloseAllContextMenu");
                     // Mono leaves the keyboard with the closed text menu (seen here only): give it back for the next tests.
                     typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                    ItiRegistry.AutoValue.FontSize = size;
-                    ItiRegistry.AutoValue.FontStyle = style;
                 }
             });
         }
@@ -300,10 +305,9 @@ namespace BelneTo.Tests
         public void A_font_chosen_from_the_text_sheet_list_becomes_the_font_of_the_text_box()
         {
             ItiRect text = null;
-            string font = null, before = null;
+            string font = null;
             f.Run(delegate
             {
-                before = ItiRegistry.AutoValue.FontName;
                 NewPageWithPanel();
                 text = (ItiRect)ObjectTests.Create(f, "menuObjectNewText", new Rectangle(300, 300, 150, 40));
                 ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(320, 315));
@@ -314,15 +318,7 @@ namespace BelneTo.Tests
                 list.SelectedItem = font;
                 typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { System.EventArgs.Empty });
             });
-            try
-            {
-                f.Run(delegate { Assert.Equal(font, text.fontName); });
-            }
-            finally
-            {
-                // The sheet keeps the font as the default for new text boxes: put it back.
-                f.Run(delegate { ItiRegistry.AutoValue.FontName = before; });
-            }
+            f.Run(delegate { Assert.Equal(font, text.fontName); });
         }
     }
 }

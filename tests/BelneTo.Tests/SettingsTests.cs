@@ -86,7 +86,6 @@ namespace BelneTo.Tests
                 {
                     app.Frame.Document.IsSelectObjectModeForFormulaEdit = false;
                     ItiApp.FactoryMode = false;
-                    ItiRegistry.AutoValue.AutoUpdateNotShow = false;
                 }
             });
         }
