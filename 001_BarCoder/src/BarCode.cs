@@ -464,7 +464,7 @@ namespace BarCoder
                 // The maximum for other types is 25 times the current width. The height always
                 // follows the 0.15 width ratio.
                 pixelSize.Width = fMaxWidth * 25;
-                pixelSize.Height = fMaxWidth * 0.15F + f45 + f8;
+                pixelSize.Height = pixelSize.Width * 0.15F + f45 + f8;
             }
 
             return pixelSize;
