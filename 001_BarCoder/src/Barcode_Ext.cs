@@ -97,8 +97,8 @@ namespace BarCoder
 
             // stratMargin is computed but never read below.
             float stratMargin = GetDefaultNarrowWidth();
-            // The narrow width is captured before it is recomputed, so the quiet-zone margins
-            // below use the previous narrow width.
+            // The narrow width is read again after it is recomputed, so the quiet-zone margins
+            // below use the current narrow width.
             float tempStartMargin = GetNarrowBarWidth();
 
             // After a value change, the width is rebuilt from the current narrow width. Otherwise
@@ -121,6 +121,7 @@ namespace BarCoder
                 _fWidth = GetBarCodeWidth(false);
             }
 
+            tempStartMargin = GetNarrowBarWidth();
             float nStartMargin = GetLeftNarrowSpaceCount() * tempStartMargin;
             float nEndMargin = GetRightNarrowSpaceCount() * tempStartMargin;
 
@@ -451,9 +452,9 @@ namespace BarCoder
                 case BARCODE_ALIGN_JT:
                     start_x_index = 0;
                     // Justified layout spreads characters so the first starts at 0 and the last
-                    // starts one unscaled font size before the right edge. One character divides
+                    // starts one scaled font size before the right edge. One character divides
                     // by zero here.
-                    word_space = ((_bar_width * BAR_SCALE) - BarCodeFont.Size) / (_char_count - 1);
+                    word_space = ((_bar_width * BAR_SCALE) - t1d5.Size) / (_char_count - 1);
 
                     if (word_space < 0) word_space = 0;
 
@@ -461,7 +462,7 @@ namespace BarCoder
                     {
                         gfx.DrawString(
                             _strDrawCodeText.Substring(cIndex, 1),
-                            BarCodeFont,
+                            t1d5,
                             blackBrush,
                             new PointF(start_x_index + word_space * cIndex, local_height)
                         );
