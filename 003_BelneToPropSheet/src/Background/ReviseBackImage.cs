@@ -229,8 +229,12 @@ public class ReviseBackImage : Form
             else if (radioButtonPickColor.Checked)
             {
                 var imageRectangle = GetImageRectangle(new Rectangle(e.Location, new Size(1, 1)));
-                var pixel = ((Bitmap)pictureBox.Image).GetPixel(imageRectangle.Left, imageRectangle.Top);
-                SetColor(pixel);
+                if (imageRectangle.Left >= 0 && imageRectangle.Top >= 0 &&
+                    imageRectangle.Left < pictureBox.Image.Width && imageRectangle.Top < pictureBox.Image.Height)
+                {
+                    var pixel = ((Bitmap)pictureBox.Image).GetPixel(imageRectangle.Left, imageRectangle.Top);
+                    SetColor(pixel);
+                }
             }
 
             // Focus goes to the scroll panel so the wheel scrolls and key handling stays on the
