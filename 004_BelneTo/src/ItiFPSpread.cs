@@ -170,9 +170,9 @@ namespace BelneTo
                                         myFuncZooming(this, me, this.fZoomScale);
                                     }
                                     break;
-                                // Other gesture IDs return here, so base.WndProc never sees them;
-                                // begin, end and zoom still reach it.
-                                default: return;
+                                // Other gesture IDs also go on to base.WndProc, like begin, end
+                                // and zoom.
+                                default: break;
                             }
                         }
                     } break;
