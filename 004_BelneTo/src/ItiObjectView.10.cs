@@ -73,6 +73,7 @@ namespace BelneTo
                     ItiDrawObject obj = GetObjectOnPoint(newLocation, sender, true, true, false);
                     if (_selected_objects.IndexOf(obj) != -1)
                     {
+                        m_itiCreateOption = tempCreateMode;
                         return;
                     }
                     if (obj is ItiRect)
@@ -241,6 +242,7 @@ namespace BelneTo
                                         foreach (ItiDrawObject itiDrawObject in listObjs)
                                         {
                                             ItiDrawObject objCopy = null;
+                                            strTempOriginalName = itiDrawObject.Name;
                                             if (itiDrawObject is ItiGroup)
                                             {
                                                 bool bLabelTableType = false;
@@ -365,8 +367,7 @@ namespace BelneTo
                                                 objCopy.SetSelection = true;
                                                 // Without Ctrl the copy takes the original's name.
                                                 // With Ctrl it keeps whatever name Clone gave it.
-                                                // strTempOriginalName is set only in the Rect,
-                                                // Check, Shape, QR code and barcode branches.
+                                                // strTempOriginalName holds the original's name.
                                                 if (!bcontrol)
                                                     objCopy.Name = strTempOriginalName;
                                             }
