@@ -102,6 +102,7 @@ namespace BelneTo
                             ItiDrawObject temp = list_selected_objects[i];
                             list_selected_objects[i] = list_selected_objects[j];
                             list_selected_objects[j] = temp;
+                            ncur_index = nnext_index;
                         }
                     }
                 }
