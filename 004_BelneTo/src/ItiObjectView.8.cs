@@ -281,7 +281,7 @@ namespace BelneTo
 										}
 										else
 										{
-											fpSpreadSheet.SetFormula(itiRect.Index - 1, itiRect.IsInLabelTable ? 499 : 500, "0");
+											fpSpreadSheet.SetFormula(itiRect.Index - 1, itiRect.IsInLabelTable ? 499 : 500, "");
 											if (itiRect.TextMode == ItiRectTextMode.Date || itiRect.m_strNumerical == "")
 											{
 												fpSpreadSheet.SetValue(itiRect.Index - 1, itiRect.IsInLabelTable ? 499 : 500, itiRect.Text);
