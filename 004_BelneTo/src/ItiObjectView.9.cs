@@ -147,10 +147,15 @@ namespace BelneTo
 			}
 			updatedRegion.Union(rtLastSelect);
 			firstRegion.Xor(rtLastSelect);
-			if (!firstRegion.Equals(updatedRegion, ItiApp.MainFrame.Workspace.CreateGraphics()))
-				return true;
-			else
-				return false;
+			using (Graphics g = ItiApp.MainFrame.Workspace.CreateGraphics())
+			using (firstRegion)
+			using (updatedRegion)
+			{
+				if (!firstRegion.Equals(updatedRegion, g))
+					return true;
+				else
+					return false;
+			}
 		}
 
 
