@@ -232,7 +232,7 @@ namespace BelneTo
             // The template for every cell is the second selected object when more than one is
             // selected. Otherwise a default ItiRect is used. It is taken here, before the
             // selection is cleared below.
-            ItiRect itiRectWork = (this.ObjectCount > 1) ? _selected_objects[1] as ItiRect : new ItiRect(this.Document);
+            ItiRect itiRectWork = ((this.ObjectCount > 1) ? _selected_objects[1] as ItiRect : null) ?? new ItiRect(this.Document);
             switch (dlg.ShowDialog(ItiApp.MainFrame))
             {
                 case DialogResult.Yes:              //選択オブジェクトへプロパティをコピー
@@ -332,7 +332,7 @@ namespace BelneTo
             BelneTo.PropSheet.ItiRectSet.ItiRectSetDlgToRect dlg =
                 new BelneTo.PropSheet.ItiRectSet.ItiRectSetDlgToRect();
 
-            ItiRect itiRectWork = (this.ObjectCount > 1) ? _selected_objects[1] as ItiRect : new ItiRect(this.Document);
+            ItiRect itiRectWork = ((this.ObjectCount > 1) ? _selected_objects[1] as ItiRect : null) ?? new ItiRect(this.Document);
             switch (dlg.ShowDialog(ItiApp.MainFrame))
             {
                 case DialogResult.Yes:              //選択オブジェクトへプロパティをコピー
