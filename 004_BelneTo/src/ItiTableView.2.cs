@@ -150,7 +150,9 @@ namespace BelneTo
 		{
 			// Non-serialized fields are not restored and neither the constructor nor the field
 			// initializers run on deserialization, so the lists are rebuilt here.
-			// fDefaultMarginValue and bPreHeaderValue stay at 0 and false.
+			// fDefaultMarginValue and bPreHeaderValue are set back to their initial values here.
+			this.fDefaultMarginValue = 24f;
+			this.bPreHeaderValue = true;
 			this.listUndo = new List<ItiUnRedoInstance>();
 			this.listRedo = new List<ItiUnRedoInstance>();
 			lstExcelError = new List<string>();
@@ -426,7 +428,10 @@ namespace BelneTo
 						nPercent = nPercent + 5;
 						UpdateSizingProgress(nPercent);
 					}
-					this.SheetView.SetValue(r, 0, true);
+					if (this.SheetView.GetValue(r, 0) == null)
+					{
+						this.SheetView.SetValue(r, 0, true);
+					}
 				}
 			}
 			UpdateSizingProgress(101);
@@ -2056,7 +2061,7 @@ namespace BelneTo
 								}
 								nCol++;
 							}
-							if (strValue[strValue.Length - 1] == ',')
+							if (strValue.Length == 0 || strValue[strValue.Length - 1] == ',')
 							{
 								SetText(nRow, nCol, "");
 								nCol++;
