@@ -106,6 +106,7 @@ namespace BelneTo
         {
             listUndo = new List<ItiUnRedoInstance>();
             listRedo = new List<ItiUnRedoInstance>();
+            fDefaultMarginValue = 24;
 
             lstExcelError = new List<string>();
             lstExcelError.Add("#VALUE!");
@@ -899,9 +900,10 @@ namespace BelneTo
                                         Convert.ChangeType(strCell, TypeCode.Double);
                                 else
                                 {
+                                    int nIntValue;
                                     if (strCell[0] != '0')
-                                        SheetView.Cells[i, j].Value =
-                                            Convert.ChangeType(strCell, TypeCode.Int32);
+                                        SheetView.Cells[i, j].Value = int.TryParse(strCell, out nIntValue) ? (object)nIntValue :
+                                            Convert.ChangeType(strCell, TypeCode.Double);
                                     else
                                         SheetView.Cells[i, j].Value = strCell;
                                 }
@@ -1190,6 +1192,7 @@ namespace BelneTo
                     string path = ItiApp.WorkPath + Path.GetFileNameWithoutExtension(Path.GetTempFileName()) + ".xls";
                     spreadForParse.SaveExcel(path);
                     spreadForParse.OpenExcel(path);
+                    SheetView = spreadForParse.Sheets[nSelIndex];
                 }
 
                 int nNewColumnCount = SheetView.GetLastNonEmptyColumn(NonEmptyItemFlag.Data) + 1;
@@ -1823,11 +1826,11 @@ namespace BelneTo
                     {
                         for (int i = 1; i < SheetView.Columns.Count - 1; i++)
                         {
-                            string str = (string)SheetView.ColumnHeader.Cells.Get(1, i).Value + ",";
-                            sw.Write(ToShiftJis(str));
+                            string str = Convert.ToString(SheetView.ColumnHeader.Cells.Get(1, i).Value) + ",";
+                            sw.Write(ToShiftJis(ConvertToQuotationStringForCSV(str, false)));
                         }
-                        string lastStr = (string)SheetView.ColumnHeader.Cells.Get(1, SheetView.Columns.Count - 1).Value + Environment.NewLine;
-                        sw.Write(ToShiftJis(lastStr));
+                        string lastStr = Convert.ToString(SheetView.ColumnHeader.Cells.Get(1, SheetView.Columns.Count - 1).Value) + Environment.NewLine;
+                        sw.Write(ToShiftJis(ConvertToQuotationStringForCSV(lastStr, true)));
                     }
                     int nTotalCounter = 0;
                     int nCurrentValue = nCurPercent;
@@ -2495,7 +2498,7 @@ namespace BelneTo
 
                             // The loop above never produces a field after a trailing comma, so the
                             // empty last cell is added here.
-                            if (st[st.Length - 1] == ',')
+                            if (st.Length == 0 || st[st.Length - 1] == ',')
                             {
                                 SetText(r, e, "");
                                 e++;
@@ -2908,7 +2911,7 @@ namespace BelneTo
             {
                 foreach (Row rowItem in m_sheet.Rows)
                 {
-                    if ((bool)m_sheet.GetValue(rowItem.Index, 0))
+                    if (m_sheet.GetValue(rowItem.Index, 0) != null && (bool)m_sheet.GetValue(rowItem.Index, 0))
                         nResult++;
                 }
             }
