@@ -24,7 +24,7 @@ namespace JalvarenOcrEngine
                 // The directory must be set before JalvarenOcrInitialize. If either call returns
                 // false, Init returns early with bUsableEngine false.
                 string dir = Application.StartupPath + "\\qualeRexJalvarenOcrJp";
-                bool bRet = JalvarenOcrEngineAPI.JalvarenOcrInitializeDirectory(dir.ToCharArray());
+                bool bRet = JalvarenOcrEngineAPI.JalvarenOcrInitializeDirectory((dir + "\0").ToCharArray());
                 if (!bRet)
                 {
                     Console.WriteLine("Can not initialize directory");
@@ -162,7 +162,7 @@ namespace JalvarenOcrEngine
             }
 
             int candNum, maxLen;
-            JalvarenOcrEngineAPI.JalvarenOcrRecognize(fileName.ToCharArray(), out candNum, out maxLen);
+            JalvarenOcrEngineAPI.JalvarenOcrRecognize((fileName + "\0").ToCharArray(), out candNum, out maxLen);
 
             string candS = "";
             // Starting at MinValue lets the first candidate win. The strict < keeps the earliest
