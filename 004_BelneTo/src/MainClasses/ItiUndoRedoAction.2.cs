@@ -88,7 +88,7 @@ namespace BelneTo.MainClasses
                 //ID
                 binFormat.Serialize(fileStream, doctosave.ID);//序列化文件ID，反序列化的时候，首先判断当前文件是否有效，无效则不能撤销或重做
                                                               //存指定的列表
-                List<ItiDrawObject> listSave = doctosave.m_listObjects.GetRange(nListStart, nListCount > doctosave.m_listObjects.Count ? doctosave.m_listObjects.Count : nListCount);
+                List<ItiDrawObject> listSave = doctosave.m_listObjects.GetRange(nListStart, nListCount > doctosave.m_listObjects.Count - nListStart ? doctosave.m_listObjects.Count - nListStart : nListCount);
                 binFormat.Serialize(fileStream, listSave); //序列化当前文件
                 fileStream.Close();
 
