@@ -382,7 +382,7 @@ namespace BelneTo.MainClasses
                 }
 
                 // 取込済のフラグ
-                this.m_nCurrentImage = nImageNum;
+                if (bShowImage) this.m_nCurrentImage = nImageNum;
             }
             catch (Exception)
             {
@@ -1026,6 +1026,7 @@ namespace BelneTo.MainClasses
             {
                 if (lblthumbnail.Image != null) lblthumbnail.Image.Dispose();
                 lblthumbnail.Image = null;
+                if (m_bmpThumbnail != null) m_bmpThumbnail.Dispose();
                 m_bmpThumbnail = m_bmpThumbnailBack.Clone() as Bitmap;
                 lblthumbnail.Image = m_bmpThumbnail.Clone() as Bitmap;
                 lblthumbnail.Invalidate();
@@ -1034,6 +1035,7 @@ namespace BelneTo.MainClasses
             {
                 if (lblthumbnail.Image != null) lblthumbnail.Image.Dispose();
                 lblthumbnail.Image = null;
+                if (m_bmpThumbnail != null) m_bmpThumbnail.Dispose();
                 m_bmpThumbnail = m_bmpThumbnailBack.Clone() as Bitmap;
                 Graphics chk = Graphics.FromImage(m_bmpThumbnail);
                 chk.PageUnit = GraphicsUnit.Pixel;
