@@ -628,7 +628,7 @@ namespace BelneTo
             // in printDocument, which the print would draw into, printing nothing.
             printDocument.PrintController = new StandardPrintController();
             // Printing is blocked while objects are being picked for formula editing.
-            if (Document.IsSelectObjectModeForFormulaEdit)
+            if (Document != null && Document.IsSelectObjectModeForFormulaEdit)
             {
                 MessageBox.Show(Properties.Resources.MsgEquInputSettle, Application.ProductName);
                 return;
