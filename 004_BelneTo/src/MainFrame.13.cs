@@ -38,7 +38,7 @@ namespace BelneTo
                 {
                     if (System.IO.File.Exists(ItiApp.Background))
                     {
-                        decimal iPixelX = Math.Round((decimal)Document.BackgroundImage.HorizontalResolution);
+                        decimal iPixelX = bIsBIColorRead ? Math.Round((decimal)Document.BackgroundImage.HorizontalResolution) : 0;
                         System.Drawing.Bitmap bgm = Extension.ImageCodec.Decode(ItiApp.Background);
                         if (bgm == null)
                         {
@@ -55,7 +55,7 @@ namespace BelneTo
                         }
                         else
                         {
-                            if (iPixelX != Math.Round((decimal)bgm.HorizontalResolution))
+                            if (bIsBIColorRead && iPixelX != Math.Round((decimal)bgm.HorizontalResolution))
                             {
                                 //dialog show
                                 MessageBox.Show(Resources.DPIChange, Application.ProductName);
@@ -618,6 +618,7 @@ namespace BelneTo
             BinaryFormatter bf = new BinaryFormatter();
             FileStream ws = null;
             MemoryStream memoryStream = null;
+            bool bWriting = false;
             try
             {
                 if (this.lockStream != null)
@@ -650,8 +651,6 @@ namespace BelneTo
                 file = null;
 
 
-                ws = new FileStream(strFileName, FileMode.Create);
-
                 memoryStream = new MemoryStream();
                 if (_iti6document != null)
                 {
@@ -662,6 +661,8 @@ namespace BelneTo
                         bf.Serialize(memoryStream, this._iti6document);
                     }
                 }
+                ws = new FileStream(strFileName, FileMode.Create);
+                bWriting = true;
                 if (this._iti6document != null && this._iti6document.m_szPassword != null && this._iti6document.m_szPassword != "")
                 {
                     ws.Write(memoryStream.GetBuffer(), 0, 32);
@@ -687,7 +688,8 @@ namespace BelneTo
                     ws.Close();
                     ws = null;
                 }
-                File.Delete(strFileName);
+                if (bWriting)
+                    File.Delete(strFileName);
                 GC.Collect();
                 ItiApp.WriteBJYLogFile(Ex.ToString());
                 return;
@@ -718,7 +720,8 @@ namespace BelneTo
                     ws = null;
                 }
                 GC.Collect();
-                File.Delete(strFileName);
+                if (bWriting)
+                    File.Delete(strFileName);
                 if (!bAutoSave)
                     MessageBox.Show("背景画像のサイズが大きいため保存できません。\r\n解像度の値を小さく設定した上で再度お試しください。\r\n※メニューバーの「背景画像」→「解像度(DPI)設定」にて変更できます。",
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -733,7 +736,8 @@ namespace BelneTo
                     ws = null;
                 }
                 GC.Collect();
-                File.Delete(strFileName);
+                if (bWriting)
+                    File.Delete(strFileName);
                 if (!bAutoSave)
                     MessageBox.Show("ファイル保存の時エラーが発生しました。",
                         Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
