@@ -64,8 +64,8 @@ namespace BelneTo
 				((Control)Workspace).Cursor = cursorPre != null ? cursorPre : System.Windows.Forms.Cursors.Default;
 				cursorPre = null;
 			}
-			// 65536 is the value of Keys.Shift and ends the rotate hold.
-			if (e.KeyValue == 65536 && bHoldRotater)
+			// 16 is the value of Keys.ShiftKey and ends the rotate hold.
+			if (e.KeyValue == 16 && bHoldRotater)
 			{
 				bHoldRotater = false;
 				View.m_itiCreateOption = enumPreCreateState;
