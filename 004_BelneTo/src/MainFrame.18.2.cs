@@ -246,7 +246,7 @@ namespace BelneTo
                 string sText = dataObject.GetText();
 
                 // 마지막 "\r\n"을 제거한다.
-                if (sText.LastIndexOf("\r\n") == sText.Length - 2)
+                if (sText.Length >= 2 && sText.LastIndexOf("\r\n") == sText.Length - 2)
                 {
                     // Drops a single trailing line break, as added when copying from a spreadsheet
                     // cell; for "abc\r\n" (length 5) LastIndexOf returns 3 = 5 - 2, giving "abc".
