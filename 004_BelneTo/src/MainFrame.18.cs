@@ -476,6 +476,8 @@ namespace BelneTo
                     // underscore is used as the column. With row 0 the prefix is empty, giving
                     // "_3".
                     int nIdx = text.IndexOf("_");
+                    if (nIdx < 0)
+                        return;
                     string strObjectIdx = text.Substring(0, nIdx);
                     string strTextIdx = text.Substring(nIdx + 1);
 
