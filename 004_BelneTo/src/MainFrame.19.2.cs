@@ -143,7 +143,7 @@ namespace BelneTo
             }
             foreach (ItiDrawObject io in View.SelctedObjectAll)
             {
-                if (io as ItiTableLink != null) objectcntfrm--;
+                if (io as ItiTableLink != null && io.SetLockRegion == false) objectcntfrm--;
             }
 
             List<string> delRectNames = new List<string>();
