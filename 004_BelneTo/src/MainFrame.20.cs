@@ -19,11 +19,12 @@ internal partial class MainFrame : Form, IMessageFilter
         if (!SpreadMain.Focused)
         {
             CustomCellType activeCell = SpreadMain.Sheets[0].ActiveCell.CellType as CustomCellType;
-            if (activeCell.editControl == null)
+            if (activeCell != null && activeCell.editControl == null)
             {
                 activeCell.CreateEditControl();
             }
-            activeCell.editControl.Text = "";
+            if (activeCell != null)
+                activeCell.editControl.Text = "";
             if (SpreadMain.Sheets[0].ActiveCell.Formula != "")
             {
                 SheetView sheetView = new SheetView();
