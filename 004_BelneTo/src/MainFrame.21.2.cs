@@ -88,17 +88,17 @@ namespace BelneTo
                 {
                     foreach (ItiDrawObject obj in Document.m_listObjects)
                     {
-                        obj.Center = new PointF(obj.Center.X - Document.m_ptfOffset.X
+                        obj.Center = new PointF(obj.Center.X - (prepare.X + Document.m_ptfOffset.X)
                             * (ItiDocument.DisplaySystemPixelUnit ? 1.3888888f : 1)
-                            , obj.Center.Y - Document.m_ptfOffset.Y
+                            , obj.Center.Y - (prepare.Y + Document.m_ptfOffset.Y)
                             * (ItiDocument.DisplaySystemPixelUnit ? 1.3888888f : 1));
 
                         if (obj is ItiShape && ((ItiShape)obj).m_shape == ItiKindShape.line)
                         {
                             obj.Region = new RectangleF(
-                                new PointF(obj.Region.Left - Document.m_ptfOffset.X
+                                new PointF(obj.Region.Left - (prepare.X + Document.m_ptfOffset.X)
                                 * (ItiDocument.DisplaySystemPixelUnit ? 1.3888888f : 1),
-                                obj.Region.Top - Document.m_ptfOffset.Y
+                                obj.Region.Top - (prepare.Y + Document.m_ptfOffset.Y)
                                 * (ItiDocument.DisplaySystemPixelUnit ? 1.3888888f : 1))
                                 , obj.Region.Size);
                         }
@@ -337,6 +337,10 @@ namespace BelneTo
             bool valid = float.TryParse(ToolComboBoxZoom.cmbBox.Text, out value);
             if (!valid)
             {
+                if (Document == null)
+                {
+                    return;
+                }
                 ToolComboBoxZoom.cmbBox.Text = Convert.ToString(Convert.ToInt32(Document.m_fZoom * 100f)) + "%";
                 IsLoading = true;
                 ToolBackgroundTrackerBar.BarControl.Value = Convert.ToInt32(Document.m_fZoom * 100f);
