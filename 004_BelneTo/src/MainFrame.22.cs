@@ -579,7 +579,7 @@ namespace BelneTo
                 {
                     oTextCellType = new CustomCellType();
                     oTextCellType.FormatString = "N";
-                    SpreadMain.ActiveSheet.Cells[i, firstColumn + j + 1].CellType= oTextCellType;
+                    SpreadMain.ActiveSheet.Cells[i, ncr.Column + j].CellType= oTextCellType;
                 }
             }
             // This must run after ColumnCount has grown, because ColumnAdd_TableLink takes the
