@@ -166,6 +166,8 @@ namespace BelneTo
             // rebuilt halfway through. It is cleared only at the last line.
             if (_UpdateToolStripIsRunning) return;
             _UpdateToolStripIsRunning = true;
+            try
+            {
             // Always true here. Because of this, menuViewGuide is always disabled further down.
             bool isObjectSelect = true;
 
@@ -461,6 +463,7 @@ namespace BelneTo
             // A table linked to a data sheet (sheet index above -1) cannot be saved from here.
             // Otherwise saving follows bTable.
             if (Document != null
+                && Document.m_itiTable != null
                 && Document.m_itiTable.m_bTableDataLinked
                 && Document.m_itiTable.m_nTableDataLinkSheet > -1)
             {
@@ -555,7 +558,11 @@ namespace BelneTo
             menuWindowAtTop.Checked = ItiRegistry.AutoValue.ShowAtTop;
             menuControlPrinter.Enabled = true;
 
+            }
+            finally
+            {
             _UpdateToolStripIsRunning = false;
+            }
         }
     }
 }
