@@ -134,8 +134,9 @@ namespace BelneTo
         }
         public void showStartUpDialogForOcrTemplateData()
         {
-            // This relies on ShowStartUpDlg leaving startupdlg assigned.
-            ShowStartUpDlg(true);
+            // ShowStartUpDlg may leave startupdlg unassigned, in which case there is nothing to show.
+            ShowStartUpDlg(true, true);
+            if (startupdlg == null) return;
             startupdlg.showTemplateDataTab();
             startupdlg.BringToFront();
         }
