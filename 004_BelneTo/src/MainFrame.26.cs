@@ -152,7 +152,8 @@ namespace BelneTo
 
                 if (value == null)
                 {
-                    _lstitiobject_viewer.RemoveAt(this.CurrentPage);
+                    if (this.CurrentPage < _lstitiobject_viewer.Count)
+                        _lstitiobject_viewer.RemoveAt(this.CurrentPage);
                 }
                 else if (this.CurrentPage == _lstitiobject_viewer.Count)
                 {
