@@ -15,8 +15,8 @@ namespace BelneTo
         #region Keyboard
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // With no document open, every command key is consumed, including menu shortcuts.
-            if (Document == null) return true;
+            // With no document open, command keys get the default handling, including menu shortcuts.
+            if (Document == null) return base.ProcessCmdKey(ref msg, keyData);
             float nOffset = 0;
 
             bool bLabelTableEdit = false;
@@ -621,6 +621,7 @@ namespace BelneTo
                 ItiRegistry.AutoValue.WindowsSize = new System.Drawing.Rectangle(this.Location, this.Size);
             }
             else if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized) ItiRegistry.AutoValue.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            base.OnFormClosing(e);
         }
     }
 }
