@@ -125,6 +125,12 @@ namespace BelneTo
 			((ISupportInitialize)SpreadForPrint).EndInit();
 			((ISupportInitialize)Workspace).EndInit();
 			((ISupportInitialize)SheetForFormula).EndInit();
+			((ISupportInitialize)SpreadMain).EndInit();
+			((ISupportInitialize)SpreadTemp).EndInit();
+			((ISupportInitialize)SpreadFormula).EndInit();
+			((ISupportInitialize)HorizontalRuler).EndInit();
+			((ISupportInitialize)VerticalRuler).EndInit();
+			((ISupportInitialize)OriginRuler).EndInit();
 			ContainerTable.Panel1.ResumeLayout(true);
 			ContainerTable.Panel2.ResumeLayout(true);
 			ContainerTable.ResumeLayout(true);
@@ -260,13 +266,16 @@ namespace BelneTo
 				}
 			}
 			// Columns 499 and 500 are the last two of the 501 (0x1f5) columns the formula sheet is
-			// created with. The formula is set before the value in each row.
+			// created with. The value is set before the formula in each row, and only a formula
+			// that is there is set, as an empty one clears the value.
 			for (int j = 0; j < lstfpSheetForFormula[nBeforePos].Rows.Count; j++)
 			{
-				lstfpSheetForFormula[InsertPos].SetFormula(j, 500, lstfpSheetForFormula[nBeforePos].GetFormula(j, 500));
 				lstfpSheetForFormula[InsertPos].SetValue(j, 500, lstfpSheetForFormula[nBeforePos].GetValue(j, 500));
-				lstfpSheetForFormula[InsertPos].SetFormula(j, 499, lstfpSheetForFormula[nBeforePos].GetFormula(j, 499));
+				if (lstfpSheetForFormula[nBeforePos].GetFormula(j, 500) != "")
+					lstfpSheetForFormula[InsertPos].SetFormula(j, 500, lstfpSheetForFormula[nBeforePos].GetFormula(j, 500));
 				lstfpSheetForFormula[InsertPos].SetValue(j, 499, lstfpSheetForFormula[nBeforePos].GetValue(j, 499));
+				if (lstfpSheetForFormula[nBeforePos].GetFormula(j, 499) != "")
+					lstfpSheetForFormula[InsertPos].SetFormula(j, 499, lstfpSheetForFormula[nBeforePos].GetFormula(j, 499));
 			}
 
 			// Order matters: document and viewer state are copied first, and only then is
