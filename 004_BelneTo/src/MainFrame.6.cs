@@ -292,7 +292,7 @@ namespace BelneTo
                     if (txtRenameTab.Text == "")
                         this.tabControl.SelectedTab.Title = this.tabControl.SelectedTab.Title;
                     else
-                        this.tabControl.SelectedTab.Title = txtRenameTab.Text;
+                        this.tabControl.TabPages[this.RenameTabPos].Title = txtRenameTab.Text;
 
                     this.Document.SheetName = this.CurrentSheet.Title;
                     this.RenameTabPos = -1;
