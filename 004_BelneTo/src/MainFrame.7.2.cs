@@ -135,7 +135,7 @@ namespace BelneTo
                 }
 
                 int nMaxRow = Document.GetTotalRowsCountPerPage();
-				if (Document.m_itiTable.m_sheet != null && (nPage = Document.GetRowIdxOfPage(nNowPage, nMaxRow)) != -1)
+				if (Document.m_itiTable != null && Document.m_itiTable.m_sheet != null && (nPage = Document.GetRowIdxOfPage(nNowPage, nMaxRow)) != -1)
 				{
                     //ページ数を数える
 					int nTotal = nNowPage;
@@ -340,7 +340,7 @@ namespace BelneTo
 			// Rows are removed from the bottom up so each removal does not shift rows still to be
 			// checked. Column 0 holds the check value.
 			for (int i = view.Rows.Count - 1; i >= 0; i--)
-                if (!(bool)view.GetValue(i, 0))
+                if (view.GetValue(i, 0) is bool && !(bool)view.GetValue(i, 0))
                     view.Rows.Remove(i, 1);
 
             // The check column is dropped, and numbering starts at 1 so the printed column headers
