@@ -413,7 +413,7 @@ namespace BelneTo
             }
             catch (ArgumentException ex)
             {
-                if (Document.BackgroundImage != null)
+                if (Document != null && Document.BackgroundImage != null)
                 {
                     Document.BackgroundImage.Dispose();
                     Document.BackgroundImage = null;
@@ -441,7 +441,7 @@ namespace BelneTo
             }
             catch (System.Exception ex)
             {
-                if (Document.BackgroundImage != null)
+                if (Document != null && Document.BackgroundImage != null)
                 {
                     Document.BackgroundImage.Dispose();
                     Document.BackgroundImage = null;
