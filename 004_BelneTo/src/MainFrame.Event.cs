@@ -221,7 +221,7 @@ namespace BelneTo
                         {
                             ct14 = new CustomCellType();
                             ct14.FormatString = "N";
-                            this.SpreadMain.ActiveSheet.Cells[m, currentCol + 1 + n].CellType = ct14;
+                            this.SpreadMain.ActiveSheet.Cells[m, this.SpreadMain.ActiveSheet.ColumnCount - ccount + n].CellType = ct14;
                         }
                     }
 
@@ -231,9 +231,12 @@ namespace BelneTo
 
                 //行クリップ
                 CellRange toRange = new CellRange(currentRow2, currentCol, iRows, iCols);
+                Document.m_itiTable.AddAction(toRange);
 
                 foreach (string strItemRow2 in strAryDataSorce2Rows)
                 {
+                    if (currentRow2 - currentRow >= iRows)
+                        break;
                     strDelimiter2Columns = "\t";
                     strAryD = strItemRow2.Split(strDelimiter2Columns.ToCharArray());
                     // Every pasted line starts again at the active column, moved to column 1 if
@@ -270,8 +273,6 @@ namespace BelneTo
                 }
 
                 this.SpreadMain.ActiveSheet.AddSelection(currentRow, toRange.Column, iRows, iCols);
-
-                Document.m_itiTable.AddAction(toRange);
 
                 RefreshObjects(false);
                 if (Document.BackgroundImage != null)
@@ -324,6 +325,8 @@ namespace BelneTo
 
                 if (SelectRange.Column == -1 || SelectRange.ColumnCount == -1)
                 {
+                    this.SpreadMain.ActiveSheet.ClearSelection();
+                    this.SpreadMain.ActiveSheet.AddSelection(SelectRange.Row, 1, SelectRange.RowCount, this.SpreadMain.ActiveSheet.ColumnCount - 1);
                 }
                 else
                 {
@@ -640,6 +643,7 @@ namespace BelneTo
                         localsheet = new SheetView();
                         localsheet.RowCount = SpreadMain.Sheets[0].RowCount;
                         localsheet.ColumnCount = SpreadMain.Sheets[0].ColumnCount;
+                        localsheet.Cells[SpreadMain.Sheets[0].ActiveRowIndex, SpreadMain.Sheets[0].ActiveColumnIndex].Formula = text.Substring(1);
                         localsheet.RemoveColumns(0, 1);
                         FormulaEditor.Text = "=" + localsheet.Cells[SpreadMain.Sheets[0].ActiveRowIndex, SpreadMain.Sheets[0].ActiveColumnIndex - 1].Formula;
                         localsheet.Dispose();
