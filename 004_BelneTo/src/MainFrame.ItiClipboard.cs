@@ -390,7 +390,7 @@ namespace BelneTo
 									//フォームの数式設定
 									if (itiRect.TextMode == ItiRectTextMode.Formula)
 									{
-										sheetForFormula.SetValue(itiRect.Index - 1, (itiRect.IsInLabelTable ? 499 : 500), itiRect.Formula);
+										sheetForFormula.SetFormula(itiRect.Index - 1, (itiRect.IsInLabelTable ? 499 : 500), itiRect.Formula);
 									}
 									else
 									{
@@ -671,8 +671,8 @@ namespace BelneTo
 					if (m_nIdentificationOfDocumentinClipboad == Document.m_nIdentificationOfDocument
 						 || Document.IsUsedName(objPaste.Name, ref num, 1))
 					{
-						// Text and image pastes alike take their index from the rect sequence.
-						objPaste.Index = Document.GetAvailableObjectIndex(typeof(ItiRect));
+						// Text and image pastes each take their index from their own type's sequence.
+						objPaste.Index = Document.GetAvailableObjectIndex(objPaste.GetType());
 					}
 
 					ItiUndoRedoAction.Add(Document, 0, int.MaxValue);
