@@ -132,7 +132,6 @@ namespace BelneTo
 
         private void comboBoxFontName_KeyDown(object sender, KeyEventArgs e)
         {
-            this.bIsUserMouseClick = true;
             if (e.KeyCode == Keys.Return)
             {
                 string strFontName = controlMenuForTextObj.comboBoxFontName.Text;
@@ -143,7 +142,10 @@ namespace BelneTo
                     MessageBox.Show(Properties.Resources.InvalidFontName, Application.ProductName);
                 }
                 else
+                {
+                    this.bIsUserMouseClick = true;
                     comboBoxFontName_SelectedIndexChanged(sender, e);
+                }
             }
         }
 
@@ -338,7 +340,7 @@ namespace BelneTo
             else
             {
                 setComboBoxFontSize(fIncrement, false);
-                bIsUserMouseClick = true;
+                bIsUserMouseClick = false;
                 // Each tick grows the step by 0.5 in its own direction, so holding the button
                 // speeds up: an increment of 1 goes 1, 1.5, 2, and an increment of -1 goes -1,
                 // -1.5, -2. Each step is rounded and clamped by setComboBoxFontSize.
