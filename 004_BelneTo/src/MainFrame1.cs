@@ -188,7 +188,7 @@ namespace BelneTo
 				// The default 10,10 shift keeps a same-document paste from covering the originals.
 				PointF ptOffset = new Point(10, 10);
 				//컨텍스트 메뉴의 붙여넣기로 붙여 넣으면 더블클릭으로 찍은 위치에 붙여 넣을 수 있게.
-				if (sender == contextPaste)
+				if (sender == contextPaste && listPasteObjects.Count > 0)
 				{
 					// The offset centres the first object on the double-click point; all objects
 					// share it, so their layout relative to each other is kept.
