@@ -85,7 +85,7 @@ namespace BelneTo.Objects
                     if (TableRowIndex > sheetPurge.GetLastNonEmptyRow(NonEmptyItemFlag.Data))                    
                         TableRowIndex = sheetPurge.ActiveRowIndex;
                     ItiApp.m_nBeginRow = this.TableRowIndex;
-                    tableFieldIndexOld = tableFieldIndex;
+                    tableFieldIndexOld = oldtableFieldIndex;
                     tableFieldIndex = value;
                     m_BarCodeTextOld = m_BarCodeText;
                     // Convert.ToString turns an empty (null) cell into an empty string, so the
@@ -445,9 +445,9 @@ namespace BelneTo.Objects
             {
                 if (ItiApp.MainFrame.Document.m_itiTable.m_sheet != null)
                 {
-                    // Column 0 of the current row is unboxed to bool, so a null or non-bool cell
-                    // throws here. When it is true, the element takes its text from that row.
-                    if ((bool)ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(m_nCurrent_row_sheet, 0))
+                    // Column 0 of the current row must hold a boolean true; a null or non-bool cell
+                    // counts as false. When it is true, the element takes its text from that row.
+                    if (true.Equals(ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(m_nCurrent_row_sheet, 0)))
                     {
                         TableRowIndex = m_nCurrent_row_sheet;
                         Refresh();
