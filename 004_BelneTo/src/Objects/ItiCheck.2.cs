@@ -280,6 +280,7 @@ namespace BelneTo.Objects
 						return;
 					}
 					// Cleared before the checks, so any early return leaves the object unlinked.
+					int nOldField = this._tablefieldindex;
 					this._tablefieldindex = -1;
 					// シートが作成されているか確認
 					FpSpread targetSpread = !ItiApp.IsProcessCommandLine ? ItiApp.MainFrame.GetSpread() : ItiApp.fpSpread;
@@ -311,7 +312,7 @@ namespace BelneTo.Objects
 					_isCheckedByTable = true;
 					// Reads the cell through IsChecked with the write-back suppressed.
 					this.IsChecked = IsTrue(Convert.ToString(sheet.GetValue(this._tablerowindex, value)));
-					this._nold_table_field = this._tablefieldindex;
+					this._nold_table_field = nOldField;
 					this._tablefieldindex = value;
 				}
 				catch (Exception ex)
