@@ -255,7 +255,7 @@ namespace BelneTo.Objects
                         // treats as unchecked.
                         IsChecked = IsTrue(Convert.ToString(sheet.GetValue(
                             _tablerowindex, value)));
-                        _nold_table_field = _tablefieldindex;
+                        _nold_table_field = value;
                         _tablefieldindex = value;
                     }
                     else
@@ -352,12 +352,12 @@ namespace BelneTo.Objects
             if (NoLinkData && bprint) return;
 
             // In continue mode on screen, a row whose column 0 is true binds this element to that
-            // row and reloads its value. The cast requires that cell to hold a boolean.
+            // row and reloads its value. Only a cell holding the boolean true counts.
             if (m_pDocument.m_bIsContinueModeOn && !bprint)
             {
                 if (ItiApp.MainFrame.Document.m_itiTable.m_sheet != null)
                 {
-                    if ((bool)ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(m_nCurrent_row_sheet, 0))
+                    if (object.Equals(ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(m_nCurrent_row_sheet, 0), true))
                     {
                         TableRowIndex = m_nCurrent_row_sheet;
                         Refresh();
