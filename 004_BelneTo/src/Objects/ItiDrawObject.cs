@@ -1535,10 +1535,11 @@ namespace BelneTo.Objects
 		{
 
 			// rtOldPos stores the center in its location, so it is restored as the center. The
-			// bounds are not recomputed here.
+			// bounds are then recomputed from the restored values.
 			this._ptfcenter			= new PointF( this.rtOldPos.Left, this.rtOldPos.Top);
 			this._szfsize					=this.rtOldPos.Size;
 			this._fcurl			= this.fOldAngle;
+			ResetRegion();
 
 			this.rtOldPos		= new Rectangle();
 
