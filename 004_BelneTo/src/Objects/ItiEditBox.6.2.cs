@@ -572,7 +572,7 @@ namespace BelneTo.Objects
                             {
                                 // Shift+Right grows the selection when the caret is at its right
                                 // end. Otherwise it shrinks it from the left.
-                                if (m_nCaretIdx < _text.Length)
+                                if (m_nCaretIdx < _text.Length - 1)
                                 {
                                     if (m_nSelectBegin - 1 + m_nSelectLength == m_nCaretIdx)
                                     {
