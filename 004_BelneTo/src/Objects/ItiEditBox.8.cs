@@ -520,7 +520,7 @@ namespace BelneTo.Objects
                             bHelpVerticalCtrl = false;
                             if (Control.ModifierKeys == Keys.Shift)
                             {
-                                if (m_nCaretIdx < _text.Length)
+                                if (m_nCaretIdx < _text.Length - 1)
                                 {
                                     // Shift+Right grows the selection when the caret is at its
                                     // end. Otherwise it shrinks the selection from its start.
