@@ -298,9 +298,9 @@ namespace BelneTo.Objects
                             szfile = m_folderPath + "\\" + Convert.ToString(sheet.GetValue(_tablerowindex, value));
                         }
                     }
-                    // The previous field index is kept so that a later IsLink = true can restore
+                    // The linked column is kept so that a later IsLink = true can restore
                     // this column. At this point the field has already been set to -1.
-                    _nold_table_field = _tablefieldindex;
+                    _nold_table_field = value;
                     _tablefieldindex = value;
                     if (!System.IO.File.Exists(szfile))
                     {
