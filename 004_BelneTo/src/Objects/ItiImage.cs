@@ -478,7 +478,7 @@ namespace BelneTo.Objects
                         }
                         //-----------------------------------------------------
 
-                        _nold_table_field = _tablefieldindex;
+                        _nold_table_field = nOldTableField;
                         // The field index is committed before the file check, so the object stays
                         // linked when the file is missing and a later Refresh can retry the same
                         // column.
