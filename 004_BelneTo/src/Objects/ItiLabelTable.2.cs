@@ -350,17 +350,17 @@ namespace BelneTo.Objects
 											// RightToLeft matching plus the following non-digit
 											// group stops a reference such as n1 from also
 											// matching the start of n12.
-											formulatemp = System.Text.RegularExpressions.Regex.Replace(formulatemp, "n"+ln+"([^\\d]*)", "n" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
+											formulatemp = System.Text.RegularExpressions.Regex.Replace(formulatemp, "n"+ln+"([^\\d]|$)", "n" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
 										}
 										else if (this.NewCellRects.Count > CellRectCount)
 										{
 											if (ln <= CellRectCount * m_nNumColumns * m_nNumRows)
 											{
-												formulatemp = System.Text.RegularExpressions.Regex.Replace(formulatemp, "n" + ln + "([^\\d]*)", "n" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
+												formulatemp = System.Text.RegularExpressions.Regex.Replace(formulatemp, "n" + ln + "([^\\d]|$)", "n" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
 											}
 											else
 											{
-												formulatemp = System.Text.RegularExpressions.Regex.Replace(formulatemp, "n" + ln + "([^\\d]*)", "n" + (CellRectCount + (ln - CellRectCount * m_nNumColumns * m_nNumRows) + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
+												formulatemp = System.Text.RegularExpressions.Regex.Replace(formulatemp, "n" + ln + "([^\\d]|$)", "n" + (CellRectCount + (ln - CellRectCount * m_nNumColumns * m_nNumRows) + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
 											}
 										}
 									}
@@ -384,17 +384,17 @@ namespace BelneTo.Objects
 										ItiApp.GetCellFromTag(formulatext2, ref ln, ref rn);
 										if (this.NewCellRects.Count == CellRectCount)
 										{
-											formulatext = System.Text.RegularExpressions.Regex.Replace(formulatext, "ラベル" + ln + "([^\\d]*)", "ラベル" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1");
+											formulatext = System.Text.RegularExpressions.Regex.Replace(formulatext, "ラベル" + ln + "([^\\d]|$)", "ラベル" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1");
 										}
 										else if (this.NewCellRects.Count > CellRectCount)
 										{
 											if (ln <= CellRectCount * m_nNumColumns * m_nNumRows)
 											{
-												formulatext = System.Text.RegularExpressions.Regex.Replace(formulatext, "ラベル" + ln + "([^\\d]*)", "ラベル" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1");
+												formulatext = System.Text.RegularExpressions.Regex.Replace(formulatext, "ラベル" + ln + "([^\\d]|$)", "ラベル" + (ln + ((row - ForcedRowIdx) * m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1");
 											}
 											else
 											{
-												formulatext = System.Text.RegularExpressions.Regex.Replace(formulatext, "ラベル" + ln + "([^\\d]*)", "ラベル" + (CellRectCount + (ln - CellRectCount * m_nNumColumns * m_nNumRows) + ((row - ForcedRowIdx)*m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1");
+												formulatext = System.Text.RegularExpressions.Regex.Replace(formulatext, "ラベル" + ln + "([^\\d]|$)", "ラベル" + (CellRectCount + (ln - CellRectCount * m_nNumColumns * m_nNumRows) + ((row - ForcedRowIdx)*m_nNumColumns + (col - ForcedColIdx)) * this.NewCellRects.Count) + "$1");
 											}
 										}
 									}
@@ -964,8 +964,11 @@ namespace BelneTo.Objects
 								int nTmpidx;
 								nTmpidx = row * lr5 + lr;
 								itiqrcode = m_listQrcode[nTmpidx];
-								itiqrcode.m_QRCodeText="";
-								itiqrcode.Refresh();
+								if (itiqrcode.TableFieldIndex >= 1)
+								{
+									itiqrcode.m_QRCodeText="";
+									itiqrcode.Refresh();
+								}
 							}
 							row++;
 							scnt++;
