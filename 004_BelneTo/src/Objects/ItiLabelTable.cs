@@ -654,7 +654,7 @@ namespace BelneTo.Objects
                     {
                         // Compared with the current sheet row below. A match sends data to the
                         // NewCell object in the same slot instead of the main-list object.
-                        int nEdittingIndex = ForcedRowIdx + ForcedColIdx * m_nNumRows;
+                        int nEdittingIndex = ForcedRowIdx * m_nNumColumns + ForcedColIdx;
                         int nCurrentsheetRow = _nBeginRow;
 
                         // A hidden or unchecked starting row makes the rect pass start from row 0
