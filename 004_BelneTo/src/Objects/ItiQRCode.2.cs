@@ -114,6 +114,7 @@ namespace BelneTo.Objects
                     return;
                 }
 
+                string textOld = (tableFieldIndex >= 0) ? m_QRCodeTextOld : m_QRCodeText;
                 // Cleared first so any early return below leaves the item unlinked rather than
                 // holding a column that was never read.
                 tableFieldIndex = -1;  
@@ -138,7 +139,7 @@ namespace BelneTo.Objects
                 tableFieldIndexOld = tableFieldIndex; 
                 tableFieldIndex = value; 
 
-                m_QRCodeTextOld = m_QRCodeText;                
+                m_QRCodeTextOld = textOld;
                 // A missing cell value yields an empty string here.
                 string qrcodetext = System.Convert.ToString(sheet.GetValue(TableRowIndex, value));
                 m_QRCodeText = qrcodetext;
@@ -230,6 +231,10 @@ namespace BelneTo.Objects
             // Assigned after the cell read, so the clone shows the source's text even if the cell
             // now differs or failed the check.
             irc.m_QRCodeText = this.m_QRCodeText;
+            irc.m_QRCodeTextOld = this.m_QRCodeTextOld;
+            irc.m_shapClip = this.m_shapClip;
+            irc.m_nNumStar = this.m_nNumStar;
+            irc.m_colorTrans = this.m_colorTrans;
 
             irc.EndResize();
 
