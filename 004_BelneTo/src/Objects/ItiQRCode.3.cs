@@ -97,6 +97,7 @@ namespace BelneTo.Objects
             }
             set
             {
+                bool wasLinked = tableFieldIndex >= 0;
                 // Zero or less unlinks: the row is forgotten, the typed text returns, and the
                 // bitmap is dropped so Draw rebuilds it.
                 if (value <= 0)
@@ -137,7 +138,8 @@ namespace BelneTo.Objects
                 tableFieldIndexOld = tableFieldIndex; 
                 tableFieldIndex = value; 
 
-                m_QRCodeTextOld = m_QRCodeText;                
+                if (!wasLinked)
+                    m_QRCodeTextOld = m_QRCodeText;
                 // A missing cell value yields an empty string here.
                 string qrcodetext = System.Convert.ToString(sheet.GetValue(TableRowIndex, value));
                 m_QRCodeText = qrcodetext;
