@@ -137,7 +137,8 @@ namespace BelneTo.Objects
                 tableFieldIndexOld = tableFieldIndex;
                 tableFieldIndex = value;
 
-                m_QRCodeTextOld = m_QRCodeText;
+                if (oldIdx < 0)
+                    m_QRCodeTextOld = m_QRCodeText;
                 // Convert.ToString turns an empty (null) cell into an empty string.
                 string newText = Convert.ToString(sheet.GetValue(TableRowIndex, value));
                 m_QRCodeText = newText;
@@ -223,6 +224,10 @@ namespace BelneTo.Objects
             cloneObject.m_nEccLevel = m_nEccLevel;
             cloneObject.m_QRCodeEccLevel = m_QRCodeEccLevel;
             cloneObject.m_QRCodeText = m_QRCodeText;
+            cloneObject.m_QRCodeTextOld = m_QRCodeTextOld;
+            cloneObject.m_shapClip = m_shapClip;
+            cloneObject.m_colorTrans = m_colorTrans;
+            cloneObject.m_nNumStar = m_nNumStar;
             cloneObject.EndResize();
 
             m_pCloneDocument = null;
@@ -319,7 +324,7 @@ namespace BelneTo.Objects
                     // In continuous mode on screen, column 0 of the sheet is a flag; when it is
                     // true for the current row, that row becomes the source and the text is
                     // reloaded.
-                    if( (bool)ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue( m_nCurrent_row_sheet, 0) == true )
+                    if( true.Equals(ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue( m_nCurrent_row_sheet, 0)) )
                     {
                         TableRowIndex = m_nCurrent_row_sheet;
                         Refresh();
