@@ -291,6 +291,7 @@ namespace BelneTo.Objects
 
                     // 입력한 문자열에서 패턴과 일치하는 문자열을 검색
                     System.Text.RegularExpressions.MatchCollection matches = pattern.Matches(Formula);
+                    int shift = 0;
 
                     foreach (System.Text.RegularExpressions.Match match in matches)
                     {
@@ -299,7 +300,9 @@ namespace BelneTo.Objects
                         // Each letters+digits reference becomes the quoted default Rect name plus
                         // the same digits, so every reference is treated as a Rect whatever its
                         // letters were.
-                        FormulaText = FormulaText.Replace(match.Value, "\"" + ItiDrawObject.ObjectDefaultNameArrray[(int)ItiObjectType.iotRect] + index + "\"");
+                        string repl = "\"" + ItiDrawObject.ObjectDefaultNameArrray[(int)ItiObjectType.iotRect] + index + "\"";
+                        FormulaText = FormulaText.Remove(match.Index + shift, match.Length).Insert(match.Index + shift, repl);
+                        shift += repl.Length - match.Length;
                     }
                 }
             }
