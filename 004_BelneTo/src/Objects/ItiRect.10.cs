@@ -217,6 +217,12 @@ namespace BelneTo.Objects
                                         iq.TableFieldIndex = iq.TableFieldIndex;
                                         o2.Refresh();
                                     }
+                                    else if (o2 is ItiBarCode)
+                                    {
+                                        ItiBarCode ib = o2 as ItiBarCode;
+                                        ib.TableFieldIndex = ib.TableFieldIndex;
+                                        o2.Refresh();
+                                    }
                                 }
                             }
 						}
@@ -793,6 +799,7 @@ namespace BelneTo.Objects
 								}
 							}
 							// tip88-end
+							nColumn += strReplace.Length - nLen11 + 1;
 						}
 					} // while
 					_text = strSource;
