@@ -114,7 +114,7 @@ namespace BelneTo.Objects
 			// "35" becomes "三五", and leaves periods as they are.
 			string strUnchange = strText;
 			string newsz = "";
-			string[] checker = new string[] { "?" , "一" , "二" , "三" , "四" , "五" , "六" , "七" , "八" , "九" };
+			string[] checker = new string[] { "〇" , "一" , "二" , "三" , "四" , "五" , "六" , "七" , "八" , "九" };
 			
 			char c;
 			for ( int i = 0 ; i < strUnchange.Length ; ++i )
