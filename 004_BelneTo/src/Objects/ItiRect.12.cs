@@ -594,11 +594,11 @@ namespace BelneTo.Objects
                 FormulaText = Formula;
                 Regex regex = new Regex(@"(?<name>[a-zA-Z]+)(?<index>\d+)");
                 MatchCollection matches = regex.Matches(Formula);
-                foreach (Match match in matches)
+                foreach (Match match in matches.Cast<Match>().Reverse())
                 {
                     string pre = match.Groups["name"].Value;
                     string post = match.Groups["index"].Value;
-                    FormulaText = FormulaText.Replace(match.Value, "\"" + ObjectDefaultNameArrray[1] + post + "\"");
+                    FormulaText = FormulaText.Remove(match.Index, match.Length).Insert(match.Index, "\"" + ObjectDefaultNameArrray[1] + post + "\"");
                 }
             }
 
