@@ -480,7 +480,7 @@ namespace BelneTo.Objects
                                                  float scaleRatio)
         {
             // Positions are brought into bitmap pixels first, because the search works on pixel
-            // indices. The two scaled returns multiply the result back by scaleRatio.
+            // indices. The three scaled returns multiply the result back by scaleRatio.
             startPos.X /= scaleRatio;
             startPos.Y /= scaleRatio;
             endPos.X /= scaleRatio;
@@ -674,6 +674,10 @@ namespace BelneTo.Objects
             float threshold = 5;
             if (w <= threshold && h <= threshold)
             {
+                rc.X *= scaleRatio;
+                rc.Y *= scaleRatio;
+                rc.Width *= scaleRatio;
+                rc.Height *= scaleRatio;
                 return rc;
             }
             // Otherwise the found box is clipped to the dragged rectangle, so a drag can only
