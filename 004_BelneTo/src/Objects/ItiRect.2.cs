@@ -28,7 +28,7 @@ namespace BelneTo.Objects
                 || strDateTimeFormat.ToLower() == "y")
             {
                 //西暦文字
-                this.TextFormat = dtNow.ToString(strDateTimeFormat, jpDate);
+                this.TextFormat = dtNow.ToString(strDateTimeFormat.Length == 1 ? "%" + strDateTimeFormat.ToLower() : strDateTimeFormat, jpDate);
             }
             else if (strDateTimeFormat.ToLower() == "ee")
             {
@@ -49,8 +49,8 @@ namespace BelneTo.Objects
             else if (strDateTimeFormat == "mm")
             {   //月数値
                 // This test is case-sensitive, unlike the others, so "MM" falls through to the
-                // general branch. In .NET custom formats "mm" is minutes.
-                this.TextFormat = dtNow.ToString(strDateTimeFormat, jpDate);
+                // general branch. In .NET custom formats "mm" is minutes, so "MM" is used here.
+                this.TextFormat = dtNow.ToString("MM", jpDate);
             }
             else if (strDateTimeFormat.ToLower() == "dd")
             {
@@ -235,6 +235,12 @@ namespace BelneTo.Objects
             // oooo gives the unpadded month followed by 月, e.g. "3月".
             if (getPatternPos(strRet, "oooo") > -1)
                 strRet = insertPattern(strRet, "oooo", string.Format("{0}月", dtInput.Month));
+
+            // Day-name tokens are held as marks through the numeric day passes.
+            if (getPatternPos(strRet, "dddd") > -1)
+                strRet = insertPattern(strRet, "dddd", "\u0001");
+            else if (getPatternPos(strRet, "ddd") > -1)
+                strRet = insertPattern(strRet, "ddd", "\u0002");
                 
             if (getPatternPos(strRet, "dd") > -1)
                 strRet = insertPattern(strRet, "dd", string.Format("{0:D2}", dtInput.Day));
@@ -243,17 +249,12 @@ namespace BelneTo.Objects
                 strRet = insertPattern(strRet, "d", string.Format("{0}", dtInput.Day));
 
            
-            // Day digit runs are built the same way as the month ones. For the 5th, ddd leaves
-            // "055" and dddd leaves "0505".
-            string dd = string.Format("{0:D2}", dtInput.Day) + string.Format("{0}", dtInput.Day);
-            string dddd = string.Format("{0:D2}", dtInput.Day) + string.Format("{0:D2}", dtInput.Day);
-
             // As with months, English day names go in only after every d token is gone. Names such
             // as Wednesday contain a d.
-            if (getPatternPos(strRet, dddd) > -1 && strDateTimeFormat.IndexOf("dddd") > -1)
-                strRet = insertPattern(strRet, dddd, dtInput.ToString("dddd", enDate));
-            else if (getPatternPos(strRet, dd) > -1 && strDateTimeFormat.IndexOf("ddd") > -1)
-                strRet = insertPattern(strRet, dd, dtInput.ToString("ddd", enDate));                     
+            if (strRet.IndexOf('\u0001') > -1)
+                strRet = strRet.Replace("\u0001", dtInput.ToString("dddd", enDate));
+            else if (strRet.IndexOf('\u0002') > -1)
+                strRet = strRet.Replace("\u0002", dtInput.ToString("ddd", enDate));
 
             // aaaa and aaa give the Japanese weekday from ja-JP, full or short. They run after the
             // English names, none of which holds three a's in a row.
