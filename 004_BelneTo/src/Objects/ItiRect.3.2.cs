@@ -54,13 +54,13 @@ namespace BelneTo.Objects
                     return;
                 }
                 // Every per-character name is overwritten, so setting fontName collapses any
-                // mixed-font text to a single face. The raw value, which may still contain "@", is
-                // what gets stored.
+                // mixed-font text to a single face. The stripped name, without "@", is what gets
+                // stored.
                 if (m_listFontName.Count > 0)
                 {
                     for (int i = 0; i < m_listFontName.Count; i++)
                     {
-                        m_listFontName[i] = value;
+                        m_listFontName[i] = _defaultfontname;
                     }
                 }
 
