@@ -310,7 +310,7 @@ namespace BelneTo.Objects
                     // Matches look like "n12", meaning a name followed by digits; "n" references
                     // become the default object name plus the index, and other names are only put
                     // in quotes.
-                    var r = new Regex(@"(?<name>\[a-zA-Z]+)(?<index>\d+)");
+                    var r = new Regex(@"(?<name>[a-zA-Z]+)(?<index>\d+)");
                     var matches = r.Matches(Formula);
 
                     foreach (Match match in matches)
