@@ -373,10 +373,10 @@ namespace BelneTo.Objects
 		////////////////////////////////////////////////
 		public double EvaluateFormula(string strFormula)
 		{
-			// PercentDecimalDigits is changed, but the "N" format uses NumberDecimalDigits, so the
-			// default number of decimals applies here.
+			// NumberDecimalDigits is raised so the "N" format keeps the decimals of referenced
+			// values.
 			NumberFormatInfo nfi = (new CultureInfo("ja-JP", true)).NumberFormat;
-			nfi.PercentDecimalDigits = 99;
+			nfi.NumberDecimalDigits = 99;
 			//////////////////////////////
 			string strTemp = "";
 			while(strFormula.IndexOf(this.IsInLabelTable ? "SF" : "SG") >= 0)
@@ -386,9 +386,8 @@ namespace BelneTo.Objects
 				if(nIdxEnd < 0) nIdxEnd = strFormula.Length;
 
 				int nIndex = -1;
-				// The index is read from one character after the reference start, so the second
-				// prefix letter is included in the text passed to ToInt32.
-				nIndex = Convert.ToInt32(strFormula.Substring(nIdxStart + 1, nIdxEnd - nIdxStart - 1));
+				// The index is read from after the two-letter prefix of the reference.
+				nIndex = Convert.ToInt32(strFormula.Substring(nIdxStart + 2, nIdxEnd - nIdxStart - 2));
 				/////////////////////////////////////////////////
 				ItiRect rect = this.m_pDocument.GetItiRectFromFormulaIndex(nIndex);
 				if(rect == null)
