@@ -215,7 +215,7 @@ namespace BelneTo.Objects
 								// the last character may not end a line or the next one may not
 								// start a line. They stop at the line start, so a line made
 								// entirely of such characters keeps its original break.
-								if (!this._bautofontsize && !this._bnowrap && this.TypographyUseState && ItiRegistry.AutoValue.TypographyUseState)
+								if (num11 > num2 && !this._bautofontsize && !this._bnowrap && this.TypographyUseState && ItiRegistry.AutoValue.TypographyUseState)
 								{
 									int i2 = num11 - 1;
 									bool flag;
@@ -650,7 +650,7 @@ namespace BelneTo.Objects
 									}
 									num25++;
 								}
-								if (!this._bautofontsize && !this._bnowrap && this.TypographyUseState && ItiRegistry.AutoValue.TypographyUseState)
+								if (num25 > num2 && !this._bautofontsize && !this._bnowrap && this.TypographyUseState && ItiRegistry.AutoValue.TypographyUseState)
 								{
 									int i3 = num25 - 1;
 									bool flag;
