@@ -225,7 +225,7 @@ namespace BelneTo.Objects
                             // where the text ends. If the walk passes before nLineHead, meaning
                             // every position on the line is forbidden, the original break v is
                             // kept.
-                            if (!_bautofontsize && !_bnowrap && TypographyUseState)
+                            if (!_bautofontsize && !_bnowrap && TypographyUseState && v > nLineHead)
                             {
                                 int nTypographyCheck = v - 1;
                                 bool bTypographyCheck = true;
@@ -692,7 +692,7 @@ namespace BelneTo.Objects
                                 if (m_hideTextArray[v] && m_listFontBound[v].Height > 0)
                                     ptMass.Y += (m_listFontBound[v].Height + _chardis);
                             }
-                            if (!_bautofontsize && !_bnowrap && TypographyUseState)
+                            if (!_bautofontsize && !_bnowrap && TypographyUseState && v > nLineHead)
                             {
                                 int nTypographyCheck = v - 1;
                                 bool bTypographyCheck = true;
