@@ -274,6 +274,7 @@ namespace BelneTo.Objects
                 {
                     cursor = Cursors.VSplit;
                     nFocusIdxX = i;
+                    nFocusIdxY = -1;
                     return true;
                 }
             }
