@@ -1677,8 +1677,8 @@ namespace BelneTo.Objects
 			if (m_shape == ItiKindShape.line)
 			{
 				#region
-				// Styles 0 to 5 are the cap kinds. Any other value makes the method return null,
-				// so callers get no pen at all.
+				// Styles 0 to 5 are the cap kinds. Any other value leaves that end with no
+				// custom cap.
 				switch (m_nLineStyleBegin)
 				{
 
@@ -1750,7 +1750,7 @@ namespace BelneTo.Objects
 						break;
 					#endregion
 					default:
-						return null;
+						break;
 
 				}
 
@@ -1821,7 +1821,7 @@ namespace BelneTo.Objects
 						break;
 					#endregion
 					default:
-						return null;
+						break;
 				}
 				#endregion
 			}
