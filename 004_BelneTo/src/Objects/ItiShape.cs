@@ -22,8 +22,8 @@ namespace BelneTo.Objects
 		//--------------------------------------변 수------------------------------------
 		public bool m_bDashLine;
 		/// <summary>
-		/// Arrowhead style for this end of a line, 0 to 5. Other values make GetItiShapePen return
-		/// null.
+		/// Arrowhead style for this end of a line, 0 to 5. Other values leave that end with no
+		/// custom cap.
 		/// </summary>
 		public int m_nLineStyleBegin = 0;
 		public int m_nLineStyleEnd = 0;
@@ -312,7 +312,6 @@ namespace BelneTo.Objects
 				}
 			}
 
-			// Null for a line whose begin or end style is outside 0 to 5.
 			Pen pen = this.GetItiShapePen(false);
 
 			if (m_shape == ItiKindShape.line)
@@ -1256,9 +1255,9 @@ namespace BelneTo.Objects
                         pen.CustomStartCap = cap2;
                     }
                     break;
-                    // Any begin or end style outside 0 to 5 makes this method return null.
+                    // Any begin or end style outside 0 to 5 leaves that end with no custom cap.
                     default:
-                        return null;
+                        break;
                 }
                 switch (this.m_nLineStyleEnd)
                 {
@@ -1338,7 +1337,7 @@ namespace BelneTo.Objects
                     }
                     break;
                     default:
-                        return null;
+                        break;
                 }
             }
 
