@@ -1029,7 +1029,7 @@ namespace BelneTo.Objects
                         else if (fOldHeigth != -1 && -1 != nFocusIdxY)
                         {
                             fOldHeigth = m_listHeight[nFocusIdxY] - fOldHeigth;
-                            for (int i = nFocusIdxY; i < m_listHeight.Count; i++) m_listHeight[i] += fOldHeigth;
+                            for (int i = nFocusIdxY + 1; i < m_listHeight.Count; i++) m_listHeight[i] += fOldHeigth;
                         }
                         _Position = new RectangleF(Region.Location, new SizeF(m_listWidth[m_listWidth.Count - 1], m_listHeight[m_listHeight.Count - 1]));
                     }
