@@ -72,8 +72,9 @@ namespace BelneTo
 			// Paints at once rather than waiting for a paint message. Show must have run first,
 			// because the drawing needs _Bitmap.
 			IntPtr h2 = Handle;
-			Graphics grfx = Graphics.FromHwnd(h2);
-			this.RedrawBackground(grfx);
+			using (Graphics grfx = Graphics.FromHwnd(h2)) {
+				this.RedrawBackground(grfx);
+			}
 		}
 		
 		protected override void OnMouseLeave(EventArgs ea)
