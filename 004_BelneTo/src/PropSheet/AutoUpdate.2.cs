@@ -23,9 +23,8 @@ namespace BelneTo.PropSheet
         private void AutoUpdate_Load(object sender, EventArgs e)
         {
 
-            // The relative path resolves against the current working directory, which need not be
-            // Application.StartupPath.
-            FileStream fs = File.OpenRead("config.ini");
+            // The config file is looked up beside the executable, not in the working directory.
+            FileStream fs = File.OpenRead(Path.Combine(Application.StartupPath, "config.ini"));
             StreamReader sr = new StreamReader(fs, Encoding.UTF8);
             string str_line;
             string str_url = "http://";
@@ -43,6 +42,8 @@ namespace BelneTo.PropSheet
                     str_url = str_url + "/";
                 }
             }
+
+            sr.Close();
 
             str_url = str_url + "itiproversion.txt";
 
