@@ -812,6 +812,11 @@ namespace BelneTo.PropSheet.Commons
 
             // リセットする場合
             m_bReset = true;
+            // The OK path puts back the sign of the other sheets visited; the reset sheet keeps
+            // its update flag, as the applied offsets are reset below.
+            bool bUpdate = Document.m_bUpdate;
+            btnOK_Click(sender, e);
+            Document.m_bUpdate = bUpdate;
 
             // AutoValue
             ItiRegistry.AutoValue.ApplyVerzMove = 0;
