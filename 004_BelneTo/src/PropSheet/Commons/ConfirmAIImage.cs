@@ -206,12 +206,14 @@ namespace BelneTo.PropSheet.Commons
 		{
 			// Rotate270 turns the caller's bitmap a quarter turn counter-clockwise in place;
 			// reassigning Image makes the box redraw it with width and height swapped.
+			if(m_bmpPrint==null) return;
 			m_bmpPrint.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
 			picture.Image = m_bmpPrint;
 		}
 
 		private void rotateRight_Click(object sender, System.EventArgs e)
 		{
+			if(m_bmpPrint==null) return;
 			m_bmpPrint.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
 			picture.Image = m_bmpPrint;
 		}
