@@ -70,6 +70,7 @@ namespace BelneTo.PropSheet.Commons
 		
 		private void ConfirmPrint_Load(object sender, System.EventArgs e)
 		{
+			bool bCoordinateFlipped = false;
 			try
 			{
         bIsLoading = true;
@@ -79,6 +80,7 @@ namespace BelneTo.PropSheet.Commons
         // The coordinate's sign is flipped while the dialog is open. OK, Cancel and Skip each flip
         // it back before closing.
         Document.m_ptCoordinate = new PointF(-Document.m_ptCoordinate.X, -Document.m_ptCoordinate.Y);
+        bCoordinateFlipped = true;
 
         // In landscape the paper's width and height swap, so X always holds the printed page's
         // horizontal extent.
@@ -139,6 +141,10 @@ namespace BelneTo.PropSheet.Commons
 			catch(Exception ex)
 			{
         ItiApp.WriteEVNETECLogFile(ex.ToString());
+        if(bCoordinateFlipped)
+        {
+          Document.m_ptCoordinate = new PointF(-Document.m_ptCoordinate.X, -Document.m_ptCoordinate.Y);
+        }
         bIsLoading = false;
         Close();
 			}
@@ -185,7 +191,8 @@ namespace BelneTo.PropSheet.Commons
         szf = new SizeF(ptPageSize.X * Document.BackgroundImage.HorizontalResolution / 100.0f,
                 ptPageSize.Y * Document.BackgroundImage.VerticalResolution / 100.0f);
 			}
-			// Draw background
+			// Draw background: a background that prints is drawn by Paint below, moved with the
+			// offset; one that does not print is drawn here, in place, to show the form.
 			if(!Document.m_bPrintBackImage)
 			{
 				// The container confines the background's scale transforms; EndContainer restores
