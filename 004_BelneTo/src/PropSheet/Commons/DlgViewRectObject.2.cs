@@ -379,6 +379,9 @@ namespace BelneTo.PropSheet.Commons
                 int preSelectedRow = -1;
                 if (dataGridView.SelectedRows.Count == 1)
                     preSelectedRow = dataGridView.SelectedRows[0].Index;
+                // The grid is rebuilt when the set becomes text boxes, and new boxes listed above
+                // move the row, so the row's rect is kept to find it again.
+                ItiRect preSelectedRect = (preSelectedRow != -1) ? m_listRects[preSelectedRow] : null;
 
                 ItiRectSet targetObjectLink = (ItiRectSet)ItiApp.MainFrame.View.SelctedObject;
                 if (!ItiApp.MainFrame.View.RectSetDlgFunction(sender, targetObjectLink))
@@ -392,8 +395,8 @@ namespace BelneTo.PropSheet.Commons
                     if (preSelectedRow != -1)
                     {
                         dataGridView.ClearSelection();
-                        // On success, the row after the previously selected one is selected.
-                        dataGridView.Rows[preSelectedRow + 1].Selected = true;
+                        // On success, the row of the previously selected rect is selected again.
+                        dataGridView.Rows[m_listRects.IndexOf(preSelectedRect)].Selected = true;
                     }
                 }
             }
