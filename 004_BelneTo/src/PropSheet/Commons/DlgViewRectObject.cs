@@ -474,6 +474,9 @@ namespace BelneTo.PropSheet.Commons
                     {
                         nSelectRow = dataGridView.SelectedRows[0].Index;
                     }
+                    // The grid is rebuilt when the set becomes text boxes, and new boxes listed
+                    // above move the row, so the row's rect is kept to find it again.
+                    ItiRect rectSelect = (nSelectRow != -1) ? m_listRects[nSelectRow] : null;
 
                     ItiRectSet ss = (ItiRectSet)ItiApp.MainFrame.View.SelctedObject;
                     if (!ItiApp.MainFrame.View.RectSetDlgFunction(sender, ss))
@@ -488,7 +491,7 @@ namespace BelneTo.PropSheet.Commons
                         if (nSelectRow != -1)
                         {
                             dataGridView.ClearSelection();
-                            dataGridView.Rows[nSelectRow+1].Selected = true;
+                            dataGridView.Rows[m_listRects.IndexOf(rectSelect)].Selected = true;
                         }
                     }
                 }
