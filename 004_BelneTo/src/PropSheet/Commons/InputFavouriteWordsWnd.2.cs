@@ -292,7 +292,7 @@ namespace BelneTo.PropSheet.Commons
         private void btn_move_word_down_Click( object sender, EventArgs e )
         {
             int idx = listFaboriteWords.SelectedIndex;
-            if ( idx > listFaboriteWords.Items.Count - 1 )
+            if ( idx < 0 || idx >= listFaboriteWords.Items.Count - 1 )
             {
                 return;
             }
