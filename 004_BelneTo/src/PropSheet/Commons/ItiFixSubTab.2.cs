@@ -355,9 +355,9 @@ namespace BelneTo.PropSheet.Commons
 
                         if (obj is ItiShape && (obj as ItiShape).m_shape == ItiKindShape.line)
                         {
-                            // For a line the entered Y becomes the region's bottom edge, since
-                            // Region.Y is set to it minus the height.
-                            obj.Region = new RectangleF(new PointF(isModified_X ? pos.X : obj.Region.X, isModified_Y ? pos.Y - obj.Region.Height : obj.Region.Y), obj.Region.Size);
+                            // For a line the entered Y becomes the region's top edge, matching
+                            // the value shown in the box.
+                            obj.Region = new RectangleF(new PointF(isModified_X ? pos.X : obj.Region.X, isModified_Y ? pos.Y : obj.Region.Y), obj.Region.Size);
                         }
                         else
                         {
