@@ -833,6 +833,7 @@ namespace BelneTo.PropSheet.Commons
 
             DataGridView.HitTestInfo hit = this.dataGridView.HitTest(p.X, p.Y);
 
+            dragObjectIndex = dataGridView.mouseDownRow;
             int rowHeight = dataGridView.Rows[dragObjectIndex].Height;
 
             if (dest_idx == -1 && p.Y > hit.RowY + (rowHeight / 2))
