@@ -54,16 +54,17 @@ namespace BelneTo.PropSheet.Commons
         {
             ItiRegistry.AutoValue.TableDialogPosition = new Rectangle(this.Location, this.Size);
 
-            // Closes not started by the user, such as application exit or system shutdown, are
-            // cancelled and the table is recorded as still showing.
+            // Closes not started by the user, such as application exit or system shutdown, go
+            // ahead and the table is recorded as still showing.
             if (e.CloseReason != CloseReason.UserClosing)
             {
                 ItiRegistry.AutoValue.TableDialogShowed = 1;
-                e.Cancel = true;
+                e.Cancel = false;
                 return;
             }
 
-            // The showing flag stays 1 only for a user close in interactive mode; otherwise it is
+            // The showing flag stays 1 only for a close made while ItiApp.IsUserInteractive is set,
+            // as a page switch does so that the next page shows the window again; otherwise it is
             // cleared.
             if (e.CloseReason==CloseReason.UserClosing && ItiApp.IsUserInteractive) {
                 ItiRegistry.AutoValue.TableDialogShowed = 1;
