@@ -42,6 +42,11 @@ namespace BelneTo.PropSheet.Commons
 		/// Set once the object search has run to the end; the table search runs after it.
 		/// </summary>
 		private bool bIsNoInObject = false;	//オブジェクトの検索が最後まで終わった時にtrueにする。
+		/// <summary>
+		/// What the main window had selected when the dialog was last left: its objects, then the
+		/// row, column, row count and column count of each range selected on the sheet.
+		/// </summary>
+		private List<object> m_listLeftSelection = null;
 
 		private IContainer components = null;
 		private Button butClose;
@@ -332,6 +337,7 @@ namespace BelneTo.PropSheet.Commons
 								}
 								nIdxRect = nColptainIdx;
 								nSubGroupIdx = nSubGroupObjectIdx;
+								nSubLabelTableIdx = -1;
 								groupObj.m_listGroupObject[nSubGroupObjectIdx].SetSelection = true;
 								mainFrame.View.SelctedObjectAll.Add( groupObj.m_listGroupObject[nSubGroupObjectIdx] );
 
@@ -339,9 +345,9 @@ namespace BelneTo.PropSheet.Commons
 							}
 							else if ( groupObj.m_listGroupObject[nSubGroupObjectIdx] is ItiLabelTable )
 							{
-								// This compares the top-level index, so the cell index is kept
-								// while the search stays within the same group.
-								if ( nColptainIdx != nSelectedIdx )
+								// The cell index is kept only for the label table that holds the
+								// last hit; any other label table starts at its first cell.
+								if ( nColptainIdx != nSelectedIdx || nSubGroupObjectIdx != nSubGroupIdx + 1 )
 								{
 									nSubLabelTableIdx = -1;
 								}
@@ -635,8 +641,8 @@ namespace BelneTo.PropSheet.Commons
 			string strReplace = textReplace.Text;
 			bool bChange = false;
 
-			// The object part runs only when the document has a background image.
-			if ( mainFrame.Document != null && mainFrame.Document.BackgroundImage != null && checkRect.Checked && !bIsNoInObject )
+			// The object part runs only when there is a document.
+			if ( mainFrame.Document != null && checkRect.Checked && !bIsNoInObject )
 			{
 				// With no current hit, this click only finds and selects. The next click replaces
 				// that hit and then moves on.
@@ -821,7 +827,7 @@ namespace BelneTo.PropSheet.Commons
 							if ( nSubGroupIdx >= 0 )
 							{
 								ItiGroup group = m_listSelectedObject[nIdxRect] as ItiGroup;
-								ItiRect rect2 = group.m_listGroupObject[nSubGroupIdx] as ItiRect;
+								ItiRect rect2 = group.m_listGroupObject[nSubGroupIdx] is ItiLabelTable ? ( ItiRect )( ( ( ItiLabelTable )( group.m_listGroupObject[nSubGroupIdx] ) ).m_listRects[nSubLabelidx] ) : group.m_listGroupObject[nSubGroupIdx] as ItiRect;
 
 								rect = rect2;
 								if ( rect.TableFieldIndex > -1 && ItiApp.MainFrame.Document.m_itiTable.m_bTableDataLinked )
@@ -1134,8 +1140,8 @@ namespace BelneTo.PropSheet.Commons
 
 		public void makeFindAndReplaceList( )
 		{
-			// This runs on Load and on every activation, so selection changes in the main window
-			// take effect the next time the dialog is activated.
+			// This runs on Load and on each activation that starts a new search, so selection
+			// changes in the main window take effect the next time the dialog is activated.
 			m_listSelectedObject = new List<ItiDrawObject>( );
 
 			// 選択されている文字オブジェクトのリストを作る
@@ -1198,8 +1204,35 @@ namespace BelneTo.PropSheet.Commons
 
 		void ReplaceString_Activated( object sender, EventArgs e )
 		{
-			makeFindAndReplaceList( );
+			// A search in progress goes on in its own list while the main window keeps what was
+			// selected when the dialog was left (its last hit); a selection changed there starts a
+			// new search on it.
+			if ( ( m_nIdxItiRect < 0 && m_nIdxTableCell < 0 ) || m_listLeftSelection == null ||
+				!System.Linq.Enumerable.SequenceEqual( m_listLeftSelection, GetMainFrameSelection( ) ) )
+			{
+				bIsNoInObject = false;
+				m_nIdxItiRect = m_nIdxTableCell = -1;
+				makeFindAndReplaceList( );
+			}
 			UpdateControls( );
+		}
+
+		void ReplaceString_Deactivate( object sender, EventArgs e )
+		{
+			m_listLeftSelection = GetMainFrameSelection( );
+		}
+
+		List<object> GetMainFrameSelection( )
+		{
+			List<object> listSelection = new List<object>( ItiApp.MainFrame.View.SelctedObjectAll );
+			if ( ItiApp.MainFrame.GetSpread( ).Sheets.Count == 1 )
+			{
+				foreach ( FarPoint.Win.Spread.Model.CellRange range in ItiApp.MainFrame.GetSpread( ).Sheets[0].GetSelections( ) )
+				{
+					listSelection.AddRange( new object[] { range.Row, range.Column, range.RowCount, range.ColumnCount } );
+				}
+			}
+			return listSelection;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -1400,6 +1433,7 @@ namespace BelneTo.PropSheet.Commons
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "置換";
 			this.Activated += new System.EventHandler( this.ReplaceString_Activated );
+			this.Deactivate += new System.EventHandler( this.ReplaceString_Deactivate );
 			this.Load += new System.EventHandler( this.ReplaceString_Load );
 			this.groupBox1.ResumeLayout( false );
 			this.groupBox1.PerformLayout( );
