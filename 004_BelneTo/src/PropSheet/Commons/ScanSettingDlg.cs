@@ -485,7 +485,7 @@ namespace BelneTo.PropSheet.Commons {
         bool SetScanParams() {
 
             if (!checkBoxCustomSize.Checked) {
-                string strPaperSize = STR_PAGE_INFO[comboBoxPaperSize.SelectedIndex];
+                string strPaperSize = STR_PAGE_INFO[comboBoxPaperSize.SelectedIndex < 0 ? 0 : comboBoxPaperSize.SelectedIndex];
                 char[] c = { ',' };
                 string[] t = strPaperSize.Split(c, StringSplitOptions.RemoveEmptyEntries);
 
@@ -551,8 +551,11 @@ namespace BelneTo.PropSheet.Commons {
             int rateValue = trackBarColor.Value;
             Bitmap smartexImage = null;
             Bitmap newImage = new Bitmap(bmp);
-            if (m_curPixelType == PixelType.Gray)
-                newImage = filterGray.Apply(newImage);
+            if (m_curPixelType == PixelType.Gray || m_curPixelType == PixelType.BlackWhite) {
+                Bitmap grayImage = filterGray.Apply(newImage);
+                newImage.Dispose();
+                newImage = grayImage;
+            }
             if (m_curPixelType == PixelType.BlackWhite) {
                 // In black-and-white mode the slider moves the cut-off, capped at 255. The default
                 // slider value of 128 gives a threshold of 192.
@@ -616,7 +619,8 @@ namespace BelneTo.PropSheet.Commons {
             bPreview = false;
 
             // bPreview is cleared before this call so the parameter file is written.
-            SetScanParams();
+            if (!SetScanParams())
+                return;
 
             DialogResult = DialogResult.OK;
             m_bCustomScan = true;
