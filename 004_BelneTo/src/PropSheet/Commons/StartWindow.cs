@@ -24,14 +24,17 @@ namespace BelneTo.PropSheet.Commons
                 combo_InstalledPrinters.Items.Insert(i, printer);
                 i++;
             }
-            // Setting Sorted after filling the list re-sorts the items, so index 0 becomes the
-            // first name alphabetically, not the system default printer.
+            // Setting Sorted after filling the list re-sorts the items, so the system default
+            // printer is looked up by name instead of being taken from index 0.
             combo_InstalledPrinters.Sorted = true;
 
             // With no printers installed nothing is selected, and m_strPrinterName is not set
             // here.
             if (combo_InstalledPrinters.Items.Count > 0)
-                combo_InstalledPrinters.SelectedIndex = 0;
+            {
+                int defaultIndex = combo_InstalledPrinters.FindStringExact(new PrinterSettings().PrinterName);
+                combo_InstalledPrinters.SelectedIndex = defaultIndex >= 0 ? defaultIndex : 0;
+            }
         }
 
         /// <summary>
