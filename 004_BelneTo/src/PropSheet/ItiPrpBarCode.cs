@@ -479,7 +479,7 @@ namespace BelneTo.PropSheet
                 if (ItiApp.MainFrame.form_view_fixsub != null)
                     ItiApp.MainFrame.form_view_fixsub.txt_name.Text = "";
             }
-            else
+            else if (m_listSelectedBarCode.Count == 1)
             {
                 if (ItiApp.MainFrame.form_view_fixsub != null)
                     ItiApp.MainFrame.form_view_fixsub.txt_name.Text = m_listSelectedBarCode[0].Name;
@@ -962,7 +962,8 @@ namespace BelneTo.PropSheet
                     // 表データに保存する時だけ使用する
                     if (m_bCodeText_KeyDown)
                     {
-                        o.TableRowIndex = m_nTableRowIndex;
+                        if (m_listSelectedBarCode.Count == 1 && m_nTableRowIndex >= 0)
+                            o.TableRowIndex = m_nTableRowIndex;
                         m_bCodeText_KeyDown = false;
                     }
 
@@ -1142,6 +1143,7 @@ namespace BelneTo.PropSheet
         {
             // This fires on every edit, so each keystroke that changes the text can add an undo
             // entry. Programmatic assignments fire it too.
+            if (IsLoading) return;
             m_curBarCodeText = txtBarCodeText.Text;
             RefreshPreview();
             BarCodeTextChanged();
@@ -1325,8 +1327,8 @@ namespace BelneTo.PropSheet
                     pos_sp.Enabled = true;
 
                     // JAN13 is the only symbology that narrows the limit from the 50 set above.
-                    // Assigning `Text` below raises TextChanged, and that handler does not check
-                    // IsLoading, so it can record an undo entry.
+                    // Assigning `Text` below raises TextChanged, and that handler returns early
+                    // while IsLoading is set.
                     txtBarCodeText.MaxLength = 13;
                     // レジストリのリストバーコードで切り替えると13桁以上の値を入れた項目が存在すると煩わしいので切り捨て
                     if (txtBarCodeText.Text.Length > 13)
