@@ -557,7 +557,7 @@ namespace BelneTo.PropSheet
             {
                 MainFrame.form_property.txt_name.Text = "";
             }
-            else
+            else if (m_list_selected_itiImage.Count == 1)
             {
                 MainFrame.form_property.txt_name.Text = m_list_selected_itiImage[0].Name;
             }
