@@ -15,6 +15,9 @@ namespace BelneTo.PropSheet
     /// </summary>
     partial class ItiPrpRect : Form, InterfaceObjectProperty
     {
+        // Set while the Return key handler has already recorded the undo step and applied the formula.
+        private bool m_bFormulaSettledByKey = false;
+
         #region 関数群
 
 
@@ -298,6 +301,7 @@ namespace BelneTo.PropSheet
                 // Normalize before SetFormula so that what is stored and what the text box shows
                 // are the same string.
                 txtFormula.Text = NomalizeFormula(txtFormula.Text, false);
+                BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
                 bool isFormulaSettled = SetFormula(true);
                 if (isFormulaSettled)
                 {
@@ -324,7 +328,11 @@ namespace BelneTo.PropSheet
                 // The settle handler is called directly so that Enter does exactly what the
                 // confirm button does.
                 if (isFormulaSettled)  //設定メソッドを直に叩く
-                    btnSettle_Click(sender, e);
+                {
+                    m_bFormulaSettledByKey = true;
+                    try { btnSettle_Click(sender, e); }
+                    finally { m_bFormulaSettledByKey = false; }
+                }
             }
         }
 
@@ -447,9 +455,10 @@ namespace BelneTo.PropSheet
 
             // The undo snapshot is taken before SetFormula changes the rects, so undo brings back
             // the earlier formula.
-            BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
+            if (!m_bFormulaSettledByKey)
+                BelneTo.MainClasses.ItiUndoRedoAction.Add(ItiApp.MainFrame.Document, 0, int.MaxValue);
 
-            if (SetFormula(true))//set関数にstrの中身を投げる       
+            if (m_bFormulaSettledByKey || SetFormula(true))//set関数にstrの中身を投げる       
             {
                 // An empty formula clears both the stored formula and its text on every rect, and
                 // only the union of their clip regions is repainted.
