@@ -323,7 +323,7 @@ namespace BelneTo.PropSheet
                 Region region = new Region();
                 foreach (ItiRect itiRect in m_itiListRect) {
                     RectangleF margin = itiRect.GetMargin();
-                    margin.Height = convertHResolution(Convert.ToSingle(numBottom.Value), false);
+                    margin.Height = convertVResolution(Convert.ToSingle(numBottom.Value), false);
                     itiRect.SetMargin(margin);
                     region.Union(itiRect.ClipRegion());
                 }
