@@ -169,6 +169,7 @@ namespace BelneTo.PropSheet
                             break;
                         }
                     }
+                    this.comboBoxFontSize.Text = (flag ? Convert.ToString(this.m_itiLink.m_listLinkRect[0].fontSize) : "");
                     this.bLoadingPage2 = true;
 					flag = true;
 					for (int i = 1; i < this.m_itiLink.m_listSelectOrder.Count; i++)
@@ -660,10 +661,11 @@ namespace BelneTo.PropSheet
 			if (this.bIsExpand)
 				this.m_itiLink.ReSizeColumnsByText();
 			this.m_itiLink.UpdateCellRegion(false);
-			// List index i maps to column-combo index i+1. No selection (-1) maps to 0, the
+			// List item i stands for m_listFieldOrder[i]; its shown-column position maps to
+			// column-combo index position+1. No selection or a hidden field maps to 0, the
 			// all-columns view.
 			int selectedIndex = this.checkedListTableField.SelectedIndex;
-			this.LoadTableLinkColumnInfo(selectedIndex + 1);
+			this.LoadTableLinkColumnInfo((selectedIndex < 0 ? -1 : this.m_itiLink.m_listSelectOrder.IndexOf(this.m_itiLink.m_listFieldOrder[selectedIndex])) + 1);
 			bool bOnlyContents = ItiApp.MainFrame.bOnlyContents;
 			// bOnlyContents is forced on only for this refresh and then restored to the caller's
 			// value.
