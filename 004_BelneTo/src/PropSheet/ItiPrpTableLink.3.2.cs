@@ -339,7 +339,7 @@ namespace BelneTo.PropSheet
                 int nIdx = checkedListTableField.SelectedIndex;
                 // Item 0 is pinned at the top, so neither it nor the item just below it can take
                 // position 0.
-                if (nIdx < 1) return;   // 出力番号は先頭固定
+                if (nIdx < 2) return;   // 出力番号は先頭固定
 
                 this.IsLoading = true;
 
