@@ -59,7 +59,7 @@ namespace BelneTo.PropSheet
 				Parent.Hide();
 				return true;
 			}
-			else if ((keyData & Keys.Return) == Keys.Return && ActiveControl is Button)
+			else if ((keyData & Keys.KeyCode) == Keys.Return && ActiveControl is Button)
 			{
 				(ActiveControl as Button).PerformClick();
 				return true;
