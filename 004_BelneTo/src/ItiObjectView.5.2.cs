@@ -249,7 +249,7 @@ namespace BelneTo
                             {
                               // A non-formula rect stores either its text or its numeric text as a
                               // plain value, after the cell formula is cleared.
-                              sheet.SetFormula(itiRect.Index - 1, itiRect.IsInLabelTable ? 499 : 500, "0");
+                              sheet.SetFormula(itiRect.Index - 1, itiRect.IsInLabelTable ? 499 : 500, "");
                               if (itiRect.TextMode == ItiRectTextMode.Date || itiRect.m_strNumerical == "")
                                 sheet.SetValue(itiRect.Index - 1, itiRect.IsInLabelTable ? 499 : 500, (object) itiRect.Text);
                               else
