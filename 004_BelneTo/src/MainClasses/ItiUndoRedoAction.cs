@@ -117,10 +117,8 @@ namespace BelneTo.MainClasses
                 // The file layout is the document ID followed by the object list. Undo and Redo
                 // read them back in exactly this order.
                 binaryFormatter.Serialize(fs, doctosave.ID);
-                // The count is capped at the list length, but start plus count must still fit.
-                // Otherwise GetRange throws, the exception is logged below, and the cursor and
-                // count stay unchanged.
-                List<ItiDrawObject> listCopy = doctosave.m_listObjects.GetRange(nListStart, nListCount > doctosave.m_listObjects.Count ? doctosave.m_listObjects.Count : nListCount);
+                // The count is capped at what remains of the list after the start.
+                List<ItiDrawObject> listCopy = doctosave.m_listObjects.GetRange(nListStart, nListCount > doctosave.m_listObjects.Count - nListStart ? doctosave.m_listObjects.Count - nListStart : nListCount);
                 binaryFormatter.Serialize(fs, listCopy);
                 fs.Close();
 
