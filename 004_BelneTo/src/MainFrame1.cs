@@ -551,7 +551,7 @@ namespace BelneTo
 				int num = 0;
 				if (m_nIdentificationOfDocumentinClipboad == Document.m_nIdentificationOfDocument || Document.IsUsedName(obj.Name, ref num, 1))
 				{
-					obj.Index = Document.GetAvailableObjectIndex(typeof(ItiRect));
+					obj.Index = Document.GetAvailableObjectIndex(obj.GetType());
 				}
 				
 				// This snapshot is taken before the new object joins the document list.
