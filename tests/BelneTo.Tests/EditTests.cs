@@ -192,6 +192,22 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_text_of_one_letter_is_copied_and_pasted_into_another_box()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "A");
+                ItiRect b = NewText(new Rectangle(40, 140, 150, 40), "XYZ");
+                Select(a);
+                Menu("menuEditCopyText_Click");
+                Select(b);
+                Menu("menuEditPasteText_Click");
+                Assert.Equal("A", b.Text);
+            });
+        }
+
+        [Fact]
         public void Select_by_type_invert_and_clear_pick_the_objects_of_each_kind()
         {
             app.Run(delegate
