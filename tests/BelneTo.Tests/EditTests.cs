@@ -208,6 +208,40 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_number_box_copied_by_a_drag_with_Ctrl_keeps_its_number_in_the_formula_sheet()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "12");
+                app.Field<ToolStripMenuItem>("menuObjectSelectObject").PerformClick();
+                Select(a);
+                // Ctrl and the left button held as X reports them to Mono during the drag.
+                Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+                byte[] keys = Get<byte[]>(x11.GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), "key_state_table");
+                FieldInfo mouse = x11.GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic);
+                try
+                {
+                    keys[(int)Keys.ControlKey] = 0x80;
+                    ObjectTests.Mouse(app, "pictureBoxObjectView_MouseDown", new Point(100, 60));
+                    mouse.SetValue(null, MouseButtons.Left);
+                    ObjectTests.Mouse(app, "pictureBoxObjectView_MouseMove", new Point(110, 110));
+                    ObjectTests.Mouse(app, "pictureBoxObjectView_MouseMove", new Point(100, 160));
+                    mouse.SetValue(null, MouseButtons.None);
+                    ObjectTests.Mouse(app, "pictureBoxObjectView_MouseUp", new Point(100, 160));
+                }
+                finally
+                {
+                    keys[(int)Keys.ControlKey] = 0;
+                    mouse.SetValue(null, MouseButtons.None);
+                }
+                ItiRect copy = (ItiRect)Assert.Single(app.Frame.Document.m_listObjects, o => o != a);
+                Assert.Equal("12", copy.Text);
+                Assert.Equal("12", Convert.ToString(app.Frame.SheetForFormula.GetValue(copy.Index - 1, 500)));
+            });
+        }
+
+        [Fact]
         public void Select_by_type_invert_and_clear_pick_the_objects_of_each_kind()
         {
             app.Run(delegate
