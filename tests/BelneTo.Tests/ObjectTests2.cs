@@ -95,6 +95,34 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Escape_during_a_resize_drag_puts_the_shape_back_where_it_is_hit()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDrawObject shape = ObjectTests.Create(f, "menuObjectShapeRect", new Rectangle(40, 40, 60, 40));
+                f.Field<ToolStripMenuItem>("menuObjectSelectObject").PerformClick();
+                RectangleF before = shape.Region;
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseMove", new Point(100, 80));
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseDown", new Point(100, 80));
+                FieldInfo state = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.Static | BindingFlags.NonPublic);
+                state.SetValue(null, MouseButtons.Left);
+                try
+                {
+                    ObjectTests.Mouse(f, "pictureBoxObjectView_MouseMove", new Point(140, 110));
+                    f.Call("pictureBoxObjectView_PreviewKeyDown", f.Frame.Workspace, new PreviewKeyDownEventArgs(Keys.Escape));
+                }
+                finally
+                {
+                    state.SetValue(null, MouseButtons.None);
+                }
+                ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(140, 110));
+                // The bounds that hit tests and clipping read come back with the shape.
+                Assert.True(RectangleF.Inflate(before, 0.5f, 0.5f).Contains(shape.Region) && shape.Region.Contains(RectangleF.Inflate(before, -0.5f, -0.5f)), shape.Region + " for " + before);
+            });
+        }
+
+        [Fact]
         public void Dragging_the_rotate_handle_above_a_selected_shape_turns_it()
         {
             f.Run(delegate
