@@ -205,6 +205,29 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_text_box_whose_text_starts_with_a_new_line_lays_out_and_draws_its_letters()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiRect text = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 60));
+                // Clicking the box ends the edit that the drag opened.
+                Mouse(f, "pictureBoxObjectView_MouseDown", new Point(60, 55));
+                Mouse(f, "pictureBoxObjectView_MouseUp", new Point(60, 55));
+                FieldInfo clips = typeof(ItiRect).GetField("m_rtlistClips", BindingFlags.Instance | BindingFlags.NonPublic);
+                text.TextFormat = "AB";
+                RectangleF[] letters = ((System.Collections.Generic.List<RectangleF>)clips.GetValue(text)).ToArray();
+                int ink = Inked(text);
+                // The line-start and line-end rules are on, as by default; the new line leads the first line.
+                text.TextFormat = "\nAB";
+                Assert.Equal("\nAB", text.Text);
+                System.Collections.Generic.List<RectangleF> laid = (System.Collections.Generic.List<RectangleF>)clips.GetValue(text);
+                Assert.Equal(new[] { letters[0].Size, letters[1].Size }, new[] { laid[1].Size, laid[2].Size });
+                Assert.Equal(ink, Inked(text));
+            });
+        }
+
+        [Fact]
         public void A_shape_stays_in_its_place_on_the_page_when_the_view_is_zoomed_in()
         {
             f.Run(delegate
