@@ -57,6 +57,27 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_date_cell_shown_with_its_day_name_keeps_the_year_whose_digits_hold_the_day()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDocument doc = app.Frame.Document;
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                doc.m_itiTable.SheetView.SetValue(0, 1, "2011/03/01");
+                ItiRect rect = new ItiRect(doc);
+                rect.Region = new RectangleF(100, 100, 200, 50);
+                doc.m_listObjects.Add(rect);
+                // The text sheet's date conversion of a linked cell: read as one format, shown as another (mm is the month).
+                rect.SPDateFormat = true;
+                rect.SPDateFormatBefore = "yyyy/mm/dd";
+                rect.SPDateFormatAfter = "yyyy/mm/dd(ddd)";
+                rect.TableFieldIndex = 1;
+                Assert.Equal("2011/03/01(Tue)", rect.Text);
+            });
+        }
+
+        [Fact]
         public void A_value_typed_in_the_grid_reaches_the_linked_text_box_and_Enter_moves_one_cell_right()
         {
             ItiRect rect = null;
