@@ -313,11 +313,12 @@ namespace BelneTo.Objects
                     var r = new Regex(@"(?<name>[a-zA-Z]+)(?<index>\d+)");
                     var matches = r.Matches(Formula);
 
-                    foreach (Match match in matches)
+                    for (var i = matches.Count - 1; i >= 0; i--)
                     {
+                        var match = matches[i];
                         var name = match.Groups["name"].Value;
                         var index = match.Groups["index"].Value;
-                        FormulaText = FormulaText.Replace(match.Value,
+                        FormulaText = FormulaText.Remove(match.Index, match.Length).Insert(match.Index,
                             name == "n" ? "\"" + ObjectDefaultNameArrray[1] + index + "\"" : "\"" + match.Value + "\"");
                     }
                 }
