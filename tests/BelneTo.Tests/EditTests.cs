@@ -112,6 +112,27 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Replace_all_at_two_places_keeps_the_bold_letter_between_them()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "aXbXc");
+                // Only the b is bold.
+                a.TextFormat = a.TextFormat.Replace("aXbXc", "aX\\bb\\bnoneXc");
+                Select();
+                Menu("menuEditReplaceText_Click");
+                ReplaceString dlg = app.Field<ReplaceString>("replacedlg");
+                Get<Control>(dlg, "textFind").Text = "X";
+                Get<Control>(dlg, "textReplace").Text = "YY";
+                Get<Button>(dlg, "butRplaceAll").PerformClick();
+                dlg.Close();
+                Assert.Equal("aYYbYYc", a.Text);
+                Assert.EndsWith("aYY\\bb\\bnoneYYc", a.TextFormat);
+            });
+        }
+
+        [Fact]
         public void The_replace_tab_of_the_find_dialog_replaces_in_the_boxes()
         {
             app.Run(delegate
