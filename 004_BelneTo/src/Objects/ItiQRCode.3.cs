@@ -231,6 +231,10 @@ namespace BelneTo.Objects
             // Assigned after the cell read, so the clone shows the source's text even if the cell
             // now differs or failed the check.
             irc.m_QRCodeText = this.m_QRCodeText;
+            irc.m_QRCodeTextOld = this.m_QRCodeTextOld;
+            irc.m_shapClip = this.m_shapClip;
+            irc.m_nNumStar = this.m_nNumStar;
+            irc.m_colorTrans = this.m_colorTrans;
 
             irc.EndResize();
 
