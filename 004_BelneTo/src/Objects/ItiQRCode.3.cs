@@ -114,6 +114,7 @@ namespace BelneTo.Objects
                     return;
                 }
 
+                int oldtableFieldIndex = tableFieldIndex;
                 // Cleared first so any early return below leaves the item unlinked rather than
                 // holding a column that was never read.
                 tableFieldIndex = -1;  
@@ -135,7 +136,7 @@ namespace BelneTo.Objects
                     TableRowIndex = sheet.ActiveRowIndex;
                 ItiApp.m_nBeginRow = TableRowIndex;
                 
-                tableFieldIndexOld = tableFieldIndex; 
+                tableFieldIndexOld = oldtableFieldIndex; 
                 tableFieldIndex = value; 
 
                 if (!wasLinked)
