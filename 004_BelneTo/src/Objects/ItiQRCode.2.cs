@@ -115,6 +115,7 @@ namespace BelneTo.Objects
                 }
 
                 string textOld = (tableFieldIndex >= 0) ? m_QRCodeTextOld : m_QRCodeText;
+                int oldtableFieldIndex = tableFieldIndex;
                 // Cleared first so any early return below leaves the item unlinked rather than
                 // holding a column that was never read.
                 tableFieldIndex = -1;  
@@ -136,7 +137,7 @@ namespace BelneTo.Objects
                     TableRowIndex = sheet.ActiveRowIndex;
                 ItiApp.m_nBeginRow = TableRowIndex;
                 
-                tableFieldIndexOld = tableFieldIndex; 
+                tableFieldIndexOld = oldtableFieldIndex; 
                 tableFieldIndex = value; 
 
                 m_QRCodeTextOld = textOld;
