@@ -134,7 +134,7 @@ namespace BelneTo.Objects
                 if( TableRowIndex > sheet.GetLastNonEmptyRow(NonEmptyItemFlag.Data) ) TableRowIndex = sheet.ActiveRowIndex;
                 ItiApp.m_nBeginRow = TableRowIndex; 
 
-                tableFieldIndexOld = tableFieldIndex;
+                tableFieldIndexOld = oldIdx;
                 tableFieldIndex = value;
 
                 if (oldIdx < 0)
