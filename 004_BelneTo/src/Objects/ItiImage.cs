@@ -707,7 +707,7 @@ namespace BelneTo.Objects
             if (m_pDocument.m_bIsContinueModeOn && !bprint)
             {
                 if (ItiApp.MainFrame.Document.m_itiTable.m_sheet != null)
-                if ((bool)ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(m_nCurrent_row_sheet, 0))
+                if (true.Equals(ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(m_nCurrent_row_sheet, 0)))
                 {
                     TableRowIndex = m_nCurrent_row_sheet;
                     Refresh();
