@@ -410,7 +410,7 @@ namespace BelneTo.Objects
                                         // holds fewer rects than when editing began, no branch
                                         // matches and references stay as they are.
                                         if (NewCellRects.Count == CellRectCount)
-                                            sf = System.Text.RegularExpressions.Regex.Replace(sf, "n" + lRow.ToString() + "([^\\d]*)", "n" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
+                                            sf = System.Text.RegularExpressions.Regex.Replace(sf, "n" + lRow.ToString() + "([^\\d]|$)", "n" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
                                         else if (NewCellRects.Count > CellRectCount)
                                         {
                                             // Rects added while editing were appended after every
@@ -421,9 +421,9 @@ namespace BelneTo.Objects
                                             // - 8) = 3, then shifts by cell distance times the new
                                             // count of 3.
                                             if (lRow <= CellRectCount * m_nNumColumns * m_nNumRows)
-                                                sf = System.Text.RegularExpressions.Regex.Replace(sf, "n" + lRow.ToString() + "([^\\d]*)", "n" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
+                                                sf = System.Text.RegularExpressions.Regex.Replace(sf, "n" + lRow.ToString() + "([^\\d]|$)", "n" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
                                             else
-                                                sf = System.Text.RegularExpressions.Regex.Replace(sf, "n" + lRow.ToString() + "([^\\d]*)", "n" + (CellRectCount + (lRow - CellRectCount * m_nNumColumns * m_nNumRows) + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
+                                                sf = System.Text.RegularExpressions.Regex.Replace(sf, "n" + lRow.ToString() + "([^\\d]|$)", "n" + (CellRectCount + (lRow - CellRectCount * m_nNumColumns * m_nNumRows) + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1", System.Text.RegularExpressions.RegexOptions.RightToLeft);
                                         }
                                     }
 
@@ -440,13 +440,13 @@ namespace BelneTo.Objects
                                             continue;
                                         ItiApp.GetCellFromTag(t, ref lRow, ref lCol);
                                         if (NewCellRects.Count == CellRectCount)
-                                            rt = System.Text.RegularExpressions.Regex.Replace(rt, "ラベル" + lRow.ToString() + "([^\\d]*)", "ラベル" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1");
+                                            rt = System.Text.RegularExpressions.Regex.Replace(rt, "ラベル" + lRow.ToString() + "([^\\d]|$)", "ラベル" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1");
                                         else if (NewCellRects.Count > CellRectCount)
                                         {
                                             if (lRow <= CellRectCount * m_nNumColumns * m_nNumRows)
-                                                rt = System.Text.RegularExpressions.Regex.Replace(rt, "ラベル" + lRow.ToString() + "([^\\d]*)", "ラベル" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1");
+                                                rt = System.Text.RegularExpressions.Regex.Replace(rt, "ラベル" + lRow.ToString() + "([^\\d]|$)", "ラベル" + (lRow + ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1");
                                             else
-                                                rt = System.Text.RegularExpressions.Regex.Replace(rt, "ラベル" + lRow.ToString() + "([^\\d]*)", "ラベル" + (CellRectCount + (lRow - CellRectCount * m_nNumColumns * m_nNumRows) + 
+                                                rt = System.Text.RegularExpressions.Regex.Replace(rt, "ラベル" + lRow.ToString() + "([^\\d]|$)", "ラベル" + (CellRectCount + (lRow - CellRectCount * m_nNumColumns * m_nNumRows) + 
                                                     ((i - ForcedRowIdx) * m_nNumColumns + (j - ForcedColIdx)) * NewCellRects.Count).ToString() + "$1");
                                         }
                                         
