@@ -160,6 +160,37 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Selecting_a_JAN13_barcode_after_one_with_a_longer_text_leaves_its_text_and_bars_as_they_were()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                ItiPrpBarCode sheet = f.Frame.m_prpBarCode;
+                ItiBarCode jan = (ItiBarCode)ObjectTests.Create(f, "menuObjectNewBarcode", new Rectangle(40, 120, 200, 80));
+                Control<ComboBox>(sheet, "cmbBarcodeSelect").SelectedIndex = 0;
+                Control<TextBox>(sheet, "txtBarCodeText").Text = "4901234567894";
+                ItiBarCode code39 = (ItiBarCode)ObjectTests.Create(f, "menuObjectNewBarcode", new Rectangle(40, 300, 250, 80));
+                Control<ComboBox>(sheet, "cmbBarcodeSelect").SelectedIndex = 2;
+                Control<TextBox>(sheet, "txtBarCodeText").Text = "ABCDEFGHIJKLMNOP";
+                Assert.Equal("JAN13", jan.m_BarCodeType);
+                float height = jan.m_fBarHeight, narrow = jan.m_fNarrowWidth;
+                // As a click on each in turn: the sheet reloads from the selected barcode.
+                foreach (ItiBarCode bar in new[] { code39, jan })
+                {
+                    f.Frame.View.ClearSelectObjectList(null);
+                    f.Frame.View.SelctedObjectAll.Add(bar);
+                    bar.SetSelection = true;
+                    f.Frame.ShowProperty();
+                }
+                Assert.Equal("4901234567894", jan.m_BarCodeText);
+                Assert.Equal(height, jan.m_fBarHeight);
+                Assert.Equal(narrow, jan.m_fNarrowWidth);
+                Assert.Equal("4901234567894", Control<TextBox>(sheet, "txtBarCodeText").Text);
+                Assert.Equal("ABCDEFGHIJKLMNOP", code39.m_BarCodeText);
+            });
+        }
+
+        [Fact]
         public void The_text_menu_opened_by_right_click_shows_the_text_box_settings_and_its_size_box_sets_the_font_size()
         {
             f.Run(delegate
