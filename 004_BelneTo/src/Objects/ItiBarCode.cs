@@ -87,7 +87,8 @@ namespace BelneTo.Objects
                     ItiApp.m_nBeginRow = this.TableRowIndex;
                     tableFieldIndexOld = oldtableFieldIndex;
                     tableFieldIndex = value;
-                    m_BarCodeTextOld = m_BarCodeText;
+                    if (oldtableFieldIndex < 0)
+                        m_BarCodeTextOld = m_BarCodeText;
                     // Convert.ToString turns an empty (null) cell into an empty string, so the
                     // barcode text is never null here.
                     string sValue = Convert.ToString(sheetPurge.GetValue(TableRowIndex, value));
