@@ -155,6 +155,10 @@ namespace BelneTo.Objects
             obj.m_nType = m_nType;
             obj.m_BarCodeType = this.m_BarCodeType;
             obj.m_BarCodeText = this.m_BarCodeText;
+            obj.m_BarCodeTextOld = this.m_BarCodeTextOld;
+            obj.m_shapClip = this.m_shapClip;
+            obj.m_nNumStar = this.m_nNumStar;
+            obj.m_colorTrans = this.m_colorTrans;
             //
             obj.m_showText = this.m_showText;
             obj.m_codePosition = this.m_codePosition;
