@@ -78,6 +78,33 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_QR_code_unlinked_after_its_cell_changed_gets_back_the_text_typed_before_the_link()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDocument doc = app.Frame.Document;
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                doc.m_itiTable.SheetView.SetValue(0, 1, "Tokyo");
+                ItiQRCode qr = new ItiQRCode(doc);
+                qr.Region = new RectangleF(100, 100, 120, 120);
+                qr.m_QRCodeText = "typed";
+                doc.m_listObjects.Add(qr);
+                qr.TableRowIndex = 0;
+                qr.TableFieldIndex = 1;
+                Assert.Equal("Tokyo", qr.m_QRCodeText);
+                // A new value in the linked cell: the grid's edit end refreshes the QR code.
+                doc.m_itiTable.SheetView.SetValue(0, 1, "Nagoya");
+                qr.Refresh();
+                Assert.Equal("Nagoya", qr.m_QRCodeText);
+                // As the QR sheet's link box does when it is cleared.
+                qr.TableFieldIndex = -1;
+                qr.IsLink = false;
+                Assert.Equal("typed", qr.m_QRCodeText);
+            });
+        }
+
+        [Fact]
         public void A_value_typed_in_the_grid_reaches_the_linked_text_box_and_Enter_moves_one_cell_right()
         {
             ItiRect rect = null;
