@@ -369,9 +369,9 @@ namespace BelneTo.PropSheet
             try
             {
                 int nIdx = checkedListTableField.SelectedIndex;
-                // The last item cannot move down, and a list with fewer than two items has nothing
-                // to swap.
-                if ((nIdx < 0) || (checkedListTableField.Items.Count < 2)
+                // The pinned first item and the last item cannot move down, and a list with fewer
+                // than two items has nothing to swap.
+                if ((nIdx < 1) || (checkedListTableField.Items.Count < 2)
                     || (nIdx > (checkedListTableField.Items.Count - 2))) return;
 
                 this.IsLoading = true;
