@@ -192,9 +192,6 @@ namespace BelneTo.PropSheet
                         }
                         this.bLoadingPage2 = true;
                         flag = true;
-                        // The font-size comparison computes flag but nothing reads it, because the
-                        // next block resets flag. comboBoxFontSize keeps its previous text in this
-                        // view.
                         for (int i = 1; i < this.m_itiLink.m_listSelectOrder.Count; i++)
                         {
                             if (this.m_itiLink.m_listLinkRect[i].fontSize != this.m_itiLink.m_listLinkRect[i - 1].fontSize)
@@ -203,6 +200,7 @@ namespace BelneTo.PropSheet
                                 break;
                             }
                         }
+                        this.comboBoxFontSize.Text = (flag ? Convert.ToString(this.m_itiLink.m_listLinkRect[0].fontSize) : "");
                         this.bLoadingPage2 = true;
                         flag = true;
                         for (int i = 1; i < this.m_itiLink.m_listSelectOrder.Count; i++)
