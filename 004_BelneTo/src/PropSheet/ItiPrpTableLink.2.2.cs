@@ -734,9 +734,10 @@ namespace BelneTo.PropSheet
             }
             this.m_itiLink.UpdateCellRegion(false);
             int selectedIndex = this.checkedListTableField.SelectedIndex;
-            // The list index is shifted by one to match LoadTableLinkColumnInfo's scheme, where 0
-            // means all. No selection (-1) therefore loads the all-columns view.
-            this.LoadTableLinkColumnInfo(selectedIndex + 1);
+            // List item i stands for m_listFieldOrder[i]; its shown-column position is shifted by
+            // one to match LoadTableLinkColumnInfo's scheme, where 0 means all. No selection or a
+            // hidden field therefore loads the all-columns view.
+            this.LoadTableLinkColumnInfo((selectedIndex < 0 ? -1 : this.m_itiLink.m_listSelectOrder.IndexOf(this.m_itiLink.m_listFieldOrder[selectedIndex])) + 1);
             bool bOnlyContents = BelneTo.ItiApp.MainFrame.bOnlyContents;
             // The MainFrame flag is turned on only for this refresh and then restored to its
             // earlier value, so the caller's setting is not changed.
