@@ -742,16 +742,16 @@ namespace BelneTo
                                 // Numeric text with a '.' becomes a double. Other numeric text
                                 // becomes Int32 unless it starts with '0'; such text, including 0
                                 // itself, stays a string so leading zeros survive. A value outside
-                                // the Int32 range makes ChangeType throw, and the catch below
-                                // fails the whole load.
+                                // the Int32 range becomes a double.
                                 if (strCell.IndexOf('.') >= 0)
                                     SheetView.Cells[i, j].Value =
                                         Convert.ChangeType(strCell, TypeCode.Double);
                                 else
                                 {
+                                    int nIntValue;
                                     if (strCell[0] != '0')
-                                        SheetView.Cells[i, j].Value =
-                                            Convert.ChangeType(strCell, TypeCode.Int32);
+                                        SheetView.Cells[i, j].Value = int.TryParse(strCell, out nIntValue) ? (object)nIntValue :
+                                            Convert.ChangeType(strCell, TypeCode.Double);
                                     else
                                         SheetView.Cells[i, j].Value = strCell;
                                 }
