@@ -503,7 +503,7 @@ namespace BelneTo
                     sv.Cells[0, j].CellType = customCellType;
                     // After column 0 is removed, the header cells shift with their columns, so
                     // header column j matches data column j here.
-                    sv.SetValue(0, j, (string)sv.ColumnHeader.Cells.Get(1, j).Value);
+                    sv.SetValue(0, j, Convert.ToString(sv.ColumnHeader.Cells.Get(1, j).Value));
                 }
             }
 
@@ -1360,7 +1360,7 @@ namespace BelneTo
                             str += sVal + "&^&";
                         }
 
-                        str += (string)m_sheet.ColumnHeader.Cells.Get(1, m_sheet.Columns.Count - 1).Value + NewLine;
+                        str += Convert.ToString(m_sheet.ColumnHeader.Cells.Get(1, m_sheet.Columns.Count - 1).Value) + NewLine;
                         sw.Write(str);
                     }
 
@@ -1946,7 +1946,7 @@ namespace BelneTo
                 for (int j = 0; j < sv.Columns.Count; j++)
                 {
                     sv.Cells[0, j].CellType = customCellType;
-                    sv.SetValue(0, j, (string)sv.ColumnHeader.Cells.Get(1, j).Value);
+                    sv.SetValue(0, j, Convert.ToString(sv.ColumnHeader.Cells.Get(1, j).Value));
                 }
             }
 
