@@ -107,6 +107,7 @@ namespace BelneTo
             listUndo = new List<ItiUnRedoInstance>();
             listRedo = new List<ItiUnRedoInstance>();
             fDefaultMarginValue = 24;
+            bPreHeaderValue = true;
 
             lstExcelError = new List<string>();
             lstExcelError.Add("#VALUE!");
