@@ -420,7 +420,8 @@ namespace BelneTo
                         UpdateSizingProgress(nCounter);
                     }
 
-                    SheetView.SetValue(i, 0, true);
+                    if (SheetView.GetValue(i, 0) == null)
+                        SheetView.SetValue(i, 0, true);
                 }
             }
 
