@@ -890,6 +890,7 @@ namespace BelneTo
 					string tempPath = ItiApp.WorkPath + Path.GetFileNameWithoutExtension(Path.GetTempFileName()) + ".xls";
 					spread.SaveExcel(tempPath);
 					spread.OpenExcel(tempPath);
+					SheetView = spread.Sheets[nMinZero];
 				}
 
 				int nColCount = SheetView.GetLastNonEmptyColumn(NonEmptyItemFlag.Data) + 1;
