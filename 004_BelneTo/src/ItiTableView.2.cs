@@ -1075,7 +1075,7 @@ namespace BelneTo
 							strDataBuffer = strDataBuffer.Replace(Environment.NewLine, "");
 							strBuffer = strBuffer + strDataBuffer + "&^&";
 						}
-						strBuffer = strBuffer + (string)this.m_sheet.ColumnHeader.Cells.Get(1, this.m_sheet.Columns.Count - 1).Value + ByteEndOfLine;
+						strBuffer = strBuffer + Convert.ToString(this.m_sheet.ColumnHeader.Cells.Get(1, this.m_sheet.Columns.Count - 1).Value) + ByteEndOfLine;
 						bw.Write(strBuffer);
 					}
 
@@ -1330,11 +1330,11 @@ namespace BelneTo
 						// that it ends with a line break instead of a comma.
 						for (int col = 1; col < this.SheetView.Columns.Count - 1; col++)
 						{
-							string strCSVEnter = (string)this.SheetView.ColumnHeader.Cells.Get(1, col).Value + ",";
-							bw.Write(ToShiftJis(strCSVEnter));
+							string strCSVEnter = Convert.ToString(this.SheetView.ColumnHeader.Cells.Get(1, col).Value) + ",";
+							bw.Write(ToShiftJis(ConvertToQuotationStringForCSV(strCSVEnter, false)));
 						}
-						string strCSVLastColumn = (string)this.SheetView.ColumnHeader.Cells.Get(1, this.SheetView.Columns.Count - 1).Value + Environment.NewLine;
-						bw.Write(ToShiftJis(strCSVLastColumn));
+						string strCSVLastColumn = Convert.ToString(this.SheetView.ColumnHeader.Cells.Get(1, this.SheetView.Columns.Count - 1).Value) + Environment.NewLine;
+						bw.Write(ToShiftJis(ConvertToQuotationStringForCSV(strCSVLastColumn, true)));
 					}
 					int nNumProc = 0;
 					int nPercent2 = nCurPercent;
@@ -1480,7 +1480,7 @@ namespace BelneTo
 				for (int c = 0; c < spreadsheet.Columns.Count; c++)
 				{
 					spreadsheet.Cells[0, c].CellType = normalCellType;
-					spreadsheet.SetValue(0, c, (string)spreadsheet.ColumnHeader.Cells.Get(1, c).Value);
+					spreadsheet.SetValue(0, c, Convert.ToString(spreadsheet.ColumnHeader.Cells.Get(1, c).Value));
 				}
 			}
 			try
