@@ -49,11 +49,12 @@ namespace BelneTo
 
             // Guards against re-entry: setting Enabled, Checked or Selected on these controls can
             // raise events that lead back here, and a nested call returns at once. The flag is
-            // cleared only by the last statement, so every path past this point must run to the
-            // end. Do not add an early return below.
+            // cleared in the finally block at the end, also when an exception leaves the method.
             if (_UpdateToolStripIsRunning)
                 return;
             _UpdateToolStripIsRunning = true;
+            try
+            {
 
             // Nearly every block below disables its items when the document has no background
             // image.
@@ -1706,7 +1707,11 @@ namespace BelneTo
 
             // The printer menu is enabled on every call, whatever the background.
             menuControlPrinter.Enabled = true;
+            }
+            finally
+            {
             this._UpdateToolStripIsRunning = false;
+            }
         }
         #endregion
     }
