@@ -81,6 +81,36 @@ namespace BelneTo.Tests
             }
         }
 
+        [Fact]
+        public void A_code128_drawn_again_at_twice_its_width_keeps_a_quiet_zone_of_ten_modules()
+        {
+            // As ItiBarCode draws a barcode made 2 pixels a module after its frame is widened to
+            // twice the 99 modules: no value change, so the module width is fitted to the frame.
+            string expected = ("11010010000 10100011000 10111011110 10110011100 10001011000 10111101000 1100011101011").Replace(" ", "");
+            Barcode_Ext bar = new Barcode_Ext();
+            bar.m_enumUnit = Barcode.ItiUnit.Pixel;
+            bar._strCodeType = "CODE128";
+            bar._strCodeText = "A1234";
+            bar.startCharacter = "Auto";
+            bar.checkDigit = "モジュラス 103";
+            bar._bShowText = false;
+            bar.SetNarrowBarWidth(2);
+            bar._bValueChaged = false;
+            bar._fWidth = (10 + expected.Length + 10) * 4;
+            bar._fHeight = 100;
+
+            Bitmap bmp = bar.GetGraphic();
+
+            // Each module is now 4 pixels, 20 bitmap pixels wide.
+            Assert.Equal((10 + expected.Length + 10) * 20, bmp.Width);
+            int y = bmp.Height / 4;
+            for (int i = -10; i < expected.Length + 10; i++)
+            {
+                bool black = bmp.GetPixel((10 + i) * 20 + 10, y).GetBrightness() < 0.5f;
+                Assert.True(black == (i >= 0 && i < expected.Length && expected[i] == '1'), "module " + i);
+            }
+        }
+
         [Theory]
         [InlineData("JAN13", "4901234567890", "A", "なし")]
         [InlineData("JAN13", "ABCDEFGHIJKL", "A", "モジュラス 10 ウェイト 3")]
