@@ -56,6 +56,24 @@ namespace BelneTo.Tests
             Assert.Equal(new object[] { 3, "Nagoya", "Osaka" }, new object[] { seen[2], seen[3], seen[4] });
         }
 
+        // A JAN code is an integer of 13 digits, past what an int holds.
+        [Fact]
+        public void A_csv_holding_a_thirteen_digit_code_opens_with_the_code_in_its_cell()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "belneto-" + System.Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(csv, "Item,Code\r\nTea,4901234567894\r\n");
+            object[] seen = null;
+            app.Run(delegate
+            {
+                app.NewPage();
+                bool opened = app.Frame.Document.m_itiTable.OpenTable(csv, true);
+                FarPoint.Win.Spread.SheetView sheet = app.Frame.Document.m_itiTable.SheetView;
+                seen = new object[] { opened, sheet.GetText(1, 1), sheet.GetText(1, 2) };
+            });
+            File.Delete(csv);
+            Assert.Equal(new object[] { true, "Tea", "4901234567894" }, seen);
+        }
+
         [Fact]
         public void A_date_cell_shown_with_its_day_name_keeps_the_year_whose_digits_hold_the_day()
         {
