@@ -292,6 +292,32 @@ namespace BelneTo.Tests
             Assert.True(printed);
         }
 
+        // Text copied from another program ends with a line break; pasted at the active cell it
+        // fills its block only, and one undo puts back the values it replaced.
+        [Fact]
+        public void Text_pasted_into_the_table_leaves_the_row_below_and_one_undo_puts_back_what_it_replaced()
+        {
+            string[] seen = new string[2];
+            app.Run(delegate
+            {
+                app.NewPage();
+                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 4));
+                FarPoint.Win.Spread.SheetView sheet = app.Frame.Document.m_itiTable.SheetView;
+                for (int r = 0; r < 4; r++)
+                {
+                    sheet.SetValue(r, 1, "a" + r);
+                    sheet.SetValue(r, 2, "b" + r);
+                }
+                Clipboard.SetText("x\ty\r\nz\tw\r\n");
+                app.Frame.GetSpread().ActiveSheet.SetActiveCell(1, 1);
+                app.Call("contextCellPaste_Click", null, System.EventArgs.Empty);
+                seen[0] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                app.Call("contextCellUndo_Click", null, System.EventArgs.Empty);
+                seen[1] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+            });
+            Assert.Equal(new[] { "a0b0 xy zw a3b3", "a0b0 a1b1 a2b2 a3b3" }, seen);
+        }
+
         [Fact]
         public void The_splitter_button_brings_the_floating_table_back()
         {
