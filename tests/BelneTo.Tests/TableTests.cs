@@ -56,6 +56,31 @@ namespace BelneTo.Tests
             Assert.Equal(new object[] { 3, "Nagoya", "Osaka" }, new object[] { seen[2], seen[3], seen[4] });
         }
 
+        // Item names come from the first row when they are set: here one with a comma and a number.
+        // The CSV quotes the first, and the xlsx (as the save menu writes it) takes both.
+        [Fact]
+        public void Item_names_with_a_comma_and_a_number_save_as_csv_and_xlsx()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "belneto-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            object[] seen = null;
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiTableView table = app.Frame.Document.m_itiTable;
+                Assert.True(table.NewTable(2, 3));
+                table.SheetView.SetValue(0, 1, "Size, cm");
+                table.SheetView.SetValue(0, 2, 2024);
+                table.SheetView.SetValue(1, 1, "10");
+                table.SetHeader(true);
+                bool csv = table.SaveTableForCommandLine(Path.Combine(dir, "table.csv"));
+                object xlsx = typeof(ItiTableView).GetMethod("ExportExcelFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { Path.Combine(dir, "table.xlsx"), "xlsx" });
+                seen = new object[] { csv, File.ReadAllLines(Path.Combine(dir, "table.csv"))[0], xlsx };
+            });
+            Directory.Delete(dir, true);
+            Assert.Equal(new object[] { true, "\"Size, cm\",2024", true }, seen);
+        }
+
         // A JAN code is an integer of 13 digits, past what an int holds.
         [Fact]
         public void A_csv_holding_a_thirteen_digit_code_opens_with_the_code_in_its_cell()
