@@ -587,10 +587,10 @@ namespace BelneTo.PropSheet
                         {
                             try
                             {
-                                // m_listSelectOrder holds 1-based column numbers, hence the -1 for
-                                // the 0-based sheet column.
-                                sheet.SetFormula(i, this.m_itiLink.m_listSelectOrder[nPreviousIdx] - 1, "");
-                                sheet.SetValue(i, this.m_itiLink.m_listSelectOrder[nPreviousIdx] - 1, "0");
+                                // List item nPreviousIdx stands for m_listFieldOrder[nPreviousIdx],
+                                // a 1-based column number, hence the -1 for the 0-based sheet column.
+                                sheet.SetFormula(i, this.m_itiLink.m_listFieldOrder[nPreviousIdx] - 1, "");
+                                sheet.SetValue(i, this.m_itiLink.m_listFieldOrder[nPreviousIdx] - 1, "0");
                             }
                             catch (Exception ex)
                             {
