@@ -56,6 +56,27 @@ namespace BelneTo.Tests
             Assert.Equal(new object[] { 3, "Nagoya", "Osaka" }, new object[] { seen[2], seen[3], seen[4] });
         }
 
+        // A new table gets print margins of 24 mm (94 hundredths of an inch), also in a document
+        // opened from a file.
+        [Fact]
+        public void A_table_made_in_a_document_opened_again_gets_the_print_margins_of_a_new_table()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto-" + System.Guid.NewGuid().ToString("N") + ".tpx");
+            int[] seen = null;
+            app.Run(delegate
+            {
+                app.NewPage();
+                app.Frame.FileSave(path);
+                app.Field<ToolStripMenuItem>("menuFileNew").PerformClick();
+                Assert.Equal(true, app.Call("OpenFile", path, null, true));
+                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+                FarPoint.Win.Spread.PrintMargin margin = app.Frame.Document.m_itiTable.SheetView.PrintInfo.Margin;
+                seen = new[] { margin.Left, margin.Right, margin.Top, margin.Bottom };
+            });
+            File.Delete(path);
+            Assert.Equal(new[] { 94, 94, 94, 94 }, seen);
+        }
+
         // Item names come from the first row when they are set: here one with a comma and a number.
         // The CSV quotes the first, and the xlsx (as the save menu writes it) takes both.
         [Fact]
