@@ -50,11 +50,11 @@ namespace BelneTo
         {
             #region 打開中的檔案尚無內容，退出處理
 
-            // While no document is open every key is swallowed here, including Tab and menu
-            // shortcuts. This also keeps the Document dereferences below from running on null.
+            // While no document is open, keys get the default handling, including menu shortcuts.
+            // This also keeps the Document dereferences below from running on null.
             if (Document == null)
             {
-                return true;
+                return base.ProcessCmdKey(ref msg, keyData);
             }
 
             #endregion
