@@ -39,6 +39,7 @@ namespace BelneTo
                 ItiRegistry.AutoValue.WindowsSize = new Rectangle(this.Location, this.Size);
 			else if(WindowState == FormWindowState.Minimized)
 				ItiRegistry.AutoValue.WindowState = FormWindowState.Maximized;
+			base.OnFormClosing(e);
 		}
 
         /// <summary>
