@@ -62,8 +62,10 @@ namespace BelneTo
 			_rcActiveArea = new Rectangle(x, y, w, h);
 			IntPtr hWnd = this.Handle;
 			// Draws at once through the window handle instead of waiting for a paint message.
-			Graphics grfx = Graphics.FromHwnd(hWnd);
-			this.RedrawBackground(grfx);
+			using (Graphics grfx = Graphics.FromHwnd(hWnd))
+			{
+				this.RedrawBackground(grfx);
+			}
 		}
 
 		protected override void OnMouseLeave(EventArgs ea)
