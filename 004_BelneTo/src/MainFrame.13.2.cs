@@ -39,7 +39,7 @@ namespace BelneTo
                 {
                     if (File.Exists(ItiApp.Background))
                     {
-                        decimal BKRes = Math.Round((decimal)this.Document.BackgroundImage.HorizontalResolution);
+                        decimal BKRes = this.Document.BackgroundImage != null ? Math.Round((decimal)this.Document.BackgroundImage.HorizontalResolution) : 0;
                         Bitmap BKImage = BelneTo.Extension.ImageCodec.Decode(ItiApp.Background);
                         if (BKImage == null)
                         {
@@ -52,7 +52,7 @@ namespace BelneTo
                                 MessageBox.Show(BelneTo.Properties.Resources.ExpectedBackgroundName, Application.ProductName);
                             }
                         }
-                        else if (BKRes != Math.Round((decimal)BKImage.HorizontalResolution))
+                        else if (this.Document.BackgroundImage != null && BKRes != Math.Round((decimal)BKImage.HorizontalResolution))
                         {
                             MessageBox.Show(
                                 BelneTo.Properties.Resources.DPIChange,
