@@ -785,13 +785,15 @@ namespace BelneTo
             FileStream ws = null;
             try
             {
-                ws = new FileStream(strFileName, FileMode.Create);
+                MemoryStream memoryStream = new MemoryStream();
                 if (_iti6document != null)
                 {
-                    FileSaveHeader(ws, this._iti6document);
+                    FileSaveHeader(memoryStream, this._iti6document);
                     this._iti6document.SetEditState(this);
-                    bf.Serialize(ws, this._iti6document);
+                    bf.Serialize(memoryStream, this._iti6document);
                 }
+                ws = new FileStream(strFileName, FileMode.Create);
+                ws.Write(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
             }
             catch (FileNotFoundException Ex)
             {
