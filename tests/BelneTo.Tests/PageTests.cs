@@ -65,6 +65,28 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_name_typed_then_left_by_choosing_another_page_names_the_page_it_was_typed_on()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                Tabs tabs = f.Field<Tabs>("tabControl");
+                string first = tabs.TabPages[0].Title;
+                f.Call("tabControl_AddPressed", tabs, EventArgs.Empty);
+                f.Frame.menuRenameTab_Click(null, EventArgs.Empty);
+                TextBox box = f.Field<TextBox>("txtRenameTab");
+                box.Text = "Second";
+                // Choosing the first page closes the rename box, which keeps the typed name.
+                tabs.SelectedIndex = 0;
+                Assert.False(box.Visible);
+                Assert.Equal(first, tabs.TabPages[0].Title);
+                Assert.Equal("Second", tabs.TabPages[1].Title);
+                tabs.SelectedIndex = 1;
+                Assert.Equal("Second", f.Frame.Document.SheetName);
+            });
+        }
+
+        [Fact]
         public void A_page_added_by_plus_takes_the_background_chosen_next_in_the_start_up_dialog()
         {
             f.Run(delegate
