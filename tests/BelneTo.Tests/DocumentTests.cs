@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.Objects;
 using Xunit;
@@ -91,6 +93,34 @@ namespace BelneTo.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void An_autosave_with_replace_on_writes_over_the_file_of_the_pass_before()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "belneto_autosave_" + System.Guid.NewGuid().ToString("N"));
+            Dictionary<PropertyInfo, object> settings = f.Settings();
+            FieldInfo name = typeof(MainFrame).GetField("m_strAutoSaveFileName", BindingFlags.Instance | BindingFlags.NonPublic);
+            try
+            {
+                f.Run(delegate
+                {
+                    NewPageWithShape();
+                    ItiRegistry.Default.AutoSavePath = folder;
+                    ItiRegistry.Default.AutoSaveReplace = true;
+                    // The name that a pass of an earlier minute wrote.
+                    name.SetValue(f.Frame, "belneto_autosave");
+                    f.Call("OnAutoSaveTimedEvent", f.Frame, null);
+                    Assert.Equal(new[] { "belneto_autosave.tpx" }, Directory.GetFiles(folder).Select(Path.GetFileName).ToArray());
+                });
+            }
+            finally
+            {
+                f.Run(delegate { name.SetValue(f.Frame, ""); });
+                f.Restore(settings);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             }
         }
 
