@@ -189,6 +189,56 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_reset_in_the_offset_dialog_keeps_the_offset_of_another_sheet_looked_at()
+        {
+            Dictionary<System.Reflection.PropertyInfo, object> settings = f.Settings();
+            // The dialog loads its cursors from Resources beside the program, here the test host.
+            string cursors = Path.Combine(Application.StartupPath, "Resources");
+            bool bCopied = !Directory.Exists(cursors);
+            if (bCopied)
+            {
+                Directory.CreateDirectory(cursors);
+                foreach (string cur in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(MainFrame).Assembly.Location), "Resources")))
+                    File.Copy(cur, Path.Combine(cursors, Path.GetFileName(cur)));
+            }
+            try
+            {
+                f.Run(delegate
+                {
+                    f.NewPage();
+                    Crownwood.Magic.Controls.TabControl tabs = f.Field<Crownwood.Magic.Controls.TabControl>("tabControl");
+                    f.Call("tabControl_AddPressed", tabs, EventArgs.Empty);
+                    Assert.Equal(true, f.Call("OpenBackgroundFromFile", Path.Combine(Path.GetTempPath(), "belneto_page.png")));
+                    f.Frame.Document.m_ptCoordinate = new PointF(-36, 0);
+                    tabs.SelectedIndex = 0;
+                    f.Frame.Document.m_ptCoordinate = new PointF(-18, 0);
+                    int messages = f.Messages.Count;
+                    // The second sheet is looked at, then the first is reset (its question answered OK).
+                    Answer(delegate(Form dialog)
+                    {
+                        ComboBox sheets = Controls(dialog).OfType<ComboBox>().First(c => c.Name == "cmbSheet");
+                        sheets.SelectedIndex = 1;
+                        sheets.SelectedIndex = 0;
+                        Controls(dialog).OfType<Button>().First(b => b.Name == "btn_reset").PerformClick();
+                    });
+                    f.Field<ToolStripMenuItem>("menuFilePrintAdjust").PerformClick();
+                    Assert.Equal(messages + 2, f.Messages.Count);
+                    Assert.Equal(PointF.Empty, f.Frame.Document.m_ptCoordinate);
+                    // The reset offsets are the applied ones: the next print does not ask to check them again.
+                    Assert.False(f.Frame.Document.m_bUpdate);
+                    tabs.SelectedIndex = 1;
+                    Assert.Equal(new PointF(-36, 0), f.Frame.Document.m_ptCoordinate);
+                });
+            }
+            finally
+            {
+                f.Restore(settings);
+                if (bCopied)
+                    Directory.Delete(cursors, true);
+            }
+        }
+
+        [Fact]
         public void Printing_with_the_background_puts_the_background_image_on_the_page()
         {
             string png = Path.Combine(Path.GetTempPath(), "belneto_marked_page.png");
