@@ -52,7 +52,7 @@ namespace BelneTo
         public static string Background = "";
         public static bool IsProcessCommandLine = false;
         public static bool IsProcessCommandLaunch = false;
-        public static bool IsUserInteractive = true;
+        public static bool IsUserInteractive = false;
 
         // Shared state
         public static ItiVersion TPVersion = ItiVersion.TPX;
