@@ -85,6 +85,7 @@ namespace BelneTo.PropSheet.Commons
         int m_nIdxGroupRect = -1;
         int m_nIdxTableCell = -1;
         int m_nIdxLabelTable = -1;
+        List<object> m_listLeftSelection = null;   // what the main window had selected when the dialog was last left
 
         public FindString(int modp = 1)
         {
@@ -345,6 +346,7 @@ namespace BelneTo.PropSheet.Commons
 
                                     nIdxRect = i;
                                     nSubGroupIdx = j;
+                                    nSubLabelTableIdx = -1;
                                     groupObj.m_listGroupObject[j].SetSelection = true;
                                     mainFrame.View.SelctedObjectAll.Add(groupObj.m_listGroupObject[j]);
 
@@ -353,9 +355,9 @@ namespace BelneTo.PropSheet.Commons
                             }
                             else if (groupObj.m_listGroupObject[j] is ItiLabelTable)
                             {
-                                // The label table position is kept only while resuming in the same
-                                // top-level object.
-                                if (i != nOffsetIdx)
+                                // The label table position is kept only for the label table that
+                                // holds the last hit; any other one starts at its first rect.
+                                if (i != nOffsetIdx || j != nSubGroupIdx + 1)
                                     nSubLabelTableIdx = -1;
                                 ItiLabelTable labelTableObj = groupObj.m_listGroupObject[j] as ItiLabelTable;
 
@@ -719,14 +721,43 @@ namespace BelneTo.PropSheet.Commons
             }
         }
         /// <summary>
-        /// Rebuilt on every activation so the scope follows selection changes made in the main
-        /// window while the dialog was inactive.
+        /// Rebuilt on activation so the scope follows selection changes made in the main window
+        /// while the dialog was inactive. A search in progress goes on in its own lists while the
+        /// main window keeps what was selected when the dialog was left (its last hit).
         /// </summary>
         private void FindString_Activated(object sender, EventArgs e)
         {
-            makeFindList();
-            makeFindAndReplaceList();
+            if ((m_nIdxItiRect < 0 && m_nIdxTableCell < 0) || m_listLeftSelection == null
+                || !System.Linq.Enumerable.SequenceEqual(m_listLeftSelection, GetMainFrameSelection()))
+            {
+                bIsNoInObject = false;
+                m_nIdxItiRect = -1;
+                m_nIdxTableCell = -1;
+                makeFindList();
+                makeFindAndReplaceList();
+            }
             UpdateControls();
+        }
+
+        protected override void OnDeactivate(EventArgs e)
+        {
+            m_listLeftSelection = GetMainFrameSelection();
+            base.OnDeactivate(e);
+        }
+
+        /// <summary>
+        /// The main window's selected objects, then the row, column, row count and column count of
+        /// each range selected on the sheet.
+        /// </summary>
+        List<object> GetMainFrameSelection()
+        {
+            List<object> listSelection = new List<object>(ItiApp.MainFrame.View.SelctedObjectAll);
+            if (ItiApp.MainFrame.GetSpread().Sheets.Count == 1)
+            {
+                foreach (FarPoint.Win.Spread.Model.CellRange range in ItiApp.MainFrame.GetSpread().Sheets[0].GetSelections())
+                    listSelection.AddRange(new object[] { range.Row, range.Column, range.RowCount, range.ColumnCount });
+            }
+            return listSelection;
         }
 
         private void textFind_TextChanged(object sender, EventArgs e)
@@ -858,8 +889,7 @@ namespace BelneTo.PropSheet.Commons
             bool bIsReplaced = false;
 
             // オブジェクト内置換
-            if (mainFrame.Document != null && mainFrame.Document.BackgroundImage != null  // BackgroundImage 存在確認
-                && checkRect1.Checked && !bIsNoInObject)
+            if (mainFrame.Document != null && checkRect1.Checked && !bIsNoInObject)
             {
                 // A click with no current hit only finds and selects the first one. The
                 // replacement happens on the next click, which then moves on.
@@ -1023,7 +1053,7 @@ namespace BelneTo.PropSheet.Commons
                             if (nSubGroupIdx >= 0) // サブオブジェクトとして対象を探した場合
                             {
                                 ItiGroup groupObj = m_listSelectedObject[nIdxRect] as ItiGroup;
-                                ItiRect subRect = groupObj.m_listGroupObject[nSubGroupIdx] as ItiRect;
+                                ItiRect subRect = groupObj.m_listGroupObject[nSubGroupIdx] is ItiLabelTable ? (groupObj.m_listGroupObject[nSubGroupIdx] as ItiLabelTable).m_listRects[nSubLabelidx] : groupObj.m_listGroupObject[nSubGroupIdx] as ItiRect;
                                 rect = subRect;
 
                                 if (rect.TableFieldIndex > -1 && ItiApp.MainFrame.Document.m_itiTable.m_bTableDataLinked)
