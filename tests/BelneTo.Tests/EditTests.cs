@@ -152,6 +152,37 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void Find_next_of_the_replace_dialog_keeps_to_the_selected_boxes_after_the_page_is_visited_and_starts_again_in_a_new_selection()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "abc 1");
+                ItiRect b = NewText(new Rectangle(40, 140, 150, 40), "abc 2");
+                ItiRect c = NewText(new Rectangle(40, 240, 150, 40), "abc 3");
+                Select(a, c);
+                Menu("menuEditReplaceText_Click");
+                ReplaceString dlg = app.Field<ReplaceString>("replacedlg");
+                Get<Control>(dlg, "textFind").Text = "abc";
+                Button next = Get<Button>(dlg, "butNext");
+                next.PerformClick();
+                Assert.Equal(new ItiDrawObject[] { a }, app.Frame.View.SelctedObjectAll);
+                // The page is visited and left with the hit selected, as the search left it.
+                Raise(dlg, "OnDeactivate", EventArgs.Empty);
+                Raise(dlg, "OnActivated", EventArgs.Empty);
+                next.PerformClick();
+                Assert.Equal(new ItiDrawObject[] { c }, app.Frame.View.SelctedObjectAll);
+                // Two other boxes selected on the page are searched from the first.
+                Raise(dlg, "OnDeactivate", EventArgs.Empty);
+                Select(b, c);
+                Raise(dlg, "OnActivated", EventArgs.Empty);
+                next.PerformClick();
+                Assert.Equal(new ItiDrawObject[] { b }, app.Frame.View.SelctedObjectAll);
+                dlg.Close();
+            });
+        }
+
+        [Fact]
         public void Format_copied_from_one_box_is_pasted_on_another_which_keeps_its_text()
         {
             app.Run(delegate
