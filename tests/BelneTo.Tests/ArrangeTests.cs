@@ -143,6 +143,30 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_top_typed_in_the_fix_sub_tab_for_a_slanted_line_is_the_top_the_tab_shows_for_it_after()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiDrawObject line = ObjectTests.Create(app, "menuObjectShapeNewLine", new Rectangle(40, 40, 150, 100));
+                app.Frame.View.ClearSelectObjectList(null);
+                app.Frame.View.SelctedObjectAll.Add(line);
+                line.SetSelection = true;
+                PropSheet.Commons.ItiFixSubTab tab = app.Frame.form_view_fixsub;
+                tab.LoadSizeInfo();
+                Control top = (Control)typeof(PropSheet.Commons.ItiFixSubTab).GetField("numericY", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+                SizeF size = line.Region.Size;
+                // A top 10 below the one shown is typed and entered.
+                string typed = (float.Parse(top.Text) + 10).ToString("F");
+                top.Text = typed;
+                EditTests.Raise(tab, "numericX_KeyDown", top, new KeyEventArgs(Keys.Return));
+                tab.LoadSizeInfo();
+                Assert.Equal(typed, top.Text);
+                Assert.Equal(size, line.Region.Size);
+            });
+        }
+
+        [Fact]
         public void A_text_box_locked_by_its_fix_check_stays_on_a_drag_and_one_not_printed_leaves_the_page_blank()
         {
             app.Run(delegate
