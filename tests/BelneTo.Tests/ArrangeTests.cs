@@ -167,6 +167,44 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_box_picked_in_the_text_object_list_stays_picked_when_the_selected_rule_line_set_becomes_boxes()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                ItiRegistry.AutoValue.CreateObjTopOrder = true;
+                ItiDrawObject a = ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 100, 150, 40));
+                ObjectTests.Create(app, "menuObjectNewText", new Rectangle(40, 160, 150, 40));
+                app.Call("menuRectObjectManager_Click", app.Frame, EventArgs.Empty);
+                PropSheet.Commons.DlgViewRectObject list = app.Frame.form_view_text_object;
+                DataGridView grid = (DataGridView)typeof(PropSheet.Commons.DlgViewRectObject).GetField("dataGridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+                // A set of two cells in a row, selected on the page.
+                ItiRectSet set = new ItiRectSet(app.Frame.Document);
+                set.Region = new RectangleF(40, 300, 200, 50);
+                set.m_nNumColumns = 2;
+                set.m_listWidth.AddRange(new float[] { 100, 200 });
+                set.m_listHeight.Add(50);
+                app.Frame.Document.m_listObjects.Add(set);
+                app.Frame.View.ClearSelectObjectList(null);
+                grid.ClearSelection();
+                app.Frame.View.SelctedObjectAll.Add(set);
+                set.SetSelection = true;
+                // Its dialog is answered with the conversion to boxes, which come first in the list.
+                PrintTests.Answer(delegate(Form dialog)
+                {
+                    Assert.IsType<PropSheet.ItiRectSet.ItiRectSetDlgToRect>(dialog);
+                    dialog.DialogResult = DialogResult.Yes;
+                });
+                // The rows list the front box first: a is the third.
+                grid.Rows[2].Selected = true;
+                Assert.Equal(5, grid.Rows.Count);
+                Assert.Equal(new[] { a }, app.Frame.View.SelctedObjectAll);
+                list.Close();
+            });
+        }
+
+        [Fact]
         public void A_text_box_locked_by_its_fix_check_stays_on_a_drag_and_one_not_printed_leaves_the_page_blank()
         {
             app.Run(delegate
