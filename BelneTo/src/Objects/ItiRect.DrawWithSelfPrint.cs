@@ -231,7 +231,7 @@ namespace BelneTo.Objects
             {
                 if (ItiApp.MainFrame.Document.m_itiTable.m_sheet != null)
                 {
-                    if ((bool)(ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(this.m_nCurrent_row_sheet, 0)) == true)
+                    if (true.Equals(ItiApp.MainFrame.Document.m_itiTable.m_sheet.GetValue(this.m_nCurrent_row_sheet, 0)))
                     {
                         this.TableRowIndex = this.m_nCurrent_row_sheet;
                         Refresh();
