@@ -35,7 +35,6 @@ namespace BelneTo.Objects
 						m_listFontName.Add(_defaultfont.lfFaceName);
 						m_listFontColor.Add(colorDefault);
 					}
-					// tip31
 					m_listTempFont = null;
 					if (m_listFontSize.Count > 0)
 					{
@@ -46,10 +45,10 @@ namespace BelneTo.Objects
 							// instead of creating a new GDI font. For example, ten characters all
 							// at size 12 create one font. Only size is compared, so a neighbour
 							// that differs in face or style still gets the earlier font here.
-							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-								m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
-								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 						}
 					}
 					MeasureFontSize();
@@ -58,7 +57,6 @@ namespace BelneTo.Objects
 					// rebuild.
 					ConfirmRegion();
 					ArrangeText();
-					// tip31
 					if (m_listTempFont != null)
 					{
 						foreach (ItiFont pi in m_listTempFont)
@@ -75,8 +73,8 @@ namespace BelneTo.Objects
 						m_listTempFont.Clear();
 					}
 					m_listTempFont = null;
-				} // tip65
-			} // tip65
+				}
+			}
 		}
 
 		/// <summary>
@@ -99,14 +97,13 @@ namespace BelneTo.Objects
 				TextFormat += strClipText;
 				// 서식본문 파싱
 				ParsingFormatString();				
-				// tip76
-				if (_tablefieldindex > 0) // tip76
-				{ // tip76
+				if (_tablefieldindex > 0)
+				{
 					// The value is written to the linked sheet only when the field index is
 					// positive and the document, table and sheet all exist.
-					if ((m_pDocument != null) && (m_pDocument.m_itiTable != null) && (m_pDocument.m_itiTable.m_sheet != null)) // tip76
-					{ // tip76
-						m_pDocument.m_itiTable.AddAction(_tablerowindex, _tablefieldindex); // tip76
+					if ((m_pDocument != null) && (m_pDocument.m_itiTable != null) && (m_pDocument.m_itiTable.m_sheet != null))
+					{
+						m_pDocument.m_itiTable.AddAction(_tablerowindex, _tablefieldindex);
 						if (ItiApp.MainFrame.Document.m_itiTable.m_bSetSeperator) // 테이블 데이터 세팅
 						{
 							// With the separator flag set, numeric text goes in through SetText
@@ -172,8 +169,8 @@ namespace BelneTo.Objects
 								ItiBarCode ib = o as ItiBarCode;
 								ib.TableFieldIndex = ib.TableFieldIndex;
 								o.Refresh();
-                            }  // tip167
-                            else if (o is ItiGroup)  // tip217
+                            }
+                            else if (o is ItiGroup)
                             {
                                 ItiGroup og = o as ItiGroup;
                                 // Members of a group get the same pass, one level deep.
@@ -226,29 +223,27 @@ namespace BelneTo.Objects
                                 }
                             }
 						}
-					} // tip76
-				} // tip76
+					}
+				}
 
 				// With auto font size, the fonts are fitted by AutoSizingFont and then only
 				// arranged. The return skips the measure and region steps below.
 				if (_bautofontsize)
 				{
 					AutoSizingFont();
-					// tip31
 					m_listTempFont = null;
 					if (m_listFontSize.Count > 0)
 					{
 						m_listTempFont = new List<ItiFont>();
 						for (int i = 0; i < _text.Length; i++)
 						{
-							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-								m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
-								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 						}
 					}
 					ArrangeText();
-					// tip31
 					if (m_listTempFont != null)
 					{
 						foreach (ItiFont pi in m_listTempFont)
@@ -264,17 +259,16 @@ namespace BelneTo.Objects
 					m_listTempFont = null;
 					return;
 				}
-				// tip10
 				m_listTempFont = null;
 				if (m_listFontSize.Count > 0)
 				{
 					m_listTempFont = new List<ItiFont>();
 					for (int i = 0; i < _text.Length; i++)
 					{
-						if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-							m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+						if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+							m_listTempFont.Add(m_listTempFont[i - 1]);
 						else
-							m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+							m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 					}
 				}
 				// This point is reached only without auto font size, so the block always runs.
@@ -284,7 +278,6 @@ namespace BelneTo.Objects
 					ConfirmRegion();
 					ArrangeText();
 				}
-				// tip10
 				if (m_listTempFont != null)
 				{
 					foreach (ItiFont pi in m_listTempFont)
@@ -333,21 +326,19 @@ namespace BelneTo.Objects
 				if (_bautofontsize)
 				{
 					AutoSizingFont();
-					// tip31
 					m_listTempFont = null;
 					if (m_listFontSize.Count > 0)
 					{
 						m_listTempFont = new List<ItiFont>();
 						for (int i = 0; i < _text.Length; i++)
 						{
-							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-								m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
-								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 						}
 					}
 					ArrangeText();
-					// tip31
 					if (m_listTempFont != null)
 					{
 						foreach (ItiFont pi in m_listTempFont)
@@ -364,17 +355,16 @@ namespace BelneTo.Objects
 				}
 				else
 				{
-					// tip10
 					m_listTempFont = null;
 					if (m_listFontSize.Count > 0)
 					{
 						m_listTempFont = new List<ItiFont>();
 						for (int i = 0; i < _text.Length; i++)
 						{
-							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-								m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
-								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 						}
 					}
 					if (!_bautofontsize)
@@ -383,7 +373,6 @@ namespace BelneTo.Objects
 						ConfirmRegion();
 						ArrangeText();
 					}
-					// tip10
 					if (m_listTempFont != null)
 					{
 						foreach (ItiFont pi in m_listTempFont)
@@ -428,21 +417,19 @@ namespace BelneTo.Objects
 				if (_bautofontsize)
 				{
 					AutoSizingFont();
-					// tip31
 					m_listTempFont = null;
 					if (m_listFontSize.Count > 0)
 					{
 						m_listTempFont = new List<ItiFont>();
 						for (int i = 0; i < _text.Length; i++)
 						{
-							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-								m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
-								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 						}
 					}
 					ArrangeText();
-					// tip31
 					if (m_listTempFont != null)
 					{
 						foreach (ItiFont pi in m_listTempFont)
@@ -459,17 +446,16 @@ namespace BelneTo.Objects
 				}
 				else
 				{
-					// tip10
 					m_listTempFont = null;
 					if (m_listFontSize.Count > 0)
 					{
 						m_listTempFont = new List<ItiFont>();
 						for (int i = 0; i < _text.Length; i++)
 						{
-							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-								m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+							if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+								m_listTempFont.Add(m_listTempFont[i - 1]);
 							else
-								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+								m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 						}
 					}
 					if (!_bautofontsize)
@@ -478,7 +464,6 @@ namespace BelneTo.Objects
 						ConfirmRegion();
 						ArrangeText();
 					}
-					// tip10
 					if (m_listTempFont != null)
 					{
 						foreach (ItiFont pi in m_listTempFont)
@@ -526,21 +511,19 @@ namespace BelneTo.Objects
 			if (_bautofontsize)
 			{
 				AutoSizingFont();
-				// tip31
 				m_listTempFont = null;
 				if (m_listFontSize.Count > 0)
 				{
 					m_listTempFont = new List<ItiFont>();
 					for (int i = 0; i < _text.Length; i++)
 					{
-						if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-							m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+						if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+							m_listTempFont.Add(m_listTempFont[i - 1]);
 						else
-							m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+							m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 					}
 				}
 				ArrangeText();
-				// tip31
 				if (m_listTempFont != null)
 				{
 					foreach (ItiFont pi in m_listTempFont)
@@ -557,17 +540,16 @@ namespace BelneTo.Objects
 			}
 			else
 			{
-				// tip10
 				m_listTempFont = null;
 				if (m_listFontSize.Count > 0)
 				{
 					m_listTempFont = new List<ItiFont>();
 					for (int i = 0; i < _text.Length; i++)
 					{
-						if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-							m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+						if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+							m_listTempFont.Add(m_listTempFont[i - 1]);
 						else
-							m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+							m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 					}
 				}
 				if (!_bautofontsize)
@@ -576,7 +558,6 @@ namespace BelneTo.Objects
 					ConfirmRegion();
 					ArrangeText();
 				}
-				// tip10
 				if (m_listTempFont != null)
 				{
 					foreach (ItiFont pi in m_listTempFont)
@@ -613,7 +594,6 @@ namespace BelneTo.Objects
 						newStyle |= fontStyle;
 					else
 						newStyle &= ~fontStyle;
-					// tip54
 					if (_defaultfont != null)
 					{
 						// The old default font's GDI handle is deleted before the font is
@@ -640,62 +620,24 @@ namespace BelneTo.Objects
 					// Only a change that includes Italic triggers a new layout, because the italic
 					// overhang enters the measured bounds. Other flags just rebuild the format
 					// string.
-					if ((fontStyle & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic) // tip75
-					{ // tip75
+					if ((fontStyle & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic)
+					{
 						if (_bautofontsize)
 						{
 							AutoSizingFont();
-							// tip31
 							m_listTempFont = null;
 							if (m_listFontSize.Count > 0)
 							{
 								m_listTempFont = new List<ItiFont>();
 								for (int i = 0; i < _text.Length; i++)
 								{
-									if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-										m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
+									if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+										m_listTempFont.Add(m_listTempFont[i - 1]);
 									else
-										m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
+										m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
 								}
 							}
 							ArrangeText();
-							// tip31
-							if (m_listTempFont != null) // tip10
-							{ // tip10
-								foreach (ItiFont pi in m_listTempFont) // tip10
-								{ // tip10
-									if (pi.hFont != IntPtr.Zero) // tip54
-									{ // tip54
-										Win32.GDI.DeleteObject(pi.hFont); // tip54
-										pi.hFont = IntPtr.Zero; // tip54
-									} // tip54
-								} // tip10
-								m_listTempFont.Clear(); // tip10
-							} // tip10
-							m_listTempFont = null;
-						}
-						else
-						{
-							// tip10
-							m_listTempFont = null;
-							if (m_listFontSize.Count > 0)
-							{
-								m_listTempFont = new List<ItiFont>();
-								for (int i = 0; i < _text.Length; i++)
-								{
-									if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1])) // tip51
-										m_listTempFont.Add(m_listTempFont[i - 1]); // tip51
-									else
-										m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i])); // tip51
-								}
-							}
-							if (!_bautofontsize)
-							{
-								MeasureFontSize();
-								ConfirmRegion();
-								ArrangeText();
-							}
-							// tip10
 							if (m_listTempFont != null)
 							{
 								foreach (ItiFont pi in m_listTempFont)
@@ -710,7 +652,41 @@ namespace BelneTo.Objects
 							}
 							m_listTempFont = null;
 						}
-					} // tip75
+						else
+						{
+							m_listTempFont = null;
+							if (m_listFontSize.Count > 0)
+							{
+								m_listTempFont = new List<ItiFont>();
+								for (int i = 0; i < _text.Length; i++)
+								{
+									if ((i >= 1) && (m_listFontSize[i] == m_listFontSize[i - 1]))
+										m_listTempFont.Add(m_listTempFont[i - 1]);
+									else
+										m_listTempFont.Add(ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i], Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]));
+								}
+							}
+							if (!_bautofontsize)
+							{
+								MeasureFontSize();
+								ConfirmRegion();
+								ArrangeText();
+							}
+							if (m_listTempFont != null)
+							{
+								foreach (ItiFont pi in m_listTempFont)
+								{
+									if (pi.hFont != IntPtr.Zero)
+									{
+										Win32.GDI.DeleteObject(pi.hFont);
+										pi.hFont = IntPtr.Zero;
+									}
+								}
+								m_listTempFont.Clear();
+							}
+							m_listTempFont = null;
+						}
+					}
 				}
 				catch (Exception e)
 				{
@@ -737,21 +713,21 @@ namespace BelneTo.Objects
 					string strOld = _text;
 					int nFirst = -1;
 					int nColumn = 0;
-					int nLen11 = -1; // tip167
+					int nLen11 = -1;
 					strFind = bIdentCapital ? strFind : strFind.ToLower();
 					while (strOld.Length > 0)
 					{
-						if (bWH) // tip167
-						{ // tip167
+						if (bWH)
+						{
 							// With bWH, the match is a literal substring with the length of
 							// strFind. Otherwise FindString sets both the matched length and the
 							// start. When case is ignored, matching runs on a lower-cased copy,
 							// but the cut uses strOld, so unmatched text keeps its case.
-							nFirst = (bIdentCapital ? strOld : strOld.ToLower()).IndexOf(strFind); // tip167
-							nLen11 = strFind.Length; // tip167
-						} // tip167
-						else // tip167
-							nLen11 = BelneTo.PropSheet.Commons.FindString.GetSourceLength(strFind, bIdentCapital ? strOld : strOld.ToLower(), ref nFirst); // tip167
+							nFirst = (bIdentCapital ? strOld : strOld.ToLower()).IndexOf(strFind);
+							nLen11 = strFind.Length;
+						}
+						else
+							nLen11 = BelneTo.PropSheet.Commons.FindString.GetSourceLength(strFind, bIdentCapital ? strOld : strOld.ToLower(), ref nFirst);
 						// No match, or a zero-length match such as an empty strFind, copies the
 						// rest of the text unchanged and ends the loop.
 						if ((nLen11 < 1) || (nFirst < 0))
@@ -771,20 +747,19 @@ namespace BelneTo.Objects
 							// per-character list, leaving three.
 							nColumn += nFirst + nLen11 - 1;
 							nColumn = Math.Max(0, nColumn);
-							// tip88
 							if (strReplace.Length < nLen11)
 							{
-								try // tip94
-								{ // tip94
-									for (int i = 0; i < (nLen11 - strReplace.Length); i++) // tip94
-									{ // tip94
-										m_listFontStyle.RemoveAt(nColumn - i); // tip88
-										m_listFontSize.RemoveAt(nColumn - i); // tip88
-										m_listFontName.RemoveAt(nColumn - i); // tip88
-										m_listFontColor.RemoveAt(nColumn - i); // tip88
-									} // tip94
-								} // tip94
-								catch { } // tip94
+								try
+								{
+									for (int i = 0; i < (nLen11 - strReplace.Length); i++)
+									{
+										m_listFontStyle.RemoveAt(nColumn - i);
+										m_listFontSize.RemoveAt(nColumn - i);
+										m_listFontName.RemoveAt(nColumn - i);
+										m_listFontColor.RemoveAt(nColumn - i);
+									}
+								}
+								catch { }
 							}
 							if (strReplace.Length > nLen11)
 							{
@@ -792,13 +767,12 @@ namespace BelneTo.Objects
 								{
 									// A longer replacement copies the format of the character at
 									// nColumn once for each extra character.
-									m_listFontStyle.Insert(nColumn, m_listFontStyle[nColumn]); // tip88
-									m_listFontSize.Insert(nColumn, m_listFontSize[nColumn]); // tip88
-									m_listFontName.Insert(nColumn, m_listFontName[nColumn]); // tip88
-									m_listFontColor.Insert(nColumn, m_listFontColor[nColumn]); // tip88
+									m_listFontStyle.Insert(nColumn, m_listFontStyle[nColumn]);
+									m_listFontSize.Insert(nColumn, m_listFontSize[nColumn]);
+									m_listFontName.Insert(nColumn, m_listFontName[nColumn]);
+									m_listFontColor.Insert(nColumn, m_listFontColor[nColumn]);
 								}
 							}
-							// tip88-end
 							nColumn += strReplace.Length - nLen11 + 1;
 						}
 					} // while
