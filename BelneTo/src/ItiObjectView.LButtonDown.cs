@@ -9,7 +9,6 @@ namespace BelneTo
 {
 	internal partial class ItiObjectView : IDisposable
 	{
-        //	IPROX-4622
         /// <summary>マウスの左ボタンダウンのハンドラ</summary>
         public void On_LButtonDown(object sender, MouseEventArgs e)
         {
@@ -55,7 +54,6 @@ namespace BelneTo
                 // Only presses on page two or later of a multi-page form are refused.
                 if (m_nContinue_ClickPageIndex > 0 && Document.m_nContinue_PageCount > 1)	//2ページ以降で、
                 {
-                    //	IPROX-3407
                     CustomAlert alert = new CustomAlert("オブジェクトの編集は1ページ目で行ってください。", Application.ProductName, "1ページ目に戻る", "閉じる");
                     alert.ShowDialog(ItiApp.MainFrame);	//	親フォームを指定しないと必ずタスク上に表示されてしまう
                     // Only OK jumps to page one and resizes the back screen. Any other result
@@ -161,7 +159,7 @@ namespace BelneTo
 
             // This change persists after the handler, because the option captured below is taken
             // after it. A right press therefore never creates an object.
-            if (e.Button == MouseButtons.Right)	//	IPROX-3447
+            if (e.Button == MouseButtons.Right)
                 m_itiCreateOption = ItiEnumCreateOption.select;
 
             // This check comes after the snapshot above, so the snapshot is already replaced when
@@ -208,7 +206,7 @@ namespace BelneTo
                 ItiApp.MainFrame.ClearProperty();
             }
             
-            if (m_itiCreateOption != ItiEnumCreateOption.select)    //	IPROATTN-1859
+            if (m_itiCreateOption != ItiEnumCreateOption.select)
                 if (!(ItiDocument.GetObjectsCount(Document.m_listObjects) < 2000))
                 {
                     MessageBox.Show(Properties.Resources.ErrorOverloadObject, Application.ProductName);
@@ -339,14 +337,13 @@ namespace BelneTo
                                     break;
                                 }
 
-                            //MAGICIAN_DOC-113 directEditor 表示時にSHIFTクリックでマウス左クリックイベントが発生する
+                            //directEditor 表示時にSHIFTクリックでマウス左クリックイベントが発生する
                             if (bCtrlDown && ItiApp.MainFrame.TextEditor.State == EDITOR_STATE.EDITING)
                             {
                                 ItiApp.MainFrame.TextEditor.Visible = false;
                                 ItiApp.MainFrame.TextEditor.Enabled = false;
                             }
 
-                            //	IPROX-1419
                             if (!bCtrlDown)
                                 ClearSelectObjectList(sender, true);    //////////先行オブジェクトをすべてを選択を外す///////////////////////
 

@@ -1757,8 +1757,8 @@ namespace BelneTo
                         vDest.ColumnHeader.Cells.Get(1, i).Value = " ";
                     else
                         vDest.ColumnHeader.Cells.Get(1, i).Value = vsource.ColumnHeader.Cells.Get(1, i).Value;
-                    vDest.ColumnHeader.Cells.Get(1, i).HorizontalAlignment = CellHorizontalAlignment.Center;  // APP-55
-                    vDest.ColumnHeader.Cells.Get(1, i).VerticalAlignment = CellVerticalAlignment.Center;      // APP-55
+                    vDest.ColumnHeader.Cells.Get(1, i).HorizontalAlignment = CellHorizontalAlignment.Center;
+                    vDest.ColumnHeader.Cells.Get(1, i).VerticalAlignment = CellVerticalAlignment.Center;
                 }
             }
             return vDest;
@@ -2780,8 +2780,8 @@ namespace BelneTo
                     else
                         SheetView.ColumnHeader.Cells.Get(1, i).Value = SheetView.Cells[0, i].Value;
                     SheetView.ColumnHeader.Cells.Get(1, i).CellType = SheetView.Cells[0, i].CellType;
-                    SheetView.ColumnHeader.Cells.Get(1, i).HorizontalAlignment = CellHorizontalAlignment.Center;  // APP-55
-                    SheetView.ColumnHeader.Cells.Get(1, i).VerticalAlignment = CellVerticalAlignment.Center;      // APP-55
+                    SheetView.ColumnHeader.Cells.Get(1, i).HorizontalAlignment = CellHorizontalAlignment.Center;
+                    SheetView.ColumnHeader.Cells.Get(1, i).VerticalAlignment = CellVerticalAlignment.Center;
                 }
                 // Removing row 0 after the copy is what moves the names out of the data.
                 SheetView.Rows.Remove(0, 1);

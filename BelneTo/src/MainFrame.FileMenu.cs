@@ -505,7 +505,6 @@ namespace BelneTo
                     basePath += "\\";
                 }
 
-                // 2020/9/16 BJX-22
                 if ( !ItiRegistry.Default.AutoSaveReplace || m_strAutoSaveFileName == "" )
                 m_strAutoSaveFileName = (_iti6document.m_strFileName == "" || _iti6document.m_strFileName == BelneTo.Properties.Resources.NoTitle) ? BelneTo.Properties.Resources.NoTitle + System.DateTime.Now.ToString("yyyyMMddHHmm", System.Globalization.CultureInfo.GetCultureInfo("ja-JP").DateTimeFormat) : this._iti6document.m_strFileName.Substring(_iti6document.m_strFileName.LastIndexOf(@"\") + 1, _iti6document.m_strFileName.LastIndexOf(".") - _iti6document.m_strFileName.LastIndexOf(@"\") - 1) + System.DateTime.Now.ToString("yyyyMMddHHmm", System.Globalization.CultureInfo.GetCultureInfo("ja-JP").DateTimeFormat);
 

@@ -164,7 +164,7 @@ namespace BelneTo
             }
             else if (ItiApp.TabContentPath != "")
             {
-                menuFileNew_Click(this, new EventArgs(), false);                // #2393対策　先に標準のタブを作成しておく
+                menuFileNew_Click(this, new EventArgs(), false);                // 先に標準のタブを作成しておく
                 ShowStartUpDlg(false, false);
                 OpenFile(ItiApp.TabContentPath, ItiApp.Tabs);
                 // The command-launch state is used once and cleared here; the file branch clears

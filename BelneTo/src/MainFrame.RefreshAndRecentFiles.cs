@@ -217,7 +217,7 @@ namespace BelneTo
                         ItiApp.MainFrame.GetSpread().HorizontalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
                         ItiApp.MainFrame.GetSpread().VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
                         ItiApp.MainFrame.GetSpread().ScrollBarTrackPolicy = FarPoint.Win.Spread.ScrollBarTrackPolicy.Both;
-                        ItiApp.MainFrame.GetSpread().Font = new Font("Meiryo UI", 11f, FontStyle.Regular); //fix bug #3941
+                        ItiApp.MainFrame.GetSpread().Font = new Font("Meiryo UI", 11f, FontStyle.Regular);
                         ItiApp.MainFrame.GetSpread().TabStripPolicy = TabStripPolicy.AsNeeded;
                         ItiApp.MainFrame.GetSpread().ColumnSplitBoxPolicy = FarPoint.Win.Spread.SplitBoxPolicy.AsNeeded;
                         ItiApp.MainFrame.GetSpread().RowSplitBoxPolicy = FarPoint.Win.Spread.SplitBoxPolicy.AsNeeded;
@@ -244,7 +244,7 @@ namespace BelneTo
                 foreach (ItiDrawObject itiObject in this.Document.m_listObjects)
                 {
                     itiObject.m_pDocument = this.Document;
-                    // Bug #15517: 文書中有图层的时候，再次打开表格与图形联动失效
+                    // 文書中有图层的时候，再次打开表格与图形联动失效
                     if (itiObject is ItiRect)
                     {
                         ((ItiRect)itiObject).SetEmptyedDefaultFont();

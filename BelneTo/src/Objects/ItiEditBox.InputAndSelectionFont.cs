@@ -71,7 +71,7 @@ namespace BelneTo.Objects
                     case Keys.Escape:
                         // ESCキーは入力を破棄して編集終了
                         string strOld = m_itiRect.OriginalText();
-                        //BugFix 0909 InputModeBoxで入力中の文字を一時的に格納する(特に table 入力中は重要)
+                        //InputModeBoxで入力中の文字を一時的に格納する(特に table 入力中は重要)
                         if (m_itiRect.TableFieldIndex > 0 && m_bIsNumber == false && m_nTableFieldIndex != -1)
                         {
                             // For a non-number table field, the prefix and suffix are put back
@@ -87,7 +87,7 @@ namespace BelneTo.Objects
                             }
                         }
 
-                        //Bugfix 0828 escape 後に書式文字列を反映させる
+                        //escape 後に書式文字列を反映させる
                         this.ParsingFormatString(strOld);
                         // The state leaves EDITING before ShowProperty, so the panel reads the
                         // defaults from the GetFirst* methods and not this box's pending values.
@@ -131,7 +131,7 @@ namespace BelneTo.Objects
                 if (_text.Length < 1)
                 {
                     this.ParsingFormatString("あ");
-                    AutoSizingFont(); //BugFix 0824 仮想的に1文字分を解析して、サイズを計測する
+                    AutoSizingFont(); //仮想的に1文字分を解析して、サイズを計測する
                     ArrangeText();
                     this.ParsingFormatString("");
                 }
@@ -152,7 +152,7 @@ namespace BelneTo.Objects
             UpdatePromptFont();
             // Mode 1 repaints the whole control, because the caret's old rectangle belongs to the
             // layout before the resize.
-            UpdateCaret(1); //BugFix 1026 
+            UpdateCaret(1);
         }
         /// <summary>
         /// OnVisibleChanged
@@ -181,7 +181,7 @@ namespace BelneTo.Objects
                     ImmReleaseContext(Handle, hImc);
                 }
 
-                //Bugfix 0909 日本語入力中に非表示になった場合は、描画領域をリセットする
+                //日本語入力中に非表示になった場合は、描画領域をリセットする
                 //なっていないと、呼び出しの度に枠が拡大する未表示時に領域上を描画すると枠線も描画される
                 if (bIsIMEInput)
                 {
@@ -196,7 +196,7 @@ namespace BelneTo.Objects
                     m_bShowCaret = true;
                     Invalidate();
                 }
-                //BugFix 1002 非表示時にはデータを保存しておく m_itiRect内の管理は空にしてOK
+                //非表示時にはデータを保存しておく m_itiRect内の管理は空にしてOK
                 SaveItiRect();
             }
         }
@@ -505,7 +505,7 @@ namespace BelneTo.Objects
                 }
                 else
                 {
-                    //BugFix 0831 書体が大文字化するのを何とかしたい
+                    //書体が大文字化するのを何とかしたい
                     fontStyle = PromptFont.GetStyle();
                     fontSize = PromptFont.lfHeight;
                 }
@@ -534,7 +534,7 @@ namespace BelneTo.Objects
                     strWork = strWork.Substring(2, strWork.Length - 2);
                 }
                 int nOldCaretIdx;
-                bool bValidation = true; //BugFix 0909
+                bool bValidation = true;
                 // AddText inserts at the caret: the new text goes after the character at
                 // m_nCaretIdx. For example, "abc" with caret 0 and "X" gives "aXbc".
                 if (m_nSelectLength > 0)
@@ -723,7 +723,7 @@ namespace BelneTo.Objects
             }
             // The caret is repainted in full, because the margins move the text even when it is
             // empty.
-            UpdateCaret(1); //BugFix 1026無入力状態で余白更新してもキャレットが元の位置に残ったままだったので再描画
+            UpdateCaret(1); //無入力状態で余白更新してもキャレットが元の位置に残ったままだったので再描画
         }
         /// <summary>
         /// 하선 꼴형태 설정값 설정하기
@@ -815,18 +815,16 @@ namespace BelneTo.Objects
                     }
                 }
 
-                //Bugfix 1006
-                //HACK:式記述文書になっていた#1432 の対策として、押された後で、式を記述するべき文字が挿入された時点で、
+                //HACK:式記述文書になっていた問題の対策として、押された後で、式を記述するべき文字が挿入された時点で、
                 //     元々ズームされていないのに、チェックボックスだけその場しのぎで見栄えのためにズームしてた処理が再度呼び出されて矛盾している。
                 //     たとえば、拡大縮小する処理を何回も無限に呼びだす、再度元のサイズの大きさに戻ってしまう。では本来の式の意味が違ってしまう。
-                //暫定処理 上記記述によって#1439にバグサイトが移っている
                 if ((fontstyle & FontStyle.Italic) == FontStyle.Italic)
                 {
                     if (this._bautofontsize == true)
                     {
                         this.AutoSizingFont();
                         this.ArrangeText();				// テキスト再配置
-                        //BUgFix 1056 行頭まで空白にされた状態で未選択状態で斜体を設定すると、
+                        //行頭まで空白にされた状態で未選択状態で斜体を設定すると、
                         //キャレット位置が行頭の一つ外側にいってしまうので修正
                         this.UpdateCaret(0);
                     }
@@ -890,10 +888,10 @@ namespace BelneTo.Objects
             // this box.
             if (m_nSelectLength == 0)
             {
-                //BugFix 1026 選択なしのにフォームフォーカスを奪ったせいで入力中に突然詳細パネルから
+                //選択なしのにフォームフォーカスを奪ったせいで入力中に突然詳細パネルから
                 //CTRLZで作成中断とかになって確定矩形入力中の処理が不安定になっていた
                 //行送りを避けると書式適用が跳ね返ってきてダメなので、CTRLZについては臨時処置で吸収。
-                Focus(); //BugFix 1002 非常に嫌っぽいのだが、選択なしのとき、Ctrl+Zで書式をキャンセルした時に
+                Focus(); //非常に嫌っぽいのだが、選択なしのとき、Ctrl+Zで書式をキャンセルした時に
                 //↑のキャレットの再計算はテキストボックスにフォーカスがある時にしか行われない為。
             }
             UpdateCaret(1);
@@ -950,10 +948,10 @@ namespace BelneTo.Objects
 
             if (m_nSelectLength == 0)
             {
-                //BugFix 1026 選択なしのにフォームフォーカスを奪ったせいで入力中に突然詳細パネルから
+                //選択なしのにフォームフォーカスを奪ったせいで入力中に突然詳細パネルから
                 //CTRLZで作成中断とかになって確定矩形入力中の処理が不安定になっていた
                 //行送りを避けると書式適用が跳ね返ってきてダメなので、CTRLZについては臨時処置で吸収。
-                Focus(); //BugFix 1002 非常に嫌っぽいのだが、選択なしのとき、Ctrl+Zで書式をキャンセルした時に
+                Focus(); //非常に嫌っぽいのだが、選択なしのとき、Ctrl+Zで書式をキャンセルした時に
                 //↑のキャレットの再計算はテキストボックスにフォーカスがある時にしか行われない為。
             }
             UpdateCaret(1);

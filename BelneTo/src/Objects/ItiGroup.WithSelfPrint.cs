@@ -11,8 +11,8 @@ namespace BelneTo.Objects
     class ItiGroup : ItiDrawObject
     {
         public List<ItiDrawObject> m_listGroupObject = new List<ItiDrawObject>();
-        [NonSerialized] public bool m_bDrawOutLine = true;//BUG1698
-        [NonSerialized] public bool m_bChildResize = false;//BUG2123
+        [NonSerialized] public bool m_bDrawOutLine = true;
+        [NonSerialized] public bool m_bChildResize = false;
 
         public override RectangleF Region
         {
@@ -38,9 +38,8 @@ namespace BelneTo.Objects
                         }
                         // With m_bChildResize set, the group region is stored without moving or
                         // scaling its children.
-                        if (!m_bChildResize)//BUG2123
+                        if (!m_bChildResize)
                         {
-                            //BUG2635
                             SizeF objectMinSize = new SizeF(0, 0);
                             // The minimum is the sum of the children's minimum sizes on both axes.
                             foreach (ItiDrawObject idoTemp in m_listGroupObject)
@@ -72,7 +71,7 @@ namespace BelneTo.Objects
                 }
 
                 _Position = value;
-                _szfsize = new SizeF(Math.Abs(_Position.Width), Math.Abs(_Position.Height));//BUG81
+                _szfsize = new SizeF(Math.Abs(_Position.Width), Math.Abs(_Position.Height));
                 _ptfcenter = new PointF(Math.Min(_Position.Left, _Position.Right) +
                     Math.Abs(_szfsize.Width) / 2,
                     Math.Min(_Position.Top, _Position.Bottom) + Math.Abs(_szfsize.Height) / 2);
@@ -128,7 +127,7 @@ namespace BelneTo.Objects
             if (SetCopying) return;//flickering
             // The outline appears on screen only, when the group is selected and m_bDrawOutLine is
             // set.
-            if (m_bDrawOutLine && SetSelection && !bprint) //BUG1698
+            if (m_bDrawOutLine && SetSelection && !bprint)
             {
                 SolidBrush Brush = new SolidBrush(Color.FromArgb(50, 0, 255, 0));
                 RectangleF rc = Region;
@@ -183,7 +182,7 @@ namespace BelneTo.Objects
             itiClone.m_bChildResize = m_bChildResize;
             itiClone.m_bIsGroupMember = false;
             itiClone.IsNoBackColor = IsNoBackColor;
-            itiClone.m_nTransparent = m_nTransparent;//for BUG1555
+            itiClone.m_nTransparent = m_nTransparent;
             itiClone._is_printed = _is_printed;
             itiClone._fcurl = _fcurl;
             itiClone.SetSelection = SetSelection;
@@ -198,7 +197,7 @@ namespace BelneTo.Objects
                 if (iObj is ItiRect)
                 {
                     ItiRect itiRect = iObj as ItiRect;
-                    itiRect.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    itiRect.m_pCloneDocument = m_pCloneDocument;
                     itiRect.m_bPreserveID = m_bPreserveID;
                     itiTemp = (ItiRect)itiRect.Clone();
                     // Among the listed types, only ItiRect members get a fresh index here.
@@ -213,49 +212,49 @@ namespace BelneTo.Objects
                 else if (iObj is ItiShape)
                 {
                     ItiShape itiShape = iObj as ItiShape;
-                    itiShape.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    itiShape.m_pCloneDocument = m_pCloneDocument;
                     itiShape.m_bPreserveID = m_bPreserveID;
                     itiTemp = itiShape.Clone() as ItiShape;
                 }
                 else if (iObj is ItiImage)
                 {
                     ItiImage iImage = iObj as ItiImage;
-                    iImage.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    iImage.m_pCloneDocument = m_pCloneDocument;
                     iImage.m_bPreserveID = m_bPreserveID;
                     itiTemp = (ItiImage)iImage.Clone();
                 }
                 else if (iObj is ItiGroup)
                 {
                     ItiGroup iGroup = iObj as ItiGroup;
-                    iGroup.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    iGroup.m_pCloneDocument = m_pCloneDocument;
                     iGroup.m_bPreserveID = m_bPreserveID;
                     itiTemp = iGroup.Clone() as ItiGroup;
                 }
                 else if (iObj is ItiTableLink)
                 {
                     ItiTableLink itiTableLink = iObj as ItiTableLink;
-                    itiTableLink.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    itiTableLink.m_pCloneDocument = m_pCloneDocument;
                     itiTableLink.m_bPreserveID = m_bPreserveID;
                     itiTemp = iObj.Clone() as ItiTableLink;
                 }
                 else if (iObj is ItiLabelTable)
                 {
                     ItiLabelTable iTxtField = iObj as ItiLabelTable;
-                    iTxtField.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    iTxtField.m_pCloneDocument = m_pCloneDocument;
                     iTxtField.m_bPreserveID = m_bPreserveID;
                     itiTemp = iObj.Clone() as ItiLabelTable;
                 }
                 else if (iObj is ItiCheck)
                 {
                     ItiCheck iCheckMark = iObj as ItiCheck;
-                    iCheckMark.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    iCheckMark.m_pCloneDocument = m_pCloneDocument;
                     iCheckMark.m_bPreserveID = m_bPreserveID;
                     itiTemp = iObj.Clone() as ItiCheck;
                 }
                 else if (iObj is ItiQRCode)
                 {
                     ItiQRCode iQRObject = iObj as ItiQRCode;
-                    iQRObject.m_pCloneDocument = m_pCloneDocument;//BUG712
+                    iQRObject.m_pCloneDocument = m_pCloneDocument;
                     iQRObject.m_bPreserveID = m_bPreserveID;
                     itiTemp = iObj.Clone() as ItiQRCode;
                 }
@@ -316,15 +315,13 @@ namespace BelneTo.Objects
                 yr = Math.Max(yr, ido_Bottom);                
             }
             RectangleF rectf = new RectangleF(xl, yl, xr - xl, yr - yl);
-            #region BUG1577
             // The box is written directly to _Position. Going through Region would rescale the
             // children.
             _Position = rectf;
-            _szfsize = new SizeF(Math.Abs(_Position.Width), Math.Abs(_Position.Height));//BUG81
+            _szfsize = new SizeF(Math.Abs(_Position.Width), Math.Abs(_Position.Height));
             _ptfcenter = new PointF(Math.Min(_Position.Left, _Position.Right) +
                 Math.Abs(_szfsize.Width) / 2,
                 Math.Min(_Position.Top, _Position.Bottom) + Math.Abs(_szfsize.Height) / 2);
-            #endregion
 
             return rectf;
         }

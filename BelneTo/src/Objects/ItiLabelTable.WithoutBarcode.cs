@@ -169,7 +169,7 @@ namespace BelneTo.Objects
 					// The rect count at the moment editing starts is kept so that leaving EDITING
 					// can tell whether labels were added inside the focus cell, which changes how
 					// formula label numbers are renumbered.
-					CellRectCount = NewCellRects.Count;	// #2 50162 フォーカスセル内に追加したﾗﾍﾞﾙ,後方のセルのﾗﾍﾞﾙに式ﾃｷｽﾄ高速ｾﾝﾄｳﾞｨﾙを正しく設定して下さい
+					CellRectCount = NewCellRects.Count;	// フォーカスセル内に追加したﾗﾍﾞﾙ,後方のセルのﾗﾍﾞﾙに式ﾃｷｽﾄ高速ｾﾝﾄｳﾞｨﾙを正しく設定して下さい
 					SelState = ItiLabelSel.EDITING;
 					return;
 				}
@@ -404,7 +404,7 @@ namespace BelneTo.Objects
 										itibottom.Formula = formulatemp;
 										itibottom.FormulaText = formulatext;
 									}
-									catch (Exception exception) // 20160113 #1 50126 【周辺条件　ラベルy同時編集】ラベル新規挿入時に正しく挿入できないです
+									catch (Exception exception) // 【周辺条件　ラベルy同時編集】ラベル新規挿入時に正しく挿入できないです
 									{
 										itibottom.Formula = "";
 										itibottom.TextFormat = itibottom.UnifiedTextFormat("");	// fixed bug 50023 【No3.2】ﾌｫｰｶｽ枠内に作成したﾗﾍﾞﾙが正しく作成されていない
@@ -824,7 +824,7 @@ namespace BelneTo.Objects
 										{
 											itichk = NewCellChecks[nTmpidx - row * lr3];
 											itichk.NoLinkData = false;
-											// bugfix 50033 ﾒﾆｭｰﾊﾞｰ　データ(新規シート)作成できない
+											// ﾒﾆｭｰﾊﾞｰ　データ(新規シート)作成できない
 											itichk.TableRowIndex = scnt;
 										}
 										else
@@ -883,7 +883,7 @@ namespace BelneTo.Objects
 										if (nIdtemp == scnt)
 										{
 											itiimg = NewCellImages[nTmpidx - row * lr4];
-											// bugfix 50033 ﾒﾆｭｰﾊﾞｰ　データ(新規シート)作成できない
+											// ﾒﾆｭｰﾊﾞｰ　データ(新規シート)作成できない
 											itiimg.TableRowIndex = scnt;
 										}
 										else
@@ -1453,7 +1453,7 @@ namespace BelneTo.Objects
 
 			// Keeps the focus cell in the copy so a pasted table being edited still knows its
 			// focus cell.
-			itiLabel.ForcedColIdx = this.ForcedColIdx;	// 20151224,bugfix 50016 【ﾗﾍﾞﾙ表作成フォーカス枠のテスト】ｺﾋﾟー貼り付け時は正しく操作が出来ない様です
+			itiLabel.ForcedColIdx = this.ForcedColIdx;	// 【ﾗﾍﾞﾙ表作成フォーカス枠のテスト】ｺﾋﾟー貼り付け時は正しく操作が出来ない様です
 			itiLabel.ForcedRowIdx = this.ForcedRowIdx;
 			itiLabel.EndResize();
 			m_pCloneDocument = null;

@@ -43,7 +43,7 @@ namespace BelneTo.Objects
                 // Turning wrapping off also turns off the typography state, so text referenced
                 // from a table is not laid out with typography.
                 if (value == true)
-                    this._typographyUseState = false; // 2016.09.12 ISSUE-37:テキストフォーマック状態「yes」時に文字$TABLE参照で改行されない障害対応
+                    this._typographyUseState = false; // テキストフォーマック状態「yes」時に文字$TABLE参照で改行されない障害対応
 
                 // 2015.06.05 UPD S
                 if (_bautofontsize == false)

@@ -114,7 +114,7 @@ namespace BelneTo.Objects
 
                _ptfcenter = new PointF(_Position.Left + _Position.Width / 2,
                    _Position.Top + _Position.Height / 2);
-               _szfsize = new SizeF(_Position.Width, _Position.Height);//BUG81 
+               _szfsize = new SizeF(_Position.Width, _Position.Height);
 
                //check if height has changed
                if (m_listHeight != null && m_listHeight.Count > 0)
@@ -149,7 +149,6 @@ namespace BelneTo.Objects
                    }
                }
 
-                //::BUG589::
                if (ItiApp.MainFrame.View.ObjectCount > 0)
                {
                    // Selected objects take on this region as a preview. Other ItiRectSet objects
@@ -162,7 +161,6 @@ namespace BelneTo.Objects
                        o.Region = this._Position;
                    }
                }
-			  //:BUG589::
             }
         }
 
@@ -292,11 +290,11 @@ namespace BelneTo.Objects
             return false;
         }
 
-        internal void ResizeTexture(object sender, PointF ptMouseMoving, bool bChangeSize)//BUG2361
+        internal void ResizeTexture(object sender, PointF ptMouseMoving, bool bChangeSize)
         {
             // The preview only moves the cross line, in screen pixels and in document units. The
             // lists stay unchanged until bChangeSize is true.
-            if (!bChangeSize)//BUG2361
+            if (!bChangeSize)
             {
                 #region code for cross line move
                 if (nFocusIdxX >= 0)
@@ -340,8 +338,8 @@ namespace BelneTo.Objects
                     m_rtMovingCrossLine.Size = new SizeF(_Position.Width, 0);
                 }
                 Invalidate();
-            }//BUG2361
-            else //BUG2361
+            }
+            else
             {
                 #endregion
                 if (nFocusIdxX >= 0)
@@ -364,7 +362,7 @@ namespace BelneTo.Objects
                 m_listWidth.Sort();
                 m_listHeight.Sort();
                 ((PictureBox)sender).Invalidate();
-            }//BUG2361
+            }
         }
 
         public override Type GetPropertyType()
