@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
-using BelneTo.Extension.ItiBlob.Imaging.Filters;
+using AForge.Imaging.Filters;
 
 
 namespace BelneTo

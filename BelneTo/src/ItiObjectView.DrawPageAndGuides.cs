@@ -248,7 +248,7 @@ namespace BelneTo
             // luminance weights. That copy is disposed at the end of this method.
             if (this.Document.m_bPrintMarkSheet)
             {
-                var filter = new BelneTo.Extension.ItiBlob.Imaging.Filters.Grayscale(0.2125, 0.7154, 0.0721);
+                var filter = new AForge.Imaging.Filters.Grayscale(0.2125, 0.7154, 0.0721);
                 bmp = filter.Apply(this.Document.BackgroundImage);
             }
             if (!ItiDocument.DisplaySystemPixelUnit)

@@ -1,9 +1,10 @@
+// Stands in for AForge.Imaging.Filters.Grayscale: a grey copy whose pixels are a weighted sum of red, green and blue.
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 
-namespace BelneTo.Extension.ItiBlob.Imaging.Filters
+namespace AForge.Imaging.Filters
 {
     /// <summary>
     /// Makes a grey copy of an image, each pixel's grey being the weighted sum of its red, green
