@@ -218,7 +218,6 @@ namespace BelneTo
                 }
 
                 szPaper = new SizeF(szPaper.Width * Document.m_szfPrintScale.Width, szPaper.Height * Document.m_szfPrintScale.Height);
-                int nID_COPY_FROM_SRC = 0x00CC0020; //SRCCOPY=13369376 
                 // No rebuild is pending, so the cached image is copied to the screen as it is. The
                 // source starts at the negated workspace location, so a scrolled workspace shows
                 // the matching part of the cache.
@@ -229,7 +228,7 @@ namespace BelneTo
                                      ItiApp.MainFrame.WorkspaceCompatibleDC,
                                      -Convert.ToInt32(ItiApp.MainFrame.WorkspaceLocation.X),
                                      -Convert.ToInt32(ItiApp.MainFrame.WorkspaceLocation.Y),
-                                     nID_COPY_FROM_SRC);
+                                     Win32.GDI.TernaryRasterOperations.SRCCOPY);
 
 
                     graphics.ReleaseHdc();
@@ -470,13 +469,13 @@ namespace BelneTo
                                 Win32.GDI.BitBlt(hdc, 0, 0, (int)ptCoor.Width * 2, (int)ptCoor.Height * 2, ItiApp.MainFrame.WorkspaceCompatibleDC,
                                                  -Convert.ToInt32(ItiApp.MainFrame.WorkspaceLocation.X),
                                                  -Convert.ToInt32(ItiApp.MainFrame.WorkspaceLocation.Y),
-                                                 nID_COPY_FROM_SRC);
+                                                 Win32.GDI.TernaryRasterOperations.SRCCOPY);
                             else
                                 Win32.GDI.BitBlt(hdc, 0, 0, szWorkspace.Width, szWorkspace.Height,
                                                  ItiApp.MainFrame.WorkspaceCompatibleDC,
                                                  -Convert.ToInt32(ItiApp.MainFrame.WorkspaceLocation.X),
                                                  -Convert.ToInt32(ItiApp.MainFrame.WorkspaceLocation.Y),
-                                                 nID_COPY_FROM_SRC);
+                                                 Win32.GDI.TernaryRasterOperations.SRCCOPY);
 
                             graphics.ReleaseHdc();
                             hdc = IntPtr.Zero;

@@ -542,9 +542,9 @@ namespace BelneTo
         {
             // Sends three window messages to this form in a fixed order. SendMessage returns only
             // after each one is handled.
-            User32.SendMessage(this.Handle, 0x0201, 0, 0);
-            User32.SendMessage(this.Handle, 0x0202, 0, 0);
-            User32.SendMessage(this.Handle, 0x0403, 0, 0);
+            User32.SendMessage(this.Handle, WM_LBUTTONDOWN, 0, 0);
+            User32.SendMessage(this.Handle, WM_LBUTTONUP, 0, 0);
+            User32.SendMessage(this.Handle, (int)ItiWindowMessage.PRINT_FILE, 0, 0);
         }
 
         /// <summary>

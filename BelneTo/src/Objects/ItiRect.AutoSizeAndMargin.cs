@@ -191,7 +191,7 @@ namespace BelneTo.Objects
                             (_defaultfontsizeautolimit &&
                              ((m_listFontSize[i] * fNowRatio) <= _defaultfontsizeautomin ||
                               (m_listFontSize[i] * fNowRatio) >= _defaultfontsizeautomax)) ||
-                            ((m_listFontSize[i] * fNowRatio) < 1 || (m_listFontSize[i] * fNowRatio) > 1000 ||
+                            ((m_listFontSize[i] * fNowRatio) < 1 || (m_listFontSize[i] * fNowRatio) > ItiEditBox.fMaxFontSize ||
                              ((fNowRatio > 1) &&
                               (m_listFontSize[i]*Math.Abs(1 - fNowRatio) < 1))))
                         {

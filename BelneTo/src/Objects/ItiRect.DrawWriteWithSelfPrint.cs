@@ -198,7 +198,7 @@ namespace BelneTo.Objects
                 // objects are deleted.
                 IntPtr hpenOld = (IntPtr)Win32.GDI.SelectObject(hdc, nullBR);
                 IntPtr holdpen = (IntPtr)Win32.GDI.SelectObject(hdc, bluePen);                                
-                IntPtr hPrevBrush = (IntPtr)Win32.GDI.CreateSolidBrush(0x2DB1DC);
+                IntPtr hPrevBrush = (IntPtr)Win32.GDI.CreateSolidBrush(ItiColor.ITICOLOR_HALFSELECT);
                 // The fixed-character grid is drawn on screen only, never when printing. Rows and
                 // columns swap when Vertical is set. The loops are inclusive because N cells need
                 // N + 1 lines, so 3 per row draws 4 lines.

@@ -78,10 +78,10 @@ namespace BelneTo.PropSheet.Commons
                     // メッセージを捨てる
                     return;
 
-                case 0x0201:      // マウスの左ボタンが押下
+                case (int)ItiWindowMessage.LBUTTONDOWN:      // マウスの左ボタンが押下
                     m_mousedown = true;
                     break;
-                case 0x0202:      // マウスの左ボタンが開放
+                case (int)ItiWindowMessage.LBUTTONUP:      // マウスの左ボタンが開放
                     m_mousedown = false;
                     break;
 
