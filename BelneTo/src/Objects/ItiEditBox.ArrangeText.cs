@@ -211,7 +211,7 @@ namespace BelneTo.Objects
                         //根据字体资料创建指定字体
                         currFont = ItiFont.CreateItiFont(m_listFontName[endLoc], Convert.ToInt32(m_listFontSize[endLoc]), m_listFontStyle[endLoc]);
                         //使字体资源生效
-                        hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                        hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                         //从字体中获取行间距
                         fontLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[endLoc]);
                         //获取下降高度
@@ -327,7 +327,7 @@ namespace BelneTo.Objects
 
                                     //选择新的图表资源
                                     currFont = ItiFont.CreateItiFont(m_listFontName[endLoc], Convert.ToInt32(m_listFontSize[endLoc]), m_listFontStyle[endLoc]);
-                                    hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                                    hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                                     fontLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[endLoc]);
                                     descent = fontLineSpacing - currFont.GetCellAscent();
                                     ascent = currFont.GetCellAscent();
@@ -457,7 +457,7 @@ namespace BelneTo.Objects
 
                                     //选择新的图表资源
                                     currFont = ItiFont.CreateItiFont(m_listFontName[beginLocTemp], Convert.ToInt32(m_listFontSize[beginLocTemp]), m_listFontStyle[beginLocTemp]);
-                                    hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                                    hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                                     fontLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[beginLocTemp]);
                                     descent = currFont.GetCellDescent();
                                     ascent = currFont.GetCellAscent();
@@ -517,7 +517,7 @@ namespace BelneTo.Objects
 
                                     //选择新的图表资源
                                     currFont = ItiFont.CreateItiFont(m_listFontName[beginLocTemp], Convert.ToInt32(m_listFontSize[beginLocTemp]), m_listFontStyle[beginLocTemp]);
-                                    hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                                    hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                                     fontLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[beginLocTemp]);
                                     descent = currFont.GetCellDescent();
                                     ascent = currFont.GetCellAscent();
@@ -676,7 +676,7 @@ namespace BelneTo.Objects
                         //根据字体资料创建指定字体
                         currFont = ItiFont.CreateItiFont("@" + m_listFontName[endLoc], Convert.ToInt32(m_listFontSize[endLoc]), m_listFontStyle[endLoc]);
                         //使字体资源生效
-                        hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                        hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                         //从字体中获取行间距
                         lineLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[endLoc]);
                         //获取下降高度
@@ -781,7 +781,7 @@ namespace BelneTo.Objects
 
                                     //选择新的图表资源
                                     currFont = ItiFont.CreateItiFont("@"+m_listFontName[endLoc], Convert.ToInt32(m_listFontSize[endLoc]), m_listFontStyle[endLoc]);
-                                    hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                                    hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                                     lineLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[endLoc]);
                                     descent = currFont.GetCellDescent();
                                     ascent = currFont.GetCellAscent();
@@ -902,7 +902,7 @@ namespace BelneTo.Objects
 
                                     //选择新的图表资源
                                     currFont = ItiFont.CreateItiFont("@" + m_listFontName[temp], Convert.ToInt32(m_listFontSize[temp]), m_listFontStyle[temp]);
-                                    hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                                    hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                                     lineLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[temp]);
                                     descent = currFont.GetCellDescent();
                                     ascent = currFont.GetCellAscent();
@@ -959,7 +959,7 @@ namespace BelneTo.Objects
 
                                     //选择新的图表资源
                                     currFont = ItiFont.CreateItiFont("@" + m_listFontName[temp], Convert.ToInt32(m_listFontSize[temp]), m_listFontStyle[temp]);
-                                    hFontDef = (IntPtr)GDI.SelectObject(hdc, currFont.hFont);
+                                    hFontDef = GDI.SelectObject(hdc, currFont.hFont);
                                     lineLineSpacing = currFont.GetLineSpacing(hdc, m_listFontStyle[temp]);
                                     descent = currFont.GetCellDescent();
                                     ascent = currFont.GetCellAscent();

@@ -254,19 +254,19 @@ namespace BelneTo.Objects
 					Convert.ToInt32(m_listFontSize[i] * ItiApp.MainFrame.Document.m_fZoom),
 					m_listFontStyle[i]);
 
-				hOldTextFont = (IntPtr)GDI.SelectObject(hTextDC, itiFont.hFont);
+				hOldTextFont = GDI.SelectObject(hTextDC, itiFont.hFont);
                 }
-				IntPtr hNullBrush = (IntPtr)GDI.GetStockObject((int)
+				IntPtr hNullBrush = GDI.GetStockObject((int)
 					GDI.GetStockObjectEnum.NULL_BRUSH);
 				
                 IntPtr hOldPen;
-				IntPtr hRectPen = (IntPtr)GDI.CreatePen(GDI.PenStyle.PS_DOT, 1, 0x00AA0000);
-				IntPtr hFixCharPen = (IntPtr)GDI.CreatePen(GDI.PenStyle.PS_DOT, 1, 0x00000000);
-				IntPtr hSelPen = (IntPtr)GDI.CreatePen(GDI.PenStyle.PS_SOLID, 3, 0x000000FF);
+				IntPtr hRectPen = GDI.CreatePen(GDI.PenStyle.PS_DOT, 1, 0x00AA0000);
+				IntPtr hFixCharPen = GDI.CreatePen(GDI.PenStyle.PS_DOT, 1, 0x00000000);
+				IntPtr hSelPen = GDI.CreatePen(GDI.PenStyle.PS_SOLID, 3, 0x000000FF);
                 
-                IntPtr hOldBrush = (IntPtr)GDI.SelectObject(hTextDC, hNullBrush);
-				hOldPen = (IntPtr)GDI.SelectObject(hTextDC, hFixCharPen);
-                IntPtr hShadowBrush = (IntPtr)GDI.CreateSolidBrush(0x002DB1DC);
+                IntPtr hOldBrush = GDI.SelectObject(hTextDC, hNullBrush);
+				hOldPen = GDI.SelectObject(hTextDC, hFixCharPen);
+                IntPtr hShadowBrush = GDI.CreateSolidBrush(0x002DB1DC);
 				
                 // A grid of n cells needs n+1 lines, so both loops run to <=. Vertical writing
                 // swaps which count drives which direction. The grid is drawn before hClip is
@@ -311,7 +311,7 @@ namespace BelneTo.Objects
 				if (IsValid)
 				{
                     GDI.SelectClipRgn(hTextDC, hClip);
-					hOldPen = (IntPtr)GDI.SelectObject(hTextDC, hRectPen);
+					hOldPen = GDI.SelectObject(hTextDC, hRectPen);
 					float linePos = 0;
 					float lineStep = 0;
 					int curIdxInLine = 0;
@@ -627,7 +627,7 @@ namespace BelneTo.Objects
 								itiFont = ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i],
 									Convert.ToInt32(m_listFontSize[i] *
 									ItiApp.MainFrame.Document.m_fZoom), m_listFontStyle[i]);
-								hOldTextFont = (IntPtr)GDI.SelectObject(hTextDC, itiFont.hFont);
+								hOldTextFont = GDI.SelectObject(hTextDC, itiFont.hFont);
 							}
 						}
 					GDI.SelectClipRgn(hTextDC, hClip);

@@ -159,7 +159,7 @@ namespace BelneTo.Objects
 							// previously selected object so it can be restored before each font is
 							// deleted.
 							itiFont = ItiFont.CreateItiFont(this.m_listFontName[num3], Convert.ToInt32(this.m_listFontSize[num3]), this.m_listFontStyle[num3]);
-							intPtr2 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont.hFont);
+							intPtr2 = Win32.GDI.SelectObject(intPtr, itiFont.hFont);
 							num5 = (float)itiFont.GetLineSpacing(intPtr, this.m_listFontStyle[num3]);
 							num7 = (float)itiFont.GetCellAscent();
 							// num5 is the line spacing, num7 the ascent, and num6 the space left
@@ -276,7 +276,7 @@ namespace BelneTo.Objects
 												Win32.GDI.DeleteObject(itiFont.hFont);
 												itiFont.hFont = IntPtr.Zero;
 												itiFont = ItiFont.CreateItiFont(this.m_listFontName[num3], Convert.ToInt32(this.m_listFontSize[num3]), this.m_listFontStyle[num3]);
-												intPtr2 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont.hFont);
+												intPtr2 = Win32.GDI.SelectObject(intPtr, itiFont.hFont);
 												num5 = (float)itiFont.GetLineSpacing(intPtr, this.m_listFontStyle[num3]);
 												num6 = num5 - (float)itiFont.GetCellAscent();
 												num7 = (float)itiFont.GetCellAscent();
@@ -418,7 +418,7 @@ namespace BelneTo.Objects
 												Win32.GDI.DeleteObject(itiFont.hFont);
 												itiFont.hFont = IntPtr.Zero;
 												itiFont = ItiFont.CreateItiFont(this.m_listFontName[k], Convert.ToInt32(this.m_listFontSize[k]), this.m_listFontStyle[k]);
-												intPtr2 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont.hFont);
+												intPtr2 = Win32.GDI.SelectObject(intPtr, itiFont.hFont);
 												num5 = (float)itiFont.GetLineSpacing(intPtr, this.m_listFontStyle[k]);
 												num7 = (float)itiFont.GetCellAscent();
 												num6 = (float)itiFont.GetCellDescent();
@@ -473,7 +473,7 @@ namespace BelneTo.Objects
 											Win32.GDI.DeleteObject(itiFont.hFont);
 											itiFont.hFont = IntPtr.Zero;
 											itiFont = ItiFont.CreateItiFont(this.m_listFontName[m], Convert.ToInt32(this.m_listFontSize[m]), this.m_listFontStyle[m]);
-											intPtr2 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont.hFont);
+											intPtr2 = Win32.GDI.SelectObject(intPtr, itiFont.hFont);
 											num5 = (float)itiFont.GetLineSpacing(intPtr, this.m_listFontStyle[m]);
 											num7 = (float)itiFont.GetCellAscent();
 											num6 = (float)itiFont.GetCellDescent();
@@ -609,7 +609,7 @@ namespace BelneTo.Objects
 							// The "@" face prefix asks GDI for the vertical-writing variant of the
 							// font.
 							itiFont2 = ItiFont.CreateItiFont("@" + this.m_listFontName[num3], Convert.ToInt32(this.m_listFontSize[num3]), this.m_listFontStyle[num3]);
-							intPtr3 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
+							intPtr3 = Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
 							num20 = (float)itiFont2.GetLineSpacing(intPtr, this.m_listFontStyle[num3]);
 							itiFont2.GetCellAscent();
 							num21 = (float)itiFont2.GetCellDescent();
@@ -704,7 +704,7 @@ namespace BelneTo.Objects
 												Win32.GDI.DeleteObject(itiFont2.hFont);
 												itiFont2.hFont = IntPtr.Zero;
 												itiFont2 = ItiFont.CreateItiFont("@" + this.m_listFontName[num3], Convert.ToInt32(this.m_listFontSize[num3]), this.m_listFontStyle[num3]);
-												intPtr3 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
+												intPtr3 = Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
 												num20 = (float)itiFont2.GetLineSpacing(intPtr, this.m_listFontStyle[num3]);
 												num21 = (float)itiFont2.GetCellDescent();
 												itiFont2.GetCellAscent();
@@ -826,7 +826,7 @@ namespace BelneTo.Objects
 												Win32.GDI.DeleteObject(itiFont2.hFont);
 												itiFont2.hFont = IntPtr.Zero;
 												itiFont2 = ItiFont.CreateItiFont("@" + this.m_listFontName[j2], Convert.ToInt32(this.m_listFontSize[j2]), this.m_listFontStyle[j2]);
-												intPtr3 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
+												intPtr3 = Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
 												num20 = (float)itiFont2.GetLineSpacing(intPtr, this.m_listFontStyle[j2]);
 												num21 = (float)itiFont2.GetCellDescent();
 												itiFont2.GetCellAscent();
@@ -875,7 +875,7 @@ namespace BelneTo.Objects
 											Win32.GDI.DeleteObject(itiFont2.hFont);
 											itiFont2.hFont = IntPtr.Zero;
 											itiFont2 = ItiFont.CreateItiFont("@" + this.m_listFontName[l2], Convert.ToInt32(this.m_listFontSize[l2]), this.m_listFontStyle[l2]);
-											intPtr3 = (IntPtr)Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
+											intPtr3 = Win32.GDI.SelectObject(intPtr, itiFont2.hFont);
 											num20 = (float)itiFont2.GetLineSpacing(intPtr, this.m_listFontStyle[l2]);
 											num21 = (float)itiFont2.GetCellDescent();
 											itiFont2.GetCellAscent();

@@ -170,7 +170,7 @@ namespace BelneTo.Objects
                         // IntPtr_Ret. Every rebuild below puts that font back before deleting the
                         // current one, because GDI does not delete a font that is still selected
                         // into a DC.
-                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[nLineTail]);
                         lfAscent = itiFontMax.GetCellAscent();
@@ -283,7 +283,7 @@ namespace BelneTo.Objects
                                         itiFontMax.hFont = IntPtr.Zero;
 
                                         itiFontMax = ItiFont.CreateItiFont(m_listFontName[l], Convert.ToInt32(m_listFontSize[l]), m_listFontStyle[l]);
-                                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[l]);
                                         lfDescent = lfLineSpace - itiFontMax.GetCellAscent();
@@ -433,7 +433,7 @@ namespace BelneTo.Objects
                                         itiFontMax.hFont = IntPtr.Zero;
 
                                         itiFontMax = ItiFont.CreateItiFont(m_listFontName[v], Convert.ToInt32(m_listFontSize[v]), m_listFontStyle[v]);
-                                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[v]);
                                         lfAscent = itiFontMax.GetCellAscent();
@@ -506,7 +506,7 @@ namespace BelneTo.Objects
                                         itiFontMax.hFont = IntPtr.Zero;
 
                                         itiFontMax = ItiFont.CreateItiFont(m_listFontName[v], Convert.ToInt32(m_listFontSize[v]), m_listFontStyle[v]);
-                                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[v]);
                                         lfAscent = itiFontMax.GetCellAscent();
@@ -655,7 +655,7 @@ namespace BelneTo.Objects
                         // The "@" prefix asks GDI for the vertical form of the face, so metrics
                         // are taken for rotated glyphs.
                         itiFontMax = ItiFont.CreateItiFont(("@") + m_listFontName[(nLineTail)], Convert.ToInt32(m_listFontSize[(nLineTail)]), m_listFontStyle[(nLineTail)]);
-                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[(nLineTail)]);
                         fDescent = itiFontMax.GetCellDescent();
@@ -743,7 +743,7 @@ namespace BelneTo.Objects
                                         itiFontMax.hFont = IntPtr.Zero;
 
                                         itiFontMax = ItiFont.CreateItiFont(("@") + m_listFontName[l], Convert.ToInt32(m_listFontSize[l]), m_listFontStyle[l]);
-                                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[l]);
                                         fDescent = itiFontMax.GetCellDescent();
@@ -866,7 +866,7 @@ namespace BelneTo.Objects
                                         itiFontMax.hFont = IntPtr.Zero;
 
                                         itiFontMax = ItiFont.CreateItiFont(("@") + m_listFontName[v], Convert.ToInt32(m_listFontSize[v]), m_listFontStyle[v]);
-                                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[v]);
                                         fDescent = itiFontMax.GetCellDescent();
@@ -930,7 +930,7 @@ namespace BelneTo.Objects
                                         itiFontMax.hFont = IntPtr.Zero;
 
                                         itiFontMax = ItiFont.CreateItiFont(("@") + m_listFontName[v], Convert.ToInt32(m_listFontSize[v]), m_listFontStyle[v]);
-                                        IntPtr_Ret = (IntPtr)Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
+                                        IntPtr_Ret = Win32.GDI.SelectObject(intPtr_HDC, itiFontMax.hFont);
 
                                         lfLineSpace = itiFontMax.GetLineSpacing(intPtr_HDC, m_listFontStyle[v]);
                                         fDescent = itiFontMax.GetCellDescent();

@@ -226,7 +226,7 @@ namespace BelneTo.Objects
                     // The first font is made at print scale; it stays selected until the style
                     // changes, and the HDC's original font is kept in oldFont.
                     curFont = ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[iTempFontIndex], Convert.ToInt32(m_listFontSize[iTempFontIndex] * fCurFontScale), m_listFontStyle[iTempFontIndex]);
-                    oldFont = (IntPtr)GDI.SelectObject(hdc, curFont.hFont);
+                    oldFont = GDI.SelectObject(hdc, curFont.hFont);
 
                 }
 
@@ -234,15 +234,15 @@ namespace BelneTo.Objects
                 IntPtr objBrush, objPenRed, objPenBlue, objBrush2;
                 PointF gridMaru = new PointF(), gridMarutemp = new PointF();
 
-                objBrush = (IntPtr)GDI.GetStockObject((int)GDIStockObjects.NULL_BRUSH);
-                objPenRed = (IntPtr)GDI.CreatePen((int)ItiColor.LINESTYLE_DOT, 1, 0);
-                objPenBlue = (IntPtr)GDI.CreatePen((int)ItiColor.LINESTYLE_SOLID, 3, (int)ItiColor.ITIBLUE);
+                objBrush = GDI.GetStockObject((int)GDIStockObjects.NULL_BRUSH);
+                objPenRed = GDI.CreatePen((int)ItiColor.LINESTYLE_DOT, 1, 0);
+                objPenBlue = GDI.CreatePen((int)ItiColor.LINESTYLE_SOLID, 3, (int)ItiColor.ITIBLUE);
 
-                objBrush2 = (IntPtr)GDI.CreateSolidBrush(ItiColor.ITICOLOR_HALFSELECT);
+                objBrush2 = GDI.CreateSolidBrush(ItiColor.ITICOLOR_HALFSELECT);
 
-                oldObj = (IntPtr)GDI.SelectObject(hdc, objBrush);
+                oldObj = GDI.SelectObject(hdc, objBrush);
 
-                oldPen = (IntPtr)GDI.SelectObject(hdc, objPenRed);
+                oldPen = GDI.SelectObject(hdc, objPenRed);
                 if (!bprint)
                 {
                     POINT oldPosition = new POINT();
@@ -408,7 +408,7 @@ namespace BelneTo.Objects
                                         curFont.hFont = IntPtr.Zero;
                                         iTempLatestFontIndex = iTempFontIndex;
                                         curFont = ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[iTempLatestFontIndex], Convert.ToInt32(m_listFontSize[iTempLatestFontIndex] * fCurFontScale), m_listFontStyle[iTempLatestFontIndex]);
-                                        oldFont = (IntPtr)GDI.SelectObject(hdc, curFont.hFont);
+                                        oldFont = GDI.SelectObject(hdc, curFont.hFont);
                                     }
                                 }
 

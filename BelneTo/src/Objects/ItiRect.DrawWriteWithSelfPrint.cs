@@ -189,16 +189,16 @@ namespace BelneTo.Objects
                     // 11.5 becomes 12.
                     ifNowFont = ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[count], Convert.ToInt32(m_listFontSize[count] * witdhratio)
                         , m_listFontStyle[count]);
-                    setObj = (IntPtr)Win32.GDI.SelectObject(hdc, ifNowFont.hFont);
+                    setObj = Win32.GDI.SelectObject(hdc, ifNowFont.hFont);
                 }
-                IntPtr nullBR = (IntPtr)Win32.GDI.GetStockObject((int)Win32.Brush.NULL_BRUSH);
-                IntPtr bluePen = (IntPtr)Win32.GDI.CreatePen((int)Win32.PenStyle.PS_DOT, 1, 0);
-                IntPtr redPen = (IntPtr)Win32.GDI.CreatePen((int)Win32.PenStyle.PS_SOLID, 3, 0x0000FF);
+                IntPtr nullBR = Win32.GDI.GetStockObject((int)Win32.Brush.NULL_BRUSH);
+                IntPtr bluePen = Win32.GDI.CreatePen((int)Win32.PenStyle.PS_DOT, 1, 0);
+                IntPtr redPen = Win32.GDI.CreatePen((int)Win32.PenStyle.PS_SOLID, 3, 0x0000FF);
                 // Returns the brush that was selected before. It is put back before the created
                 // objects are deleted.
-                IntPtr hpenOld = (IntPtr)Win32.GDI.SelectObject(hdc, nullBR);
-                IntPtr holdpen = (IntPtr)Win32.GDI.SelectObject(hdc, bluePen);                                
-                IntPtr hPrevBrush = (IntPtr)Win32.GDI.CreateSolidBrush(ItiColor.ITICOLOR_HALFSELECT);
+                IntPtr hpenOld = Win32.GDI.SelectObject(hdc, nullBR);
+                IntPtr holdpen = Win32.GDI.SelectObject(hdc, bluePen);                                
+                IntPtr hPrevBrush = Win32.GDI.CreateSolidBrush(ItiColor.ITICOLOR_HALFSELECT);
                 // The fixed-character grid is drawn on screen only, never when printing. Rows and
                 // columns swap when Vertical is set. The loops are inclusive because N cells need
                 // N + 1 lines, so 3 per row draws 4 lines.
@@ -345,7 +345,7 @@ namespace BelneTo.Objects
                             ifNowFont.hFont = IntPtr.Zero;
                             fontIndex = count;
                             ifNowFont = ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[fontIndex], Convert.ToInt32(m_listFontSize[fontIndex] * witdhratio), m_listFontStyle[fontIndex]);
-                            setObj = (IntPtr)Win32.GDI.SelectObject(hdc, ifNowFont.hFont);
+                            setObj = Win32.GDI.SelectObject(hdc, ifNowFont.hFont);
                         }
                     }
                     // Puts back the plain margin clip after the per-character regions.
@@ -455,7 +455,7 @@ namespace BelneTo.Objects
                 // font is created from the first character.
                 ItiFont ffFont = (m_listTempFont != null && m_listTempFont.Count > countf) ? m_listTempFont[countf] : ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[countf], 
                     Convert.ToInt32(m_listFontSize[countf]), m_listFontStyle[countf]);
-                IntPtr pp = (IntPtr)Win32.GDI.SelectObject(gg, ffFont.hFont);
+                IntPtr pp = Win32.GDI.SelectObject(gg, ffFont.hFont);
                 for (int i = 0; i < _text.Length; i++)
                 {
                     rclt1.left = 0;
@@ -472,7 +472,7 @@ namespace BelneTo.Objects
                         ffFont.hFont = IntPtr.Zero;
                         ffFont = (m_listTempFont != null && m_listTempFont.Count > i) ? m_listTempFont[i] : ItiFont.CreateItiFont((_bvertical ? "@" : "") + m_listFontName[i],
                             Convert.ToInt32(m_listFontSize[i]), m_listFontStyle[i]);
-                        pp = (IntPtr)Win32.GDI.SelectObject(gg, ffFont.hFont);
+                        pp = Win32.GDI.SelectObject(gg, ffFont.hFont);
                     }
                     // rclt1 starts at zero on every pass, so right and bottom are read as this
                     // character's own extent.
