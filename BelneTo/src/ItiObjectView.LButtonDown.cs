@@ -113,7 +113,7 @@ namespace BelneTo
                     && this._selected_objects[0].IsMouseOnHandle(this.m_ptLBtnDown, ref cursorDirection) == ItiEnumResize.none)
                 {
                     ItiRectSet ris = _selected_objects[0] as ItiRectSet;
-                    if (RectSetDlgFunction(sender, ris)) ((Control)ItiApp.MainFrame.Workspace).Invalidate();
+                    if (RectSetDlgFunction(sender, ris)) ItiApp.MainFrame.Workspace.Invalidate();
                     return;
                 }
 
@@ -186,7 +186,7 @@ namespace BelneTo
                     m_itiCreateOption = ItiEnumCreateOption.select;
                     if (ItiApp.MainFrame.form_view_text_object != null && ItiApp.MainFrame.form_view_text_object.IsHandleCreated)
                         ItiApp.MainFrame.form_view_text_object.Restore();
-                    ((Control)ItiApp.MainFrame.Workspace).Invalidate();
+                    ItiApp.MainFrame.Workspace.Invalidate();
                     ItiApp.MainFrame.UpdateToolStrip();
                 }
             }
@@ -265,12 +265,12 @@ namespace BelneTo
                                 // winning distance is at most 3.
                                 if (minHY < minVX)
                                 {
-                                    ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.HSplit;
+                                    ItiApp.MainFrame.Workspace.Cursor = Cursors.HSplit;
                                     m_listSelectedHGuide.Add(Document.m_listHGuide[nIdxHGuide]);
                                 }
                                 else
                                 {
-                                    ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.VSplit;
+                                    ItiApp.MainFrame.Workspace.Cursor = Cursors.VSplit;
                                     m_listSelectedVGuide.Add(Document.m_listVGuide[nIdxVGuide]);
                                 }
                                 // This leaves the switch before the object hit test. The handler
@@ -391,13 +391,13 @@ namespace BelneTo
                             ItiApp.MainFrame.ShowProperty();
                             m_itiPrevObj = itiCurObj;
 
-                            ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.SizeAll;
+                            ItiApp.MainFrame.Workspace.Cursor = Cursors.SizeAll;
                         }
                         // This flag is set even when the press hit nothing. Every single click
                         // resets it to false.
                         bDoubleClickBySelect = true;
 
-                        ((Control)ItiApp.MainFrame.Workspace).Invalidate();
+                        ItiApp.MainFrame.Workspace.Invalidate();
                         break;
                     case ItiEnumCreateOption.createText:
                         ClearSelectObjectList(sender, true);

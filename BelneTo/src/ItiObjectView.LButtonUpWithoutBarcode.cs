@@ -158,7 +158,7 @@ namespace BelneTo
                   }
                 }
                 ItiApp.MainFrame.ShowProperty();
-                ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                ItiApp.MainFrame.Workspace.Invalidate();
               }
               else
               {
@@ -203,7 +203,7 @@ namespace BelneTo
                     {
                       MessageBox.Show(BelneTo.Properties.Resources.ErrorOverloadObject, Application.ProductName);
                       ItiApp.MainFrame.UpdateToolStrip();
-                      ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                      ItiApp.MainFrame.Workspace.Invalidate();
                       bCtrlOn = false;
                     }
                   }
@@ -516,7 +516,7 @@ namespace BelneTo
                   this.m_listCopiedObj.Clear();
                   this.m_itiPrevObjCopy = (ItiDrawObject) null;
                   ItiApp.MainFrame.ShowProperty();
-                  ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                  ItiApp.MainFrame.Workspace.Invalidate();
                   break;
                 }
                 if (this.ObjectCount > 0)
@@ -527,7 +527,7 @@ namespace BelneTo
                   {
                     ItiRectSet itiRectSet = this._selected_objects[0] as ItiRectSet;
                     itiRectSet.m_bIsMovingCrossLine = false;
-                    ((Control) ItiApp.MainFrame.Workspace).Cursor = Cursors.Default;
+                    ItiApp.MainFrame.Workspace.Cursor = Cursors.Default;
                     itiRectSet.ResizeTexture(sender, pointF, true);
                     this.bIsTextureResize = false;
                     break;
@@ -542,7 +542,7 @@ namespace BelneTo
                       if (itiTableLink.m_bIsMovingCrossLine)
                       {
                         itiTableLink.m_bIsMovingCrossLine = false;
-                        ((Control) ItiApp.MainFrame.Workspace).Cursor = Cursors.Default;
+                        ItiApp.MainFrame.Workspace.Cursor = Cursors.Default;
                         itiTableLink.ResizeTexture(sender, pointF, true);
                         this.bIsTextureResize = false;
                         itiTableLink.IsGeneralizedFontSize = itiTableLink.IsGeneralizedFontSize;
@@ -705,7 +705,7 @@ namespace BelneTo
                           ItiApp.MainFrame.ClearProperty();
                         else
                           ItiApp.MainFrame.ShowProperty();
-                        ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                        ItiApp.MainFrame.Workspace.Invalidate();
                         break;
                       }
                     }
@@ -744,7 +744,7 @@ namespace BelneTo
                     }
                   }
                   ItiApp.MainFrame.ShowProperty();
-                  ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                  ItiApp.MainFrame.Workspace.Invalidate();
                   break;
                 }
               }
@@ -769,7 +769,7 @@ namespace BelneTo
                     this.Document.m_listHGuide.Remove(num);
                     this.m_listSelectedHGuide.Remove(num);
                   }
-                  ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                  ItiApp.MainFrame.Workspace.Invalidate();
                 }
                 this.bIsGuideReLocation = false;
               }
@@ -792,7 +792,7 @@ namespace BelneTo
                   {
                     ItiApp.MainFrame.ForcedEdit_LabelTable.State = ItiLabelTable.ItiLabelTableState.NORMAL;
                     ItiApp.MainFrame.ShowProperty();
-                    ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                    ItiApp.MainFrame.Workspace.Invalidate();
                   }
                 }
               }
@@ -804,7 +804,7 @@ namespace BelneTo
               if (this.ObjectCount <= 0)
               {
                 ItiApp.MainFrame.ClearProperty();
-                ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                ItiApp.MainFrame.Workspace.Invalidate();
                 this.m_itiCreateOption = ItiEnumCreateOption.select;
               }
               else
@@ -858,7 +858,7 @@ namespace BelneTo
               if (this.ObjectCount <= 0)
               {
                 ItiApp.MainFrame.ClearProperty();
-                ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                ItiApp.MainFrame.Workspace.Invalidate();
                 this.m_itiCreateOption = ItiEnumCreateOption.select;
               }
               else
@@ -887,7 +887,7 @@ namespace BelneTo
               if (this.ObjectCount <= 0)
               {
                 ItiApp.MainFrame.ClearProperty();
-                ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                ItiApp.MainFrame.Workspace.Invalidate();
                 this.m_itiCreateOption = ItiEnumCreateOption.select;
               }
               else
@@ -1144,7 +1144,7 @@ namespace BelneTo
                 this.m_itiCreateOption = ItiEnumCreateOption.select;
                 ItiApp.MainFrame.UpdateToolStrip();
                 ItiApp.MainFrame.ClearProperty();
-                ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                ItiApp.MainFrame.Workspace.Invalidate();
                 ItiApp.MainFrame.menuObjectNewRecogRegionToggle(false);
               }
               break;
@@ -1153,7 +1153,7 @@ namespace BelneTo
               if (this.ObjectCount <= 0)
               {
                 ItiApp.MainFrame.ClearProperty();
-                ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                ItiApp.MainFrame.Workspace.Invalidate();
                 this.m_itiCreateOption = ItiEnumCreateOption.select;
               }
               else
@@ -1184,7 +1184,7 @@ namespace BelneTo
               if (this.ObjectCount <= 0)
               {
                 ItiApp.MainFrame.ClearProperty();
-                ((Control) ItiApp.MainFrame.Workspace).Invalidate();
+                ItiApp.MainFrame.Workspace.Invalidate();
                 this.m_itiCreateOption = ItiEnumCreateOption.select;
               }
               else

@@ -146,7 +146,7 @@ namespace BelneTo
 					{
 						ItiApp.MainFrame.form_view_text_object.Restore();
 					}
-					((Control)ItiApp.MainFrame.Workspace).Invalidate();
+					ItiApp.MainFrame.Workspace.Invalidate();
 					ItiApp.MainFrame.UpdateToolStrip();
 				}
 			}
@@ -215,12 +215,12 @@ namespace BelneTo
               bIsGuideReLocation = true;
               if (fMinHeight < fMinWidth)
               {
-                ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.HSplit;
+                ItiApp.MainFrame.Workspace.Cursor = Cursors.HSplit;
                 m_listSelectedHGuide.Add(Document.m_listHGuide[nIdxHGuide]);
                 break;
               }
 
-              ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.VSplit;
+              ItiApp.MainFrame.Workspace.Cursor = Cursors.VSplit;
               m_listSelectedVGuide.Add(Document.m_listVGuide[nIdxVGuide]);
               break;
 						}
@@ -335,11 +335,11 @@ namespace BelneTo
               ItiApp.MainFrame.ShowProperty();
               m_itiPrevObj = itiObject;
 
-              ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.SizeAll;
+              ItiApp.MainFrame.Workspace.Cursor = Cursors.SizeAll;
             }
 
             bDoubleClickBySelect = true;
-            ((Control)ItiApp.MainFrame.Workspace).Invalidate();
+            ItiApp.MainFrame.Workspace.Invalidate();
           }
 
 

@@ -493,7 +493,7 @@ namespace BelneTo
                                 }
                             }
 
-                            ((Control)ItiApp.MainFrame.Workspace).Refresh();
+                            ItiApp.MainFrame.Workspace.Refresh();
                             return;
                         }
                         else if (ObjectCount < 1 &&
@@ -642,13 +642,13 @@ namespace BelneTo
                                     {
                                         Document.m_listHGuide[nIdxHGuide] = p.Y;
                                         m_listSelectedHGuide[0] = p.Y;
-                                        ((Control)ItiApp.MainFrame.Workspace).Invalidate();
+                                        ItiApp.MainFrame.Workspace.Invalidate();
                                     }
                                     else if (m_listSelectedVGuide.Count == 1 && nIdxVGuide >= 0)
                                     {
                                         Document.m_listVGuide[nIdxVGuide] = p.X;
                                         m_listSelectedVGuide[0] = p.X;
-                                        ((Control)ItiApp.MainFrame.Workspace).Invalidate();
+                                        ItiApp.MainFrame.Workspace.Invalidate();
                                     }
                                 }
                             }
@@ -675,11 +675,11 @@ namespace BelneTo
                                     {
                                         if (fMinDistanceH < fMinDistanceV)
                                         {
-                                            ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.HSplit;
+                                            ItiApp.MainFrame.Workspace.Cursor = Cursors.HSplit;
                                         }
                                         else
                                         {
-                                            ((Control)ItiApp.MainFrame.Workspace).Cursor = Cursors.VSplit;
+                                            ItiApp.MainFrame.Workspace.Cursor = Cursors.VSplit;
                                         }
                                     }
                                 }
@@ -806,7 +806,7 @@ namespace BelneTo
                         // one-click preview has to follow the pointer.
                         if (bClicked || (m_itiCreateOption == ItiEnumCreateOption.createText && ItiApp.MainFrame.textOneClickMode))
                         {
-                            ((Control)ItiApp.MainFrame.Workspace).Refresh();
+                            ItiApp.MainFrame.Workspace.Refresh();
                         }
                         break;
 

@@ -358,7 +358,7 @@ namespace BelneTo
                 int fx = 0;
 
                 // クライアント領域を取得
-                Rectangle rcClient = ((Control)ItiApp.MainFrame.Workspace).Parent.ClientRectangle;
+                Rectangle rcClient = ItiApp.MainFrame.Workspace.Parent.ClientRectangle;
                 PointF ptLeftTopOfWork = ConvertToLogicPixel(rcClient.Location);
                 PointF ptRightBottomOfWork = ConvertToLogicPixel(new Point(rcClient.Width, rcClient.Height));
 
@@ -500,7 +500,7 @@ namespace BelneTo
 	                int fx = 0;
 
 	                // クライアント領域を取得
-	                Rectangle rcClient = ((Control)ItiApp.MainFrame.Workspace).Parent.ClientRectangle;
+	                Rectangle rcClient = ItiApp.MainFrame.Workspace.Parent.ClientRectangle;
 	                PointF ptLeftTopOfWork = ConvertToLogicPixel(rcClient.Location);
 	                PointF ptRightBottomOfWork = ConvertToLogicPixel(new Point(rcClient.Width, rcClient.Height));
 

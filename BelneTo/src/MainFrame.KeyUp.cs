@@ -42,7 +42,7 @@ namespace BelneTo
 			{
 				View.m_itiCreateOption = enumPreCreateState;
 				enumPreCreateState = ItiEnumCreateOption.select;
-				((Control)ItiApp.MainFrame.Workspace).Cursor = System.Windows.Forms.Cursors.Cross;
+				ItiApp.MainFrame.Workspace.Cursor = System.Windows.Forms.Cursors.Cross;
 				UpdateToolStrip();
 			}
 			// KeyValue 32 is Space. Releasing it ends hold-to-pan and restores the saved create

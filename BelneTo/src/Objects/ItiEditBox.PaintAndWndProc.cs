@@ -689,7 +689,7 @@ namespace BelneTo.Objects
 					timerCaret.Stop();
 					m_bShowCaret = false;
 					Invalidate();
-					((Control)ItiApp.MainFrame.Workspace).Invalidate();
+					ItiApp.MainFrame.Workspace.Invalidate();
 
 					IntPtr hIMC = ImmGetContext(this.Handle);
 
