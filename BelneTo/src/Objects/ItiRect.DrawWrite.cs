@@ -235,8 +235,8 @@ namespace BelneTo.Objects
                 PointF gridMaru = new PointF(), gridMarutemp = new PointF();
 
                 objBrush = GDI.GetStockObject((int)GDIStockObjects.NULL_BRUSH);
-                objPenRed = GDI.CreatePen((int)ItiColor.LINESTYLE_DOT, 1, 0);
-                objPenBlue = GDI.CreatePen((int)ItiColor.LINESTYLE_SOLID, 3, (int)ItiColor.ITIBLUE);
+                objPenRed = GDI.CreatePen(ItiColor.LINESTYLE_DOT, 1, 0);
+                objPenBlue = GDI.CreatePen(ItiColor.LINESTYLE_SOLID, 3, ItiColor.ITIBLUE);
 
                 objBrush2 = GDI.CreateSolidBrush(ItiColor.ITICOLOR_HALFSELECT);
 
