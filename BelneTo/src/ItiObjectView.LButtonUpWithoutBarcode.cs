@@ -69,7 +69,7 @@ namespace BelneTo
             {
               // The "n" prefix here matches the "n" that later gets replaced with a sheet column
               // reference when formulas are written to the sheet.
-              this.Document.SelectedObjectIdx = "n" + (object) ((ItiRect) objectOnPoint).Index;
+              this.Document.SelectedObjectIdx = "n" + ((ItiRect) objectOnPoint).Index;
               this.Document.SelectedObjectName = objectOnPoint.Name;
             }
             else
@@ -119,13 +119,13 @@ namespace BelneTo
                 {
                   listObjects = new List<ItiDrawObject>();
                   foreach (ItiDrawObject newCellRect in ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellRects)
-                    listObjects.Add((ItiDrawObject) newCellRect);
+                    listObjects.Add(newCellRect);
                   foreach (ItiDrawObject newCellShape in ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellShapes)
-                    listObjects.Add((ItiDrawObject) newCellShape);
+                    listObjects.Add(newCellShape);
                   foreach (ItiDrawObject newCellCheck in ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellChecks)
-                    listObjects.Add((ItiDrawObject) newCellCheck);
+                    listObjects.Add(newCellCheck);
                   foreach (ItiDrawObject newCellImage in ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellImages)
-                    listObjects.Add((ItiDrawObject) newCellImage);
+                    listObjects.Add(newCellImage);
                   foreach (ItiDrawObject itiDrawObject in ItiApp.MainFrame.ForcedEdit_LabelTable.NewCellQrcode)
                     listObjects.Add(itiDrawObject);
                 }
