@@ -231,12 +231,11 @@ namespace BelneTo.Objects
                 }
 
                 IntPtr oldObj, oldPen;
-                IntPtr objBrush, objPenRed, objPenBlue, objBrush2;
+                IntPtr objBrush, objPenRed, objBrush2;
                 PointF gridMaru = new PointF(), gridMarutemp = new PointF();
 
                 objBrush = GDI.GetStockObject((int)GDIStockObjects.NULL_BRUSH);
                 objPenRed = GDI.CreatePen(ItiColor.LINESTYLE_DOT, 1, 0);
-                objPenBlue = GDI.CreatePen(ItiColor.LINESTYLE_SOLID, 3, ItiColor.ITIBLUE);
 
                 objBrush2 = GDI.CreateSolidBrush(ItiColor.ITICOLOR_HALFSELECT);
 
@@ -424,7 +423,6 @@ namespace BelneTo.Objects
                     GDI.SelectObject(hdc, oldObj);
                     GDI.SelectObject(hdc, oldPen);
                     GDI.DeleteObject(objPenRed);
-                    GDI.DeleteObject(objPenBlue);
                     GDI.DeleteObject(objBrush);
                     GDI.DeleteObject(objBrush2);
 

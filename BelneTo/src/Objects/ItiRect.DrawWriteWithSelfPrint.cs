@@ -193,7 +193,6 @@ namespace BelneTo.Objects
                 }
                 IntPtr nullBR = Win32.GDI.GetStockObject((int)Win32.Brush.NULL_BRUSH);
                 IntPtr bluePen = Win32.GDI.CreatePen((int)Win32.PenStyle.PS_DOT, 1, 0);
-                IntPtr redPen = Win32.GDI.CreatePen((int)Win32.PenStyle.PS_SOLID, 3, 0x0000FF);
                 // Returns the brush that was selected before. It is put back before the created
                 // objects are deleted.
                 IntPtr hpenOld = Win32.GDI.SelectObject(hdc, nullBR);
@@ -355,7 +354,6 @@ namespace BelneTo.Objects
                 Win32.GDI.SelectObject(hdc, hpenOld);
                 Win32.GDI.SelectObject(hdc, holdpen);
                 Win32.GDI.DeleteObject(bluePen);
-                Win32.GDI.DeleteObject(redPen);
                 Win32.GDI.DeleteObject(nullBR);
                 Win32.GDI.DeleteObject(hPrevBrush);
                 if (bHaveText)
