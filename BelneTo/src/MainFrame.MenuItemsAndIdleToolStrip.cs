@@ -159,7 +159,7 @@ namespace BelneTo
         /// loaded. form_property, controlMenuForAlign, splitContainerView, ContainerAll and
         /// Workspace are used without null checks, so they must be set before this runs.
         /// </summary>
-        public void UpdateToolStrip1()
+        public void UpdateToolStripToIdle()
         {
             // Setting Enabled, Checked or Selected below can raise events that call back into this
             // method. The flag makes such a nested call return at once, so the state is not

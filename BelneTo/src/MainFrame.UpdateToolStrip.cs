@@ -35,11 +35,11 @@ namespace BelneTo
             if (ItiApp.g_bAppLoading && !ItiApp.IsProcessCommandLine)
                 return;
 
-            // Before the tab objects are loaded, UpdateToolStrip1 handles the refresh instead,
+            // Before the tab objects are loaded, UpdateToolStripToIdle handles the refresh instead,
             // even when there is no document.
             if (!ItiApp.g_bLoadedTabObjects)
             {
-                UpdateToolStrip1();
+                UpdateToolStripToIdle();
                 return;
             }
 
