@@ -326,7 +326,7 @@ namespace BelneTo
         private bool bDragDropFromTable = false;
         private bool bDragDrop1clickEffect = false;//1日分のDrag&dropを処理してからDragEnterを処理する場合にtrue
 
-        public DragEventArgs ee = null;
+        public DragEventArgs pendingDrop = null;
 
         #region Drag&Dropの画像修正
         #endregion

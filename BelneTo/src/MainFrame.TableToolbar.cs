@@ -445,24 +445,24 @@ namespace BelneTo
             // MainFrame_DragDrop gets the first chance at the stored event. It sets
             // bDragDropProcessed when it handles it; otherwise the data is treated as a
             // table-column drop.
-            MainFrame_DragDrop(sender, ee);
+            MainFrame_DragDrop(sender, pendingDrop);
 
             if (bDragDropProcessed)
             {
-                ee = null;
+                pendingDrop = null;
             }
             else
             {
-                Point p = Workspace.PointToClient(new Point(ee.X, ee.Y));
+                Point p = Workspace.PointToClient(new Point(pendingDrop.X, pendingDrop.Y));
 
                 // Query if no dragDrop-event was called
-                if (ee != null)
+                if (pendingDrop != null)
                 {
                     string text = "";
                     try
                     {
 
-                        text = ee.Data.GetData(DataFormats.Text).ToString();
+                        text = pendingDrop.Data.GetData(DataFormats.Text).ToString();
                     }
                     catch (Exception e)
                     {
@@ -505,7 +505,7 @@ namespace BelneTo
                         View.On_LinkDragDrop(nTextIdx, nTargetRowIdx);
                         bClicked = false;
                         bDragDropFromTable = false;
-                        ee = null;
+                        pendingDrop = null;
                     }
                 }
             }
@@ -544,16 +544,16 @@ namespace BelneTo
                 //do nothing
             }
 
-            // Text and bitmap drops are handled at once. Any other format is stored in ee and
-            // handled when timerDrop fires.
+            // Text and bitmap drops are handled at once. Any other format is stored in pendingDrop
+            // and handled when timerDrop fires.
             if (bIsTableData)
             {
-                ee = e;
+                pendingDrop = e;
                 timerDrop_Tick(this, null);
             }
             else // Other Table Format Data
             {
-                ee = e;
+                pendingDrop = e;
                 timerDrop.Enabled = true;
             }
         }
