@@ -32,7 +32,7 @@ namespace BelneTo
 		public static int m_nIdxZoomTable = 3;
 		/// <summary>100分の1インチをミリに換算した値</summary>
 		[NonSerialized]
-		private const float fmmInch100Inch = 0.254f;
+		private const float fMmPerHundredthInch = 0.254f;
 		/// <summary>CommaForSIDSerializeの宣言</summary>
 		private const string CommaForSIDSerialize = "，"; //「コンマ」の全角に相当
 
@@ -256,10 +256,10 @@ namespace BelneTo
 
 			// ver. 4.0.8
 			// フォントサイズを小さくした場合に印刷すると下にはみ出るので対策
-			this.SheetView.PrintInfo.Margin.Left = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-			this.SheetView.PrintInfo.Margin.Right = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-			this.SheetView.PrintInfo.Margin.Top = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-			this.SheetView.PrintInfo.Margin.Bottom = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
+			this.SheetView.PrintInfo.Margin.Left = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+			this.SheetView.PrintInfo.Margin.Right = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+			this.SheetView.PrintInfo.Margin.Top = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+			this.SheetView.PrintInfo.Margin.Bottom = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
 			this.FormatToItiTable();
 			spread.Sheets.Add((SheetView)this.SheetView);
 			if (!this.SheetView.Visible && !ItiApp.IsTempSpread)
@@ -2190,16 +2190,16 @@ namespace BelneTo
 						break;
 						case "m_fPrintBottomMargin":
 							//印刷余白の取得
-							pri.Margin.Bottom = Convert.ToInt32(Convert.ToSingle(strValue) / fmmInch100Inch);
+							pri.Margin.Bottom = Convert.ToInt32(Convert.ToSingle(strValue) / fMmPerHundredthInch);
 						break;
 						case "m_fPrintLeftMargin":
-							pri.Margin.Left = Convert.ToInt32(Convert.ToSingle(strValue) / fmmInch100Inch);
+							pri.Margin.Left = Convert.ToInt32(Convert.ToSingle(strValue) / fMmPerHundredthInch);
 						break;
 						case "m_fPrintRightMargin":
-							pri.Margin.Right = Convert.ToInt32(Convert.ToSingle(strValue) / fmmInch100Inch);
+							pri.Margin.Right = Convert.ToInt32(Convert.ToSingle(strValue) / fMmPerHundredthInch);
 						break;
 						case "m_fPrintTopMargin":
-							pri.Margin.Top = Convert.ToInt32(Convert.ToSingle(strValue) / fmmInch100Inch);
+							pri.Margin.Top = Convert.ToInt32(Convert.ToSingle(strValue) / fMmPerHundredthInch);
 						break;
 						case "PortName":
 						break;

@@ -27,7 +27,7 @@ namespace BelneTo
     class ItiTableView
     {
         [NonSerialized]
-        const float fmmInch100Inch = 0.254f;
+        const float fMmPerHundredthInch = 0.254f;
         const string CommaForSIDSerialize = "，";
         [NonSerialized]
         private List<string> lstExcelError = new List<string>();
@@ -203,10 +203,10 @@ namespace BelneTo
             SheetView.ReferenceStyle = ReferenceStyle.R1C1;
             SheetView.ColumnCount = nNumColumns;
             SheetView.RowCount = nNumRows;
-            SheetView.PrintInfo.Margin.Left = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-            SheetView.PrintInfo.Margin.Right = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-            SheetView.PrintInfo.Margin.Top = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-            SheetView.PrintInfo.Margin.Bottom = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
+            SheetView.PrintInfo.Margin.Left = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+            SheetView.PrintInfo.Margin.Right = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+            SheetView.PrintInfo.Margin.Top = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+            SheetView.PrintInfo.Margin.Bottom = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
 
             SheetView.Protect = false;
 
@@ -1607,10 +1607,10 @@ namespace BelneTo
             CustomCheckCellType checkType = new CustomCheckCellType();
             CustomCellType customType = null;
             vDest.ReferenceStyle = ReferenceStyle.R1C1;
-            vDest.PrintInfo.Margin.Left = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-            vDest.PrintInfo.Margin.Right = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-            vDest.PrintInfo.Margin.Top = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
-            vDest.PrintInfo.Margin.Bottom = Convert.ToInt32(fDefaultMarginValue / fmmInch100Inch);
+            vDest.PrintInfo.Margin.Left = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+            vDest.PrintInfo.Margin.Right = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+            vDest.PrintInfo.Margin.Top = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
+            vDest.PrintInfo.Margin.Bottom = Convert.ToInt32(fDefaultMarginValue / fMmPerHundredthInch);
 
             vDest.ColumnHeader.Cells.Get(0, 0).Value = "印刷";
             vDest.Columns.Get(0).HorizontalAlignment = CellHorizontalAlignment.Center;
@@ -2585,16 +2585,16 @@ namespace BelneTo
                         case "m_fPrintBottomMargin":
                             // Margins arrive in millimetres and are divided by 0.254: 10 becomes
                             // 39.37, stored as 39.
-                            printInfo.Margin.Bottom = Convert.ToInt32(Convert.ToSingle(st) / fmmInch100Inch);
+                            printInfo.Margin.Bottom = Convert.ToInt32(Convert.ToSingle(st) / fMmPerHundredthInch);
                             break;
                         case "m_fPrintLeftMargin":
-                            printInfo.Margin.Left = Convert.ToInt32(Convert.ToSingle(st) / fmmInch100Inch);
+                            printInfo.Margin.Left = Convert.ToInt32(Convert.ToSingle(st) / fMmPerHundredthInch);
                             break;
                         case "m_fPrintRightMargin":
-                            printInfo.Margin.Right = Convert.ToInt32(Convert.ToSingle(st) / fmmInch100Inch);
+                            printInfo.Margin.Right = Convert.ToInt32(Convert.ToSingle(st) / fMmPerHundredthInch);
                             break;
                         case "m_fPrintTopMargin":
-                            printInfo.Margin.Top = Convert.ToInt32(Convert.ToSingle(st) / fmmInch100Inch);
+                            printInfo.Margin.Top = Convert.ToInt32(Convert.ToSingle(st) / fMmPerHundredthInch);
                             break;
                     }
                 }

@@ -14,7 +14,7 @@ namespace BelneTo.PropSheet.TableView
     /// </summary>
     internal class TablePrintSetup : Form
     {
-        const float fmmInch100Inch = 0.254f;
+        const float fMmPerHundredthInch = 0.254f;
 
         public ItiTableView m_Table = null;
         /// <summary>The pages the table needs, worked out on OK.</summary>
@@ -79,13 +79,13 @@ namespace BelneTo.PropSheet.TableView
             {
                 int[] values = { value.Top, value.Bottom, value.Left, value.Right };
                 for (int i = 0; i < 4; i++)
-                    m_numMargins[i].Value = Math.Min(m_numMargins[i].Maximum, Convert.ToDecimal(Math.Round(values[i] * fmmInch100Inch, 1)));
+                    m_numMargins[i].Value = Math.Min(m_numMargins[i].Maximum, Convert.ToDecimal(Math.Round(values[i] * fMmPerHundredthInch, 1)));
             }
         }
 
         private static int ToInch100(NumericUpDown num)
         {
-            return Convert.ToInt32((float)num.Value / fmmInch100Inch);
+            return Convert.ToInt32((float)num.Value / fMmPerHundredthInch);
         }
 
         protected override void OnLoad(EventArgs e)
