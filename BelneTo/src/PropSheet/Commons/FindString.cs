@@ -728,7 +728,7 @@ namespace BelneTo.PropSheet.Commons
         private void FindString_Activated(object sender, EventArgs e)
         {
             if ((m_nIdxItiRect < 0 && m_nIdxTableCell < 0) || m_listLeftSelection == null
-                || !System.Linq.Enumerable.SequenceEqual(m_listLeftSelection, GetMainFrameSelection()))
+                || !System.Linq.Enumerable.SequenceEqual(m_listLeftSelection, ReplaceString.GetMainFrameSelection()))
             {
                 bIsNoInObject = false;
                 m_nIdxItiRect = -1;
@@ -741,23 +741,8 @@ namespace BelneTo.PropSheet.Commons
 
         protected override void OnDeactivate(EventArgs e)
         {
-            m_listLeftSelection = GetMainFrameSelection();
+            m_listLeftSelection = ReplaceString.GetMainFrameSelection();
             base.OnDeactivate(e);
-        }
-
-        /// <summary>
-        /// The main window's selected objects, then the row, column, row count and column count of
-        /// each range selected on the sheet.
-        /// </summary>
-        List<object> GetMainFrameSelection()
-        {
-            List<object> listSelection = new List<object>(ItiApp.MainFrame.View.SelctedObjectAll);
-            if (ItiApp.MainFrame.GetSpread().Sheets.Count == 1)
-            {
-                foreach (FarPoint.Win.Spread.Model.CellRange range in ItiApp.MainFrame.GetSpread().Sheets[0].GetSelections())
-                    listSelection.AddRange(new object[] { range.Row, range.Column, range.RowCount, range.ColumnCount });
-            }
-            return listSelection;
         }
 
         private void textFind_TextChanged(object sender, EventArgs e)

@@ -1222,7 +1222,11 @@ namespace BelneTo.PropSheet.Commons
 			m_listLeftSelection = GetMainFrameSelection( );
 		}
 
-		List<object> GetMainFrameSelection( )
+		/// <summary>
+		/// The main window's selected objects, then the row, column, row count and column count of
+		/// each range selected on the sheet; the find dialog compares it too.
+		/// </summary>
+		internal static List<object> GetMainFrameSelection( )
 		{
 			List<object> listSelection = new List<object>( ItiApp.MainFrame.View.SelctedObjectAll );
 			if ( ItiApp.MainFrame.GetSpread( ).Sheets.Count == 1 )
