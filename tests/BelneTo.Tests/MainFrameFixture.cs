@@ -93,6 +93,19 @@ namespace BelneTo.Tests
             Call("toolStripBackgroundZoomNormal_Click", Frame, EventArgs.Empty);
         }
 
+        // Dialogs load their cursors from Resources beside the program, here the test host: copies
+        // them there unless that folder is there already. Returns the folder to delete afterwards, or null.
+        public string CopyCursors()
+        {
+            string cursors = Path.Combine(Application.StartupPath, "Resources");
+            if (Directory.Exists(cursors))
+                return null;
+            Directory.CreateDirectory(cursors);
+            foreach (string cur in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(MainFrame).Assembly.Location), "Resources")))
+                File.Copy(cur, Path.Combine(cursors, Path.GetFileName(cur)));
+            return cursors;
+        }
+
         // Runs on the UI thread; exceptions come back to the test.
         public void Run(Action action)
         {

@@ -117,15 +117,7 @@ namespace BelneTo.Tests
             });
             Environment.SetEnvironmentVariable("SCAN_IMAGE", sheet);
             FieldInfo continuous = typeof(MainFrame).GetField("bRenzokuScanner", BindingFlags.Instance | BindingFlags.NonPublic);
-            // The sheet's dialog loads its cursors from Resources beside the program, here the test host.
-            string cursors = Path.Combine(Application.StartupPath, "Resources");
-            bool bCopied = !Directory.Exists(cursors);
-            if (bCopied)
-            {
-                Directory.CreateDirectory(cursors);
-                foreach (string cur in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(MainFrame).Assembly.Location), "Resources")))
-                    File.Copy(cur, Path.Combine(cursors, Path.GetFileName(cur)));
-            }
+            string cursors = f.CopyCursors();
             try
             {
                 f.Run(delegate
@@ -173,7 +165,7 @@ namespace BelneTo.Tests
             }
             finally
             {
-                if (bCopied)
+                if (cursors != null)
                     Directory.Delete(cursors, true);
             }
         }

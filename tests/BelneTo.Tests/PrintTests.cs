@@ -192,15 +192,7 @@ namespace BelneTo.Tests
         public void A_reset_in_the_offset_dialog_keeps_the_offset_of_another_sheet_looked_at()
         {
             Dictionary<System.Reflection.PropertyInfo, object> settings = f.Settings();
-            // The dialog loads its cursors from Resources beside the program, here the test host.
-            string cursors = Path.Combine(Application.StartupPath, "Resources");
-            bool bCopied = !Directory.Exists(cursors);
-            if (bCopied)
-            {
-                Directory.CreateDirectory(cursors);
-                foreach (string cur in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(MainFrame).Assembly.Location), "Resources")))
-                    File.Copy(cur, Path.Combine(cursors, Path.GetFileName(cur)));
-            }
+            string cursors = f.CopyCursors();
             try
             {
                 f.Run(delegate
@@ -233,7 +225,7 @@ namespace BelneTo.Tests
             finally
             {
                 f.Restore(settings);
-                if (bCopied)
+                if (cursors != null)
                     Directory.Delete(cursors, true);
             }
         }
