@@ -204,6 +204,47 @@ namespace BelneTo.Tests
             });
         }
 
+        // Opens the editor on the box again, as a double click on it does.
+        private static ItiEditBox Reopen(MainFrameFixture f, ItiRect rect)
+        {
+            f.Frame.View.ClearSelectObjectList(null);
+            f.Frame.View.SelctedObjectAll.Add(rect);
+            rect.SetSelection = true;
+            f.Frame.ShowItiFormatBox(rect);
+            return f.Frame.TextEditor;
+        }
+
+        [Fact]
+        public void A_box_on_a_fixed_cell_with_prefix_and_suffix_writes_its_whole_text_to_the_cell()
+        {
+            ItiEditBox editor = null;
+            ItiDocument doc = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                doc = f.Frame.Document;
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+                // The prefix and suffix are shown only on a field, not on a fixed cell.
+                rect.UsePreSuffix = true;
+                rect.PrefixText = "No.";
+                rect.SuffixText = "#";
+                rect.TableFixRowIndex = 0;
+                rect.TableFixColIndex = 1;
+                rect.UseFixCell = true;
+                editor = Reopen(f, rect);
+                Keys(editor, "12345");
+            });
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                Assert.Equal("12345", editor.Text);
+                editor.State = EDITOR_STATE.HIDE;
+                Assert.Equal("12345", System.Convert.ToString(doc.m_itiTable.SheetView.GetValue(0, 1)));
+            });
+        }
+
         [Fact]
         public void A_text_box_whose_text_starts_with_a_new_line_lays_out_and_draws_its_letters()
         {

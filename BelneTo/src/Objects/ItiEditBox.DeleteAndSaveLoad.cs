@@ -418,7 +418,7 @@ namespace BelneTo.Objects
 
                         if (UsePreSuffix
                             && m_bIsNumber == false &&
-                            (m_nTableFieldIndex != -1 || m_itiRect.UseFixCell))
+                            m_nTableFieldIndex != -1)
                         {
                             // The cell receives the bare value without the prefix and suffix that
                             // LoadItiRect wrapped around it. Both must be non-null here.
