@@ -214,6 +214,43 @@ namespace BelneTo.Tests
             return f.Frame.TextEditor;
         }
 
+        // Selects letters in the editor as Shift and the arrow keys do.
+        private static void SelectLetters(ItiEditBox editor, int begin, int length)
+        {
+            typeof(ItiEditBox).GetField("m_nSelectBegin", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, begin);
+            typeof(ItiEditBox).GetField("m_nSelectLength", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, length);
+        }
+
+        [Fact]
+        public void A_word_put_over_selected_letters_takes_their_place_in_the_text_and_in_the_letter_formats()
+        {
+            ItiEditBox editor = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                editor = f.Frame.TextEditor;
+                Keys(editor, "abcdef");
+            });
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                System.Collections.Generic.List<FontStyle> styles = (System.Collections.Generic.List<FontStyle>)typeof(ItiEditBox).GetField("m_listFontStyle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                styles[4] = FontStyle.Bold;
+                // The favourites' input puts its word over "cd"; the bold "e" keeps its format.
+                SelectLetters(editor, 2, 2);
+                editor.AddText("X");
+                Assert.Equal("abXef", editor.Text);
+                Assert.NotEqual(FontStyle.Bold, styles[2]);
+                Assert.Equal(FontStyle.Bold, styles[3]);
+                // Over "ef", at the end of the text: one format for each letter.
+                SelectLetters(editor, 3, 2);
+                editor.AddText("YZ");
+                Assert.Equal("abXYZ", editor.Text);
+                Assert.Equal(5, styles.Count);
+            });
+        }
+
         [Fact]
         public void A_box_on_a_fixed_cell_with_prefix_and_suffix_writes_its_whole_text_to_the_cell()
         {

@@ -565,11 +565,11 @@ namespace BelneTo.Objects
                     _text = _text.Substring(0, m_nSelectBegin) + strWork + _text.Substring(m_nSelectBegin + m_nSelectLength);
                     // The format entries of the selection are dropped from the selection start,
                     // matching the text splice above.
-                    nOldCaretIdx = m_nSelectBegin;
-                    m_listFontStyle.RemoveRange(nOldCaretIdx, m_nSelectLength);
-                    m_listFontSize.RemoveRange(nOldCaretIdx, m_nSelectLength);
-                    m_listFontName.RemoveRange(nOldCaretIdx, m_nSelectLength);
-                    m_listFontColor.RemoveRange(nOldCaretIdx, m_nSelectLength);
+                    nOldCaretIdx = m_nSelectBegin - 1;
+                    m_listFontStyle.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
+                    m_listFontSize.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
+                    m_listFontName.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
+                    m_listFontColor.RemoveRange(nOldCaretIdx + 1, m_nSelectLength);
                 }
                 else
                 {
@@ -630,7 +630,7 @@ namespace BelneTo.Objects
                 m_bShowCaret = true;
                 // Without a selection, the caret advances by the length of the original input,
                 // before any newline was stripped.
-                m_nCaretIdx = (m_nSelectLength > 0 ? nOldCaretIdx - 1 : m_nCaretIdx += strAppendText.Length);
+                m_nCaretIdx = (m_nSelectLength > 0 ? nOldCaretIdx : m_nCaretIdx += strAppendText.Length);
                 m_nSelectBegin = m_nCaretIdx + 1;
                 m_nSelectLength = 0;
                 Focus();
