@@ -252,6 +252,36 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_word_put_over_the_value_of_a_field_with_prefix_and_suffix_replaces_it_but_not_over_the_suffix()
+        {
+            ItiEditBox editor = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDocument doc = f.Frame.Document;
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                doc.m_itiTable.SheetView.SetValue(0, 1, "abc");
+                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+                rect.TableFieldIndex = 1;
+                rect.UsePreSuffix = true;
+                rect.PrefixText = "No.";
+                rect.SuffixText = "#";
+                editor = Reopen(f, rect);
+                Assert.Equal("No.abc#", editor.Text);
+                SelectLetters(editor, 3, 2);
+                editor.AddText("xy");
+                Assert.Equal("No.xyc#", editor.Text);
+                // "c#" reaches into the suffix.
+                SelectLetters(editor, 5, 2);
+                editor.AddText("z");
+                Assert.Equal("No.xyc#", editor.Text);
+                editor.State = EDITOR_STATE.HIDE;
+                Assert.Equal("xyc", System.Convert.ToString(doc.m_itiTable.SheetView.GetValue(0, 1)));
+            });
+        }
+
+        [Fact]
         public void A_box_on_a_fixed_cell_with_prefix_and_suffix_writes_its_whole_text_to_the_cell()
         {
             ItiEditBox editor = null;

@@ -91,7 +91,7 @@ namespace BelneTo.Objects
                         // In a prefix/suffix field, a replacement that starts inside the prefix is
                         // refused.
                         if (PrefixText != null && m_nSelectBegin < PrefixText.Length) bCanChange = false;
-                        if (SuffixText != null && m_nSelectBegin + m_nSelectLength - 1 < _text.Length - SuffixText.Length) bCanChange = false;
+                        if (SuffixText != null && m_nSelectBegin + m_nSelectLength - 1 >= _text.Length - SuffixText.Length) bCanChange = false;
                     }
 
                     if (!bCanChange) return;

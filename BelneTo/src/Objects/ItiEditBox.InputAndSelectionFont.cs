@@ -546,14 +546,14 @@ namespace BelneTo.Objects
                         return;
                     }
                     // For table fields with a prefix and suffix, the edit is refused when the
-                    // insertion point falls inside the prefix or the suffix.
+                    // selection starts inside the prefix or reaches into the suffix.
                     if (UsePreSuffix == true && m_bIsNumber == false && m_nTableFieldIndex != -1)
                     {
                         if (PrefixText != null && m_nSelectBegin < PrefixText.Length)
                         {
                             bValidation = false;
                         }
-                        if (SuffixText != null && m_nSelectBegin + m_nSelectLength - 1 < _text.Length - SuffixText.Length)
+                        if (SuffixText != null && m_nSelectBegin + m_nSelectLength - 1 >= _text.Length - SuffixText.Length)
                         {
                             bValidation = false;
                         }
