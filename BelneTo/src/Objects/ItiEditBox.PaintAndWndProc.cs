@@ -311,7 +311,7 @@ namespace BelneTo.Objects
 				if (IsValid)
 				{
                     GDI.SelectClipRgn(hTextDC, hClip);
-					hOldPen = GDI.SelectObject(hTextDC, hRectPen);
+					GDI.SelectObject(hTextDC, hRectPen);
 					float linePos = 0;
 					float lineStep = 0;
 					int curIdxInLine = 0;
