@@ -387,6 +387,7 @@ namespace BelneTo
             if (finddlg != null)
             {
                 finddlg.makeFindList();
+                finddlg.makeFindAndReplaceList();
             }
             if (replacedlg != null)
             {

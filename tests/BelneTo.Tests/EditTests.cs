@@ -152,6 +152,34 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void The_search_tab_keeps_to_boxes_selected_while_the_replace_tab_was_shown()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                NewText(new Rectangle(40, 40, 150, 40), "abc 1");
+                ItiRect b = NewText(new Rectangle(40, 140, 150, 40), "abc 2");
+                ItiRect c = NewText(new Rectangle(40, 240, 150, 40), "abc 3");
+                Select();
+                Menu("menuEditFindText_Click");
+                FindString dlg = app.Field<FindString>("finddlg");
+                TabControl tabs = Get<TabControl>(dlg, "tabControl1");
+                tabs.SelectedIndex = 1;
+                Raise(dlg, "OnDeactivate", EventArgs.Empty);
+                Select(b, c);
+                Raise(dlg, "OnActivated", EventArgs.Empty);
+                tabs.SelectedIndex = 0;
+                Get<TextBox>(dlg, "textFind").Text = "abc";
+                Button next = Get<Button>(dlg, "butNext");
+                next.PerformClick();
+                Assert.Equal(new ItiDrawObject[] { b }, app.Frame.View.SelctedObjectAll);
+                next.PerformClick();
+                Assert.Equal(new ItiDrawObject[] { c }, app.Frame.View.SelctedObjectAll);
+                dlg.Close();
+            });
+        }
+
+        [Fact]
         public void Find_next_of_the_replace_dialog_keeps_to_the_selected_boxes_after_the_page_is_visited_and_starts_again_in_a_new_selection()
         {
             app.Run(delegate

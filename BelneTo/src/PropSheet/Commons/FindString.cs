@@ -22,8 +22,8 @@ namespace BelneTo.PropSheet.Commons
         /// <summary>
         /// Each tab keeps its own search scope. Tab 0 (search) reads and writes the fields ending
         /// in 1, and any other tab uses those ending in 2. So which copy a read or a write touches
-        /// depends on the tab selected at that moment, including inside makeFindList;
-        /// makeFindAndReplaceList always fills the replace tab's copy.
+        /// depends on the tab selected at that moment; makeFindList always fills the search tab's
+        /// copy and makeFindAndReplaceList the replace tab's.
         /// </summary>
         List<ItiDrawObject> m_listSelectedObject
         {
@@ -676,21 +676,21 @@ namespace BelneTo.PropSheet.Commons
         public void makeFindList()
         {
             // 置換画面で表領域内の文字検索する際に、選ばれたオブジェクトのリストを取る。
-            m_listSelectedObject = new List<ItiDrawObject>();
+            m_listSelectedObject1 = new List<ItiDrawObject>();
             foreach (ItiDrawObject objDraw in ItiApp.MainFrame.View.SelctedObjectAll)
             {
                 if (objDraw is ItiRect && objDraw.SetSelection == true)
                 {
-                    m_listSelectedObject.Add(objDraw);
+                    m_listSelectedObject1.Add(objDraw);
                 }
             }
 
-            if (m_listSelectedObject.Count < 2)
+            if (m_listSelectedObject1.Count < 2)
             {
-                m_listSelectedObject = ItiApp.MainFrame.Document.m_listObjects;
+                m_listSelectedObject1 = ItiApp.MainFrame.Document.m_listObjects;
             }
 
-            m_bEnable = true;
+            m_bEnable1 = true;
             int cnt = 0;
             if (ItiApp.MainFrame.GetSpread().Sheets.Count == 1)
             {
@@ -701,22 +701,22 @@ namespace BelneTo.PropSheet.Commons
 
                 int irow = -1;
                 int icol = -1;
-                m_listSelectedCell = new bool[nRow + 1][];
-                for (int j = 0; j < nRow + 1; j++) m_listSelectedCell[j] = new bool[nColumn + 1];
+                m_listSelectedCell1 = new bool[nRow + 1][];
+                for (int j = 0; j < nRow + 1; j++) m_listSelectedCell1[j] = new bool[nColumn + 1];
 
                 for (int i = 0; i < nColumn * nRow; i++)
                 {
                     irow = i % nRow;
                     icol = i / nRow + 1;
-                    m_listSelectedCell[irow][icol] = sheet.IsSelected(irow, icol);
-                    if (m_listSelectedCell[irow][icol])
+                    m_listSelectedCell1[irow][icol] = sheet.IsSelected(irow, icol);
+                    if (m_listSelectedCell1[irow][icol])
                     {
                         cnt++;
                     }
                 }
                 if (cnt < 2)
                 {
-                    m_bEnable = false;
+                    m_bEnable1 = false;
                 }
             }
         }
