@@ -235,7 +235,7 @@ namespace BelneTo.PropSheet {
             fIncrement = 0;
             tmTickValue.Enabled = false;
         }
-        private ItiTextAlignment GetAlignHorizonal() {
+        private ItiTextAlignment GetAlignVertical() {
             if (rd_v_bottom.Checked)
                 return ItiTextAlignment.right;
             else if (rd_v_top.Checked)
@@ -247,7 +247,7 @@ namespace BelneTo.PropSheet {
             else
                 return ItiTextAlignment.none;
         }
-        private ItiTextAlignment GetAlignVertical() {
+        private ItiTextAlignment GetAlignHorizonal() {
             if (rd_h_right.Checked)
                 return ItiTextAlignment.right;
             else if (rd_h_left.Checked)
