@@ -1,10 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using BelneTo.Objects;
+using BelneTo.PropSheet;
 using Xunit;
 using Tabs = Crownwood.Magic.Controls.TabControl;
 
@@ -140,6 +142,34 @@ namespace BelneTo.Tests
                 ObjectTests.Mouse(f, "pictureBoxObjectView_MouseUp", new Point(120, 80));
                 // Dragged level with the centre, to its right: a quarter turn.
                 Assert.Equal(90f, shape.Curl);
+            });
+        }
+
+        [Fact]
+        public void A_picture_handed_over_in_the_illustration_file_goes_into_the_selected_image()
+        {
+            f.Run(delegate
+            {
+                f.NewPage();
+                // As a click on an illustration of the image sheet does before the drag.
+                ItiApp.bIllustSelect = true;
+                ItiApp.nIllustNum = 0;
+                ItiImage image;
+                try
+                {
+                    image = (ItiImage)ObjectTests.Create(f, "menuObjectNewImage", new Rectangle(100, 400, 120, 120));
+                }
+                finally
+                {
+                    ItiApp.bIllustSelect = false;
+                    ItiApp.nIllustNum = -1;
+                }
+                string file = ItiApp.OcrTemplateBackImgPath + "ill.bmp";
+                using (Bitmap bmp = new Bitmap(7, 5))
+                    bmp.Save(file, ImageFormat.Bmp);
+                typeof(ItiPrpImage).GetMethod("bmp1_selection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f.Frame.m_prpImage, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new Size(7, 5), image.Image.Size);
+                Assert.False(File.Exists(file));
             });
         }
 

@@ -1074,8 +1074,8 @@ namespace BelneTo.PropSheet
         /// </summary>
         private void bmp1_selection(object sender, System.EventArgs e)
         {
-            if (File.Exists(ItiApp.OcrTemplateBackImgPath + "ill.bmp"))
-                File.Delete(ItiApp.OcrTemplateBackImgPath + "ill.bmp");
+            if (!File.Exists(ItiApp.OcrTemplateBackImgPath + "ill.bmp"))
+                return;
 
             // The previous illustration bitmap is disposed before it is replaced.
             if (ItiApp.bmpIllust != null)
