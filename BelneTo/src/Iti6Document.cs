@@ -237,7 +237,7 @@ namespace BelneTo
         /// <summary>Reads a document saved after the header of a web-edition file.</summary>
         public static void ParseWebBinary(Stream stream, ref Iti6Document doc)
         {
-            doc = (Iti6Document)new BinaryFormatter().Deserialize(stream);
+            doc = (Iti6Document)new BinaryFormatter { Binder = new ItiDocumentBinder() }.Deserialize(stream);
         }
     }
 }

@@ -199,6 +199,7 @@ namespace BelneTo
             }
 
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new ItiDocumentBinder();
             FileStream fs = null;
 
             ItiApp.RetrieveFileFormat(strFileName);

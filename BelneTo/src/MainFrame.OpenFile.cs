@@ -76,6 +76,7 @@ namespace BelneTo
                 
                 ItiApp.WriteBJYLogFile("<< MF-5-1(S)");
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new ItiDocumentBinder();
                 FileStream fileStream = null;
                 
                 ItiApp.WriteBJYLogFile("<< MF-5-2(S)");

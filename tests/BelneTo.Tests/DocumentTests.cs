@@ -177,6 +177,25 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_document_holding_a_type_that_no_document_holds_is_refused_as_a_damaged_one()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belneto_foreign_type.tpx");
+            f.Run(delegate
+            {
+                NewPageWithShape();
+                Assert.True(f.Frame.Document.m_itiTable.NewTable(1, 1));
+                // A cell value of a type that the program never puts in a cell.
+                f.Frame.Document.m_itiTable.SheetView.SetValue(0, 0, new System.Version(1, 2));
+                f.Frame.FileSave(path);
+                Click("menuFileNew");
+                int messages = f.Messages.Count;
+                Assert.Equal(false, f.Call("OpenFile", path, null, true));
+                Assert.Equal(messages + 1, f.Messages.Count);
+                Assert.Empty(f.Frame.Document.m_listObjects);
+            });
+        }
+
+        [Fact]
         public void A_file_that_is_no_document_opens_as_an_empty_page_in_the_window_as_it_was()
         {
             string path = Path.Combine(Path.GetTempPath(), "belneto_foreign.tpx");
