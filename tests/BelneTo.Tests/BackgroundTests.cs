@@ -237,6 +237,32 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void The_offset_dialog_in_points_shows_and_keeps_the_offset_in_points()
+        {
+            string cursors = app.CopyCursors();
+            try
+            {
+                app.Run(delegate
+                {
+                    AdjustBackImageExt form = new AdjustBackImageExt();
+                    form.Image = new Bitmap(MakeImage(300, 200));
+                    form.Offset = new PointF(36, 72);
+                    form.Unit = (int)ItiUnit.Point;
+                    form.Show();
+                    NumericUpDown h = (NumericUpDown)typeof(AdjustBackImageExt).GetField("num_offset_h", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    Assert.Equal(36m, h.Value);
+                    Assert.Equal(new PointF(36, 72), form.Offset);
+                    form.Close();
+                });
+            }
+            finally
+            {
+                if (cursors != null)
+                    Directory.Delete(cursors, true);
+            }
+        }
+
+        [Fact]
         public void A_new_users_scan_settings_take_a_paper_size_so_preview_and_scan_can_set_their_frame()
         {
             // A new user has no saved scan settings yet.

@@ -933,13 +933,12 @@ namespace BelneTo.PropSheet.Commons
 				case ItiUnit.Milimeter:
 					retval = new PointF(ptPointUnit.X * 25.4f / ScreenResolution.X, ptPointUnit.Y * 25.4f / ScreenResolution.Y);
 					break;
-				// Pixel and Point both return the input unchanged, because the callers pass in
-				// device pixels.
+				// Pixel returns the input unchanged, because the callers pass in device pixels.
 				case ItiUnit.Pixel:
 					retval = ptPointUnit;
 					break;
 				case ItiUnit.Point:
-					retval =  ptPointUnit;
+					retval = new PointF(ptPointUnit.X * 72.0f / ScreenResolution.X, ptPointUnit.Y * 72.0f / ScreenResolution.Y);
 					break;
 			}
 			return retval;
