@@ -372,13 +372,14 @@ namespace BelneTo
 				if(ItiApp.MainFrame.Document.m_itiTable != null && ItiApp.MainFrame.Document.m_itiTable.m_sheet != null) ItiApp.MainFrame.Document.m_itiTable.m_sheet.PrintInfo.Printer = strPrinterName;
 
 				// Looks up the chosen kind among the current printer's sizes (a custom-kind size,
-				// of which a printer can list many, by the width and height the dialog returned);
+				// of which a printer can list many, by the width and height the dialog returned,
+				// but the user-defined one, raw kind 256, which takes them below);
 				// when none matches, sizeTmp keeps zero width and height, the message below is
 				// shown and the paper size is left unchanged.
 				PaperSize sizeTmp = new PaperSize();
 				foreach (PaperSize size in ItiApp.MainFrame.printDocument.PrinterSettings.PaperSizes)
 				{
-					if (size.RawKind == nRowPaperSize && (size.Kind != PaperKind.Custom || (size.Width == nPageWidth && size.Height == nPageHeight)))
+					if (size.RawKind == nRowPaperSize && (size.Kind != PaperKind.Custom || nRowPaperSize == 256 || (size.Width == nPageWidth && size.Height == nPageHeight)))
 					{
 						sizeTmp = size;
 						break;
@@ -389,7 +390,7 @@ namespace BelneTo
 				{
 					MessageBox.Show(@"ページ設定が適当ではありません。", this.ProductName);
 				}
-				else if (nRowPaperSize == (int)PaperKind.Custom && sizeTmp.Kind == PaperKind.Custom)
+				else if (nRowPaperSize == 256 && sizeTmp.Kind == PaperKind.Custom)
 				{
 					//カスタムならPaperSize.Rawkind == 256
 					ItiApp.MainFrame.Document.m_CustomPaperSize = new PaperSize(sizeTmp.PaperName, nPageWidth, nPageHeight);
