@@ -370,8 +370,8 @@ namespace BelneTo
                         if (!ItiDocument.DisplaySystemPixelUnit)
                         {
                             g.TranslateTransform(
-                                ptCoor.Width * (bprint ? 1 : 2) + Document.m_ptfOffset.X,
-                                ptCoor.Height * (bprint ? 1 : 2) + Document.m_ptfOffset.Y,
+                                (ptCoor.Width * (bprint ? 1 : 2) + Document.m_ptfOffset.X) * ItiApp.MainFrame.Document.m_fZoom,
+                                (ptCoor.Height * (bprint ? 1 : 2) + Document.m_ptfOffset.Y) * ItiApp.MainFrame.Document.m_fZoom,
                                 MatrixOrder.Append);
                         }
                         else
