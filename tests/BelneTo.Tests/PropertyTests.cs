@@ -351,5 +351,32 @@ namespace BelneTo.Tests
             });
             f.Run(delegate { Assert.Equal(font, text.fontName); });
         }
+
+        [Fact]
+        public void A_column_chosen_on_the_table_link_sheet_and_then_unchecked_leaves_the_sheet_setting_the_alignment_of_the_link_selected_again()
+        {
+            f.Run(delegate
+            {
+                NewPageWithPanel();
+                // What the new-table menu does once its dialog gives 4 columns and 3 rows.
+                Assert.True(f.Frame.Document.m_itiTable.NewTable(4, 3));
+                f.Frame.UpdateToolStrip();
+                ItiTableLink link = (ItiTableLink)ObjectTests.Create(f, "menuObjectNewTableLinker", new Rectangle(100, 100, 300, 150));
+                ItiPrpTableLink sheet = f.Field<List<InterfaceObjectProperty>>("m_listPortrateProperties").OfType<ItiPrpTableLink>().Single();
+                ComboBox column = Control<ComboBox>(sheet, "comboColumn");
+                column.SelectedIndex = column.Items.Count - 1;
+                // The display tab's "clear all" leaves the first column alone checked.
+                Control<Itipro.extension.LabelEx>(sheet, "tabVIew").Selected = true;
+                Control<Button>(sheet, "buttonDeSelectAll").PerformClick();
+                Control<Itipro.extension.LabelEx>(sheet, "tabStyle").Selected = true;
+                // As a click on its row in the object list: the sheet reloads once from the link.
+                f.Frame.View.ClearSelectObjectList(null);
+                f.Frame.View.SelctedObjectAll.Add(link);
+                link.SetSelection = true;
+                f.Frame.ShowProperty();
+                Control<RadioButton>(sheet, "rd_h_right").PerformClick();
+                Assert.All(link.m_listLinkRect, cell => Assert.Equal(ItiTextAlignment.right, cell.AlignTextHorizon));
+            });
+        }
     }
 }

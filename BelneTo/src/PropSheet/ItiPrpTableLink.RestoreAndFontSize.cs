@@ -454,7 +454,9 @@ namespace BelneTo
                         bLoadingPage2 = true;
                         MakeColumnFieldCombobox();
                         // The stored column index is zero-based with -1 for all columns, and the
-                        // combo has the "all" entry first, hence + 1.
+                        // combo has the "all" entry first, hence + 1. An index past the combo's
+                        // columns, as after columns were unchecked, falls back to -1.
+                        if (comboColumn.Items.Count <= m_itiLink.PrpTableLinkRowIndex + 1) m_itiLink.PrpTableLinkRowIndex = -1;
                         comboColumn.SelectedIndex = m_itiLink.PrpTableLinkRowIndex + 1;
                         LoadTableLinkColumnInfo(comboColumn.SelectedIndex);
                         ItiApp.WriteBJYLogFile("<< IPTL-2-13(S)");
