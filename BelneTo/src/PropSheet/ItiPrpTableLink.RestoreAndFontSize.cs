@@ -272,7 +272,7 @@ namespace BelneTo
                 }
             }
 
-            private ItiTextAlignment GetAlignHorizonal()
+            private ItiTextAlignment GetAlignVertical()
             {
                 if (this.rd_v_bottom.Checked) return ItiTextAlignment.right;
                 else if (this.rd_v_top.Checked) return ItiTextAlignment.left;
@@ -281,7 +281,7 @@ namespace BelneTo
                 else return ItiTextAlignment.none;
             }
 
-            private ItiTextAlignment GetAlignVertical()
+            private ItiTextAlignment GetAlignHorizonal()
             {
                 if (this.rd_h_right.Checked) return ItiTextAlignment.right;
                 else if (this.rd_h_left.Checked) return ItiTextAlignment.left;
