@@ -328,7 +328,7 @@ namespace BelneTo
 
                 int nRowIndex = SpreadMain.ActiveSheet.ActiveRowIndex;
                 int nColumnIndex = SpreadMain.ActiveSheet.ActiveColumnIndex;
-                int nRowCount = RowArray.Length - 1;
+                int nRowCount = (RowArray[RowArray.Length - 1].Length == 0 ? RowArray.Length - 1 : RowArray.Length);
                 int nColumnCount = 0;
 
                 // The column count comes from the first row only; the loop always stops after one
@@ -341,9 +341,10 @@ namespace BelneTo
                     break;
                 }
 
-                // The undo range is sized before any value is written, starting at the active
+                // The undo range is recorded before any value is written, starting at the active
                 // cell.
                 CellRange tmpCR = new CellRange(nRowIndex, nColumnIndex, nRowCount, nColumnCount);
+                Document.m_itiTable.AddAction(tmpCR);
 
                 foreach (string strRow in RowArray)
                 {
@@ -365,7 +366,6 @@ namespace BelneTo
                     nRowIndex++;
                 }
 
-                Document.m_itiTable.AddAction(tmpCR);
                 if (Document.BackgroundImage != null)
                     ItiApp.MainFrame._iti6document.IsModified = true;
                 ShowProperty();

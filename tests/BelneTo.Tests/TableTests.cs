@@ -364,6 +364,32 @@ namespace BelneTo.Tests
             Assert.Equal(new[] { "a0b0 xy zw a3b3", "a0b0 a1b1 a2b2 a3b3" }, seen);
         }
 
+        // The column menu's paste of copied text: a single line without a line break is undone
+        // as one.
+        [Fact]
+        public void Text_pasted_from_the_column_menu_is_undone()
+        {
+            string[] seen = new string[2];
+            app.Run(delegate
+            {
+                app.NewPage();
+                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 4));
+                FarPoint.Win.Spread.SheetView sheet = app.Frame.Document.m_itiTable.SheetView;
+                for (int r = 0; r < 4; r++)
+                {
+                    sheet.SetValue(r, 1, "a" + r);
+                    sheet.SetValue(r, 2, "b" + r);
+                }
+                app.Frame.GetSpread().ActiveSheet.SetActiveCell(1, 1);
+                Clipboard.SetText("x\ty");
+                app.Call("contextColumnPaste_Click", null, System.EventArgs.Empty);
+                seen[0] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                app.Call("contextCellUndo_Click", null, System.EventArgs.Empty);
+                seen[1] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+            });
+            Assert.Equal(new[] { "a0b0 xy a2b2 a3b3", "a0b0 a1b1 a2b2 a3b3" }, seen);
+        }
+
         [Fact]
         public void The_splitter_button_brings_the_floating_table_back()
         {
