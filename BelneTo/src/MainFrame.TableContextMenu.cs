@@ -321,8 +321,8 @@ namespace BelneTo
                 int len_temp = strData.Length;
                 string[] delimiters = new string[]{"\r\n"};
                 // Rows are split on CRLF. Text ending in CRLF yields one empty trailing element,
-                // which the count leaves out. Example: "a\tb\r\nc\td\r\n" splits into 3 elements,
-                // giving 2 rows.
+                // which the count, and so the loop below, leaves out. Example: "a\tb\r\nc\td\r\n"
+                // splits into 3 elements, giving 2 rows.
                 string[] RowArray = strData.Split(delimiters, StringSplitOptions.None);
                 string[] ColumnArray;
 
@@ -348,6 +348,8 @@ namespace BelneTo
 
                 foreach (string strRow in RowArray)
                 {
+                    if (nRowIndex - SpreadMain.ActiveSheet.ActiveRowIndex >= nRowCount)
+                        break;
                     delimiters[0] = "\t";
                     ColumnArray = strRow.Split(delimiters, StringSplitOptions.None);
                     // Each row starts again at the active column.

@@ -365,11 +365,11 @@ namespace BelneTo.Tests
         }
 
         // The column menu's paste of copied text: a single line without a line break is undone
-        // as one.
+        // as one, and a line break at the end leaves the cell below the block.
         [Fact]
-        public void Text_pasted_from_the_column_menu_is_undone()
+        public void Text_pasted_from_the_column_menu_is_undone_and_leaves_the_row_below()
         {
-            string[] seen = new string[2];
+            string[] seen = new string[3];
             app.Run(delegate
             {
                 app.NewPage();
@@ -386,8 +386,12 @@ namespace BelneTo.Tests
                 seen[0] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
                 app.Call("contextCellUndo_Click", null, System.EventArgs.Empty);
                 seen[1] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                app.Frame.GetSpread().ActiveSheet.SetActiveCell(1, 1);
+                Clipboard.SetText("x\ty\r\n");
+                app.Call("contextColumnPaste_Click", null, System.EventArgs.Empty);
+                seen[2] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
             });
-            Assert.Equal(new[] { "a0b0 xy a2b2 a3b3", "a0b0 a1b1 a2b2 a3b3" }, seen);
+            Assert.Equal(new[] { "a0b0 xy a2b2 a3b3", "a0b0 a1b1 a2b2 a3b3", "a0b0 xy a2b2 a3b3" }, seen);
         }
 
         [Fact]
