@@ -29,8 +29,8 @@ namespace BelneTo
 
       Cursor = Cursors.Default;
       // A release above or left of the page is ignored; only non-negative document positions
-      // become the origin.
-      if (point.X < 0 || point.Y < 0){ return; }
+      // become the origin. It still ends a double click, whose release lands on the corner.
+      if (point.X < 0 || point.Y < 0){ m_bDblClk = false; return; }
       // A double click also raises MouseUp; m_bDblClk is set by the double-click handler so the
       // centred origin it just chose is not overwritten by the click position here.
       if (m_bDblClk){ m_bDblClk = false; return; }

@@ -166,6 +166,38 @@ namespace BelneTo.Tests
             });
         }
 
+        // A double click on the rulers' corner puts the origin back; a drag from the corner after
+        // it sets the origin where it is let go on the page.
+        [Fact]
+        public void A_drag_from_the_ruler_corner_after_a_double_click_on_it_sets_the_origin()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                app.Field<ToolStripMenuItem>("menuViewRuler").PerformClick();
+                Control corner = app.Frame.OriginRuler;
+                Point inCorner = new Point(corner.Width / 2, corner.Height / 2);
+                // The view scrolled to the page's top left: the corner lies left of and above the page.
+                HScrollBar h = app.Frame.HScrollObject;
+                VScrollBar v = app.Frame.VScrollObject;
+                app.Call("hscrollObjectView_Scroll", h, new ScrollEventArgs(ScrollEventType.First, h.Value, 0));
+                h.Value = 0;
+                app.Call("vscrollObjectView_Scroll", v, new ScrollEventArgs(ScrollEventType.First, v.Value, 0));
+                v.Value = 0;
+                app.Call("panelOriginRuler_MouseDown", corner, new MouseEventArgs(MouseButtons.Left, 2, inCorner.X, inCorner.Y, 0));
+                app.Call("panelOriginRuler_MouseDoubleClick", corner, new MouseEventArgs(MouseButtons.Left, 2, inCorner.X, inCorner.Y, 0));
+                app.Call("panelOriginRuler_MouseUp", corner, new MouseEventArgs(MouseButtons.Left, 1, inCorner.X, inCorner.Y, 0));
+                PointF reset = app.Frame.Document.m_ptViewOffset;
+                app.Call("panelOriginRuler_MouseDown", corner, new MouseEventArgs(MouseButtons.Left, 1, inCorner.X, inCorner.Y, 0));
+                Point onPage = new Point(320, 450);
+                Point release = corner.PointToClient(app.Frame.Workspace.PointToScreen(onPage));
+                app.Call("panelOriginRuler_MouseUp", corner, new MouseEventArgs(MouseButtons.Left, 1, release.X, release.Y, 0));
+                app.Field<ToolStripMenuItem>("menuViewRuler").PerformClick();
+                Assert.Equal(new PointF(app.Frame.Document.BackgroundImage.Width / 2, app.Frame.Document.BackgroundImage.Height / 2), reset);
+                Assert.Equal(new PointF(onPage.X, onPage.Y), app.Frame.Document.m_ptViewOffset);
+            });
+        }
+
         [Fact]
         public void The_ruler_reads_a_200_dpi_A4_page_as_210_mm_wide()
         {
