@@ -749,7 +749,7 @@ namespace BelneTo
             }
             // Shift alone marks rotation hold under the same conditions as panning, saving the
             // cursor the same way.
-            if (e.KeyData == Keys.Shift && !bHoldRotater
+            if (e.KeyData == (Keys.ShiftKey | Keys.Shift) && !bHoldRotater
                 && enumPreCreateState == ItiEnumCreateOption.select 
                 && Workspace.Focused )
             {

@@ -229,6 +229,28 @@ namespace BelneTo.Tests
             });
         }
 
+        // Shift pressed alone comes with its key code and the Shift modifier, as Mono gives it.
+        [Fact]
+        public void Shift_alone_on_the_workspace_starts_the_rotate_hold_and_its_release_ends_it_in_the_same_tool()
+        {
+            bool[] seen = new bool[4];
+            app.Run(delegate
+            {
+                app.NewPage();
+                app.Field<ToolStripMenuItem>("menuObjectNewText").PerformClick();
+                app.Frame.Workspace.Focus();
+                KeyEventArgs down = new KeyEventArgs(Keys.ShiftKey | Keys.Shift);
+                app.Call("MainFrame_KeyDown", app.Frame, down);
+                seen[0] = down.SuppressKeyPress;
+                seen[1] = app.Frame.bHoldRotater;
+                app.Call("MainFrame_KeyUp", app.Frame, new KeyEventArgs(Keys.ShiftKey));
+                seen[2] = app.Frame.bHoldRotater;
+                seen[3] = app.Frame.View.m_itiCreateOption == ItiEnumCreateOption.createText;
+                app.Field<ToolStripMenuItem>("menuObjectSelectObject").PerformClick();
+            });
+            Assert.Equal(new[] { true, true, false, true }, seen);
+        }
+
         [Fact]
         public void A_click_selects_a_rectangle_and_a_drag_moves_it_by_the_dragged_distance()
         {
