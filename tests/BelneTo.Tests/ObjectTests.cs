@@ -35,6 +35,22 @@ namespace BelneTo.Tests
             return f.Frame.Document.m_listObjects[count];
         }
 
+        // Draws an image as a drag does after a click on an illustration of the image sheet.
+        internal static ItiImage CreateIllustrationImage(MainFrameFixture f, Rectangle drag)
+        {
+            ItiApp.bIllustSelect = true;
+            ItiApp.nIllustNum = 0;
+            try
+            {
+                return (ItiImage)Create(f, "menuObjectNewImage", drag);
+            }
+            finally
+            {
+                ItiApp.bIllustSelect = false;
+                ItiApp.nIllustNum = -1;
+            }
+        }
+
         // Types as SendKeys does under Mono, into the given window: Xvfb has no window manager, so no form is active.
         internal static void Keys(Control target, string keys)
         {
@@ -162,19 +178,7 @@ namespace BelneTo.Tests
             f.Run(delegate
             {
                 f.NewPage();
-                // As a click on an illustration of the image sheet does before the drag.
-                ItiApp.bIllustSelect = true;
-                ItiApp.nIllustNum = 0;
-                ItiImage image;
-                try
-                {
-                    image = (ItiImage)Create(f, "menuObjectNewImage", new Rectangle(60, 100, 150, 60));
-                }
-                finally
-                {
-                    ItiApp.bIllustSelect = false;
-                    ItiApp.nIllustNum = -1;
-                }
+                ItiImage image = CreateIllustrationImage(f, new Rectangle(60, 100, 150, 60));
                 // As the import dialog's "no import" leaves it: the box shows its red cross.
                 image.Image = null;
                 AssertIn(ZoomInAndPlace(f, image.Region), Drawn(f, c => c.R > 200 && c.G < 80));

@@ -151,19 +151,7 @@ namespace BelneTo.Tests
             f.Run(delegate
             {
                 f.NewPage();
-                // As a click on an illustration of the image sheet does before the drag.
-                ItiApp.bIllustSelect = true;
-                ItiApp.nIllustNum = 0;
-                ItiImage image;
-                try
-                {
-                    image = (ItiImage)ObjectTests.Create(f, "menuObjectNewImage", new Rectangle(100, 400, 120, 120));
-                }
-                finally
-                {
-                    ItiApp.bIllustSelect = false;
-                    ItiApp.nIllustNum = -1;
-                }
+                ItiImage image = ObjectTests.CreateIllustrationImage(f, new Rectangle(100, 400, 120, 120));
                 string file = ItiApp.OcrTemplateBackImgPath + "ill.bmp";
                 using (Bitmap bmp = new Bitmap(7, 5))
                     bmp.Save(file, ImageFormat.Bmp);

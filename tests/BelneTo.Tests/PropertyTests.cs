@@ -248,19 +248,7 @@ namespace BelneTo.Tests
             f.Run(delegate
             {
                 NewPageWithPanel();
-                // As a click on an illustration of the image sheet does before the drag.
-                ItiApp.bIllustSelect = true;
-                ItiApp.nIllustNum = 0;
-                ItiImage image;
-                try
-                {
-                    image = (ItiImage)ObjectTests.Create(f, "menuObjectNewImage", new Rectangle(100, 400, 120, 120));
-                }
-                finally
-                {
-                    ItiApp.bIllustSelect = false;
-                    ItiApp.nIllustNum = -1;
-                }
+                ItiImage image = ObjectTests.CreateIllustrationImage(f, new Rectangle(100, 400, 120, 120));
                 ItiPrpImage sheet = f.Frame.m_prpImage;
                 Control<CheckBox>(sheet, "chkTransparent").Checked = true;
                 Control<ComboBox>(sheet, "cmbClipStyle").SelectedItem = "星形";

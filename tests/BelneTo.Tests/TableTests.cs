@@ -338,6 +338,25 @@ namespace BelneTo.Tests
             Assert.True(printed);
         }
 
+        // A new table of 2 columns and 4 rows, its cells filled with a0 b0 to a3 b3.
+        private FarPoint.Win.Spread.SheetView TwoColumnsOfFourRows()
+        {
+            Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 4));
+            FarPoint.Win.Spread.SheetView sheet = app.Frame.Document.m_itiTable.SheetView;
+            for (int r = 0; r < 4; r++)
+            {
+                sheet.SetValue(r, 1, "a" + r);
+                sheet.SetValue(r, 2, "b" + r);
+            }
+            return sheet;
+        }
+
+        // The four rows' texts, each row's two cells joined.
+        private static string Rows(FarPoint.Win.Spread.SheetView sheet)
+        {
+            return string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+        }
+
         // Text copied from another program ends with a line break; pasted at the active cell it
         // fills its block only, and one undo puts back the values it replaced.
         [Fact]
@@ -347,19 +366,13 @@ namespace BelneTo.Tests
             app.Run(delegate
             {
                 app.NewPage();
-                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 4));
-                FarPoint.Win.Spread.SheetView sheet = app.Frame.Document.m_itiTable.SheetView;
-                for (int r = 0; r < 4; r++)
-                {
-                    sheet.SetValue(r, 1, "a" + r);
-                    sheet.SetValue(r, 2, "b" + r);
-                }
+                FarPoint.Win.Spread.SheetView sheet = TwoColumnsOfFourRows();
                 Clipboard.SetText("x\ty\r\nz\tw\r\n");
                 app.Frame.GetSpread().ActiveSheet.SetActiveCell(1, 1);
                 app.Call("contextCellPaste_Click", null, System.EventArgs.Empty);
-                seen[0] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                seen[0] = Rows(sheet);
                 app.Call("contextCellUndo_Click", null, System.EventArgs.Empty);
-                seen[1] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                seen[1] = Rows(sheet);
             });
             Assert.Equal(new[] { "a0b0 xy zw a3b3", "a0b0 a1b1 a2b2 a3b3" }, seen);
         }
@@ -373,23 +386,17 @@ namespace BelneTo.Tests
             app.Run(delegate
             {
                 app.NewPage();
-                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 4));
-                FarPoint.Win.Spread.SheetView sheet = app.Frame.Document.m_itiTable.SheetView;
-                for (int r = 0; r < 4; r++)
-                {
-                    sheet.SetValue(r, 1, "a" + r);
-                    sheet.SetValue(r, 2, "b" + r);
-                }
+                FarPoint.Win.Spread.SheetView sheet = TwoColumnsOfFourRows();
                 app.Frame.GetSpread().ActiveSheet.SetActiveCell(1, 1);
                 Clipboard.SetText("x\ty");
                 app.Call("contextColumnPaste_Click", null, System.EventArgs.Empty);
-                seen[0] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                seen[0] = Rows(sheet);
                 app.Call("contextCellUndo_Click", null, System.EventArgs.Empty);
-                seen[1] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                seen[1] = Rows(sheet);
                 app.Frame.GetSpread().ActiveSheet.SetActiveCell(1, 1);
                 Clipboard.SetText("x\ty\r\n");
                 app.Call("contextColumnPaste_Click", null, System.EventArgs.Empty);
-                seen[2] = string.Join(" ", Enumerable.Range(0, 4).Select(r => sheet.GetText(r, 1) + sheet.GetText(r, 2)));
+                seen[2] = Rows(sheet);
             });
             Assert.Equal(new[] { "a0b0 xy a2b2 a3b3", "a0b0 a1b1 a2b2 a3b3", "a0b0 xy a2b2 a3b3" }, seen);
         }
