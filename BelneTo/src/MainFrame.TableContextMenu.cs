@@ -551,7 +551,7 @@ namespace BelneTo
             else if (oSelRange.Row == -1 || oSelRange.RowCount == -1)
             {
                 nRowIdx = 0;
-                nRowCnt = SpreadMain.ActiveSheet.ColumnCount;
+                nRowCnt = SpreadMain.ActiveSheet.RowCount;
             }
             else
             {

@@ -359,10 +359,10 @@ namespace BelneTo
 				}
 				else if (currentSelection.Row == -1 || currentSelection.RowCount == -1)
 				{
-					// A whole-column selection inserts at row 0, and the count is taken from
-					// ColumnCount.
+					// A whole-column selection covers every row, so as many rows as the sheet
+					// has are inserted at row 0.
 					beginPosision = 0;
-					rowCount = SpreadMain.ActiveSheet.ColumnCount;
+					rowCount = SpreadMain.ActiveSheet.RowCount;
 				}
 				else
 				{

@@ -401,6 +401,23 @@ namespace BelneTo.Tests
             Assert.Equal(new[] { "a0b0 xy a2b2 a3b3", "a0b0 a1b1 a2b2 a3b3", "a0b0 xy a2b2 a3b3" }, seen);
         }
 
+        // A whole column selected, as a click on its header leaves it, covers every row: the row
+        // menu's Add appends as many rows as the table has, not as many as it has columns.
+        [Fact]
+        public void Rows_added_with_a_whole_column_selected_are_as_many_as_the_table_has()
+        {
+            int rows = 0;
+            app.Run(delegate
+            {
+                app.NewPage();
+                FarPoint.Win.Spread.SheetView sheet = TwoColumnsOfFourRows();
+                sheet.AddSelection(-1, 2, -1, 1);
+                app.Call("contextRowAdd_Click", null, System.EventArgs.Empty);
+                rows = sheet.RowCount;
+            });
+            Assert.Equal(8, rows);
+        }
+
         [Fact]
         public void The_splitter_button_brings_the_floating_table_back()
         {
