@@ -317,6 +317,31 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_box_on_a_field_writes_a_whole_number_beyond_the_Int32_range_to_its_cell_as_a_number()
+        {
+            ItiEditBox editor = null;
+            ItiDocument doc = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                doc = f.Frame.Document;
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+                rect.TableFieldIndex = 1;
+                editor = Reopen(f, rect);
+                Keys(editor, "12345678901");
+            });
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                editor.State = EDITOR_STATE.HIDE;
+                Assert.Equal(12345678901d, doc.m_itiTable.SheetView.GetValue(0, 1));
+                Assert.Null(editor.m_itiRect);
+            });
+        }
+
+        [Fact]
         public void A_text_box_whose_text_starts_with_a_new_line_lays_out_and_draws_its_letters()
         {
             f.Run(delegate

@@ -436,12 +436,14 @@ namespace BelneTo.Objects
                                 if (cct == null)
                                     cct = new CustomCellType();
 
+                                int nIntValue;
                                 if (ItiApp.MainFrame.Document.m_itiTable.m_bSetSeperator == false)
                                 {
                                     // A decimal point stores a double shown with one decimal
                                     // ("0.0", or "#,##0.0" when separators are on). A leading zero
                                     // keeps the value as left-aligned text, so "007" is not stored
-                                    // as 7. Other whole numbers become Int32 ("0" or "#,##0").
+                                    // as 7. Other whole numbers become Int32 ("0" or "#,##0"), or a
+                                    // double when outside the Int32 range.
                                     if (ItiApp.IsNumeric(Text, true))
                                     {
                                         if (Text.IndexOf(".") >= 0)
@@ -462,7 +464,7 @@ namespace BelneTo.Objects
                                             }
                                             else
                                             {
-                                                m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].Value = Convert.ChangeType(_text, TypeCode.Int32);
+                                                m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].Value = int.TryParse(_text, out nIntValue) ? (object)nIntValue : Convert.ChangeType(_text, TypeCode.Double);
                                                 m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Right;
                                                 cct.FormatString = "0";
                                                 m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].CellType = cct;
@@ -502,7 +504,7 @@ namespace BelneTo.Objects
                                             }
                                             else
                                             {
-                                                m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].Value = Convert.ChangeType(_text, TypeCode.Int32);
+                                                m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].Value = int.TryParse(_text, out nIntValue) ? (object)nIntValue : Convert.ChangeType(_text, TypeCode.Double);
                                                 m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Right;
                                                 cct.FormatString = "#,##0";
                                                 m_itiRect.m_pDocument.m_itiTable.m_sheet.Cells[nRowPos, nColPos].CellType = cct;
