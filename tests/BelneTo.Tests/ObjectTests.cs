@@ -342,6 +342,26 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_margin_too_large_for_the_box_being_edited_is_refused_and_a_smaller_one_still_taken()
+        {
+            ItiEditBox editor = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                editor = f.Frame.TextEditor;
+                f.Frame.ShowProperty();
+                NumericUpDown top = (NumericUpDown)typeof(ItiPrpRect).GetField("numTop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f.Frame.m_prpRect);
+                float before = editor.GetMargin().Y;
+                // 20 mm is more than the box's height.
+                top.Value = 20;
+                Assert.Equal(before, editor.GetMargin().Y);
+                top.Value = 2;
+                Assert.Equal(f.Frame.m_prpRect.convertVResolution(2), editor.GetMargin().Y);
+            });
+        }
+
+        [Fact]
         public void A_text_box_whose_text_starts_with_a_new_line_lays_out_and_draws_its_letters()
         {
             f.Run(delegate

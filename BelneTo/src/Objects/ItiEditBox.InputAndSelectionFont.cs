@@ -700,10 +700,10 @@ namespace BelneTo.Objects
         {
             if (State != EDITOR_STATE.EDITING) return;
 
-            // Nothing changes while the current margins, scaled by zoom, already fill the box
-            // width or height.
-            if ((Margin7.Left + Margin7.Width) * ItiApp.MainFrame.Document.m_fZoom >= Size.Width) return;
-            if ((Margin7.Top + Margin7.Height) * ItiApp.MainFrame.Document.m_fZoom >= Size.Height) return;
+            // Nothing changes when the new margins, scaled by zoom, would fill the box width or
+            // height.
+            if ((pdMargin.Left + pdMargin.Width) * ItiApp.MainFrame.Document.m_fZoom >= Size.Width) return;
+            if ((pdMargin.Top + pdMargin.Height) * ItiApp.MainFrame.Document.m_fZoom >= Size.Height) return;
             float mgn = 1.0f; //プロパティパネルでどの単位で入力編集するかによって増減させる
             Margin7 = new RectangleF(pdMargin.Left * mgn,
                     pdMargin.Top * mgn,
