@@ -362,6 +362,43 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_history_word_put_in_a_field_with_prefix_and_suffix_goes_before_the_suffix_with_its_letter_formats()
+        {
+            ItiEditBox editor = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                ItiDocument doc = f.Frame.Document;
+                Assert.True(doc.m_itiTable.NewTable(2, 3));
+                doc.m_itiTable.SheetView.SetValue(0, 1, "abc");
+                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+                rect.TableFieldIndex = 1;
+                rect.UsePreSuffix = true;
+                rect.PrefixText = "No.";
+                rect.SuffixText = "#";
+                editor = Reopen(f, rect);
+            });
+            f.Run(delegate { Keys(editor, "{END}"); });
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                System.Collections.Generic.List<FontStyle> styles = (System.Collections.Generic.List<FontStyle>)typeof(ItiEditBox).GetField("m_listFontStyle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                styles[6] = FontStyle.Bold;
+                f.Frame.ShowProperty();
+                ItiRegistry.AutoValue.WordListRecent.Insert(0, "z");
+                f.Frame.m_prpRect.LoadWordList();
+                ListBox words = (ListBox)typeof(ItiPrpRect).GetField("listbxStrHistory", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f.Frame.m_prpRect);
+                words.SelectedIndex = 0;
+                EditTests.Raise(f.Frame.m_prpRect, "buttonHistoryInput_Click", null, System.EventArgs.Empty);
+                Assert.Equal("No.abc\nz#", editor.Text);
+                // The bold "#" keeps its format after the word.
+                Assert.Equal(FontStyle.Bold, styles[8]);
+                Assert.NotEqual(FontStyle.Bold, styles[6]);
+            });
+        }
+
+        [Fact]
         public void A_text_box_whose_text_starts_with_a_new_line_lays_out_and_draws_its_letters()
         {
             f.Run(delegate

@@ -113,9 +113,10 @@ namespace BelneTo.Objects
                     if (UsePreSuffix && !m_bIsNumber && m_nTableFieldIndex != -1)
                     {
                         // In a prefix/suffix field, text is inserted before the suffix, which
-                        // stays at the end.
+                        // stays at the end, and so are its style entries.
                         if (SuffixText != null)
                         {
+                            nIdx -= SuffixText.Length;
                             _text = _text.Substring(0, _text.Length - (SuffixText.Length)) + strAppendText2 + SuffixText;
                         }
                     }
