@@ -342,6 +342,31 @@ namespace BelneTo.Tests
         }
 
         [Fact]
+        public void A_word_put_before_the_first_letter_goes_there_with_its_letter_format()
+        {
+            ItiEditBox editor = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+                editor = f.Frame.TextEditor;
+                Keys(editor, "abc");
+            });
+            f.Run(delegate { Keys(editor, "{HOME}"); });
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                System.Collections.Generic.List<FontStyle> styles = (System.Collections.Generic.List<FontStyle>)typeof(ItiEditBox).GetField("m_listFontStyle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                styles[0] = FontStyle.Bold;
+                // The favourites' input with the caret before "a": the bold "a" keeps its format.
+                editor.AddText("X");
+                Assert.Equal("Xabc", editor.Text);
+                Assert.NotEqual(FontStyle.Bold, styles[0]);
+                Assert.Equal(FontStyle.Bold, styles[1]);
+            });
+        }
+
+        [Fact]
         public void A_margin_too_large_for_the_box_being_edited_is_refused_and_a_smaller_one_still_taken()
         {
             ItiEditBox editor = null;

@@ -596,8 +596,9 @@ namespace BelneTo.Objects
                     }
                     _text = _text.Substring(0, m_nCaretIdx + 1) + strWork + 
                         _text.Substring(m_nCaretIdx + 1, _text.Length - 1 - m_nCaretIdx);
-                    // The index is clamped so the format inserts below stay within the list range.
-                    nOldCaretIdx = Math.Max(0, m_nCaretIdx);
+                    // The index is clamped so the format inserts below stay within the list range;
+                    // a caret of -1, before the first letter, puts them at the start as the text.
+                    nOldCaretIdx = Math.Max(-1, m_nCaretIdx);
                     nOldCaretIdx = Math.Min(nOldCaretIdx, _text.Length - 1);
                 }
                 // [書体--修正
