@@ -209,7 +209,7 @@ namespace BelneTo.Tests
         }
 
         // Opens the editor on the box again, as a double click on it does.
-        private static ItiEditBox Reopen(MainFrameFixture f, ItiRect rect)
+        internal static ItiEditBox Reopen(MainFrameFixture f, ItiRect rect)
         {
             f.Frame.View.ClearSelectObjectList(null);
             f.Frame.View.SelctedObjectAll.Add(rect);

@@ -184,5 +184,44 @@ namespace BelneTo.Tests
                 Assert.Empty(f.Frame.Document.m_listObjects);
             });
         }
+
+        // A number shown with thousands separators is longer than the number the editor opens with.
+        [Fact]
+        public void Undo_after_editing_a_number_shown_with_thousands_separators_brings_back_its_letter_format()
+        {
+            ItiRect rect = null;
+            string before = null;
+            f.Run(delegate
+            {
+                f.NewPage();
+                f.Field<Itipro.extension.LabelEx>("tabLeftEdit").Selected = true;
+                rect = (ItiRect)ObjectTests.Create(f, "menuObjectNewText", new Rectangle(40, 40, 200, 60));
+                ObjectTests.Keys(f.Frame.TextEditor, "1234567");
+            });
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+                // Opened again, the editor selects its whole text: it is made large and bold.
+                ItiEditBox editor = ObjectTests.Reopen(f, rect);
+                editor.SetSelectionFontSize(30);
+                editor.SetSelectionFontStyle(FontStyle.Bold, true);
+                editor.State = EDITOR_STATE.HIDE;
+                // The text sheet's thousands button, with the box still selected.
+                ((CheckBox)typeof(ItiPrpRect).GetField("chk1000", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f.Frame.m_prpRect)).Checked = true;
+                Assert.Equal("1,234,567", rect.Text);
+                before = rect.TextFormat;
+                ObjectTests.Keys(ObjectTests.Reopen(f, rect), "89");
+            });
+            f.Run(delegate { });
+            f.Run(delegate
+            {
+                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+                Assert.Equal("89", rect.Text);
+                // The undo step that the edit recorded keeps the letters' size and weight.
+                f.Field<ToolStripMenuItem>("menuEditUndo").PerformClick();
+                Assert.Equal(before, ((ItiRect)Assert.Single(f.Frame.Document.m_listObjects)).TextFormat);
+            });
+        }
     }
 }

@@ -171,7 +171,7 @@ namespace BelneTo.Objects
 					}
 					else
 					{
-						return UnifiedTextFormat( this.m_strNumerical );
+						return MakingFormatText( this.m_strNumerical , GetFirstFontSize( ) , GetFirstFontStyle( ) , GetFirstFontName( ) , GetFirstFontColor( ) );
 					}
 				// Field, TextField and any mode not listed fall through to the spreadsheet lookup
 				// below.
@@ -183,7 +183,7 @@ namespace BelneTo.Objects
 					return TextFormat;
 				case ItiRectTextMode.Text:
 					if ( this.m_strNumerical != null && this.m_strNumerical != "" )
-						return UnifiedTextFormat( this.m_strNumerical );
+						return MakingFormatText( this.m_strNumerical , GetFirstFontSize( ) , GetFirstFontStyle( ) , GetFirstFontName( ) , GetFirstFontColor( ) );
 					else
 						return TextFormat;
 
