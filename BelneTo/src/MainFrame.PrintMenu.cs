@@ -175,8 +175,12 @@ namespace BelneTo
 					}
 					ItiApp.SetOpLogs((ItiEnumOpLog)ItiApp.g_nOpLog);
 				}
-				catch
+				catch (Exception ex)
 				{
+					// Logged and the form activated again as in the other print paths; the PDF flag is cleared.
+					this.Document.bIsSavePdf = false;
+					this.Activate();
+					ItiApp.WriteBJYLogFile(ex.ToString());
 				}
 				Document.m_bPrintBackImage = bOldValue;
 			}
