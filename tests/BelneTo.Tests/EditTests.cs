@@ -151,6 +151,37 @@ namespace BelneTo.Tests
             });
         }
 
+        // With the thousands separator on, number cells show 1,234 and 4,321: the replace tab of the find dialog
+        // and the replace dialog find that text and put the new number in its place.
+        [Fact]
+        public void Replacing_the_text_of_a_number_cell_shown_with_separators_puts_the_new_number_in_the_cell()
+        {
+            app.Run(delegate
+            {
+                app.NewPage();
+                Assert.True(app.Frame.Document.m_itiTable.NewTable(2, 3));
+                FarPoint.Win.Spread.SheetView sheet = app.Frame.GetSpread().Sheets[0];
+                sheet.SetText(0, 1, "1234");
+                sheet.SetText(1, 1, "4321");
+                Menu("menuTableUseSeperator_Click");
+                Assert.Equal("1,234", sheet.GetText(0, 1));
+                Menu("menuEditFindText_Click");
+                FindString find = app.Field<FindString>("finddlg");
+                Get<TabControl>(find, "tabControl1").SelectedIndex = 1;
+                Get<TextBox>(find, "textFind1").Text = "1,234";
+                Get<TextBox>(find, "textReplace").Text = "5,678";
+                Get<Button>(find, "butRplaceAll").PerformClick();
+                find.Close();
+                Menu("menuEditReplaceText_Click");
+                ReplaceString replace = app.Field<ReplaceString>("replacedlg");
+                Get<Control>(replace, "textFind").Text = "4,321";
+                Get<Control>(replace, "textReplace").Text = "9,012";
+                Get<Button>(replace, "butRplaceAll").PerformClick();
+                replace.Close();
+                Assert.Equal(new object[] { "5,678", 5678.0, "9,012", 9012.0 }, new object[] { sheet.GetText(0, 1), sheet.GetValue(0, 1), sheet.GetText(1, 1), sheet.GetValue(1, 1) });
+            });
+        }
+
         [Fact]
         public void The_search_tab_keeps_to_boxes_selected_while_the_replace_tab_was_shown()
         {

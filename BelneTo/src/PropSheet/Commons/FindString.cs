@@ -1122,7 +1122,7 @@ namespace BelneTo.PropSheet.Commons
                             int nCol = nIdxTable / nRow + 1;
                             int nRow2 = nIdxTable % nRow;
 
-                            string strTmp = Convert.ToString(sheet.GetValue(nRow2, nCol));
+                            string strTmp = Convert.ToString(sheet.GetText(nRow2, nCol));
                             int nStart = 0;
                             int nLength = GetSourceLength(strFind, strTmp, ref nStart);
                             string strResult = "";
@@ -1170,7 +1170,7 @@ namespace BelneTo.PropSheet.Commons
 
                             if (ItiApp.MainFrame.Document.m_itiTable.m_bSetSeperator)
                             {
-                                if (ItiApp.IsNumeric(strResult, false))
+                                if (ItiApp.IsNumeric(strResult, true))
                                     sheet.SetText(nRow2, nCol, strResult);
                                 else
                                     sheet.SetValue(nRow2, nCol, strResult);

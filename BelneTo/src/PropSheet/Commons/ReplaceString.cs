@@ -913,7 +913,7 @@ namespace BelneTo.PropSheet.Commons
 					int index1 = nIdxTable / rowCount + 1;
 					int index2 = nIdxTable % rowCount;
 
-					string tableText = Convert.ToString( sheetView.GetValue( index2, index1 ) );
+					string tableText = Convert.ToString( sheetView.GetText( index2, index1 ) );
 					int lPos = 0;
 					string newText = "";
 					string strRemain = tableText;
@@ -964,7 +964,7 @@ namespace BelneTo.PropSheet.Commons
 					//桁区切りを設定している時は、数値ならテキストとして設定する
 					if ( ItiApp.MainFrame.Document.m_itiTable.m_bSetSeperator )
 					{
-						if ( ItiApp.IsNumeric( newText, false ) )
+						if ( ItiApp.IsNumeric( newText, true ) )
 						{
 							sheetView.SetText( index2, index1, newText );
 						}
