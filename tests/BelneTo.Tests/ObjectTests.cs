@@ -218,6 +218,22 @@ namespace BelneTo.Tests
             return f.Frame.TextEditor;
         }
 
+        // A new box on field 1 (a cell holding "abc") with the prefix "No." and the suffix "#", opened in the editor.
+        private static ItiEditBox ReopenPrefixSuffixField(MainFrameFixture f)
+        {
+            f.NewPage();
+            ItiDocument doc = f.Frame.Document;
+            Assert.True(doc.m_itiTable.NewTable(2, 3));
+            doc.m_itiTable.SheetView.SetValue(0, 1, "abc");
+            ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+            f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+            rect.TableFieldIndex = 1;
+            rect.UsePreSuffix = true;
+            rect.PrefixText = "No.";
+            rect.SuffixText = "#";
+            return Reopen(f, rect);
+        }
+
         // Selects letters in the editor as Shift and the arrow keys do.
         private static void SelectLetters(ItiEditBox editor, int begin, int length)
         {
@@ -261,17 +277,8 @@ namespace BelneTo.Tests
             ItiEditBox editor = null;
             f.Run(delegate
             {
-                f.NewPage();
+                editor = ReopenPrefixSuffixField(f);
                 ItiDocument doc = f.Frame.Document;
-                Assert.True(doc.m_itiTable.NewTable(2, 3));
-                doc.m_itiTable.SheetView.SetValue(0, 1, "abc");
-                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
-                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
-                rect.TableFieldIndex = 1;
-                rect.UsePreSuffix = true;
-                rect.PrefixText = "No.";
-                rect.SuffixText = "#";
-                editor = Reopen(f, rect);
                 Assert.Equal("No.abc#", editor.Text);
                 SelectLetters(editor, 3, 2);
                 editor.AddText("xy");
@@ -392,17 +399,7 @@ namespace BelneTo.Tests
             ItiEditBox editor = null;
             f.Run(delegate
             {
-                f.NewPage();
-                ItiDocument doc = f.Frame.Document;
-                Assert.True(doc.m_itiTable.NewTable(2, 3));
-                doc.m_itiTable.SheetView.SetValue(0, 1, "abc");
-                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
-                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
-                rect.TableFieldIndex = 1;
-                rect.UsePreSuffix = true;
-                rect.PrefixText = "No.";
-                rect.SuffixText = "#";
-                editor = Reopen(f, rect);
+                editor = ReopenPrefixSuffixField(f);
             });
             f.Run(delegate { Keys(editor, "{END}"); });
             f.Run(delegate { });
