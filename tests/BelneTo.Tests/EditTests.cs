@@ -53,6 +53,29 @@ namespace BelneTo.Tests
             app.Call(handler, app.Frame, EventArgs.Empty);
         }
 
+        // Replace all through the replace dialog (Edit, Replace).
+        private void ReplaceAll(string find, string replace)
+        {
+            Menu("menuEditReplaceText_Click");
+            ReplaceString dlg = app.Field<ReplaceString>("replacedlg");
+            Get<Control>(dlg, "textFind").Text = find;
+            Get<Control>(dlg, "textReplace").Text = replace;
+            Get<Button>(dlg, "butRplaceAll").PerformClick();
+            dlg.Close();
+        }
+
+        // Replace all on the replace tab of the find dialog (Edit, Find).
+        private void ReplaceAllOnFindTab(string find, string replace)
+        {
+            Menu("menuEditFindText_Click");
+            FindString dlg = app.Field<FindString>("finddlg");
+            Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
+            Get<TextBox>(dlg, "textFind1").Text = find;
+            Get<TextBox>(dlg, "textReplace").Text = replace;
+            Get<Button>(dlg, "butRplaceAll").PerformClick();
+            dlg.Close();
+        }
+
         private static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
@@ -97,12 +120,7 @@ namespace BelneTo.Tests
                 NewText(new Rectangle(40, 40, 150, 40), "ABC");
                 NewText(new Rectangle(40, 140, 150, 40), "XBY");
                 Select();
-                Menu("menuEditReplaceText_Click");
-                ReplaceString dlg = app.Field<ReplaceString>("replacedlg");
-                Get<Control>(dlg, "textFind").Text = "B";
-                Get<Control>(dlg, "textReplace").Text = "QQ";
-                Get<Button>(dlg, "butRplaceAll").PerformClick();
-                dlg.Close();
+                ReplaceAll("B", "QQ");
                 Assert.Equal("AQQC", ((ItiRect)app.Frame.Document.m_listObjects[0]).Text);
                 Assert.Equal("XQQY", ((ItiRect)app.Frame.Document.m_listObjects[1]).Text);
                 Menu("menuEditUndo_Click");
@@ -121,12 +139,7 @@ namespace BelneTo.Tests
                 // Only the b is bold.
                 a.TextFormat = a.TextFormat.Replace("aXbXc", "aX\\bb\\bnoneXc");
                 Select();
-                Menu("menuEditReplaceText_Click");
-                ReplaceString dlg = app.Field<ReplaceString>("replacedlg");
-                Get<Control>(dlg, "textFind").Text = "X";
-                Get<Control>(dlg, "textReplace").Text = "YY";
-                Get<Button>(dlg, "butRplaceAll").PerformClick();
-                dlg.Close();
+                ReplaceAll("X", "YY");
                 Assert.Equal("aYYbYYc", a.Text);
                 Assert.EndsWith("aYY\\bb\\bnoneYYc", a.TextFormat);
             });
@@ -140,13 +153,7 @@ namespace BelneTo.Tests
                 app.NewPage();
                 ItiRect a = NewText(new Rectangle(40, 40, 150, 40), "Hello ABC");
                 Select();
-                Menu("menuEditFindText_Click");
-                FindString dlg = app.Field<FindString>("finddlg");
-                Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
-                Get<TextBox>(dlg, "textFind1").Text = "abc";
-                Get<TextBox>(dlg, "textReplace").Text = "Q";
-                Get<Button>(dlg, "butRplaceAll").PerformClick();
-                dlg.Close();
+                ReplaceAllOnFindTab("abc", "Q");
                 Assert.Equal("Hello Q", a.Text);
             });
         }
@@ -165,19 +172,8 @@ namespace BelneTo.Tests
                 sheet.SetText(1, 1, "4321");
                 Menu("menuTableUseSeperator_Click");
                 Assert.Equal("1,234", sheet.GetText(0, 1));
-                Menu("menuEditFindText_Click");
-                FindString find = app.Field<FindString>("finddlg");
-                Get<TabControl>(find, "tabControl1").SelectedIndex = 1;
-                Get<TextBox>(find, "textFind1").Text = "1,234";
-                Get<TextBox>(find, "textReplace").Text = "5,678";
-                Get<Button>(find, "butRplaceAll").PerformClick();
-                find.Close();
-                Menu("menuEditReplaceText_Click");
-                ReplaceString replace = app.Field<ReplaceString>("replacedlg");
-                Get<Control>(replace, "textFind").Text = "4,321";
-                Get<Control>(replace, "textReplace").Text = "9,012";
-                Get<Button>(replace, "butRplaceAll").PerformClick();
-                replace.Close();
+                ReplaceAllOnFindTab("1,234", "5,678");
+                ReplaceAll("4,321", "9,012");
                 Assert.Equal(new object[] { "5,678", 5678.0, "9,012", 9012.0 }, new object[] { sheet.GetText(0, 1), sheet.GetValue(0, 1), sheet.GetText(1, 1), sheet.GetValue(1, 1) });
             });
         }

@@ -218,15 +218,21 @@ namespace BelneTo.Tests
             return f.Frame.TextEditor;
         }
 
+        // A new page with a table of two columns and three rows, and a new text box on it, its editor closed.
+        private static ItiRect NewBoxBesideTable(MainFrameFixture f)
+        {
+            f.NewPage();
+            Assert.True(f.Frame.Document.m_itiTable.NewTable(2, 3));
+            ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
+            f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+            return rect;
+        }
+
         // A new box on field 1 (a cell holding "abc") with the prefix "No." and the suffix "#", opened in the editor.
         private static ItiEditBox ReopenPrefixSuffixField(MainFrameFixture f)
         {
-            f.NewPage();
-            ItiDocument doc = f.Frame.Document;
-            Assert.True(doc.m_itiTable.NewTable(2, 3));
-            doc.m_itiTable.SheetView.SetValue(0, 1, "abc");
-            ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
-            f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
+            ItiRect rect = NewBoxBesideTable(f);
+            f.Frame.Document.m_itiTable.SheetView.SetValue(0, 1, "abc");
             rect.TableFieldIndex = 1;
             rect.UsePreSuffix = true;
             rect.PrefixText = "No.";
@@ -299,11 +305,8 @@ namespace BelneTo.Tests
             ItiDocument doc = null;
             f.Run(delegate
             {
-                f.NewPage();
+                ItiRect rect = NewBoxBesideTable(f);
                 doc = f.Frame.Document;
-                Assert.True(doc.m_itiTable.NewTable(2, 3));
-                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
-                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
                 // The prefix and suffix are shown only on a field, not on a fixed cell.
                 rect.UsePreSuffix = true;
                 rect.PrefixText = "No.";
@@ -330,11 +333,8 @@ namespace BelneTo.Tests
             ItiDocument doc = null;
             f.Run(delegate
             {
-                f.NewPage();
+                ItiRect rect = NewBoxBesideTable(f);
                 doc = f.Frame.Document;
-                Assert.True(doc.m_itiTable.NewTable(2, 3));
-                ItiRect rect = (ItiRect)Create(f, "menuObjectNewText", new Rectangle(40, 40, 150, 40));
-                f.Frame.TextEditor.State = EDITOR_STATE.HIDE;
                 rect.TableFieldIndex = 1;
                 editor = Reopen(f, rect);
                 Keys(editor, "12345678901");
